@@ -1,0 +1,49 @@
+using UnityEngine;
+using System;
+using System.IO;
+
+using System.Diagnostics;
+using System.Collections.Generic;
+
+namespace EvteVex
+{
+    public static class CrashReportLog
+    {
+        public static void SaveCrashReport(CrashReport report)
+        {
+            // The file is named from the report time. A StreamWriter on an existing path
+            // overwrites that file.
+            String path = System.IO.Path.Combine(AppConfig.path.ExternalLogFolder, "Crash" + report.time + ".log");
+            FileUtils.CreateParentDirectoryIfNeed(path);
+            using (StreamWriter sw = new StreamWriter(path))
+            {
+                sw.Write(report.text);
+            }
+        }
+
+        public static void SaveCrashReports()
+        {
+            using (OProfiler prf = new OProfiler("Save crash report"))
+            {
+                if (CrashReport.reports != null && CrashReport.reports.Length>0)
+                {
+                    // A report is removed only after its file is written. A failure is logged,
+                    // leaves that report in place, and the loop goes on.
+                    for (int i = 0; i < CrashReport.reports.Length; ++i)
+                    {
+                        try
+                        {
+                            LogMan.Logout(LogMan.Tag.Log, "Save Crash report at " + CrashReport.reports[i].time + ": " + CrashReport.reports[i].text);
+                            SaveCrashReport(CrashReport.reports[i]);
+                            CrashReport.reports[i].Remove();
+                        }
+                        catch (Exception e)
+                        {
+                            LogMan.Logout(LogMan.Tag.Log, "Cannot save crash report: " + e.Message + "\n" + e.StackTrace);
+                        }
+                    }
+                }
+            }
+        }
+    }
+}

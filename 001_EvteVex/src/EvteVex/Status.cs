@@ -1,0 +1,13 @@
+namespace EvteVex
+{
+    /// <summary>
+    /// None is 0, so a new Status reads as neither loading nor loaded.
+    /// </summary>
+    public enum Status
+    {
+        None,
+        Loading,
+        Loaded,
+        Failed,
+    }
+};

@@ -1,0 +1,28 @@
+using UnityEngine;
+using behaviac;
+using EvteVex;
+
+namespace behaviac
+{
+    /// <summary>
+    /// Action node that pushes mTempCreateAction onto the sequence list.
+    /// </summary>
+    [GeneratedTypeMetaInfo()]
+    internal class Action_bt_HBPlayer_Controller_1_2_node535 : Action
+    {
+    public Action_bt_HBPlayer_Controller_1_2_node535() : base()
+    {
+        this.m_resultOption = EBTStatus.BT_SUCCESS;
+    }
+
+    protected override EBTStatus update_impl(Agent pAgent, EBTStatus childStatus)
+    {
+
+        Agent _pw = Utils.GetParentAgent(pAgent, "HPlayer");
+
+        ((EvteVex.HPlayerBehaviorAgentNew)Utils.GetParentAgent(pAgent, "HPlayer")).PushSequenceAction(((EvteVex.HPlayerBehaviorAgentNew)_pw).mTempCreateAction);
+
+        return EBTStatus.BT_SUCCESS;
+    }
+    }
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+namespace behaviac
+{
+	[behaviac.GeneratedTypeMetaInfo()]
+	internal class Assignment_bt_HBPlayer_Controller_1_2_node115 : Assignment
+	{
+		public Assignment_bt_HBPlayer_Controller_1_2_node115() : 
+				base()
+		{
+			{
+			}
+		}
+		protected override EBTStatus update_impl(behaviac.Agent pAgent, EBTStatus childStatus)
+		{
+			EBTStatus result_ = EBTStatus.BT_SUCCESS;
+			// A constant true is written.
+			bool __left_result__ = true;
+			((EvteVex.HPlayerBehaviorAgentNew) Utils.GetParentAgent(pAgent, "HPlayer")).mIsRiseSign = __left_result__;
+			return result_;
+		}
+	}
+}

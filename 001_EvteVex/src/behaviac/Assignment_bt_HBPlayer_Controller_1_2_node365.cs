@@ -1,0 +1,22 @@
+using UnityEngine;
+namespace behaviac
+{
+	[behaviac.GeneratedTypeMetaInfo()]
+	internal class Assignment_bt_HBPlayer_Controller_1_2_node365 : Assignment
+	{
+		public Assignment_bt_HBPlayer_Controller_1_2_node365() : 
+				base()
+		{
+			{
+			}
+		}
+		protected override EBTStatus update_impl(behaviac.Agent pAgent, EBTStatus childStatus)
+		{
+			EBTStatus result_ = EBTStatus.BT_SUCCESS;
+			// Constant false.
+			bool __left_result__ = false;
+			((EvteVex.HPlayerBehaviorAgentNew) Utils.GetParentAgent(pAgent, "HPlayer")).mIsDescend = __left_result__;
+			return result_;
+		}
+	}
+}

@@ -1,0 +1,25 @@
+namespace behaviac
+{
+    /// <summary>
+    /// Always succeeds after clearing mClientInteractNpcSign on the "HPlayer" parent agent. The
+    /// cast throws if that parent is another agent type.
+    /// </summary>
+    [GeneratedTypeMetaInfoAttribute()]
+	internal class Assignment_bt_HBPlayer_Controller_1_2_node669 : Assignment
+	{
+		public			Assignment_bt_HBPlayer_Controller_1_2_node669()
+		{
+		}
+
+		protected override EBTStatus	update_impl(Agent pAgent, EBTStatus childStatus)
+		{
+			bool	flag = false; // mClientInteractNpcSign
+
+
+			((/*1:CastPlayer*/EvteVex.HPlayerBehaviorAgentNew)Utils.GetParentAgent(pAgent, @"HPlayer"))./*5.1:Agent*/ /*mClientInteractNpcSign*/mClientInteractNpcSign = flag;
+
+
+			return EBTStatus.BT_SUCCESS;
+		}
+	}
+}

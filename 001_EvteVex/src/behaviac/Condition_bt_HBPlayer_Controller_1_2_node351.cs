@@ -1,0 +1,30 @@
+using System;
+using Ionic.Zip;
+using System.IO.Compression;
+using UnityEngine;
+using EvteVex;
+
+namespace behaviac
+{
+/// <summary>
+/// Condition node: succeeds only when the agent's IsHangMode returns true.
+/// </summary>
+[GeneratedTypeMetaInfoAttribute]
+internal class Condition_bt_HBPlayer_Controller_1_2_node351 : Condition
+{
+    public Condition_bt_HBPlayer_Controller_1_2_node351()
+    {
+    }
+    protected override EBTStatus update_impl(Agent pAgent, EBTStatus childStatus)
+    {
+        // Evaluated fresh on each tick, so the result follows any change in hang mode between
+        // ticks.
+        System.Boolean method_p0 = ((HPlayerBehaviorAgentNew)Utils.GetParentAgent(pAgent, "HPlayer")).IsHangMode();
+        System.Boolean method_p1 = true;
+        if(!(method_p0 == method_p1)) {
+            return EBTStatus.BT_FAILURE;
+        }
+        return EBTStatus.BT_SUCCESS;
+    }
+}
+}

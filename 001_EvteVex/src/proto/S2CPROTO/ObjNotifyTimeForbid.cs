@@ -1,0 +1,102 @@
+using System;
+using System.Xml.Serialization;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace proto.S2CPROTO {
+  /// <summary>
+  /// Notice that an object is forbidden for a time, with forbid, duration and optional position.
+  /// </summary>
+  [Serializable, ProtoContract(Name=@"ObjNotifyTimeForbid")]
+  public class ObjNotifyTimeForbid : IExtensible
+  {
+    public ObjNotifyTimeForbid() {}
+
+    private int? _mid;
+    [ProtoMember(1, IsRequired = false, Name=@"mid", DataFormat = DataFormat.TwosComplement)]
+    public int mid
+    {
+      // Unset mid reads as 114, this type's default message id, without being serialized.
+      get { return _mid ?? 114; }
+      set { _mid = value; }
+    }
+    [XmlIgnoreAttribute]
+    [System.ComponentModel.Browsable(false)]
+    public bool midSpecified
+    {
+      get { return _mid != null; }
+      // Setting true on an unset mid stores 114 so it is sent; setting false returns it to unset.
+      set { if (value == (_mid == null)) _mid = value ? this.mid : (int?)null; }
+    }
+    private bool ShouldSerializemid() { return midSpecified; }
+    private void Resetmid() { midSpecified = false; }
+
+    private long? _id;
+    [ProtoMember(2, IsRequired = false, Name=@"id", DataFormat = DataFormat.TwosComplement)]
+    public long id
+    {
+      get { return _id ?? default(long); }
+      set { _id = value; }
+    }
+    [XmlIgnoreAttribute]
+    [System.ComponentModel.Browsable(false)]
+    public bool idSpecified
+    {
+      get { return _id != null; }
+      set { if (value == (_id == null)) _id = value ? this.id : (long?)null; }
+    }
+    private bool ShouldSerializeid() { return idSpecified; }
+    private void Resetid() { idSpecified = false; }
+
+    private uint? _forbid;
+    [ProtoMember(3, IsRequired = false, Name=@"forbid", DataFormat = DataFormat.TwosComplement)]
+    public uint forbid
+    {
+      // An unset forbid reads as 0; forbidSpecified tells whether the sender gave one.
+      get { return _forbid ?? default(uint); }
+      set { _forbid = value; }
+    }
+    [XmlIgnoreAttribute]
+    [System.ComponentModel.Browsable(false)]
+    public bool forbidSpecified
+    {
+      get { return _forbid != null; }
+      set { if (value == (_forbid == null)) _forbid = value ? this.forbid : (uint?)null; }
+    }
+    private bool ShouldSerializeforbid() { return forbidSpecified; }
+    private void Resetforbid() { forbidSpecified = false; }
+
+    private int? _duration;
+    [ProtoMember(4, IsRequired = false, Name=@"duration", DataFormat = DataFormat.TwosComplement)]
+    public int duration
+    {
+      // An unset duration reads as 0, the same as an explicit 0; use durationSpecified to tell
+      // them apart. The unit is not shown in this file.
+      get { return _duration ?? default(int); }
+      set { _duration = value; }
+    }
+    [XmlIgnoreAttribute]
+    [System.ComponentModel.Browsable(false)]
+    public bool durationSpecified
+    {
+      get { return _duration != null; }
+      set { if (value == (_duration == null)) _duration = value ? this.duration : (int?)null; }
+    }
+    private bool ShouldSerializeduration() { return durationSpecified; }
+    private void Resetduration() { durationSpecified = false; }
+
+    private S2CVector3 _pos;
+    [ProtoMember(5, IsRequired = false, Name=@"pos", DataFormat = DataFormat.Default)]
+    [DefaultValue((string)null)]
+    public S2CVector3 pos
+    {
+      // May be null when field 5 was not sent; callers must check before reading coordinates.
+      get { return _pos; }
+      set { _pos = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}
