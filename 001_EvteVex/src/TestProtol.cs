@@ -2,9 +2,6 @@ using ProtoBuf;
 
 using EvteVex.Unity;
 
-using ILRuntime.Runtime.Enviorment;
-using ILRuntime.CLR.TypeSystem;
-using ILRuntime.CLR.Method;
 
 
 // 测试消息发送

@@ -3,7 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using Co = UnityCoroutine.Coroutine;
+using Co = EvteVex.Co;
 using System.Xml.Linq;
 
 namespace EvteVex

@@ -1,5 +1,4 @@
 using System;
-using Co;
 
 namespace EvteVex
 {

@@ -1,9 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using LanleLor;
 using UnityEngine;
-using Co = Co.Coroutine;
+using Co = EvteVex.Co;
 
 namespace EvteVex
 {

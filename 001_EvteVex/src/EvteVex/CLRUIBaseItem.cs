@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using LanleLor;
 using LuaInterface;
 using UnityEngine;
 

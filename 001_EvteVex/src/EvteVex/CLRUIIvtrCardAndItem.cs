@@ -1,4 +1,3 @@
-using LanleLor;
 using UnityEngine;
 
 namespace EvteVex

@@ -1,4 +1,3 @@
-using LanleLor;
 using LuaInterface;
 using UnityEngine;
 

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-using LanleLor;
 
-using LanleLor.BuildDesign;
 
 namespace EvteVex
 {

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
-using DFCommon;
 using DFSkill;
-using DFTable;
-using DFGlobal;
 using GardaTra;
 
 namespace EvteVex

@@ -1,10 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using DFCommon;
 using DFSkill;
-using DFTable;
-using DFGlobal;
 using GardaTra;
 
 namespace EvteVex

@@ -1,10 +1,7 @@
 using System.Collections;
 using System;
 using UnityEngine;
-using Ngui;
 using System.Collections.Generic;
-using PublicClass;
-using ProtoTable;
 
 
 

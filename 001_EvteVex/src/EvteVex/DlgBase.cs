@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Co = Engine.Coroutine;
+using Co = EvteVex.Co;
 
 namespace EvteVex
 {

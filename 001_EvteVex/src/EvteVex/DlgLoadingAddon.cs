@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Ngui;
 using System.Collections.Generic;
 
 namespace EvteVex

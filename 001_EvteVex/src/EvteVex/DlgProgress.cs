@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
-using Ngui;
-using Smart;
 using System.Collections.Generic;
-using ProtoTable;
 
 namespace EvteVex
 {

@@ -1,5 +1,4 @@
 using GNET;
-using ResMan;
 using UnityEngine;
 
 namespace EvteVex

@@ -1,6 +1,5 @@
 using GNET;
 using UnityEngine;
-using ResMan;
 
 namespace EvteVex
 {

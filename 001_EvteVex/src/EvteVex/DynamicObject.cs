@@ -1,6 +1,5 @@
 using System;
 using GNET;
-using ResMan;
 using UnityEngine;
 
 namespace EvteVex

@@ -1,7 +1,5 @@
 using UnityEngine;
 using GNET;
-using ClientGLYPara;
-using ClientCmd;
 using System;
 
 namespace EvteVex

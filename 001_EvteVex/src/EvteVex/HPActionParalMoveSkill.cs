@@ -1,6 +1,4 @@
-using IxreDex;
 using System.Collections.Generic;
-using TalriVo;
 
 namespace EvteVex
 {

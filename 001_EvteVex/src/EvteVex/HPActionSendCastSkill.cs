@@ -1,4 +1,3 @@
-using IxreDex;
 
 namespace EvteVex
 {

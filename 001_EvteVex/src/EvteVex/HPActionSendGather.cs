@@ -1,5 +1,3 @@
-using IxreDex;
-using TelvoDor;
 
 namespace EvteVex
 {

@@ -1,5 +1,3 @@
-using ElteRa;
-using TelvoDor;
 
 namespace EvteVex
 {

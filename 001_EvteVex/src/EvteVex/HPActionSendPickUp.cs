@@ -1,4 +1,3 @@
-using TelvoDor;
 
 namespace EvteVex
 {

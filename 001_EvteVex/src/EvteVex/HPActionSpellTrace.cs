@@ -1,4 +1,3 @@
-using braleza.lua;
 using UnityEngine;
 
 namespace EvteVex

@@ -1,5 +1,4 @@
 using UnityEngine;
-using braleza.lua;
 
 namespace EvteVex
 {

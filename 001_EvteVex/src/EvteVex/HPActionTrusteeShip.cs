@@ -3,7 +3,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using GNET;
-using CSVFile;
 
 namespace EvteVex
 {

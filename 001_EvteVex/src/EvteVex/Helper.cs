@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using proto;
-using ClientDataModel;
 using DFSkill;
 
 namespace EvteVex

@@ -5,11 +5,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using proto.S2CPROTO;
 using GNET;
-using DFRenderNode;
 using GardaTra;
 using DFSkill;
 using LuaInterface;
-using LanleLor;
 
 namespace EvteVex
 {

@@ -5,7 +5,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using GNET;
-using Manage;
 using LuaInterface;
 
 

@@ -1,5 +1,4 @@
 using System.Text.RegularExpressions;
-using LanleLor;
 using UnityEngine;
 
 namespace EvteVex

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Games;
-using Games.Chat;
 using System.Collections.Generic;
 namespace EvteVex
 {

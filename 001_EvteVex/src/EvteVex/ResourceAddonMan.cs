@@ -2,9 +2,7 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Games.LogicObj;
 
-using PELRILOR;
 using Ionic.Zip;
 
 namespace EvteVex

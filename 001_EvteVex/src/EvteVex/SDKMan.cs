@@ -1,12 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ElnoNex;
 using UnityEngine;
-using SDKUtils;
 using System.Text;
 using System.Runtime.InteropServices;
-using BralaNo;
 
 
 namespace EvteVex

@@ -5,7 +5,6 @@ namespace EvteVex
 {
     using System.Collections.Generic;
     using UnityEngine;
-    using Co;
     
     /// <summary>
     /// 扇形警报渲染  

@@ -1,10 +1,8 @@
-using LanleLor;
-using Sociality;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Co = Co.Coroutine;
+using Co = EvteVex.Co;
 
 namespace EvteVex
 {

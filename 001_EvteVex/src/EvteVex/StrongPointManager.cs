@@ -1,7 +1,6 @@
 using UnityEngine;
 using GardaTra;
 using GNET;
-using PELRILOR;
 
 namespace EvteVex
 {

@@ -1,8 +1,5 @@
 using UnityEngine;
-using DFCommon;
 using DFSkill;
-using DFTable;
-using DFGlobal;
 using GardaTra;
 
 namespace EvteVex

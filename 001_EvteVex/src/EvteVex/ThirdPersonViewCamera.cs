@@ -1,6 +1,4 @@
 using UnityEngine;
-using Kopio.JsonContracts;
-using DataInterface;
 
 namespace EvteVex
 {

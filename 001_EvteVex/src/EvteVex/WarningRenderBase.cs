@@ -1,5 +1,4 @@
 using UnityEngine;
-using Co;
 using System;
 
 namespace EvteVex

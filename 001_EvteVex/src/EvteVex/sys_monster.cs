@@ -1,4 +1,3 @@
-using Excel;
 
 namespace EvteVex
 {

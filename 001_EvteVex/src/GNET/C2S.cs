@@ -6,8 +6,6 @@ using System.Text;
 using ProtoBuf;
 using proto;
 using EvteVex;
-using HBClientFramework.Logic;
-using HBClientFramework.Logic.StatusPool;
 
 namespace GNET
 {

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using signal;
 using proto;
-using HBClientLogic;
 using EvteVex;
-using HBNetModule;
 
 namespace GNET
 {

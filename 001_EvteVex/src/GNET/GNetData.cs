@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using HBNetModule;
-using HBClientLogic;
 using EvteVex;
 using proto;
 

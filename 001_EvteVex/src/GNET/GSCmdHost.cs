@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using EvteVex;
-using SPACE;
 using SERVER_PACKET;
 
 namespace GNET

@@ -1,6 +1,5 @@
 using GNET;
 using EvteVex;
-using SPACE;
 using UnityEngine;
 using SERVER_PACKET;
 using proto;

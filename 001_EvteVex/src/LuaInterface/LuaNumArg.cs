@@ -1,6 +1,5 @@
 using System;
 
-using U3D_Render;
 
 namespace LuaInterface
 {
