@@ -506,20 +506,37 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>A Java object with no Java VM behind it. Its calls go to <see cref="javaSide"/>, which a
+    /// device stand-in sets; with none, calls do nothing and return defaults.</summary>
     public partial class AndroidJavaObject : IDisposable
     {
-        public AndroidJavaObject(string className, params object[] args) { }
-        public void Call(string methodName, params object[] args) { }
-        public T Call<T>(string methodName, params object[] args) => default;
-        public void CallStatic(string methodName, params object[] args) { }
-        public T CallStatic<T>(string methodName, params object[] args) => default;
-        public T Get<T>(string fieldName) => default;
-        public void Set<T>(string fieldName, T val) { }
-        public T GetStatic<T>(string fieldName) => default;
+        /// <summary>The device's Java side: (object, member, arguments) to the answer. Fields are read as "get:name".</summary>
+        public static Func<AndroidJavaObject, string, object[], object> javaSide;
+        public string className { get; }
+        public object[] constructorArgs { get; }
+        public AndroidJavaObject(string className, params object[] args) { this.className = className; constructorArgs = args; }
+        object Send(string member, object[] args) => javaSide?.Invoke(this, member, args ?? new object[0]);
+        static T As<T>(object answer)
+        {
+            if (answer is T t) return t;
+            if (answer == null) return default;
+            return (T)Convert.ChangeType(answer, typeof(T));
+        }
+        public void Call(string methodName, params object[] args) => Send(methodName, args);
+        public T Call<T>(string methodName, params object[] args) => As<T>(Send(methodName, args));
+        public void CallStatic(string methodName, params object[] args) => Send(methodName, args);
+        public T CallStatic<T>(string methodName, params object[] args) => As<T>(Send(methodName, args));
+        public T Get<T>(string fieldName) => GetStatic<T>(fieldName);
+        public void Set<T>(string fieldName, T val) => Send("set:" + fieldName, new object[] { val });
+        public T GetStatic<T>(string fieldName)
+        {
+            object answer = Send("get:" + fieldName, null);
+            if (answer == null && typeof(T) == typeof(AndroidJavaObject)) answer = new AndroidJavaObject(className + "." + fieldName);
+            return As<T>(answer);
+        }
         public IntPtr GetRawObject() => IntPtr.Zero;
         public void Dispose() { }
     }
-    /// <summary>No Java VM: calls do nothing and return defaults.</summary>
     public partial class AndroidJavaClass : AndroidJavaObject
     {
         public AndroidJavaClass(string className) : base(className) { }
