@@ -222,7 +222,7 @@ namespace UnityEngine
 
     public enum DeviceType { Unknown, Handheld, Console, Desktop }
     public enum OperatingSystemFamily { Other, MacOSX, Windows, Linux }
-    public enum GraphicsDeviceType { OpenGL2 = 0, Direct3D9 = 1, Direct3D11 = 2, Null = 4, OpenGLES2 = 8, OpenGLES3 = 11, Metal = 16, OpenGLCore = 17, Vulkan = 21 }
+    namespace Rendering { public enum GraphicsDeviceType { OpenGL2 = 0, Direct3D9 = 1, Direct3D11 = 2, Null = 4, OpenGLES2 = 8, OpenGLES3 = 11, Metal = 16, OpenGLCore = 17, Vulkan = 21 } }
     public static partial class SystemInfo
     {
         public static string deviceUniqueIdentifier => Environment.MachineName;
@@ -238,7 +238,7 @@ namespace UnityEngine
         public static int graphicsDeviceID => 0;
         public static int graphicsDeviceVendorID => 0;
         public static string graphicsDeviceVersion => "Null";
-        public static GraphicsDeviceType graphicsDeviceType => GraphicsDeviceType.Null;
+        public static Rendering.GraphicsDeviceType graphicsDeviceType => Rendering.GraphicsDeviceType.Null;
         public static int graphicsShaderLevel => 50;
         public static bool graphicsMultiThreaded => false;
         public static string processorType => "CPU";

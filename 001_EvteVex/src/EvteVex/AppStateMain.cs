@@ -8,7 +8,7 @@ namespace EvteVex
     /// </summary>
     public class AppStateMain : AppState
     {
-        private Breaker mBreaker;
+        private Co.Breaker mBreaker;
 
         public AppStateMain()
         {

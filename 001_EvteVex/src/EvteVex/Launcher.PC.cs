@@ -3,7 +3,6 @@ namespace EvteVex {
 
   using UnityEngine;
 
-  using EvteVex.Event;
 
   using Type = System.Type;
 

@@ -1,0 +1,75 @@
+// The host example: it does Unity's part for the client and no more. It points the engine
+// stand-in's Application folders at the data folder, makes the "App" object with GardaTra.App,
+// runs frames until the app quits or the frame limit, then sends OnApplicationQuit.
+//
+//   dotnet run --project host -- [--data <folder>] [--run <folder>] [--frames <n>]
+//
+// --data (or CLIENT_DATA): the data folder, by default data/ of this repository. The client, a
+//   standalone Windows player, finds its folders beside the player folder <data>/bin: the
+//   packaged data in <data>/gameClient/assets and the external (updated) data in
+//   <data>/www.hobbits.dratatec.abtest.
+// --run (or CLIENT_RUN): where persistentDataPath and temporaryCachePath go, by default run/.
+// --frames (or CLIENT_FRAMES): stop after this many frames; without it the host runs until the
+//   app calls Application.Quit.
+using System;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+
+public static class Host
+{
+    const float FrameTime = 1f / 30f;
+
+    public static int Main(string[] args)
+    {
+        string repo = FindRepository();
+        string data = Option(args, "--data", "CLIENT_DATA") ?? Path.Combine(repo, "data");
+        string run = Option(args, "--run", "CLIENT_RUN") ?? Path.Combine(repo, "run");
+        string frames = Option(args, "--frames", "CLIENT_FRAMES");
+        int frameLimit = frames == null ? int.MaxValue : int.Parse(frames);
+
+        data = Path.GetFullPath(data);
+        run = Path.GetFullPath(run);
+        string player = Path.Combine(data, "bin");
+        Directory.CreateDirectory(player);
+        Application.dataPath = player;
+        Application.streamingAssetsPath = Path.Combine(player, "StreamingAssets");
+        Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(run, "persistent")).FullName;
+        Application.temporaryCachePath = Directory.CreateDirectory(Path.Combine(run, "cache")).FullName;
+        // A player's working folder is its own folder; the client's paths are relative to it.
+        Environment.CurrentDirectory = player;
+
+        GameObject app = new GameObject("App");
+        app.AddComponent<GardaTra.App>();
+
+        int frame = 0;
+        while (!FrameLoop.QuitRequested && frame < frameLimit)
+        {
+            FrameLoop.RunFrame(FrameTime);
+            frame++;
+            Thread.Sleep((int)(FrameTime * 1000));
+        }
+        FrameLoop.Quit();
+        Console.WriteLine("Host: stopped after {0} frames", frame);
+        return 0;
+    }
+
+    static string Option(string[] args, string name, string environment)
+    {
+        for (int i = 0; i + 1 < args.Length; i++)
+        {
+            if (args[i] == name) return args[i + 1];
+        }
+        return Environment.GetEnvironmentVariable(environment);
+    }
+
+    // The repository is the first folder above the program that holds Client.csproj.
+    static string FindRepository()
+    {
+        for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
+        {
+            if (File.Exists(Path.Combine(dir.FullName, "Client.csproj"))) return dir.FullName;
+        }
+        return Directory.GetCurrentDirectory();
+    }
+}
