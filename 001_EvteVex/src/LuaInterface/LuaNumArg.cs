@@ -1,7 +1,7 @@
 using System;
 
 
-namespace LuaInterface
+namespace EvteVex
 {
     /// <summary>
     /// Every constructor widens to double. long and ulong values above 2^53 lose precision: 2^53+1
