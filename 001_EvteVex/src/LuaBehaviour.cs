@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using LuaInterface;
 using UnityEngine;
 
+namespace EvteVex {
 /// <summary>
 /// 每一个界面和窗口脚本以及窗口脚本都是继承这个类
 /// </summary>
@@ -569,4 +570,5 @@ public class LuaBehaviour : MonoBehaviour
     /// </summary>
     public const int MANUAL_WIDTH1 = 1280;
     public const int MANUAL_HEIGHT1 = 720;
+}
 }

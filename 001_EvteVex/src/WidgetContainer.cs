@@ -1,5 +1,6 @@
 using UnityEngine;
 
+namespace EvteVex {
 public class WidgetContainer : MonoBehaviour
 {
     public WidgetContainer()
@@ -120,4 +121,5 @@ public class WidgetContainer : MonoBehaviour
     }
 
 
+}
 }

@@ -19,6 +19,14 @@ namespace EvteVex
     {
         public LuaState lua;
 
+        /// <summary>Opens the Lua state and registers all wrap libraries in it.</summary>
+        public void Start()
+        {
+            Clear();
+            lua = new LuaState();
+            LuaBinder.Bind(lua.L);
+        }
+
         /// <summary>Functions looked up by name once and called again (the Cache forms).</summary>
         readonly Dictionary<string, LuaFunction> dict = new Dictionary<string, LuaFunction>();
 
