@@ -167,10 +167,10 @@ return M, wrap, index, newindex, {__index = index, __newindex = newindex}, setme
         {
             if (lua != null)
             {
-                ObjectTranslator.Forget(L);
-                LuaDLL.Forget(L);
                 lua.Close();
                 lua = null;
+                ObjectTranslator.Forget(L);
+                LuaDLL.Forget(L);
             }
         }
 

@@ -1,0 +1,96 @@
+using System;
+using EvteVex;
+using LuaInterface;
+using Xunit;
+
+namespace Client.Tests.Lua
+{
+    /// <summary>The Lua bridge: scripts calling the wrapped C# classes, and C# calling Lua.</summary>
+    public class LuaBridgeTests : IDisposable
+    {
+        readonly LuaScriptMgr mgr = new LuaScriptMgr();
+
+        public LuaBridgeTests()
+        {
+            mgr.Start();
+        }
+
+        public void Dispose()
+        {
+            mgr.Clear();
+        }
+
+        [Fact]
+        public void ScriptsReachWrappedConstructorsFieldsAndEnums()
+        {
+            object[] r = mgr.lua.DoString(@"
+                local m = EvteVex.UIModelInfo.New()
+                m.prof = 3
+                m.ModelName = 'warrior'
+                return m, m.prof, m.ModelName, EvteVex.LogMan.Tag.Warning, EvteVex.LogMan.Tag.IntToEnum(8)");
+            UIModelInfo info = Assert.IsType<UIModelInfo>(r[0]);
+            Assert.Equal("warrior", info.ModelName);
+            Assert.Equal(3.0, r[1]);
+            Assert.Equal("warrior", r[2]);
+            Assert.Equal(LogMan.Tag.Warning, r[3]);
+            Assert.Equal((LogMan.Tag)8, r[4]);
+        }
+
+        [Fact]
+        public void ErrorsInCSharpFunctionsBecomeLuaErrorsWithTheirMessage()
+        {
+            object[] r = mgr.lua.DoString(@"
+                local ok1, e1 = pcall(EvteVex.UIModelInfo.New, 1)
+                local ok2, e2 = pcall(function() EvteVex.UIModelInfo.New().nosuch = 1 end)
+                local ok3, e3 = pcall(EvteVex.LogMan.Logout)
+                return ok1, e1, ok2, e2, ok3, e3");
+            Assert.Equal(false, r[0]);
+            Assert.Equal("invalid arguments to method: UIModelInfo.New", r[1]);
+            Assert.Equal(false, r[2]);
+            Assert.Contains("field or property nosuch does not exist", (string)r[3]);
+            // A C# exception inside a wrap reaches the script as an error, not the host.
+            Assert.Equal(false, r[4]);
+            Assert.Contains("NullReferenceException", (string)r[5]);
+        }
+
+        [Fact]
+        public void CSharpCallsLuaFunctionsWithArgumentsAndResults()
+        {
+            mgr.lua.DoString(@"
+                Calc = {}
+                function Calc.Add(a, b) return a + b, 'sum' end
+                function Calc.Name(s) return 'hello ' .. s end
+                function Calc.Info(m) return m.ModelName end");
+            object[] r = mgr.CallLuaFunction("Calc.Add", 2, 3.5);
+            Assert.Equal(new object[] { 5.5, "sum" }, r);
+            Assert.Equal(7.0, mgr.CallLuaFunction_numRet("Calc.Add", true, 3, 4));
+            Assert.Equal(3.0, mgr.CallLuaFunction_numRetnumArgs("Calc.Add", true, new[] { new LuaNumArg(1), new LuaNumArg(2) }));
+            Assert.Equal("hello lua", mgr.CallLuaFunction_strRet("Calc.Name", false, "lua"));
+            Assert.Equal("knight", mgr.CallLuaFunctionCache("Calc.Info", new UIModelInfo { ModelName = "knight" })[0]);
+            Assert.Null(mgr.CallLuaFunction("Calc.Missing"));
+            Assert.Equal(0.0, mgr.CallLuaFunction_numRet("Missing.Func", true));
+        }
+
+        [Fact]
+        public void AScriptErrorReachesCSharpAsLuaScriptException()
+        {
+            mgr.lua.DoString("function Fails() error('bad state') end");
+            LuaScriptException e = Assert.Throws<LuaScriptException>(() => mgr.CallLuaFunction("Fails"));
+            Assert.Contains("bad state", e.Message);
+            Assert.Equal(0, LuaDLL.lua_gettop(mgr.lua.L));
+        }
+
+        [Fact]
+        public void AnObjectKeepsOneUserdataAndIsReleasedWhenLuaDropsIt()
+        {
+            UIModelInfo info = new UIModelInfo();
+            mgr.lua["Held"] = info;
+            object[] r = mgr.CallLuaFunction("rawequal", info, info);
+            Assert.Equal(true, r[0]);
+            Assert.Single(mgr.lua.translator.objects);
+            mgr.lua["Held"] = null;
+            mgr.LuaGC();
+            Assert.Empty(mgr.lua.translator.objects);
+        }
+    }
+}
