@@ -304,7 +304,7 @@ return M, wrap, index, newindex, {__index = index, __newindex = newindex}, setme
                 {
                     t = t.BaseType;
                 }
-                t = t ?? typeof(object);
+                t = t ?? type.GetInterfaces().FirstOrDefault(wrapped.Contains) ?? typeof(object);
                 PushClass(t);
                 state.lua.Pop(1);
                 r = classRefs[t];
