@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Text;
 using ProtoBuf;
 using proto;
+using C2SPROTO = proto.C2SPROTO;
 using EvteVex;
 
 namespace GNET
@@ -246,7 +247,7 @@ namespace GNET
 
         public static void CmdGetAllData()
         {
-            SendNakeCommand((ushort)C2SPROTO.C2SID.ID_GETALLDATA);
+            SendNakeCommand((ushort)C2SPROTO.C2SID.ID_SELFGETALLDATA);
         }
 
 		/// <summary>
@@ -265,7 +266,7 @@ namespace GNET
 
 		public static void CmdGetAttr()
 		{
-			SendNakeCommand((ushort)C2SPROTO.C2SID.ID_GETATTR);
+			SendNakeCommand((ushort)C2SPROTO.C2SID.ID_GETSELFATTR);
 		}
 
 		public static void CmdRevive(PLAYER_REVIVE_TYPE reviveType)

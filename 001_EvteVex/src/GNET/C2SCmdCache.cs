@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using proto;
+using C2SPROTO = proto.C2SPROTO;
 using EvteVex;
 
 namespace GNET

@@ -244,6 +244,13 @@ namespace GNET
         public byte gender;       //性别
     }
 
+    /// <summary>
+    /// The extended part of a bullet record; the wire carries none, so it stays empty.
+    /// </summary>
+    public class BulletExtendInfo
+    {
+    }
+
     public class NpcShowInfo
     {
         public _NpcShowInfo base_info = new _NpcShowInfo();

@@ -2,7 +2,6 @@ using EvteVex;
 using proto;
 using GNET;
 using System;
-using S2C;
 
 namespace GNET
 {

@@ -2,6 +2,7 @@ using EvteVex;
 using System;
 using System.Collections.Generic;
 using proto;
+using S2CPROTO = proto.S2CPROTO;
 using UnityEngine;
 
 namespace GNET

@@ -1,6 +1,5 @@
 using EvteVex;
 using System;
-using S2C;
 
 namespace GNET
 {

@@ -797,7 +797,7 @@ namespace GNET
         /// <summary>
         /// A message of any other type returns 0 and changes nothing.
         /// </summary>
-        public static int NotifyRegionInfoHandler(Object dlMsg)
+        public static int NotifyRegionInfoHandler(object dlMsg)
         {
             NotifyRegionInfo notifyRegionInfo = dlMsg as NotifyRegionInfo;
 

@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.IO;
 using System.Collections.Generic;
+using GNET.Common;
 
 namespace GNET.IO
 {

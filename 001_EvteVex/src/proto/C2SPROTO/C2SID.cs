@@ -591,5 +591,12 @@ namespace proto.C2SPROTO
         /// </summary>
         [global::ProtoBuf.ProtoEnumAttribute(Name="ID_SELFCRUISECONGRATULATE", Value=301)]
         ID_SELFCRUISECONGRATULATE = 301,
+
+        /// <summary>
+        /// Carries a debug command (C2S.SendZeusDebugCmd); the code names no number, so this takes
+        /// one past every other id.
+        /// </summary>
+        [global::ProtoBuf.ProtoEnumAttribute(Name="ID_DEBUG_RESERVEDCMD", Value=10000)]
+        ID_DEBUG_RESERVEDCMD = 10000,
     }
 }

@@ -13,6 +13,7 @@ namespace proto.S2CPROTO
     [global::System.Serializable]
     public class NotifyStopFly : global::ProtoBuf.IExtensible
     {
+        public const S2CID Code = S2CID.ID_NOTIFYSTOPFLY;
         public NotifyStopFly() { }
 
         private int? _mid;

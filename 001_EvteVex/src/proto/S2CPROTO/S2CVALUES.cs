@@ -360,6 +360,7 @@ namespace proto.S2CPROTO
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"OptimizeNormalMove")]
     public class OptimizeNormalMove : global::ProtoBuf.IExtensible
     {
+        public const S2CID Code = S2CID.ID_OPTIMIZENORMALMOVE;
         public OptimizeNormalMove() {}
         
         private int? _mid;
@@ -518,6 +519,7 @@ namespace proto.S2CPROTO
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"PlayerLeaveGame")]
     public class PlayerLeaveGame : global::ProtoBuf.IExtensible
     {
+        public const S2CID Code = S2CID.ID_PLAYERLEAVEGAME;
         public PlayerLeaveGame() {}
         
         private int? _mid;

@@ -1,0 +1,68 @@
+using System;
+using ProtoBuf;
+
+namespace proto.S2CPROTO
+{
+    /// <summary>
+    /// An object turns invisible or visible again. The unset mid reads as the message's own code. Every scalar is optional and only written when set.
+    /// </summary>
+    [global::ProtoBuf.ProtoContract(Name = @"NotifySneak")]
+    [global::System.Serializable]
+    public class NotifySneak : global::ProtoBuf.IExtensible
+    {
+        public const S2CID Code = S2CID.ID_NOTIFYSNEAK;
+        public NotifySneak() { }
+
+        private int? _mid;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"mid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int mid
+        {
+            get { return _mid ?? 117; }
+            set { _mid = value; }
+        }
+        [global::System.Xml.Serialization.XmlIgnore]
+        [global::System.ComponentModel.Browsable(false)]
+        public bool midSpecified
+        {
+            get { return _mid != null; }
+            set { if (value == (_mid == null)) _mid = value ? this.mid : (int?)null; }
+        }
+        private bool ShouldSerializemid() { return midSpecified; }
+        private void Resetmid() { midSpecified = false; }
+        private long? _id;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public long id
+        {
+            get { return _id ?? default(long); }
+            set { _id = value; }
+        }
+        [global::System.Xml.Serialization.XmlIgnore]
+        [global::System.ComponentModel.Browsable(false)]
+        public bool idSpecified
+        {
+            get { return _id != null; }
+            set { if (value == (_id == null)) _id = value ? this.id : (long?)null; }
+        }
+        private bool ShouldSerializeid() { return idSpecified; }
+        private void Resetid() { idSpecified = false; }
+        private bool? _invisible;
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"invisible", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public bool invisible
+        {
+            get { return _invisible ?? default(bool); }
+            set { _invisible = value; }
+        }
+        [global::System.Xml.Serialization.XmlIgnore]
+        [global::System.ComponentModel.Browsable(false)]
+        public bool invisibleSpecified
+        {
+            get { return _invisible != null; }
+            set { if (value == (_invisible == null)) _invisible = value ? this.invisible : (bool?)null; }
+        }
+        private bool ShouldSerializeinvisible() { return invisibleSpecified; }
+        private void Resetinvisible() { invisibleSpecified = false; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using ProtoBuf;
+
+namespace proto.S2CPROTO
+{
+    /// <summary>
+    /// Plays a monster voice from the voice table. The unset mid reads as the message's own code. Every scalar is optional and only written when set.
+    /// </summary>
+    [global::ProtoBuf.ProtoContract(Name = @"PlayObjectAudio")]
+    [global::System.Serializable]
+    public class PlayObjectAudio : global::ProtoBuf.IExtensible
+    {
+        public const S2CID Code = S2CID.ID_PLAYOBJECTAUDIO;
+        public PlayObjectAudio() { }
+
+        private int? _mid;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"mid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int mid
+        {
+            get { return _mid ?? 1000; }
+            set { _mid = value; }
+        }
+        [global::System.Xml.Serialization.XmlIgnore]
+        [global::System.ComponentModel.Browsable(false)]
+        public bool midSpecified
+        {
+            get { return _mid != null; }
+            set { if (value == (_mid == null)) _mid = value ? this.mid : (int?)null; }
+        }
+        private bool ShouldSerializemid() { return midSpecified; }
+        private void Resetmid() { midSpecified = false; }
+        private long? _id;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public long id
+        {
+            get { return _id ?? default(long); }
+            set { _id = value; }
+        }
+        [global::System.Xml.Serialization.XmlIgnore]
+        [global::System.ComponentModel.Browsable(false)]
+        public bool idSpecified
+        {
+            get { return _id != null; }
+            set { if (value == (_id == null)) _id = value ? this.id : (long?)null; }
+        }
+        private bool ShouldSerializeid() { return idSpecified; }
+        private void Resetid() { idSpecified = false; }
+        private int? _audioid;
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"audioid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int audioid
+        {
+            get { return _audioid ?? default(int); }
+            set { _audioid = value; }
+        }
+        [global::System.Xml.Serialization.XmlIgnore]
+        [global::System.ComponentModel.Browsable(false)]
+        public bool audioidSpecified
+        {
+            get { return _audioid != null; }
+            set { if (value == (_audioid == null)) _audioid = value ? this.audioid : (int?)null; }
+        }
+        private bool ShouldSerializeaudioid() { return audioidSpecified; }
+        private void Resetaudioid() { audioidSpecified = false; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}
