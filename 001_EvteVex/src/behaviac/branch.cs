@@ -1,5 +1,7 @@
 namespace behaviac
 {
+public partial class Parallel
+{
     /// <summary>
     /// EXIT_NONE and CHILDFINISH_ONCE are 0, so they are the defaults of unset fields.
     /// </summary>
@@ -14,4 +16,5 @@ namespace behaviac
         CHILDFINISH_ONCE,
         CHILDFINISH_LOOP
     }
+}
 }

@@ -1,5 +1,7 @@
 namespace behaviac
 {
+public partial class Parallel
+{
     /// <summary>
     /// Both policies default to their 0 member: succeed on one and fail on one.
     /// </summary>
@@ -14,4 +16,5 @@ namespace behaviac
         FAIL_ON_ONE,
         FAIL_ON_ALL
     }
+}
 }
