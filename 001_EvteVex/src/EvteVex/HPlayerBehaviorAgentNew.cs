@@ -202,7 +202,7 @@ namespace EvteVex
         public LuaInterface.LuaFunction mMovePostCallback;
         [HideInInspector]
         [MemberMetaInfo]
-        public Action mMovePostAction;
+        public System.Action mMovePostAction;
         /// <summary>
         /// Passed into the navmesh move with the destination so a finished move can be matched to
         /// the request that started it.
@@ -1097,7 +1097,7 @@ namespace EvteVex
         /// callback and action passed in, so the fields must not fire as well.
         /// </summary>
         [MethodMetaInfo()]
-        public HPActionBase PrepareNavmeshMoveAction(int mapId, Vector3 pos, LuaInterface.LuaFunction func, Action action,int requestId)
+        public HPActionBase PrepareNavmeshMoveAction(int mapId, Vector3 pos, LuaInterface.LuaFunction func, System.Action action,int requestId)
         {
             if (mNavmeshMoveAction == null)
             {

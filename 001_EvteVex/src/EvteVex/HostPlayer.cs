@@ -11,7 +11,7 @@ using LuaInterface;
 
 namespace EvteVex
 {
-    public class HostPlayer: Player
+    public class HostPlayer: Player, IHostPlayer
     {
         private struct Cool_Time
         {

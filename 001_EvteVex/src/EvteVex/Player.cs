@@ -15,7 +15,7 @@ namespace EvteVex
         EACR_TRUSTEESHIP,
     }
 
-    public class Player : System.IDisposable
+    public class Player : System.IDisposable, IPlayer
     {
 
         #region Common Functions

@@ -25,7 +25,7 @@ namespace EvteVex
         /// </summary>
         private Vector3 _currNode, _prevNode;
         // 完成回调
-        private Action mFinishAction = null;    
+        private System.Action mFinishAction = null;    
         private LuaInterface.LuaFunction mFinishCallback;
         private int mLastRequestId = -1;
 
@@ -455,7 +455,7 @@ namespace EvteVex
         /// Stores the target for the next run. With bRand the destination is moved to a random
         /// navmesh point within radius when one is found.
         /// </summary>
-        public void SetDesPos(int mapId, Vector3 vMoveDest, bool bRand = false, float radius=0.8f, LuaInterface.LuaFunction func = null, Action action = null, int requestId=-1)
+        public void SetDesPos(int mapId, Vector3 vMoveDest, bool bRand = false, float radius=0.8f, LuaInterface.LuaFunction func = null, System.Action action = null, int requestId=-1)
         {
             IPlayer ipPlayer = ((HPlayerBehaviorAgentNew)mAgent).GetPlayer();
             if (bRand)  //暂时支持Lua的随机有时间再教程
