@@ -1295,13 +1295,13 @@ namespace EvteVex
 
             // Dispelling both bits at once stops only the hit-fly effect, because the knock-down
             // branch is an else.
-            if ((forbid & (int)FORBID.TYPE_BEHIT_FLY) != 0)
+            if ((forbid & (int)ForbidMask.FORBID_HITBACK) != 0)
             {
                 if (null != BehaviorAgent)
                 {
                     BehaviorAgent.StopHitEffect();
                 }
-            } else if ((forbid & (int)FORBID.TYPE_KNOCKDOWN) != 0)
+            } else if ((forbid & (int)ForbidMask.FORBID_KNOCKBACK) != 0)
             {
                 if (null != BehaviorAgent)
                 {
@@ -1318,7 +1318,7 @@ namespace EvteVex
 
             // The whole accumulated mask is tested, not only the new bits, and hit-fly takes
             // priority over knock-down. dur is in milliseconds.
-            if ((mForbidMask& (int)FORBID.TYPE_BEHIT_FLY) != 0)
+            if ((mForbidMask& (int)ForbidMask.FORBID_HITBACK) != 0)
             {
                 if (null != BehaviorAgent)
                 {
@@ -1328,7 +1328,7 @@ namespace EvteVex
                     BehaviorAgent.mHitEffect = true;
                 }
             }
-            else if ((mForbidMask & (int)FORBID.TYPE_KNOCKDOWN) != 0)
+            else if ((mForbidMask & (int)ForbidMask.FORBID_KNOCKBACK) != 0)
             {
                 if (null != BehaviorAgent)
                 {
@@ -2446,7 +2446,7 @@ namespace EvteVex
             }
             // Instant or non-moving sections are sent with no position. Moving sections first
             // compute and send a destination.
-            if (skill.NextSectTimeType == (int)SKILL_TIME.TIME_INSTANT || skill.NextSectMoveType == (int)SKILL_MOVE_TYPE.MOVETYPE_NULL)
+            if (skill.NextSectTimeType == (int)SKILL_TIME.TIME_INSTANT || skill.NextSectMoveType == (int)SKILL_MOVE_TYPE.NONE)
             {
                 Bean<GameSession>.Instance.CmdCache.CmdCastSkill(idSkill, sectionIdx, idTargets, Vector3.zero, false);
             }
