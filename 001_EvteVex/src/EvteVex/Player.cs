@@ -8,13 +8,6 @@ using UnityEngine;
 
 namespace EvteVex
 {
-    public enum EApperanceChangeReason
-    {
-        EACR_RIDE,
-        EACR_TRANSFORM,
-        EACR_TRUSTEESHIP,
-    }
-
     public class Player : System.IDisposable
     {
 

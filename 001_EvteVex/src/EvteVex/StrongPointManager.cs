@@ -44,7 +44,7 @@ namespace EvteVex
 
         public void ClearStarCityOwner()
         {
-            DyObject tDyObject = Game.Instance.DyObjectMan.GetDynamicObject(matterId);
+            DynamicObject tDyObject = Game.Instance.DyObjectMan.GetDynamicObject(matterId);
             // Leaves only when the id resolves to a DyObjStarCityOwner, so any other object under
             // the same id is left alone.
             if( tDyObject is DyObjStarCityOwner )
