@@ -175,13 +175,13 @@ namespace EvteVex
 
         protected Character(GameObject parent)
         {
-            // All per-slot arrays are sized by CHARACTER_SKIN.MAX, and every slot loop and bit
+            // All per-slot arrays are sized by CHARACTER_SKIN.NUM, and every slot loop and bit
             // mask below indexes them by the same slot number.
-            mArrEquip = new string[(int)CHARACTER_SKIN.MAX];
+            mArrEquip = new string[(int)CHARACTER_SKIN.NUM];
             mGameObject = null;
             mContainer = parent;
-            mSkins = new SkinCoreData[(int)CHARACTER_SKIN.MAX];
-            mSkinGfxs = new GameObject[(int)CHARACTER_SKIN.MAX];
+            mSkins = new SkinCoreData[(int)CHARACTER_SKIN.NUM];
+            mSkinGfxs = new GameObject[(int)CHARACTER_SKIN.NUM];
             mIsAttackAct = false;
             mBufGfxDictionary = new Dictionary<string, BufGfxData>();
             mBreaker = new Co.Breaker();
@@ -203,7 +203,7 @@ namespace EvteVex
             // a pushed coroutine.
             mBreaker = new Co.Breaker();
             mIsAttackAct = false;
-            for (int i = 0; i < (int)CHARACTER_SKIN.MAX; i++)
+            for (int i = 0; i < (int)CHARACTER_SKIN.NUM; i++)
             {
                 mArrEquip[i] = null;
             }
@@ -296,7 +296,7 @@ namespace EvteVex
             }
             enumerator.Dispose();
             mBufGfxDictionary.Clear();
-            for (int i = 0; i < (int)CHARACTER_SKIN.MAX; i++)
+            for (int i = 0; i < (int)CHARACTER_SKIN.NUM; i++)
             {
                 if (mSkins[i] != null)
                 {
@@ -467,7 +467,7 @@ namespace EvteVex
                 int iNameHash = Animator.StringToHash(name);
 
                 // Searches every layer up to MAX_QTY; the first layer holding the state wins.
-                for (int i = 0; i < (int)ANIMATOR_LAYER.MAX_QTY; ++i)
+                for (int i = 0; i < (int)ANIMATOR_LAYER.NUM; ++i)
                 {
                     // 检查是否存在该状态
                     if (Animator.HasState((int)i, iNameHash))
@@ -851,7 +851,7 @@ namespace EvteVex
 
 
             int maskSkin = 0;
-            for (int i = 0; i < (int)CHARACTER_SKIN.MAX; i++)
+            for (int i = 0; i < (int)CHARACTER_SKIN.NUM; i++)
             {
                 if (mSkins[i] != null)
                 {
@@ -1094,7 +1094,7 @@ namespace EvteVex
 
         public bool SetEquip(CHARACTER_SKIN skinIdx, string itemEquip, Action<GameObject[], int> onComplete) {
             // Only valid slot indexes from UPPER_BODY up to but not including MAX are accepted.
-            if (skinIdx < CHARACTER_SKIN.UPPER_BODY || skinIdx >= CHARACTER_SKIN.MAX) {
+            if (skinIdx < CHARACTER_SKIN.BODY || skinIdx >= CHARACTER_SKIN.NUM) {
                 return false;
             }
 

@@ -5,7 +5,7 @@ namespace EvteVex
 {
     /// <summary>
     /// Drives a character's Animator: the state values (speeds, dead, riding, flying ...) go to
-    /// the Animator parameters of the same name, skills and simple actions play their states.
+    /// its parameters (named as ANIMATOR_PARAM), skills play their states on their layer.
     /// The values are kept here too, so a model that is reloaded or shown again gets them back.
     /// </summary>
     public class CharacterAnimatorController : IDisposable
@@ -25,22 +25,22 @@ namespace EvteVex
 
         public Animator Animator { get { return mAnimator; } }
 
-        public float MoveSpeed { get { return mMoveSpeed; } set { mMoveSpeed = value; SetFloat("MoveSpeed", value); } }
-        public float XSpeed { get { return mXSpeed; } set { mXSpeed = value; SetFloat("XSpeed", value); } }
-        public float YSpeed { get { return mYSpeed; } set { mYSpeed = value; SetFloat("YSpeed", value); } }
-        public float ZSpeed { get { return mZSpeed; } set { mZSpeed = value; SetFloat("ZSpeed", value); } }
-        public bool IsDead { get { return mIsDead; } set { mIsDead = value; SetBool("IsDead", value); } }
-        public bool IsRiding { get { return mIsRiding; } set { mIsRiding = value; SetBool("IsRiding", value); } }
-        public bool IsFlying { get { return mIsFlying; } set { mIsFlying = value; SetBool("IsFlying", value); } }
-        public bool IsOnGround { get { return mIsOnGround; } set { mIsOnGround = value; SetBool("IsOnGround", value); } }
-        public bool IsRooting { get { return mIsRooting; } set { mIsRooting = value; SetBool("IsRooting", value); } }
-        public bool IsGathering { get { return mIsGathering; } set { mIsGathering = value; SetBool("IsGathering", value); } }
-        public bool IsWeaponReady { get { return mIsWeaponReady; } set { mIsWeaponReady = value; SetBool("IsWeaponReady", value); } }
-        public bool IsLockingTarget { get { return mIsLockingTarget; } set { mIsLockingTarget = value; SetBool("IsLockingTarget", value); } }
+        public float MoveSpeed { get { return mMoveSpeed; } set { mMoveSpeed = value; SetFloat(ANIMATOR_PARAM.SPEED, value); } }
+        public float XSpeed { get { return mXSpeed; } set { mXSpeed = value; SetFloat(ANIMATOR_PARAM.XSPEED, value); } }
+        public float YSpeed { get { return mYSpeed; } set { mYSpeed = value; SetFloat(ANIMATOR_PARAM.YSPEED, value); } }
+        public float ZSpeed { get { return mZSpeed; } set { mZSpeed = value; SetFloat(ANIMATOR_PARAM.ZSPEED, value); } }
+        public bool IsDead { get { return mIsDead; } set { mIsDead = value; SetBool(ANIMATOR_PARAM.ISDEAD, value); } }
+        public bool IsRiding { get { return mIsRiding; } set { mIsRiding = value; SetBool(ANIMATOR_PARAM.ISRIDING, value); } }
+        public bool IsFlying { get { return mIsFlying; } set { mIsFlying = value; SetBool(ANIMATOR_PARAM.ISFLYING, value); } }
+        public bool IsOnGround { get { return mIsOnGround; } set { mIsOnGround = value; SetBool(ANIMATOR_PARAM.ISON_GROUND, value); } }
+        public bool IsRooting { get { return mIsRooting; } set { mIsRooting = value; SetBool(ANIMATOR_PARAM.ISROOTING, value); } }
+        public bool IsGathering { get { return mIsGathering; } set { mIsGathering = value; SetBool(ANIMATOR_PARAM.ISGATHERING, value); } }
+        public bool IsWeaponReady { get { return mIsWeaponReady; } set { mIsWeaponReady = value; SetBool(ANIMATOR_PARAM.ISWEAPONREADY, value); } }
+        public bool IsLockingTarget { get { return mIsLockingTarget; } set { mIsLockingTarget = value; SetBool(ANIMATOR_PARAM.ISLOCKING_TARGET, value); } }
         public bool IsHitFly { get { return mIsHitFly; } }
         public bool IsHitDown { get { return mIsHitDown; } }
-        public int Profession { get { return mProfession; } set { mProfession = value; SetInteger("Profession", value); } }
-        public int SkillID { get { return mSkillID; } set { mSkillID = value; SetInteger("SkillID", value); } }
+        public int Profession { get { return mProfession; } set { mProfession = value; SetInteger(ANIMATOR_PARAM.PROFESSION, value); } }
+        public int SkillID { get { return mSkillID; } set { mSkillID = value; SetInteger(ANIMATOR_PARAM.SKILLID, value); } }
         public bool IsSkillWorking { get { return mSkillLayer >= 0 && Time.time < mSkillEndTime; } }
 
         public void Init()
@@ -61,11 +61,11 @@ namespace EvteVex
         {
             if (!mAnimator)
                 return;
-            SetFloat("MoveSpeed", mMoveSpeed); SetFloat("XSpeed", mXSpeed); SetFloat("YSpeed", mYSpeed); SetFloat("ZSpeed", mZSpeed);
-            SetBool("IsDead", mIsDead); SetBool("IsRiding", mIsRiding); SetBool("IsFlying", mIsFlying); SetBool("IsOnGround", mIsOnGround);
-            SetBool("IsRooting", mIsRooting); SetBool("IsGathering", mIsGathering); SetBool("IsWeaponReady", mIsWeaponReady);
-            SetBool("IsLockingTarget", mIsLockingTarget); SetBool("HitFly", mIsHitFly); SetBool("HitDown", mIsHitDown);
-            SetInteger("Profession", mProfession); SetInteger("SkillID", mSkillID);
+            SetFloat(ANIMATOR_PARAM.SPEED, mMoveSpeed); SetFloat(ANIMATOR_PARAM.XSPEED, mXSpeed); SetFloat(ANIMATOR_PARAM.YSPEED, mYSpeed); SetFloat(ANIMATOR_PARAM.ZSPEED, mZSpeed);
+            SetBool(ANIMATOR_PARAM.ISDEAD, mIsDead); SetBool(ANIMATOR_PARAM.ISRIDING, mIsRiding); SetBool(ANIMATOR_PARAM.ISFLYING, mIsFlying); SetBool(ANIMATOR_PARAM.ISON_GROUND, mIsOnGround);
+            SetBool(ANIMATOR_PARAM.ISROOTING, mIsRooting); SetBool(ANIMATOR_PARAM.ISGATHERING, mIsGathering); SetBool(ANIMATOR_PARAM.ISWEAPONREADY, mIsWeaponReady);
+            SetBool(ANIMATOR_PARAM.ISLOCKING_TARGET, mIsLockingTarget); SetBool(ANIMATOR_PARAM.ISHIT_FLY, mIsHitFly); SetBool(ANIMATOR_PARAM.ISHIT_DOWN, mIsHitDown);
+            SetInteger(ANIMATOR_PARAM.PROFESSION, mProfession); SetInteger(ANIMATOR_PARAM.SKILLID, mSkillID);
             mAnimator.speed = mAnimEnabled ? 1f : 0f;
         }
 
@@ -96,16 +96,16 @@ namespace EvteVex
         {
             InterruptCurSkill();
             IsDead = true;
-            SetTrigger("Killed");
+            SetTrigger(ANIMATOR_PARAM.DYING_TRIGGER);
         }
 
         public void Revive()
         {
             IsDead = false;
             mIsHitFly = mIsHitDown = false;
-            SetBool("HitFly", false);
-            SetBool("HitDown", false);
-            SetTrigger("Revive");
+            SetBool(ANIMATOR_PARAM.ISHIT_FLY, false);
+            SetBool(ANIMATOR_PARAM.ISHIT_DOWN, false);
+            SetTrigger(ANIMATOR_PARAM.REVIVE_TRIGGER);
         }
 
         /// <summary>
@@ -116,6 +116,7 @@ namespace EvteVex
             if (!mAnimator || string.IsNullOrEmpty(animName))
                 return false;
             mAnimator.Play(animName, (int)layer, 0f);
+            SetTrigger(ANIMATOR_PARAM.SKILL_TRIGGER);
             mSkillLayer = (int)layer;
             mSkillEndTime = Time.time + GetActionTime(animName);
             return true;
@@ -125,23 +126,22 @@ namespace EvteVex
         {
             if (mSkillLayer < 0)
                 return;
-            if (mAnimator)
-                mAnimator.Play("Empty", mSkillLayer, 0f);
+            SetTrigger(ANIMATOR_PARAM.SKILL_INTERRUPT_TRIGGER);
             mSkillLayer = -1;
         }
 
-        public void HitFly() { mIsHitFly = true; SetBool("HitFly", true); }
-        public void EndHitFly() { mIsHitFly = false; SetBool("HitFly", false); }
-        public void HitDown() { mIsHitDown = true; SetBool("HitDown", true); }
-        public void EndHitDown() { mIsHitDown = false; SetBool("HitDown", false); }
+        public void HitFly() { mIsHitFly = true; SetBool(ANIMATOR_PARAM.ISHIT_FLY, true); SetTrigger(ANIMATOR_PARAM.HIT_FLY_TRIGGER); }
+        public void EndHitFly() { mIsHitFly = false; SetBool(ANIMATOR_PARAM.ISHIT_FLY, false); }
+        public void HitDown() { mIsHitDown = true; SetBool(ANIMATOR_PARAM.ISHIT_DOWN, true); SetTrigger(ANIMATOR_PARAM.HIT_DOWN_TRIGGER); }
+        public void EndHitDown() { mIsHitDown = false; SetBool(ANIMATOR_PARAM.ISHIT_DOWN, false); }
 
         public void PlaySimpleAction(SIMPLE_ACTION action)
         {
             if (!mAnimator)
                 return;
-            string stateName = action.ToString();
-            mAnimator.Play(stateName, (int)ANIMATOR_LAYER.SIMPLE_ACTION, 0f);
-            mSimpleActionEndTime = Time.time + GetActionTime(stateName);
+            SetInteger(ANIMATOR_PARAM.SIMPLE_ACTION, (int)action);
+            SetTrigger(ANIMATOR_PARAM.SIMPLE_ACTION_TRIGGER);
+            mSimpleActionEndTime = Time.time + GetActionTime(action.ToString());
         }
 
         public bool HasSimpleActionWorking()
@@ -190,9 +190,9 @@ namespace EvteVex
             to.ResetState();
         }
 
-        private void SetFloat(string name, float value) { if (mAnimator) mAnimator.SetFloat(name, value); }
-        private void SetBool(string name, bool value) { if (mAnimator) mAnimator.SetBool(name, value); }
-        private void SetInteger(string name, int value) { if (mAnimator) mAnimator.SetInteger(name, value); }
-        private void SetTrigger(string name) { if (mAnimator) mAnimator.SetTrigger(name); }
+        private void SetFloat(ANIMATOR_PARAM name, float value) { if (mAnimator) mAnimator.SetFloat(name.ToString(), value); }
+        private void SetBool(ANIMATOR_PARAM name, bool value) { if (mAnimator) mAnimator.SetBool(name.ToString(), value); }
+        private void SetInteger(ANIMATOR_PARAM name, int value) { if (mAnimator) mAnimator.SetInteger(name.ToString(), value); }
+        private void SetTrigger(ANIMATOR_PARAM name) { if (mAnimator) mAnimator.SetTrigger(name.ToString()); }
     }
 }

@@ -414,8 +414,8 @@ namespace EvteVex
                     actionTime = AnimatorCtrl.GetActionTime(listString[nextSection]) + Time.time;
                     // Skill layers are laid out per profession: the layer is the MT base layer
                     // plus the profession value, and mixable sections use the mixable range.
-                    ANIMATOR_LAYER nLayer = (skillSeLf.isMixable == true) ? (ANIMATOR_LAYER)(ANIMATOR_LAYER.ANIMATOR_LAYER_SKILL_MIXABLE_MT + (int)mProfession)
-                    : (ANIMATOR_LAYER)(ANIMATOR_LAYER.ANIMATOR_LAYER_SKILL_MT + (int)mProfession);
+                    ANIMATOR_LAYER nLayer = (skillSeLf.isMixable == true) ? (ANIMATOR_LAYER)(ANIMATOR_LAYER.MIXABLE_SKILL_0 + (int)mProfession)
+                    : (ANIMATOR_LAYER)(ANIMATOR_LAYER.SKILL_0 + (int)mProfession);
                     AnimatorCtrl.DoSkill(nLayer, listString[nextSection]);
                 } while (false);
             }

@@ -123,7 +123,7 @@ namespace EvteVex
             {
                 dynObj = new DyObjDropItem();
             }
-			else if (info.base_info.matterType == (int)DYOBJ_TYPE.TRANSMIT_PORTAL)
+			else if (info.base_info.matterType == (int)DYOBJ_TYPE.TRANS_PORT)
 			{
 				dynObj = new DyObjTransmitPortal();
 			}
@@ -169,7 +169,7 @@ namespace EvteVex
             } else if (info.base_info.matterType == (int)DYOBJ_TYPE.STRONGPOINT_FLAG)
             {
                 dynObj = new DyObjStrongPointFlag();
-            }else if(info.base_info.matterType == (int)DYOBJ_TYPE.STARCITYOWNER)
+            }else if(info.base_info.matterType == (int)DYOBJ_TYPE.STRONGPOINT_STARCITY_OWNER)
             {
                 dynObj = new DyObjStarCityOwner();
             }

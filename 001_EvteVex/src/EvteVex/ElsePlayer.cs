@@ -852,7 +852,7 @@ namespace EvteVex
             // including kills by others.
             if(Singleton<Game>.Instance.GetHostPlayer().CID == idKiller)
             {
-                Singleton<Game>.Instance.GetHostPlayer().CountryPlayerDeadBroadcast((uint)CountryWarDeathType.SelfKill ,CID);
+                Singleton<Game>.Instance.GetHostPlayer().CountryPlayerDeadBroadcast((int)CountryWarDeathType.SelfKill ,CID);
             }
 
             Singleton<Game>.Instance.GetHostPlayer().CountryWarConnectKillBroadcast(idKiller, CID);

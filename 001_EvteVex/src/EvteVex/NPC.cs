@@ -1117,7 +1117,7 @@ namespace EvteVex
 
             // 根据section.isMixable 判断动作是否是一个模型层次叠加使用的
             // 把动作播放权限给主身体
-            ANIMATOR_LAYER atkLayer = section.isMixable ? ANIMATOR_LAYER.BODY_WEAPON_1_WALK_S_N + mProfession : ANIMATOR_LAYER.BODY_WEAPON_2_ATTACK_D_0 + mProfession;
+            ANIMATOR_LAYER atkLayer = section.isMixable ? ANIMATOR_LAYER.MIXABLE_SKILL_0 + mProfession : ANIMATOR_LAYER.SKILL_0 + mProfession;
             body.PlayAttackEffect(atkLayer, section.motion, mID, idTargets, attackStamp);
         }
 
@@ -1379,7 +1379,7 @@ namespace EvteVex
                 return;
             }
 
-            if (Bean<DFSceneManager>.Instance.CurSceneCfg.instType == (int)INSTANCE_TYPE.INSTANCE_TYPE_GATHER)
+            if (Bean<DFSceneManager>.Instance.CurSceneCfg.instType == (int)INSTANCE_TYPE.INSTANCE_TYPE_PVE_GOLDMINE)
             {
                 return;
             }
@@ -2397,7 +2397,7 @@ namespace EvteVex
                     if (AnimatorCtrl != null)
                     {
                         AnimatorCtrl.IsWeaponReady = mIsWeaponReady;
-                        AnimatorCtrl.PlaySimpleAction(mIsWeaponReady ? SIMPLE_ACTION.ACT_WEAPON_READY : SIMPLE_ACTION.ACT_WEAPON_UNREADY);
+                        AnimatorCtrl.PlaySimpleAction(mIsWeaponReady ? SIMPLE_ACTION.ACT_PEACE_TO_FIGHT : SIMPLE_ACTION.ACT_FIGHT_TO_PEACE);
                     }
                 }
             }

@@ -57,7 +57,7 @@ namespace EvteVex
         /// </summary>
         public static bool IsFashion(EQUIP equip)
         {
-            if ((int)equip >= (int)EQUIP.FASHION_CLOAK && (int)equip <= (int)EQUIP.FASHION_BODY)
+            if ((int)equip >= (int)EQUIP.EQUIP_FASHION1 && (int)equip <= (int)EQUIP.EQUIP_FASHION2)
             {
                 return true;
             }

@@ -1527,7 +1527,7 @@ namespace EvteVex
 
         public bool IsDead()
         {
-            return (mState & (ulong)AO_STATE.AO_STATE_DEAD) != 0;
+            return (mState & (ulong)AO_STATE.AO_STATE_DEATH) != 0;
         }
 
         public bool IsDying()
@@ -1897,7 +1897,7 @@ namespace EvteVex
                     if (AnimatorCtrl != null)
                     {
                         AnimatorCtrl.IsWeaponReady = mIsWeaponReady;
-                        AnimatorCtrl.PlaySimpleAction(mIsWeaponReady?SIMPLE_ACTION.ACT_ARMOURY:SIMPLE_ACTION.ACT_DISARMOURY);
+                        AnimatorCtrl.PlaySimpleAction(mIsWeaponReady?SIMPLE_ACTION.ACT_PEACE_TO_FIGHT:SIMPLE_ACTION.ACT_FIGHT_TO_PEACE);
                     }
                     if (MountAnimatorCtrl != null)
                     {
@@ -2291,8 +2291,8 @@ namespace EvteVex
             if (skillSect == null) return;
             if (ActiveCharacter == null) return;
             if (mTransToBathCharcter != null) return;
-            ANIMATOR_LAYER layer = (skillSect.isMixable) ? (ANIMATOR_LAYER)((int)ANIMATOR_LAYER.ANIM_LAYER_ADDITIVE_LAYER + mProfession) : (ANIMATOR_LAYER)((int)ANIMATOR_LAYER.ANIM_LAYER_STAND_LAYER + mProfession);
-            ANIMATOR_LAYER transLayer = (skillSect.isMixable) ? ANIMATOR_LAYER.ANIM_LAYER_ADDITIVE_LAYER : ANIMATOR_LAYER.ANIM_LAYER_STAND_LAYER;
+            ANIMATOR_LAYER layer = (skillSect.isMixable) ? (ANIMATOR_LAYER)((int)ANIMATOR_LAYER.MIXABLE_SKILL_0 + mProfession) : (ANIMATOR_LAYER)((int)ANIMATOR_LAYER.SKILL_0 + mProfession);
+            ANIMATOR_LAYER transLayer = (skillSect.isMixable) ? ANIMATOR_LAYER.MIXABLE_SKILL_0 : ANIMATOR_LAYER.SKILL_0;
             if (mTransformCharacter != null && IsTransform)
             {
                 mTransformCharacter.PlayAttackEffect(mIsPersonChange ? layer : transLayer, skillSect.motion_on_transform, mID, idTargets, attackStamp);
