@@ -1,5 +1,6 @@
 using UnityEngine;
 using EvteVex;
+using LuaInterface;
 
 namespace DFSkill
 {

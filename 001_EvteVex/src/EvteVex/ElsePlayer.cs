@@ -4,7 +4,6 @@ using UnityEngine;
 using GNET;
 using DFSkill;
 
-using ProtocolType = GNET.ProtocolType;
 
 namespace EvteVex
 {
