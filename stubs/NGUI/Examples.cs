@@ -1,0 +1,43 @@
+// NGUI 3.x stand-in: the inventory example classes that the client's example scripts use
+// (InvAttachmentPoint names InvBaseItem.Slot, UIStorageSlot names UIItemStorage).
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>An item's template: its name, icon and the equipment slot it goes into.</summary>
+[System.Serializable]
+public class InvBaseItem
+{
+	public enum Slot { None, Weapon, Shield, Body, Shoulders, Bracers, Boots, Trinket, _LastDoNotUse }
+	public int id16;
+	public string name;
+	public string description;
+	public Slot slot = Slot.None;
+	public int minItemLevel = 1;
+	public int maxItemLevel = 50;
+	public GameObject attachment;
+	public Color color = Color.white;
+	public UIAtlas iconAtlas;
+	public string iconName = "";
+}
+
+/// <summary>A grid of storage slots holding items by slot index.</summary>
+[AddComponentMenu("NGUI/Examples/UI Item Storage")]
+public class UIItemStorage : MonoBehaviour
+{
+	public int maxItemCount = 8;
+	public int maxRows = 4;
+	public int maxColumns = 4;
+	List<InvBaseItem> mItems = new List<InvBaseItem>();
+
+	public List<InvBaseItem> items { get { while (mItems.Count < maxItemCount) mItems.Add(null); return mItems; } }
+	public InvBaseItem GetItem(int slot) { return slot >= 0 && slot < items.Count ? mItems[slot] : null; }
+
+	/// <summary>Puts item into slot and returns what was there before.</summary>
+	public InvBaseItem Replace(int slot, InvBaseItem item)
+	{
+		if (slot < 0 || slot >= items.Count) return item;
+		InvBaseItem prev = mItems[slot];
+		mItems[slot] = item;
+		return prev;
+	}
+}
