@@ -615,6 +615,11 @@ namespace EvteVex
             return obj;
         }
 
+        public static GameObject CreateGameObject(string name, BackgroundType background, RenderLayer layer)
+        {
+            return CreateGameObject(name, 0, (int)layer);
+        }
+
 
         /// <summary>
         /// 功能描述:标准化资源路径，标准化处理，assetbundle格式
