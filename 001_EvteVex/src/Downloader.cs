@@ -77,7 +77,8 @@ public class Downloader : IDisposable
         if (mWorkThread == null) {
             return;
         }
-        mWorkThread.Abort();
+        // Thread.Abort is gone: a paused worker is woken, and a running one stops at its next chunk.
+        mWorkThread.Interrupt();
         mWorkThread = null;
     }
 
@@ -140,6 +141,7 @@ public class Downloader : IDisposable
                                 fs.Write(_buf, 0, length);
                                 fs.Flush();
                                 bytesReceived += length;
+                                if (mWorkThread != Thread.CurrentThread) throw new ThreadInterruptedException();
                                 if (OnProgressChange != null) {
                                     OnProgressChange((int)((bytesReceived * 100) / totalBytes), bytesReceived, totalBytes);
                                 }

@@ -27,7 +27,8 @@ public class PackReplacer : IDisposable
     {
         if (mWorkThread != null)
         {
-            mWorkThread.Abort();
+            // Thread.Abort is gone: the worker stops at its next file.
+            mWorkThread.Interrupt();
             mWorkThread = null;
         }
     }
@@ -58,6 +59,7 @@ public class PackReplacer : IDisposable
                         int replacedFiles = 0;
                         foreach (var p in fileList)
                         {
+                            if (mWorkThread != Thread.CurrentThread) throw new ThreadInterruptedException();
                             var fileInfo = p.Value;
                             var file = p.Key;
                             if (!string.IsNullOrEmpty(file) && fileInfo != null && !string.IsNullOrEmpty(fileInfo.md5))

@@ -1003,7 +1003,7 @@ public class ResourceUpdater : IUpdater
             {
                 int current = System.Convert.ToInt32(josngList.parameter[0]);
                 int total = System.Convert.ToInt32(josngList.parameter[1]);
-                unZipper.ProgressChangeCallback(current, total);
+                unZipper.ProgressChangeCallback(total, current);
             }
             else if (josngList.title == "completion")
             {
