@@ -128,7 +128,7 @@ namespace EvteVex
                 mDlgLoading.Show(true);
                 // Only a dialog that already exists is waited on. A newly created one returns at
                 // once.
-                yield return mDlgLoading.WaitForLoading();
+                yield return mDlgLoading.WaitForLoading(null);
             }
             if (DebugAddon) LogMan.Logout(LogMan.Tag.Info, "[Addon]ResourceAddonMan.BeginLoading 2");
         }
@@ -221,7 +221,7 @@ namespace EvteVex
         {
             // Sets the counter past the threshold so the prompt shows at once.
             mDownloadReqCounter = 10;
-            Co.Start(ConfirmAddonUpdateWithUser(), Co.Reason.NONE);
+            Co.Start(ConfirmAddonUpdateWithUser(), null, Co.Reason.NONE);
         }
 
 
