@@ -1,0 +1,31 @@
+// Engine stand-in pieces for the media part (effects, scenes, sound, crash reports).
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    /// <summary>
+    /// Crash reports the player kept from earlier runs. The stand-in player writes none itself:
+    /// Record adds one, as a crashed run would have left it.
+    /// </summary>
+    public sealed partial class CrashReport
+    {
+        static readonly List<CrashReport> s_reports = new List<CrashReport>();
+        public readonly DateTime time;
+        public readonly string text;
+        CrashReport(DateTime time, string text) { this.time = time; this.text = text; }
+
+        /// <summary>A copy of the list, as in Unity: removing a report does not change an array already read.</summary>
+        public static CrashReport[] reports { get { lock (s_reports) return s_reports.ToArray(); } }
+        public static CrashReport lastReport { get { lock (s_reports) return s_reports.Count > 0 ? s_reports[s_reports.Count - 1] : null; } }
+        public static void RemoveAll() { lock (s_reports) s_reports.Clear(); }
+        public void Remove() { lock (s_reports) s_reports.Remove(this); }
+
+        public static CrashReport Record(DateTime time, string text)
+        {
+            var report = new CrashReport(time, text);
+            lock (s_reports) s_reports.Add(report);
+            return report;
+        }
+    }
+}
