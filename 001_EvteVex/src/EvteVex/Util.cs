@@ -1017,9 +1017,9 @@ namespace EvteVex
 		public static Color GetNameColor(int camp)
         {
             // NAMECOLS must hold at least four entries, since indices 1 to 3 are used.
-            if (camp == (int)BATTLE_CAMP.BATTLE_CAMP_RED)
+            if (camp == (int)BATTLE_CAMP.BATTLE_CAMP_1)
                 return PlayerUtil.NAMECOLS[1]; // 敌对玩家，红条
-            else if (camp == (int)BATTLE_CAMP.BATTLE_CAMP_BLUE)
+            else if (camp == (int)BATTLE_CAMP.BATTLE_CAMP_2)
                 return PlayerUtil.NAMECOLS[3]; // 中立玩家，橙条
             else
                 return PlayerUtil.NAMECOLS[2]; // 默认绿条
