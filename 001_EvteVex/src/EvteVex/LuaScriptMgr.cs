@@ -51,15 +51,15 @@ namespace EvteVex
 
         public object[] CallLuaFunction(string name, params object[] args)
         {
-            return CallLuaFunction(name, false, args);
+            return Call(name, false, args);
         }
 
         public object[] CallLuaFunctionCache(string name, params object[] args)
         {
-            return CallLuaFunction(name, true, args);
+            return Call(name, true, args);
         }
 
-        object[] CallLuaFunction(string name, bool cache, object[] args)
+        object[] Call(string name, bool cache, object[] args)
         {
             LuaFunction func = cache ? GetLuaFunction(name) : (lua == null ? null : lua[name] as LuaFunction);
             if (func == null)
@@ -81,9 +81,9 @@ namespace EvteVex
         }
 
         /// <summary>The first result as a number; 0 when the function is missing or gives no number.</summary>
-        public double CallLuaFunction_numRet(string name, bool cache, params object[] args)
+        public double CallLuaFunction_numRet(string name, bool cache = false, params object[] args)
         {
-            object[] results = CallLuaFunction(name, cache, args);
+            object[] results = Call(name, cache, args);
             if (results != null && results.Length > 0 && results[0] is double)
             {
                 return (double)results[0];
@@ -104,7 +104,7 @@ namespace EvteVex
         /// <summary>The first result as a string; null when the function is missing or gives nothing.</summary>
         public string CallLuaFunction_strRet(string name, bool cache, params object[] args)
         {
-            object[] results = CallLuaFunction(name, cache, args);
+            object[] results = Call(name, cache, args);
             if (results != null && results.Length > 0 && results[0] != null)
             {
                 return results[0].ToString();

@@ -1,0 +1,54 @@
+-- The constant tables and the few data rows that GameManager hands to C# (LuaDataUtil).
+ConstConfig = {
+    -- InitConstConfig, in its argument order.
+    const = {
+        5,      -- maxLagDist
+        100,    -- minMoveInter (ms)
+        500,    -- maxMoveInter (ms)
+        10,     -- maxTabCandNum
+        5.0,    -- riseSpeed
+        10.0,   -- riseHeight
+        3.0,    -- pickUpObjDist
+        10,     -- needOptFrameTick
+        0.5,    -- needOptSpendPer
+        0.2,    -- CancelOptSpendPer
+        30,     -- targetFPS
+        15.0,   -- instGateDist
+        60.0,   -- DistHideModelDyObj
+        60.0,   -- DistHideModelBattleFlag
+        60.0,   -- DistHideModelBattleMine
+        60.0,   -- DistHideModelInstGate
+        80.0,   -- DistHideModelDyObjScene
+        60.0,   -- DistHideModelTran
+        10, 20, 40,     -- MaxShowPlayerLow/Mid/High
+        5,      -- OptMaxDeltaTick
+        10, 20, 30,     -- TrebleOptHideDist, DoubleOptHideDist, NormalOptHideDist
+        20,     -- HudContainerCapacity
+        10, 20, 40,     -- MaxShowPlayerHeadLow/Mid/High
+        10,     -- UnloadDelta (s)
+        20, 40, 80,     -- MaxPoolCountLow/Mid/High
+        50,     -- MaxMsgPerFrame
+        30, 60, 120,    -- CachTimeLow/Mid/High
+        50,     -- DoLuaGC_ObjCount
+        20, 40, 80,     -- MaxGFXCountLow/Mid/High
+        5,      -- UnloadCoolDown (s)
+        10,     -- delayLuaGC
+        4,      -- BundleLoaderCount
+        4,      -- LoadingCoCount
+        30,     -- OverTimeLogin (s)
+        0,      -- reserved6
+        10,     -- minDeleteNum
+        50,     -- maxDeleteNum
+        0.5,    -- proportionNum
+    },
+    -- InitGlobalCfg: observeChangePercent, observeWorkNum, and the move work counts.
+    global = { 10, 20, 10, 20, 30 },
+    -- InitTitle rows: id, title picture.
+    titles = {
+        { 1, "title_novice" },
+    },
+    -- RandomShowLoad: id, picture, level text.
+    loadingTips = {
+        { 1, "loading_bg1", "1" },
+    },
+}

@@ -1,0 +1,94 @@
+-- GameManager: the game flow that C# drives from Lua (boot, settings, data tables, loading).
+require "Manager/UIManager"
+require "Data/ConstConfig"
+
+GameManager = GameManager or {}
+GameManager.isDebug = false
+GameManager.isDebugProfiler = false
+GameManager.Cache = true
+GameManager.mHellaid = 0
+GameManager.inited = false
+GameManager.isEditor = false
+GameManager.dlgManagerType = 0
+GameManager.loadingCount = 0
+
+-- Boot: the Lua side is ready once C# has registered its libraries and run this file.
+function GameManager.OnInitOK(obj, isEditor)
+    GameManager.isEditor = isEditor == true
+    GameManager.inited = true
+    UIManager.Init()
+end
+
+-- 1 = the dialogs of the boot (hints and tips), 2 = login and role select, 3 = the game.
+function GameManager.ChangeDlgManager(obj, managerType)
+    if GameManager.dlgManagerType ~= managerType then
+        UIManager.CloseAllDialog()
+    end
+    GameManager.dlgManagerType = managerType
+end
+
+-- The settings C# loaded (or defaulted) are read back from its Config.
+function GameManager.GameSettingInit()
+    local config = EvteVex.LuaUtil.GetConfigInstance()
+    GameManager.gameSetting = config.GameSetting
+    GameManager.helperSetting = config.HelperSetting
+end
+
+-- The constant ("count") tables go to C# first, then the data tables.
+function GameManager.InitCountExcleDataToCS()
+    local c = ConstConfig
+    EvteVex.LuaDataUtil.InitConstConfig(table.unpack(c.const))
+    EvteVex.LuaDataUtil.InitGlobalCfg(table.unpack(c.global))
+end
+
+function GameManager.InitDatasExcleDataToCS()
+    for _, row in ipairs(ConstConfig.titles) do
+        EvteVex.LuaDataUtil.InitTitle(row[1], row[2])
+    end
+end
+
+function GameManager.BeginLoading(closeAll)
+    GameManager.loadingCount = GameManager.loadingCount + 1
+    if closeAll then
+        UIManager.CloseAllDialog()
+    end
+end
+
+function GameManager.EndLoading()
+    if GameManager.loadingCount > 0 then
+        GameManager.loadingCount = GameManager.loadingCount - 1
+    end
+end
+
+-- A loading tip: id, picture name, level text.
+function GameManager.RandomShowLoad(isBootUp)
+    local tips = ConstConfig.loadingTips
+    local tip = tips[math.random(#tips)]
+    return tip[1], tip[2], tip[3]
+end
+
+function GameManager.SetDlgDebug(on)
+    EvteVex.LuaBehaviour.bDlgDebug = on
+end
+
+function GameManager.OnDestroy()
+    UIManager.CloseAllDialog()
+    GameManager.inited = false
+end
+
+-- The quality tier (1 low .. 3 high) recommended for this device.
+function GetRecommendQuality()
+    return 2
+end
+
+function GetDeviceLevel()
+    return 2
+end
+
+-- The UI design size for a quality tier: the screen scaled to 720 lines at most.
+function GetDesignResolution(quality, width, height)
+    if height <= 720 then
+        return width, height
+    end
+    return math.floor(width * 720 / height + 0.5), 720
+end

@@ -1,0 +1,55 @@
+-- UIManager: the dialogs that Lua opens through C#'s PanelManager.
+UIManager = UIManager or {}
+
+-- C#'s DlgLoadState, and LOADED once the dialog's object is there.
+UIManager.DlgLoadState = { NONE = 0, NORMAL = 1, LOADING = 2, LOADED = 3 }
+
+function UIManager.Init()
+    UIManager.panelManager = EvteVex.PanelManager.New()
+    UIManager.dialogs = {}
+    UIManager.handlers = UIManager.handlers or {}
+end
+
+-- Loads the dialog name once; returns its object. When it has loaded, the handlers registered
+-- for it (UIManager.handlers[name]) get the dialog object and its LuaBehaviour.
+function UIManager.ShowDialog(obj, name, show)
+    local dlg = UIManager.dialogs[name]
+    if dlg == nil then
+        dlg = { name = name, state = UIManager.DlgLoadState.LOADING }
+        UIManager.dialogs[name] = dlg
+        dlg.go = UIManager.panelManager:LoadDialog(name, function(ok, go)
+            if not ok then
+                dlg.state = UIManager.DlgLoadState.NONE
+                return
+            end
+            dlg.state = UIManager.DlgLoadState.LOADED
+            local onLoaded = UIManager.handlers[name]
+            if onLoaded then
+                onLoaded(go, EvteVex.Util.FindChildComponent(go, "", "LuaBehaviour"))
+            end
+        end)
+    end
+    dlg.show = show ~= false
+    return dlg.go
+end
+
+function UIManager.GetDlgLoadState(obj, name)
+    local dlg = UIManager.dialogs and UIManager.dialogs[name]
+    if dlg == nil then
+        return UIManager.DlgLoadState.NONE
+    end
+    return dlg.state
+end
+
+-- 1 when the dialogs' preloading is done: nothing is preloaded ahead.
+function UIManager.PreloadFinished()
+    return 1
+end
+
+function UIManager.CloseAllDialog()
+    UIManager.dialogs = {}
+end
+
+function UIManager.LoginExternalCall(action)
+    UIManager.loginAction = action
+end
