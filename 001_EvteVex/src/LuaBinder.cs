@@ -3,8 +3,9 @@ using System.Linq;
 using System.Reflection;
 
 /// <summary>
-/// Registers every wrap library (each class named *Wrap with a static Register(IntPtr L)) in a Lua
-/// state. The wraps are found by reflection, so the list follows the wraps that are built.
+/// Registers every wrap library (each class named *Wrap with a static Register(IntPtr L)) and the
+/// delegate factories in a Lua state. The wraps are found by reflection, so the list follows the
+/// wraps that are built.
 /// </summary>
 public static class LuaBinder
 {
@@ -19,5 +20,7 @@ public static class LuaBinder
         {
             register.Invoke(null, new object[] { L });
         }
+        DelegateFactory.Clear();
+        DelegateFactory.Register(L);
     }
 }

@@ -15,7 +15,7 @@ namespace EvteVex
     /// The game's Lua host: one Lua state with every wrap library registered, the scripts under
     /// the lua folder, and the conversions the wraps use between Lua values and C# objects.
     /// </summary>
-    public partial class LuaScriptMgr
+    public partial class LuaScriptMgr : Bean<LuaScriptMgr>
     {
         public LuaState lua;
 
@@ -24,8 +24,11 @@ namespace EvteVex
         {
             Clear();
             lua = new LuaState();
+            OpenLoader();
             LuaBinder.Bind(lua.L);
         }
+
+        partial void OpenLoader();
 
         /// <summary>Functions looked up by name once and called again (the Cache forms).</summary>
         readonly Dictionary<string, LuaFunction> dict = new Dictionary<string, LuaFunction>();
@@ -168,7 +171,7 @@ namespace EvteVex
         }
 
         /// <summary>Closes the Lua state.</summary>
-        public void Clear()
+        public new void Clear()
         {
             dict.Clear();
             if (lua != null)
@@ -470,6 +473,10 @@ namespace EvteVex
             object o = GetVarObject(L, index);
             if (o != null && !t.IsInstanceOfType(o))
             {
+                if (o is LuaInterface.LuaFunction && typeof(Delegate).IsAssignableFrom(t))
+                {
+                    return DelegateFactory.CreateDelegate(t, (LuaInterface.LuaFunction)o);
+                }
                 LuaDLL.luaL_error(L, string.Format("bad argument #{0} ({1} expected, got {2})", index, t.Name, o.GetType().Name));
             }
             return o;

@@ -6,6 +6,7 @@ namespace EvteVex
     public enum Status
     {
         None,
+        Idle = None,
         Loading,
         Loaded,
         Failed,

@@ -92,5 +92,23 @@ namespace Client.Tests.Lua
             mgr.LuaGC();
             Assert.Empty(mgr.lua.translator.objects);
         }
+
+        [Fact]
+        public void DelegateFactoryTurnsLuaFunctionsIntoDelegates()
+        {
+            mgr.lua.DoString(@"
+                calls = 0
+                function Bump(x) calls = calls + 1; last = x end
+                function IsBig(x) return x > 10 end
+                made = DelegateFactory.Action_object(Bump)");
+            Action<object> fromScript = Assert.IsType<Action<object>>(mgr.lua["made"]);
+            fromScript("hi");
+            var isBig = (Predicate<object>)DelegateFactory.CreateDelegate(typeof(Predicate<object>), (LuaInterface.LuaFunction)mgr.lua["IsBig"]);
+            Assert.True(isBig(42));
+            Assert.False(isBig(3));
+            Assert.Equal(1.0, mgr.lua["calls"]);
+            Assert.Equal("hi", mgr.lua["last"]);
+            Assert.Null(DelegateFactory.CreateDelegate(typeof(Func<int>), (LuaInterface.LuaFunction)mgr.lua["IsBig"]));
+        }
     }
 }
