@@ -1,4 +1,5 @@
 using EvteVex;
+using LuaInterface;
 
 public class FristShowNPCWrap
 {

@@ -1,3 +1,4 @@
+using LuaInterface;
 public class GVoiceManagerWrap
 {
 	/// <summary>
