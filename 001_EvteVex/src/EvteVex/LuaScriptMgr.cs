@@ -181,6 +181,27 @@ namespace EvteVex
             }
         }
 
+        /// <summary>How many C# objects the running scripts hold.</summary>
+        public static int GetObjectCount()
+        {
+            LuaScriptMgr mgr = Instance;
+            return mgr == null || mgr.lua == null ? 0 : mgr.lua.translator.objects.Count;
+        }
+
+        /// <summary>Logs the C# objects the scripts hold, counted by type.</summary>
+        public static void LogoutPushObjects()
+        {
+            LuaScriptMgr mgr = Instance;
+            if (mgr == null || mgr.lua == null)
+            {
+                return;
+            }
+            foreach (var group in mgr.lua.translator.objects.Values.GroupBy(o => o.GetType().FullName).OrderByDescending(g => g.Count()))
+            {
+                LogMan.Logout(LogMan.Tag.Info, "lua objects: {0} {1}", group.Count(), group.Key);
+            }
+        }
+
         // ---- the static side the wraps call ----
 
         static readonly List<LuaCSFunction> csFunctions = new List<LuaCSFunction>();
@@ -317,18 +338,35 @@ namespace EvteVex
             SetGlobalPath(l, libName);
         }
 
-        /// <summary>Stores the value on the top of the stack at a dotted global path and pops it.</summary>
+        /// <summary>
+        /// Stores the table on the top of the stack at a dotted global path and pops it. Libraries
+        /// already put under that path ("EvteVex.LogMan.Tag" before "EvteVex.LogMan") move into it.
+        /// </summary>
         static void SetGlobalPath(Lua l, string libName)
         {
             int dot = libName.LastIndexOf('.');
+            string name = libName.Substring(dot + 1);
             if (dot < 0)
             {
-                l.SetGlobal(libName);
-                return;
+                l.PushGlobalTable();
             }
-            PushLibTable(l, libName.Substring(0, dot));
+            else
+            {
+                PushLibTable(l, libName.Substring(0, dot));
+            }
             l.Insert(-2);
-            l.SetField(-2, libName.Substring(dot + 1));
+            if (l.GetField(-2, name) == LuaType.Table && !l.RawEqual(-1, -2))
+            {
+                l.PushNil();
+                while (l.Next(-2))
+                {
+                    l.PushCopy(-2);
+                    l.Insert(-2);
+                    l.RawSet(-5);
+                }
+            }
+            l.Pop(1);
+            l.SetField(-2, name);
             l.Pop(1);
         }
 

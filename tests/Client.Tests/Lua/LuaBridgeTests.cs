@@ -110,5 +110,17 @@ namespace Client.Tests.Lua
             Assert.Equal("hi", mgr.lua["last"]);
             Assert.Null(DelegateFactory.CreateDelegate(typeof(Func<int>), (LuaInterface.LuaFunction)mgr.lua["IsBig"]));
         }
+
+        [Fact]
+        public void ALibraryUnderAClassStaysWhenTheClassRegistersAfterIt()
+        {
+            using (LuaState state = new LuaState())
+            {
+                LogMan_TagWrap.Register(state.L);
+                LogManWrap.Register(state.L);
+                Assert.Equal(LogMan.Tag.Info, state.DoString("return EvteVex.LogMan.Tag.Info")[0]);
+                Assert.NotNull(state["EvteVex.LogMan.Logout"]);
+            }
+        }
     }
 }
