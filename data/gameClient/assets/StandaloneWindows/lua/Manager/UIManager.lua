@@ -7,25 +7,20 @@ UIManager.DlgLoadState = { NONE = 0, NORMAL = 1, LOADING = 2, LOADED = 3 }
 function UIManager.Init()
     UIManager.panelManager = EvteVex.PanelManager.New()
     UIManager.dialogs = {}
-    UIManager.handlers = UIManager.handlers or {}
 end
 
--- Loads the dialog name once; returns its object. When it has loaded, the handlers registered
--- for it (UIManager.handlers[name]) get the dialog object and its LuaBehaviour.
+-- Loads the dialog name once; returns its object. Its LuaBehaviour calls the script's handlers
+-- in the global table of the same name (ui_login.OnClick, ...).
 function UIManager.ShowDialog(obj, name, show)
     local dlg = UIManager.dialogs[name]
     if dlg == nil then
         dlg = { name = name, state = UIManager.DlgLoadState.LOADING }
         UIManager.dialogs[name] = dlg
         dlg.go = UIManager.panelManager:LoadDialog(name, function(ok, go)
-            if not ok then
-                dlg.state = UIManager.DlgLoadState.NONE
-                return
-            end
-            dlg.state = UIManager.DlgLoadState.LOADED
-            local onLoaded = UIManager.handlers[name]
-            if onLoaded then
-                onLoaded(go, EvteVex.Util.FindChildComponent(go, "", "LuaBehaviour"))
+            dlg.state = ok and UIManager.DlgLoadState.LOADED or UIManager.DlgLoadState.NONE
+            local handlers = _G[name]
+            if ok and handlers and handlers.OnLoaded then
+                handlers.OnLoaded(go)
             end
         end)
     end
