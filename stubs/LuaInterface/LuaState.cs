@@ -230,9 +230,9 @@ return M, wrap, index, newindex, {__index = index, __newindex = newindex}, setme
         }
 
         /// <summary>Pushes the class table of a type, made on first use (a base may come before its wrap).</summary>
-        internal void PushClass(Type t)
+        internal void PushClass(IntPtr L, Type t)
         {
-            Lua lua = state.lua;
+            Lua lua = LuaDLL.Of(L);
             int r;
             if (!classRefs.TryGetValue(t, out r))
             {
@@ -241,9 +241,9 @@ return M, wrap, index, newindex, {__index = index, __newindex = newindex}, setme
                 lua.SetField(-2, "__index");
                 lua.RawGetInteger(LuaRegistry.Index, state.newindexRef);
                 lua.SetField(-2, "__newindex");
-                EvteVex.LuaScriptMgr.PushCSFunction(state.L, collect);
+                EvteVex.LuaScriptMgr.PushCSFunction(L, collect);
                 lua.SetField(-2, "__gc");
-                EvteVex.LuaScriptMgr.PushCSFunction(state.L, tostring);
+                EvteVex.LuaScriptMgr.PushCSFunction(L, tostring);
                 lua.SetField(-2, "__tostring");
                 lua.RawGetInteger(LuaRegistry.Index, state.classMetaRef);
                 lua.SetMetaTable(-2);
@@ -287,14 +287,14 @@ return M, wrap, index, newindex, {__index = index, __newindex = newindex}, setme
             {
                 *(int*)lua.NewUserData(sizeof(int)) = id;
             }
-            PushMetaOf(o.GetType());
+            PushMetaOf(lua, o.GetType());
             lua.SetMetaTable(-2);
             lua.PushCopy(-1);
             lua.RawSetInteger(-3, id);
             lua.Remove(-2);
         }
 
-        void PushMetaOf(Type type)
+        void PushMetaOf(Lua lua, Type type)
         {
             int r;
             if (!metaOfType.TryGetValue(type, out r))
@@ -305,12 +305,12 @@ return M, wrap, index, newindex, {__index = index, __newindex = newindex}, setme
                     t = t.BaseType;
                 }
                 t = t ?? type.GetInterfaces().FirstOrDefault(wrapped.Contains) ?? typeof(object);
-                PushClass(t);
-                state.lua.Pop(1);
+                PushClass(lua.Handle, t);
+                lua.Pop(1);
                 r = classRefs[t];
                 metaOfType[type] = r;
             }
-            state.lua.RawGetInteger(LuaRegistry.Index, r);
+            lua.RawGetInteger(LuaRegistry.Index, r);
         }
 
         /// <summary>The C# object of the userdata at index, or null if it is none of ours.</summary>

@@ -294,7 +294,7 @@ namespace EvteVex
             Lua l = LuaDLL.Of(L);
             ObjectTranslator translator = ObjectTranslator.FromState(L);
             translator.MarkWrapped(t);
-            translator.PushClass(t);
+            translator.PushClass(L, t);
             SetFunctions(L, regs);
             l.NewTable();
             l.NewTable();
@@ -315,7 +315,7 @@ namespace EvteVex
             l.SetField(-2, ".get");
             if (baseType != null)
             {
-                translator.PushClass(baseType);
+                translator.PushClass(L, baseType);
                 l.SetField(-2, ".base");
             }
             SetGlobalPath(l, libName);
@@ -327,7 +327,7 @@ namespace EvteVex
             Lua l = LuaDLL.Of(L);
             ObjectTranslator translator = ObjectTranslator.FromState(L);
             translator.MarkWrapped(t);
-            translator.PushClass(t);
+            translator.PushClass(L, t);
             l.NewTable();
             foreach (LuaMethod reg in enums)
             {

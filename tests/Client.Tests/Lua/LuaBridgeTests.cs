@@ -122,5 +122,20 @@ namespace Client.Tests.Lua
                 Assert.NotNull(state["EvteVex.LogMan.Logout"]);
             }
         }
+
+        [Fact]
+        public void WrappedCallsWorkInsideACoroutine()
+        {
+            object[] r = mgr.lua.DoString(@"
+                local co = coroutine.wrap(function()
+                    local m = EvteVex.UIModelInfo.New()
+                    m.ModelName = 'mage'
+                    coroutine.yield(m.ModelName)
+                    return m
+                end)
+                return co(), co()");
+            Assert.Equal("mage", r[0]);
+            Assert.Equal("mage", Assert.IsType<UIModelInfo>(r[1]).ModelName);
+        }
     }
 }
