@@ -602,9 +602,11 @@ namespace EvteVex
             return same;
         }
 
+        /// <summary>The function argument at index; nil gives null, any other value is a Lua error.</summary>
         public static LuaInterface.LuaFunction GetLuaFunction(IntPtr L, int index)
         {
-            if (LuaDLL.Of(L).Type(index) != LuaType.Function)
+            LuaType type = LuaDLL.Of(L).Type(index);
+            if (type != LuaType.Function && type != LuaType.Nil && type != LuaType.None)
             {
                 TypeError(L, index, "function");
             }
