@@ -19,6 +19,14 @@ namespace GNET
     }
 
     /// <summary>
+    /// The SDK a login request names; the password login sends GAMEAPP.
+    /// </summary>
+    public enum SDKType
+    {
+        GAMEAPP
+    }
+
+    /// <summary>
     /// Message types that have no message class of their own.
     /// </summary>
     public enum PROTOCOL

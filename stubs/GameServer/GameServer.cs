@@ -1,0 +1,378 @@
+// The game-server stand-in: a small loopback server for runs and tests, not the real game server.
+// It listens on 127.0.0.1 only and speaks the client's wire format: a 6-byte header (big-endian
+// ushort type, big-endian int body length) and a protobuf body. It plays the exchange the
+// client's login and enter-world code expects:
+//   on connect      810 NotifyServerConfig{version, dynVersion} from the settings
+//   811 TryUserLoginReq -> 812 TryUserLoginRsp{retcode, userid, cid, nonce}; with retcode 0 then
+//                   256 NotifyOnline, and the transforms go on as GNET.IO.NetSession's do:
+//                   input RC4, output raw deflate (sync-flushed per frame) then RC4, keyed with
+//                   MD5(account + token + (gameChannelStr or "null") + version + nonce). Output
+//                   switches when the first encrypted client frame comes, as the client expects.
+//                   An unknown account gets 1514 (ERR_AUTH_ACCOUNT_NOT_EXIST), a wrong password
+//                   1515 (ERR_AUTH_TOKEN).
+//   200 -> 201      {retcode=3, roles=4 {roleid=1, name=2, occupation=3, gender=4, level=5}}
+//   230 -> 231      {retcode=3, roleid=4}
+//   402             433 SendData{[0, 10] + SelfShow} and 272 PlayerConfDataNtf{cid}; the SelfShow
+//                   body holds the arguments of GNetDataFromLua.OnCmdSelfShowInfo as fields 2..25
+//                   in their order (playerid=2, posX..posZ=3..5 as floats, level=10, ...).
+//   5               echoed
+//   433             the 2-byte big-endian command id is decoded and logged
+// Every received frame is logged ("recv <type>", "recv 433 cmd <id>") in Log and on the console.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using GNET.Common;
+using GNET.Common.Security;
+using ProtoBuf;
+
+namespace GameServer
+{
+    public class ServerSettings
+    {
+        /// <summary>0 takes a free port; Server.Port tells which.</summary>
+        public int Port;
+        public string User = "test";
+        public string Password = "test";
+        public string Version = "1-1-1";
+        public string DynVersion = "1.0.0-1.0.0-1.0.0";
+        public int UserId = 1001;
+        public int ZeusId = 1;
+        public long RoleId = 10001;
+        public string RoleName = "tester";
+    }
+
+    public sealed class Server : IDisposable
+    {
+        public const int ERR_AUTH_ACCOUNT_NOT_EXIST = 1514;
+        public const int ERR_AUTH_TOKEN = 1515;
+
+        public readonly ServerSettings Settings;
+        private readonly List<string> log = new List<string>();
+        private readonly List<Connection> connections = new List<Connection>();
+        private TcpListener listener;
+
+        public Server(ServerSettings settings)
+        {
+            Settings = settings;
+        }
+
+        public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
+
+        public void Start()
+        {
+            listener = new TcpListener(IPAddress.Loopback, Settings.Port);
+            listener.Start();
+            Thread t = new Thread(Accept);
+            t.IsBackground = true;
+            t.Start();
+            Write("listening on 127.0.0.1:" + Port);
+        }
+
+        public string[] Log
+        {
+            get { lock (log) return log.ToArray(); }
+        }
+
+        /// <summary>
+        /// Waits until a line of the log equals line, up to timeoutMs.
+        /// </summary>
+        public bool WaitFor(string line, int timeoutMs)
+        {
+            DateTime end = DateTime.UtcNow.AddMilliseconds(timeoutMs);
+            lock (log)
+            {
+                while (!log.Contains(line))
+                {
+                    int left = (int)(end - DateTime.UtcNow).TotalMilliseconds;
+                    if (left <= 0 || !Monitor.Wait(log, left))
+                        return log.Contains(line);
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Sends a game-server command (type 433) to every client that is online.
+        /// </summary>
+        public void SendGSCmd(ushort cmd, byte[] body)
+        {
+            foreach (Connection c in Connections())
+                if (c.online)
+                    c.SendGSCmd(cmd, body);
+        }
+
+        /// <summary>
+        /// Drops every client link, as a lost connection does.
+        /// </summary>
+        public void DropClients()
+        {
+            foreach (Connection c in Connections())
+                c.Close();
+        }
+
+        public void Dispose()
+        {
+            try { listener.Stop(); } catch (Exception) { }
+            DropClients();
+        }
+
+        private Connection[] Connections()
+        {
+            lock (connections) return connections.ToArray();
+        }
+
+        internal void Write(string line)
+        {
+            lock (log)
+            {
+                log.Add(line);
+                Monitor.PulseAll(log);
+            }
+            Console.WriteLine("[GameServer] " + line);
+        }
+
+        private void Accept()
+        {
+            while (true)
+            {
+                Socket s;
+                try { s = listener.AcceptSocket(); }
+                catch (Exception) { return; }
+                Connection c = new Connection(this, s);
+                lock (connections) connections.Add(c);
+                Thread t = new Thread(c.Run);
+                t.IsBackground = true;
+                t.Start();
+            }
+        }
+
+        private sealed class Connection
+        {
+            private readonly Server server;
+            private readonly Socket socket;
+            private readonly object sendLock = new object();
+            private Security isec = Security.Create("NULLSECURITY");
+            private Security osec = Security.Create("NULLSECURITY");
+            private Octets pendingKey;
+            private MemoryStream zipped;
+            private DeflateStream deflate;
+            internal bool online;
+
+            internal Connection(Server server, Socket socket)
+            {
+                this.server = server;
+                this.socket = socket;
+            }
+
+            internal void Close()
+            {
+                try { socket.Shutdown(SocketShutdown.Both); } catch (Exception) { }
+                socket.Close();
+            }
+
+            internal void Run()
+            {
+                ServerSettings set = server.Settings;
+                Send(810, Serialize(new proto.NotifyServerConfig { version = Encoding.UTF8.GetBytes(set.Version), dynVersion = Encoding.UTF8.GetBytes(set.DynVersion) }));
+                OctetsStream input = new OctetsStream();
+                byte[] buf = new byte[8192];
+                try
+                {
+                    int n;
+                    while ((n = socket.Receive(buf)) > 0)
+                    {
+                        Octets chunk = new Octets(n);
+                        chunk.insert(0, buf, 0, n);
+                        isec.Update(chunk);
+                        input.insert(input.size(), chunk);
+                        while (input.remain() >= 6)
+                        {
+                            input.Begin();
+                            int type = input.unmarshal_ushort();
+                            int len = input.unmarshal_int();
+                            if (input.remain() < len)
+                            {
+                                input.Rollback();
+                                break;
+                            }
+                            byte[] body = new byte[len];
+                            Array.Copy(input.array(), input.position(), body, 0, len);
+                            input.position(input.position() + len);
+                            input.Commit();
+                            OnFrame(type, body);
+                        }
+                    }
+                }
+                catch (Exception e)
+                {
+                    if (!(e is SocketException || e is ObjectDisposedException))
+                        server.Write("error " + e.Message);
+                }
+                server.Write("closed");
+                Close();
+            }
+
+            private void OnFrame(int type, byte[] body)
+            {
+                if (pendingKey != null)
+                {
+                    // The client encrypts only after it has switched its input too.
+                    lock (sendLock)
+                    {
+                        osec = Security.Create("ARCFOURSECURITY");
+                        osec.SetParameter(pendingKey);
+                        zipped = new MemoryStream();
+                        deflate = new DeflateStream(zipped, CompressionLevel.Fastest, true);
+                    }
+                    pendingKey = null;
+                }
+                ServerSettings set = server.Settings;
+                switch (type)
+                {
+                    case 433:
+                        proto.SendData sd = Serializer.Deserialize<proto.SendData>(new MemoryStream(body));
+                        server.Write("recv 433 cmd " + ((sd.data[0] << 8) | sd.data[1]));
+                        return;
+                    case 811:
+                        server.Write("recv 811");
+                        Login(Serializer.Deserialize<proto.TryUserLoginReq>(new MemoryStream(body)));
+                        return;
+                    case 5:
+                        server.Write("recv 5");
+                        Send(5, new byte[0]);
+                        return;
+                    case 200:
+                        server.Write("recv 200");
+                        Pb role = new Pb().Varint(1, set.RoleId).Bytes(2, Encoding.UTF8.GetBytes(set.RoleName)).Varint(3, 1).Varint(4, 0).Varint(5, 1);
+                        Send(201, new Pb().Varint(3, 0).Bytes(4, role.ToArray()).ToArray());
+                        return;
+                    case 230:
+                        server.Write("recv 230");
+                        Send(231, new Pb().Varint(3, 0).Varint(4, set.RoleId).ToArray());
+                        return;
+                    case 402:
+                        server.Write("recv 402");
+                        Pb show = new Pb().Varint(2, set.RoleId).Float(3, 0).Float(4, 0).Float(5, 0).Varint(7, 0).Varint(8, 1).Varint(10, 1);
+                        SendGSCmd(10, show.ToArray());
+                        Send(272, Serialize(new proto.PlayerConfDataNtf { cid = (int)set.RoleId }));
+                        return;
+                }
+                server.Write("recv " + type);
+            }
+
+            private void Login(proto.TryUserLoginReq req)
+            {
+                ServerSettings set = server.Settings;
+                string account = req.account == null ? "" : Encoding.UTF8.GetString(req.account);
+                string token = req.token == null ? "" : Encoding.UTF8.GetString(req.token);
+                int retcode = account != set.User ? ERR_AUTH_ACCOUNT_NOT_EXIST : token != set.Password ? ERR_AUTH_TOKEN : 0;
+                proto.TryUserLoginRsp rsp = new proto.TryUserLoginRsp { retcode = retcode };
+                if (retcode != 0)
+                {
+                    Send(812, Serialize(rsp));
+                    return;
+                }
+                byte[] nonce = new byte[16];
+                RandomNumberGenerator.Fill(nonce);
+                rsp.userid = set.UserId;
+                rsp.cid = (int)set.RoleId;
+                rsp.nonce = nonce;
+                Send(812, Serialize(rsp));
+                Send(256, Serialize(new proto.NotifyOnline { userid = set.UserId, zeusid = set.ZeusId, cid = (int)set.RoleId }));
+
+                string channel = req.gameChannelStr == null ? "null" : Encoding.UTF8.GetString(req.gameChannelStr);
+                string text = account + token + channel + set.Version;
+                byte[] all = new byte[text.Length + nonce.Length];
+                for (int i = 0; i < text.Length; i++)
+                    all[i] = (byte)text[i];
+                nonce.CopyTo(all, text.Length);
+                Octets key = new Octets(MD5.HashData(all));
+                isec = Security.Create("ARCFOURSECURITY");
+                isec.SetParameter(key);
+                pendingKey = key;
+                online = true;
+            }
+
+            internal void SendGSCmd(ushort cmd, byte[] body)
+            {
+                byte[] data = new byte[body.Length + 2];
+                data[0] = (byte)(cmd >> 8);
+                data[1] = (byte)cmd;
+                body.CopyTo(data, 2);
+                Send(433, Serialize(new proto.SendData { data = data }));
+            }
+
+            private void Send(int type, byte[] body)
+            {
+                OctetsStream frame = new OctetsStream();
+                frame.marshal((ushort)type).marshal(body.Length);
+                frame.insert(frame.size(), body, 0, body.Length);
+                lock (sendLock)
+                {
+                    Octets wire = frame;
+                    if (deflate != null)
+                    {
+                        deflate.Write(frame.array(), 0, frame.size());
+                        deflate.Flush();
+                        wire = new Octets(zipped);
+                        zipped.SetLength(0);
+                    }
+                    osec.Update(wire);
+                    try { socket.Send(wire.array(), wire.size(), SocketFlags.None); }
+                    catch (Exception) { }
+                }
+            }
+
+            private static byte[] Serialize<T>(T msg)
+            {
+                MemoryStream ms = new MemoryStream();
+                Serializer.Serialize(ms, msg);
+                return ms.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// Writes protobuf fields for the messages the client's Lua decodes, which have no C# class.
+        /// </summary>
+        private sealed class Pb
+        {
+            private readonly MemoryStream ms = new MemoryStream();
+
+            private void Raw(ulong v)
+            {
+                while (v >= 0x80)
+                {
+                    ms.WriteByte((byte)(v | 0x80));
+                    v >>= 7;
+                }
+                ms.WriteByte((byte)v);
+            }
+            public Pb Varint(int tag, long v)
+            {
+                Raw((ulong)(tag << 3));
+                Raw((ulong)v);
+                return this;
+            }
+            public Pb Float(int tag, float v)
+            {
+                Raw((ulong)(tag << 3 | 5));
+                ms.Write(BitConverter.GetBytes(v), 0, 4);
+                return this;
+            }
+            public Pb Bytes(int tag, byte[] v)
+            {
+                Raw((ulong)(tag << 3 | 2));
+                Raw((ulong)v.Length);
+                ms.Write(v, 0, v.Length);
+                return this;
+            }
+            public byte[] ToArray() { return ms.ToArray(); }
+        }
+    }
+}
