@@ -8,14 +8,7 @@ using UnityEngine;
 
 namespace EvteVex
 {
-    public enum EApperanceChangeReason
-    {
-        EACR_RIDE,
-        EACR_TRANSFORM,
-        EACR_TRUSTEESHIP,
-    }
-
-    public class Player : System.IDisposable
+    public class Player : System.IDisposable, IPlayer
     {
 
         #region Common Functions
@@ -1534,7 +1527,7 @@ namespace EvteVex
 
         public bool IsDead()
         {
-            return (mState & (ulong)AO_STATE.AO_STATE_DEAD) != 0;
+            return (mState & (ulong)AO_STATE.AO_STATE_DEATH) != 0;
         }
 
         public bool IsDying()
@@ -1904,7 +1897,7 @@ namespace EvteVex
                     if (AnimatorCtrl != null)
                     {
                         AnimatorCtrl.IsWeaponReady = mIsWeaponReady;
-                        AnimatorCtrl.PlaySimpleAction(mIsWeaponReady?SIMPLE_ACTION.ACT_ARMOURY:SIMPLE_ACTION.ACT_DISARMOURY);
+                        AnimatorCtrl.PlaySimpleAction(mIsWeaponReady?SIMPLE_ACTION.ACT_PEACE_TO_FIGHT:SIMPLE_ACTION.ACT_FIGHT_TO_PEACE);
                     }
                     if (MountAnimatorCtrl != null)
                     {
@@ -2298,8 +2291,8 @@ namespace EvteVex
             if (skillSect == null) return;
             if (ActiveCharacter == null) return;
             if (mTransToBathCharcter != null) return;
-            ANIMATOR_LAYER layer = (skillSect.isMixable) ? (ANIMATOR_LAYER)((int)ANIMATOR_LAYER.ANIM_LAYER_ADDITIVE_LAYER + mProfession) : (ANIMATOR_LAYER)((int)ANIMATOR_LAYER.ANIM_LAYER_STAND_LAYER + mProfession);
-            ANIMATOR_LAYER transLayer = (skillSect.isMixable) ? ANIMATOR_LAYER.ANIM_LAYER_ADDITIVE_LAYER : ANIMATOR_LAYER.ANIM_LAYER_STAND_LAYER;
+            ANIMATOR_LAYER layer = (skillSect.isMixable) ? (ANIMATOR_LAYER)((int)ANIMATOR_LAYER.MIXABLE_SKILL_0 + mProfession) : (ANIMATOR_LAYER)((int)ANIMATOR_LAYER.SKILL_0 + mProfession);
+            ANIMATOR_LAYER transLayer = (skillSect.isMixable) ? ANIMATOR_LAYER.MIXABLE_SKILL_0 : ANIMATOR_LAYER.SKILL_0;
             if (mTransformCharacter != null && IsTransform)
             {
                 mTransformCharacter.PlayAttackEffect(mIsPersonChange ? layer : transLayer, skillSect.motion_on_transform, mID, idTargets, attackStamp);
