@@ -1,5 +1,6 @@
 using EvteVex;
 using System;
+using static GNET.S2C;
 
 namespace GNET
 {
