@@ -4,7 +4,6 @@ using UnityEngine;
 using GNET;
 using DFSkill;
 
-using ProtocolType = GNET.ProtocolType;
 
 namespace EvteVex
 {
@@ -852,7 +851,7 @@ namespace EvteVex
             // including kills by others.
             if(Singleton<Game>.Instance.GetHostPlayer().CID == idKiller)
             {
-                Singleton<Game>.Instance.GetHostPlayer().CountryPlayerDeadBroadcast((uint)CountryWarDeathType.SelfKill ,CID);
+                Singleton<Game>.Instance.GetHostPlayer().CountryPlayerDeadBroadcast((int)CountryWarDeathType.SelfKill ,CID);
             }
 
             Singleton<Game>.Instance.GetHostPlayer().CountryWarConnectKillBroadcast(idKiller, CID);
