@@ -6,8 +6,8 @@ namespace EvteVex
     /// Turns the raw mouse or touch input of a frame into one action (click, rotate, zoom) that
     /// the host player, the camera and the dialogs read during the next frame. A press that
     /// moves less than CLICK_MOVE_LIMIT pixels before its release is a click; one that moves
-    /// further turns the camera, unless the joystick is held; the wheel or a two-finger pinch
-    /// zooms.
+    /// further turns the camera, unless it began on the UI or the joystick is held; the wheel or
+    /// a two-finger pinch zooms. bUIAction tells whether the action's point is on the UI.
     /// </summary>
     public class ProcessingInputInterface : Bean<ProcessingInputInterface>
     {
@@ -34,6 +34,7 @@ namespace EvteVex
         private ActionData mCurrentAction;
         private bool mPressed;
         private bool mDragging;
+        private bool mPressOnUI;
         private int mFingerId = -1;
         private Vector2 mPressPos;
         private Vector2 mLastPos;
@@ -104,11 +105,9 @@ namespace EvteVex
             }
             mLastPinch = 0f;
 
-            // The finger that holds the joystick is the joystick's; the camera follows another.
-            int steeringFinger = -1;
             for (int i = 0; i < touches.Length; ++i)
             {
-                if (touches[i].fingerId != steeringFinger && (mFingerId == -1 || touches[i].fingerId == mFingerId))
+                if (mFingerId == -1 || touches[i].fingerId == mFingerId)
                 {
                     mFingerId = touches[i].fingerId;
                     UpdatePress(touches[i].phase != TouchPhase.Ended && touches[i].phase != TouchPhase.Canceled, touches[i].position);
@@ -129,13 +128,15 @@ namespace EvteVex
                     mPressPos = pos;
                     mLastPos = pos;
                     SetAction(EAction.EACTION_ONE, pos);
+                    mPressOnUI = mCurrentAction.bUIAction;
                     return;
                 }
                 if (!mDragging && Vector2.Distance(pos, mPressPos) > CLICK_MOVE_LIMIT)
                 {
                     mDragging = true;
                 }
-                if (mDragging && !HoldSteering)
+                // A press that began on the UI (the joystick among it) does not turn the camera.
+                if (mDragging && !HoldSteering && !mPressOnUI)
                 {
                     SetAction(EAction.EACTION_ROTATE, pos);
                     mCurrentAction.vDelta = pos - mLastPos;
@@ -157,7 +158,7 @@ namespace EvteVex
         {
             mCurrentAction.eType = type;
             mCurrentAction.vVec = pos;
-            mCurrentAction.bUIAction = false;
+            mCurrentAction.bUIAction = UICamera.Raycast(pos);
         }
     }
 }
