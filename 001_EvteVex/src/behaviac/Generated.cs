@@ -51,8 +51,8 @@ namespace behaviac
 			Agent par_2 = Utils.GetParentAgent(pAgent, "HPlayer");
 
 			// The three fields are read at tick time, so they must be set before this node runs.
-			// Whatever they hold is forwarded unchanged as ints.
-			EvteVex.HPActionBase opr_3 = (EvteVex.HPActionBase)((EvteVex.HPlayerBehaviorAgentNew)Utils.GetParentAgent(pAgent, "HPlayer")).PrepareSendCastSkillAction((int)((EvteVex.HPlayerBehaviorAgentNew)par_0).mClientCastSkillId, (int)((EvteVex.HPlayerBehaviorAgentNew)par_1).mClientCastSkillSegment, (int)((EvteVex.HPlayerBehaviorAgentNew)par_2).mClientCastSkillTargetId);
+			// Whatever they hold is forwarded unchanged, the target id as the ulong it is.
+			EvteVex.HPActionBase opr_3 = (EvteVex.HPActionBase)((EvteVex.HPlayerBehaviorAgentNew)Utils.GetParentAgent(pAgent, "HPlayer")).PrepareSendCastSkillAction((int)((EvteVex.HPlayerBehaviorAgentNew)par_0).mClientCastSkillId, (int)((EvteVex.HPlayerBehaviorAgentNew)par_1).mClientCastSkillSegment, (ulong)((EvteVex.HPlayerBehaviorAgentNew)par_2).mClientCastSkillTargetId);
 
 			((EvteVex.HPlayerBehaviorAgentNew)Utils.GetParentAgent(pAgent, "HPlayer")).mTempCreateAction = (EvteVex.HPActionBase)(opr_3);
 			return (EBTStatus)(opl_p0);
@@ -300,7 +300,7 @@ namespace behaviac
 			Agent par_1 = Utils.GetParentAgent(pAgent, "HPlayer");
 			Agent par_2 = Utils.GetParentAgent(pAgent, "HPlayer");
 
-			EvteVex.HPActionBase opr_3 = (EvteVex.HPActionBase)((EvteVex.HPlayerBehaviorAgentNew)Utils.GetParentAgent(pAgent, "HPlayer")).PrepareSendCastSkillAction((int)((EvteVex.HPlayerBehaviorAgentNew)par_0).mClientCastSkillId, (int)((EvteVex.HPlayerBehaviorAgentNew)par_1).mClientCastSkillSegment, (int)((EvteVex.HPlayerBehaviorAgentNew)par_2).mClientCastSkillTargetId);
+			EvteVex.HPActionBase opr_3 = (EvteVex.HPActionBase)((EvteVex.HPlayerBehaviorAgentNew)Utils.GetParentAgent(pAgent, "HPlayer")).PrepareSendCastSkillAction((int)((EvteVex.HPlayerBehaviorAgentNew)par_0).mClientCastSkillId, (int)((EvteVex.HPlayerBehaviorAgentNew)par_1).mClientCastSkillSegment, (ulong)((EvteVex.HPlayerBehaviorAgentNew)par_2).mClientCastSkillTargetId);
 
 			((EvteVex.HPlayerBehaviorAgentNew)Utils.GetParentAgent(pAgent, "HPlayer")).mTempCreateAction = (EvteVex.HPActionBase)(opr_3);
 			return (EBTStatus)(opl_p0);
@@ -540,7 +540,7 @@ namespace behaviac
 			Agent par_1 = Utils.GetParentAgent(pAgent, "HPlayer");
 			Agent par_2 = Utils.GetParentAgent(pAgent, "HPlayer");
 
-			bool opr_3 = (bool)((EvteVex.HPlayerBehaviorAgentNew)Utils.GetParentAgent(pAgent, "HPlayer")).IsTargetInSkillRadius((int)((EvteVex.HPlayerBehaviorAgentNew)par_0).mClientCastSpecialSkillId, (int)((EvteVex.HPlayerBehaviorAgentNew)par_1).mClientCastSpecialSkillSegment, (int)((EvteVex.HPlayerBehaviorAgentNew)par_2).mClientCastSpecialSkillTargetId);
+			bool opr_3 = (bool)((EvteVex.HPlayerBehaviorAgentNew)Utils.GetParentAgent(pAgent, "HPlayer")).IsTargetInSkillRadius((int)((EvteVex.HPlayerBehaviorAgentNew)par_0).mClientCastSpecialSkillId, (int)((EvteVex.HPlayerBehaviorAgentNew)par_1).mClientCastSpecialSkillSegment, (ulong)((EvteVex.HPlayerBehaviorAgentNew)par_2).mClientCastSpecialSkillTargetId);
 
 			bool opr_4 = (bool)(false);
 
