@@ -70,15 +70,15 @@ namespace DFSkill
         /// These arrays are refilled by every call below, so their contents hold only for the call
         /// in progress.
         /// </summary>
-        private LuaInterface.LuaNumArg[] mFourNumArgs = new LuaInterface.LuaNumArg[4];
-        private LuaInterface.LuaNumArg[] mOneNumArgs = new LuaInterface.LuaNumArg[1];
+        private EvteVex.LuaNumArg[] mFourNumArgs = new EvteVex.LuaNumArg[4];
+        private EvteVex.LuaNumArg[] mOneNumArgs = new EvteVex.LuaNumArg[1];
 
         public void InitSkillData2Lua(int skillId, byte skillLv, sbyte curSec, sbyte nextSce)
         {
-            mFourNumArgs[0] = new LuaInterface.LuaNumArg(skillId);
-            mFourNumArgs[1] = new LuaInterface.LuaNumArg(skillLv);
-            mFourNumArgs[2] = new LuaInterface.LuaNumArg(curSec);
-            mFourNumArgs[3] = new LuaInterface.LuaNumArg(nextSce);
+            mFourNumArgs[0] = new EvteVex.LuaNumArg(skillId);
+            mFourNumArgs[1] = new EvteVex.LuaNumArg(skillLv);
+            mFourNumArgs[2] = new EvteVex.LuaNumArg(curSec);
+            mFourNumArgs[3] = new EvteVex.LuaNumArg(nextSce);
             // Lua returns 1 on success. Any other result is only logged and does not stop the
             // caller.
             if (Bean<LuaScriptMgr>.Instance.CallLuaFunction_numRetnumArgs("SkillManager.InitSkillDataFromCs", true, mFourNumArgs) != 1)
@@ -89,10 +89,10 @@ namespace DFSkill
 
         public void UpdateSkillData2Lua(int skillId, byte skillLv, sbyte curSec, sbyte nextSce)
         {
-            mFourNumArgs[0] = new LuaInterface.LuaNumArg(skillId);
-            mFourNumArgs[1] = new LuaInterface.LuaNumArg(skillLv);
-            mFourNumArgs[2] = new LuaInterface.LuaNumArg(curSec);
-            mFourNumArgs[3] = new LuaInterface.LuaNumArg(nextSce);
+            mFourNumArgs[0] = new EvteVex.LuaNumArg(skillId);
+            mFourNumArgs[1] = new EvteVex.LuaNumArg(skillLv);
+            mFourNumArgs[2] = new EvteVex.LuaNumArg(curSec);
+            mFourNumArgs[3] = new EvteVex.LuaNumArg(nextSce);
             if (Bean<LuaScriptMgr>.Instance.CallLuaFunction_numRetnumArgs("SkillManager.UpdateSkillDataFromCs", true, mFourNumArgs) != 1)
             {
                 LogMan.Logout(LogMan.Tag.Error, "CheckCastSkill SetSkillTalent Failed skillId = {0}", skillId);
@@ -101,7 +101,7 @@ namespace DFSkill
 
         public void SetSkillTalent(int skill_id)
         {
-            mOneNumArgs[0] = new LuaInterface.LuaNumArg(skill_id);
+            mOneNumArgs[0] = new EvteVex.LuaNumArg(skill_id);
             if (Bean<LuaScriptMgr>.Instance.CallLuaFunction_numRetnumArgs("SkillManager.SetSkillTalent", true, mOneNumArgs) != 1)
             {
                 LogMan.Logout(LogMan.Tag.Error, "CheckCastSkill SetSkillTalent Failed skillId = {0}", skill_id);

@@ -533,9 +533,9 @@ namespace DFSkill
             // lookup.
             if (mSkillShortCutArgs == null)
             {
-                mSkillShortCutArgs = new LuaInterface.LuaNumArg[1];
+                mSkillShortCutArgs = new EvteVex.LuaNumArg[1];
             }
-            mSkillShortCutArgs[0] = new LuaInterface.LuaNumArg((int)shortCut);
+            mSkillShortCutArgs[0] = new EvteVex.LuaNumArg((int)shortCut);
             // The script layer's numeric result is truncated to int.
             return (int)EvteVex.Bean<EvteVex.LuaScriptMgr>.Instance.CallLuaFunction_numRetnumArgs("SkillManager.GetSkillIdByMapping", true, mSkillShortCutArgs);
         }
@@ -579,6 +579,6 @@ namespace DFSkill
         private Skill mNormalAttack = null;
         private Skill mGoddessSkill = null;
         private List<int> mForbidSkills = new List<int>();
-        private LuaInterface.LuaNumArg[] mSkillShortCutArgs = null;
+        private EvteVex.LuaNumArg[] mSkillShortCutArgs = null;
     }
 }

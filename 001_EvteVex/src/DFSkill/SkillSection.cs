@@ -1,6 +1,5 @@
 using UnityEngine;
 using EvteVex;
-using LuaInterface;
 
 namespace DFSkill
 {

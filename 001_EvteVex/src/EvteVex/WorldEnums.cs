@@ -75,52 +75,6 @@ namespace EvteVex
 		EQUIPMENT_POS_MAX,
 	}
 
-	public enum EShowEquip
-	{
-		ESE_WEAPON = 0,
-		ESE_BODY,
-		ESE_WING,
-		ESE_COUNT,
-	}
-
-	/// <summary>
-	/// The host's forbid bits, as GNET.FORBID_MASK.
-	/// </summary>
-	public enum FORBID
-	{
-		TYPE_KNOCKDOWN = 0x20,
-		TYPE_BEHIT_FLY = 0x40,
-	}
-
-	public enum RIDE_STATE
-	{
-		RIDE_STATE_NORMAL = 0,
-		RIDE_STATE_AUTO,
-		RIDE_STATE_FLY,
-		RIDE_STATE_TRANSFORM,
-	}
-
-	public enum COOL_STATE
-	{
-		COOL_STATE_NO = 0,
-		COOL_STATE_START,
-		COOL_STATE_END,
-	}
-
-	public enum CLOSENOWARWARNING_TYPE
-	{
-		CNT_GATHER = 1,
-		CNT_GATHERNPC,
-	}
-
-	/// <summary>
-	/// A section's time type: 1 blocks nothing (instant / interruptible).
-	/// </summary>
-	public enum SKILL_TIME
-	{
-		TIME_INSTANT = 1,
-	}
-
 	public enum SkillTimeType
 	{
 		Interrupt = 1,
@@ -134,11 +88,6 @@ namespace EvteVex
 		Init = 0,
 		Active = 1,
 		Passive = 2,
-	}
-
-	public enum SKILL_FIGHT_DEFINE
-	{
-		FLY_BE_USED = 1,
 	}
 
 	public enum COUNTRYWAR_BROADCAST_TYPE
