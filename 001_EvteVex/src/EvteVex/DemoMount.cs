@@ -93,7 +93,7 @@ namespace EvteVex
                 GameObject modelObj;
                 if (mRootGameObject)
                 {
-                    mRootGameObject.TraverseSetGameObjectLayer((int)LAYER.LAYER_UI);
+                    Util.TraverseSetGameObjectLayer(mRootGameObject, (int)LAYER.LAYER_UI);
                     // The fx_bianshen child is hidden so that effect does not show in the preview.
                     if (model.gameObject && model.gameObject.transform.FindChild("fx_bianshen") != null)
                     {

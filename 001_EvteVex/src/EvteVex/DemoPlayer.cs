@@ -104,7 +104,7 @@ namespace EvteVex
             InitTransformAnimatorState();
             if (mRootGameObject == null)
                 return;
-            mRootGameObject.TraverseSetGameObjectLayer((int)demoLayer);
+            Util.TraverseSetGameObjectLayer(mRootGameObject, (int)demoLayer);
             if (mRootGameObject)
             {
                 RootTran.localPosition = Vector3.zero;
@@ -238,7 +238,7 @@ namespace EvteVex
             InitAnimatorState();
             if (!mRootGameObject)
                 return;
-            mRootGameObject.TraverseSetGameObjectLayer((int)demoLayer);
+            Util.TraverseSetGameObjectLayer(mRootGameObject, (int)demoLayer);
             // A position from SetGameObjectPosition overrides the origin on every reload.
             if (isSetPos)
             {
@@ -295,7 +295,7 @@ namespace EvteVex
         {
             if (mRootGameObject)
             {
-                if (Profession == FC_PROFESSION_TYPE.FC_PROFESSION_MT)
+                if (Profession == (int)FC_PROFESSION_TYPE.FC_PROFESSION_MT)
                 {
                     RootTran.rotation = Quaternion.AngleAxis(140, Vector3.up);
                 }

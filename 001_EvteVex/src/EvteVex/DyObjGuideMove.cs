@@ -42,7 +42,7 @@ namespace EvteVex
         {
             base.InitGameObjectState();
 
-            if (mCharacter == null || RootGameObj == null)
+            if (mCharacter == null || RootObject == null)
                 return;
 
             InitAnimatorState();

@@ -27,7 +27,7 @@ namespace EvteVex
                 return false;
             }
 
-            if (RootGameObj == null)
+            if (RootObject == null)
             {
                 return false;
             }
@@ -70,7 +70,7 @@ namespace EvteVex
         {
             base.InitGameObjectState();
 
-            if (mCharacter == null || RootGameObj == null)
+            if (mCharacter == null || RootObject == null)
                 return;
 
             InitAnimatorState();

@@ -77,7 +77,7 @@ namespace EvteVex
         {
             base.InitGameObjectState();
 
-            if (mCharacter == null || RootGameObj == null)
+            if (mCharacter == null || RootObject == null)
                 return;
 
             InitAnimatorState();

@@ -1,6 +1,7 @@
 using System;
 using GNET;
 using UnityEngine;
+using EvteVex.Unity;
 
 namespace EvteVex
 {

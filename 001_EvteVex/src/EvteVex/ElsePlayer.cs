@@ -612,9 +612,9 @@ namespace EvteVex
         {
             mServerPos = destPos;
 
-            bool bLockFaceTo = ((GNET.MOVE_MODE.MOVE_MODE_LOCK & (GNET.MOVE_MODE)mode) != GNET.MOVE_MODE.MOVE_MODE_NONE);
-            bool bAttack = ((GNET.MOVE_MODE.MOVE_MODE_AGGRESSIVE & (GNET.MOVE_MODE)mode) != GNET.MOVE_MODE.MOVE_MODE_NONE);
-            bool bFollow = ((GNET.MOVE_MODE.MOVE_MODE_SEPARATE & (GNET.MOVE_MODE)mode) != GNET.MOVE_MODE.MOVE_MODE_NONE);
+            bool bLockFaceTo = ((GNET.MOVE_MODE.MOVE_MODE_LOCKING_TARGET & (GNET.MOVE_MODE)mode) != 0);
+            bool bAttack = ((GNET.MOVE_MODE.MOVE_MODE_STOP & (GNET.MOVE_MODE)mode) != 0);
+            bool bFollow = ((GNET.MOVE_MODE.MOVE_MODE_SPECIAL_MOVE & (GNET.MOVE_MODE)mode) != 0);
 
             if (bLockFaceTo == true)
             {

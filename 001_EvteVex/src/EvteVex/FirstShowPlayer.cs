@@ -198,7 +198,7 @@ namespace EvteVex
             base.InitGameObjectState();
             if (!mRootGameObject)
                 return;
-            mRootGameObject.TraverseSetGameObjectLayer((int)LAYER.LAYER_FIRSTSHOW);
+            Util.TraverseSetGameObjectLayer(mRootGameObject, (int)LAYER.LAYER_FIRSTSHOW);
             RootTran.localPosition = Vector3.zero;
             RootTran.localRotation = Quaternion.LookRotation(Vector3.forward);
             RootTran.localScale = Vector3.one;

@@ -1061,7 +1061,7 @@ namespace EvteVex
 				// A boot-time run gives the init step a small weight of 0.1, since the app's own
 				// boot loading screen is still showing progress.
 				UIProgressItem gameInit = new UIProgressItem(isBootUp ? 0.1f : 1f);
-				BootLocale locale = Bean<Locale>.Instance.GetBootString("GAME_INITING");
+				string locale = Bean<Locale>.Instance.GetBootString("GAME_INITING");
 				gameInit.Message = locale;
 				UILoadingStackLock gameInitlock = null;
 				if (doloading)
@@ -1244,7 +1244,7 @@ namespace EvteVex
 				LuaUtil.PlayOrPauseMusic(false);
 				// Lua returns 1 for a new player. Background music is paused while the
 				// role-creation video plays, and the coroutine waits until the video stops.
-				bool isNewPlayer = 1 ==(int)Bean<LuaScriptMgr>.Instance.CallLuaFunction_numRet("GameManager.GetIsNewPlayer");
+				bool isNewPlayer = 1 ==(int)Bean<LuaScriptMgr>.Instance.CallLuaFunction_numRet("GameManager.GetIsNewPlayer", true);
 				LogMan.Logout(LogMan.Tag.Log,"<color=green>GameManager.GetIsNewPlayer {0}</color>", isNewPlayer);
 				if (isNewPlayer)
 				{
@@ -1754,7 +1754,7 @@ namespace EvteVex
         IEnumerator _JumpToScene(int idScene, Vector3 pos, Vector3 dir)
 		{
 			UIProgressItem itemStart = new UIProgressItem(0.5f);
-			BootLocale locale = Bean<Locale>.Instance.GetBootString("GAME_ENTERING_SCENE");
+			string locale = Bean<Locale>.Instance.GetBootString("GAME_ENTERING_SCENE");
 			itemStart.Message = locale;
 			using (new UILoadingStackLock(itemStart))
 			{
@@ -2373,7 +2373,7 @@ namespace EvteVex
 			
 			// The dialog is made once and kept across scene loads. EndLoading destroys it, so each
 			// loading cycle makes a new one.
-			yield return Singleton<Game>.Instance.mDlgLoading.WaitForLoading();
+			yield return Singleton<Game>.Instance.mDlgLoading.WaitForLoading(null);
 			
 			if (LogMan.IS_SHOW_DEBUG)
 			{

@@ -968,7 +968,7 @@ namespace EvteVex
         {
             get
             {
-                return (mState & (ulong)GNET.AO_STATE.AO_STATE_FORBID_BECHOSEN) != 0;
+                return (mState & (ulong)GNET.AO_STATE.AO_STATE_FORBID_BE_CHOSEN) != 0;
             }
         }
 
@@ -1387,7 +1387,7 @@ namespace EvteVex
             // 伤害表现
             if (mMatEffect != null)
             {
-                mMatEffect.TriggerInLayer((int)ChangeMatEffect.OneLayerBuff.MAT_ONELAYER_BUFF_BEATTACKED);
+                mMatEffect.TriggerInLayer((int)MAT_EFFECT_LAYER.MAT_EFFECT_LAYER_BEATTACKED);
             }
 
             if (reboundDamage > 0)
@@ -1395,7 +1395,7 @@ namespace EvteVex
                 // The shared StringBuilder is reset before each use, because it keeps its text
                 // between calls.
                 sb.Length = 0;
-                var hudEffect = GUIHudObject.CreateGUIHudObject(GUIHudObject.EHudType.EHT_EFFECT, mRootGameObject, mController.height) as GUIHudNormalEffect;
+                var hudEffect = GUIHudObject.CreateGUIHudObject(GUIHudObject.EHudType.EHT_EFFECT, mRootGameObject, mController.height, false) as GUIHudNormalEffect;
                 // Fixed indices into DAMAGE_TYPE_STRING choose the label text for rebound and
                 // absorb.
                 sb.Append(Bean<Locale>.Instance.GetBaseString(DAMAGE_TYPE_STRING[2]));
@@ -1407,7 +1407,7 @@ namespace EvteVex
             if (absorbDamage > 0)
             {
                 sb.Length = 0;
-                var hudEffect = GUIHudObject.CreateGUIHudObject(GUIHudObject.EHudType.EHT_EFFECT, mRootGameObject, mController.height) as GUIHudNormalEffect;
+                var hudEffect = GUIHudObject.CreateGUIHudObject(GUIHudObject.EHudType.EHT_EFFECT, mRootGameObject, mController.height, false) as GUIHudNormalEffect;
                 sb.Append(Bean<Locale>.Instance.GetBaseString(DAMAGE_TYPE_STRING[4]));
                 sb.Append(absorbDamage);
                 hudEffect.SetString(sb.ToString());
@@ -1425,7 +1425,7 @@ namespace EvteVex
 
                 sb.Length = 0;
                 MathUtil.LogInt((uint)DAMAGE_TYPE.DAMAGE_TYPE_CURE_MASK, (uint)DAMAGE_TYPE.DAMAGE_TYPE_CURE);
-                GUIHudCure hudCure = GUIHudObject.CreateGUIHudObject(GUIHudObject.EHudType.EHT_CURE, mRootGameObject, mController.height) as GUIHudCure;
+                GUIHudCure hudCure = GUIHudObject.CreateGUIHudObject(GUIHudObject.EHudType.EHT_CURE, mRootGameObject, mController.height, true) as GUIHudCure;
                 sb.Append("+");
                 sb.Append(damage);
                 hudCure.SetString(sb.ToString());
@@ -1864,7 +1864,7 @@ namespace EvteVex
                     mWorkMan.TryTransferTo(NPC_WORK.HIT_EFFECT, NPC_WORK_PRI.PRIORITY_1) as NPCWorkHitEffect;
                 if (work != null)
                 {
-                    work.SetMoveParam(pos, dur * 0.001f);
+                    work.SetMoveParam(pos, dur * 0.001f, true);
                 }
             }
             else if ((mForbidMask & (int)GNET.NPC_FORBID_FLAG.NPCFF_HIT_DOWN) != 0)
@@ -2053,7 +2053,7 @@ namespace EvteVex
                 float param2 = sect.parameter2;
                 switch (sect.target_type)
                 {
-                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.ST_SINGLE_GOOD:
+                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.TARGET_TYPE_TARGET_POS_CIRCLE:
                         {
                             WarningRenderBase render = WarningRenderBase.CreateWarningRender(WarningRenderBase.EWarningType.EWT_CIRCLE);
                             if (render != null)
@@ -2081,10 +2081,11 @@ namespace EvteVex
                             }
                         }
                         break;
-                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.ST_NEAR_WAY_SINGLE:
-                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.ST_NEAR_WAY_SINGLE_GOOD:
-                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.ST_NEAR_WAY_SINGLE_REACHABLE:
-                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.ST_NEAR_WAY_SINGLE_REACHABLE_GOOD:
+                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.TARGET_TYPE_TARGET_SECTOR:
+                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.TARGET_TYPE_TARGET_POS_SECTOR:
+                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.TARGET_TYPE_HOPE_TARGET_SECTOR:
+                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.TARGET_TYPE_HOPE_TARGET_POS_SECTOR:
+                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.TARGET_TYPE_SELF_SECTOR:
                         {
                             WarningRenderBase render = WarningRenderBase.CreateWarningRender(WarningRenderBase.EWarningType.EWT_SECTOR);
                             if (render != null)
@@ -2105,12 +2106,11 @@ namespace EvteVex
                             }
                         }
                         break;
-                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.ST_NEAR_WAY_AREA:
-                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.ST_NEAR_WAY_AREA_GOOD:
-                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.ST_NEAR_WAY_AREA_REACHABLE:
-                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.ST_NEAR_WAY_AREA_REACHABLE_GOOD:
-                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.ST_NEAR_RECT_AREA:
-                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.ST_NEAR_RECT_SELF:
+                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.TARGET_TYPE_TARGET_RECT:
+                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.TARGET_TYPE_TARGET_POS_RECT:
+                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.TARGET_TYPE_HOPE_TARGET_RECT:
+                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.TARGET_TYPE_HOPE_TARGET_POS_RECT:
+                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.TARGET_TYPE_SELF_RECT:
                         {
                             WarningRenderBase render = WarningRenderBase.CreateWarningRender(WarningRenderBase.EWarningType.EWT_RECT);
                             if (render != null)
@@ -2131,7 +2131,7 @@ namespace EvteVex
                             }
                         }
                         break;
-                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.ST_NEAR_AREA_NOT_TAKE_PLAYER:
+                    case (sbyte)DFSkill.SKILL_TARGET_TYPE.TARGET_TYPE_SELF_CIRCLE:
                         {
                             WarningRenderBase render = WarningRenderBase.CreateWarningRender(WarningRenderBase.EWarningType.EWT_SECTOR);
                             if (render != null)

@@ -234,7 +234,7 @@ namespace EvteVex
             }
             else
             {
-                singleModel01 = new SingleModel();
+                singleModel01 = new SingleModel(null);
                 mWeapon_01 = singleModel01;
             }
             if (string.IsNullOrEmpty(weaponName02))
@@ -243,7 +243,7 @@ namespace EvteVex
             }
             else
             {
-                singleModel02 = new SingleModel();
+                singleModel02 = new SingleModel(null);
                 mWeapon_02 = singleModel02;
             }
             if (!isWeapon01Null)
@@ -1575,7 +1575,7 @@ namespace EvteVex
 
         public bool IsTrusteeShip
         {
-            get { return (mState & (ulong)GNET.AO_STATE.AO_STATE_TRUSTEESHIP) != 0; }
+            get { return (mState & (ulong)GNET.AO_STATE.AO_STATE_ENTRUST) != 0; }
         }
 
         public bool IsCapture
@@ -1584,7 +1584,7 @@ namespace EvteVex
         }
 
         public bool IsForbidBeChosen {
-            get { return (mState & (ulong)GNET.AO_STATE.AO_STATE_FORBID_CLIENT_CHOOSE) != 0; }
+            get { return (mState & (ulong)GNET.AO_STATE.AO_STATE_FORBID_BE_CHOSEN) != 0; }
         }
 
         public string GetMatchedEquipAvator(Illusion equip)

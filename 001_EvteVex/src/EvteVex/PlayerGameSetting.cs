@@ -350,7 +350,7 @@ namespace EvteVex
         /// Must build the composite key exactly as SetPlayerPrefArrary does, or it reads a
         /// different entry. A missing entry decodes to an empty array.
         /// </summary>
-        public string[] GetPlayerPrefArrary(SETTING_KEY _type, string[] _key)
+        public string[] GetPlayerPrefArrary(SETTING_KEY _type, params string[] _key)
         {
             List<string> _value = new List<string>();
             string realKey;

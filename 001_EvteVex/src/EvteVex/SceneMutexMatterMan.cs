@@ -91,7 +91,7 @@ namespace EvteVex
 				{
 					_MatterShowInfo matterInfoKing = new _MatterShowInfo();
 					matterInfoKing.matterid = guideId;
-					matterInfoKing.matterType = (int)DY_OBJ_TYPE.DOT_KING;
+					matterInfoKing.matterType = (int)DYOBJ_TYPE.KING;
 					matterInfoKing.posX = SceneMutexMatterContainer.mLstSceneMutexMatterKing[0].transform.localPosition.x;
 					matterInfoKing.posY = SceneMutexMatterContainer.mLstSceneMutexMatterKing[0].transform.localPosition.y;
 					matterInfoKing.posZ = SceneMutexMatterContainer.mLstSceneMutexMatterKing[0].transform.localPosition.z;

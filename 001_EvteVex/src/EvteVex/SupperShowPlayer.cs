@@ -20,7 +20,7 @@ namespace EvteVex
             InitAnimatorState();
             if (!mRootGameObject)
                 return;
-            mRootGameObject.TraverseSetGameObjectLayer((int)LAYER.LAYER_SUPPOER_SHOW);
+            Util.TraverseSetGameObjectLayer(mRootGameObject, (int)LAYER.LAYER_SUPPOER_SHOW);
             RootTran.localPosition = Vector3.zero;
             RootTran.localRotation = Quaternion.identity;
             RootTran.localScale = Vector3.one;
@@ -29,7 +29,7 @@ namespace EvteVex
         {
             if (mRootGameObject)
             {
-                if (Profession == FC_PROFESSION_TYPE.FC_PROFESSION_MT)
+                if (Profession == (int)FC_PROFESSION_TYPE.FC_PROFESSION_MT)
                 {
                     RootTran.rotation = Quaternion.AngleAxis(140, Vector3.up);
                 }

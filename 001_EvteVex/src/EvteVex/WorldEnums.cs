@@ -33,16 +33,18 @@ namespace EvteVex
 	}
 
 	/// <summary>
-	/// Layers of ChangeMatEffect (nine in all); NOHIT, FACTRAN and GHOST are buff effect types
-	/// handled apart from the material layers.
+	/// Layers of ChangeMatEffect (nine; 0 wins over all, 6 over the timed 1-5, 7 only over the
+	/// base 8). NOHIT, FACTRAN and GHOST are buff effect types handled apart from the layers, which
+	/// take effect types 1-9.
 	/// </summary>
 	public enum MAT_EFFECT_LAYER
 	{
 		MAT_EFFECT_LAYER_UNDEAD = 0,
-		MAT_EFFECT_LAYER_SNEAK = 1,
-		MAT_EFFECT_LAYER_NOHIT = 5,
-		MAT_EFFECT_LAYER_FACTRAN = 6,
-		MAT_EFFECT_LAYER_GHOST = 7,
+		MAT_EFFECT_LAYER_SNEAK = 6,
+		MAT_EFFECT_LAYER_BEATTACKED = 7,
+		MAT_EFFECT_LAYER_NOHIT = 10,
+		MAT_EFFECT_LAYER_FACTRAN = 11,
+		MAT_EFFECT_LAYER_GHOST = 12,
 	}
 
 	/// <summary>

@@ -32,7 +32,7 @@ public class WorldEventManager : IDisposable
             // texture.
             if (WorldEventEffectTex == null)
             {
-                LoadingCoroutine.PushCoroutine(LoadWroldEventEffect());
+                LoadingCoroutine.PushCoroutine(LoadWroldEventEffect(), null);
             }
 
             Shader shader = Bean<ResourceMan>.Instance.FindShader("Mobile/Particles/Alpha Blended");
@@ -144,7 +144,7 @@ public class WorldEventManager : IDisposable
                 {
                     Bean<ResourceMan>.Instance.MarkAlloc(eventEffectTex, BundleLoader.LOAD_DIR.PREFAB, BundleLoader.LOAD_TYPE.WWWW);
 
-                    yield return Bean<ResourceMan>.Instance.WaitRes(eventEffectTex);
+                    yield return Bean<ResourceMan>.Instance.WaitRes(eventEffectTex, false);
 
                     AssetBundle ab = Bean<BundleLoader>.Instance.Get(eventEffectTex);
                     

@@ -33,7 +33,7 @@ namespace EvteVex
         protected override void InitGameObjectState()
         {
             base.InitGameObjectState();
-            if (mNPCCfg != null && mNPCCfg.monster_type == (int)MonsterType.MT_TRANSPORT_BUILDING)
+            if (mNPCCfg != null && mNPCCfg.monster_type == (int)SYS_MONSTER_TYPE.SAMLL_ALTAR)
             {
                 HostPlayer host = Game.Instance.GetHostPlayer();
                 Bean<Locale>.Instance.GetBaseString("NONE");
@@ -146,13 +146,13 @@ namespace EvteVex
             mDicNPC = new Dictionary<UInt64, NPC>();
             mNPCKeyList = new List<UInt64>();
 
-            Config.ConfigData data = Bean<Config>.Instance.GameSetting;
+            GAME_SETTING data = Bean<Config>.Instance.GameSetting;
             data.OnSettingChanged += OnSettingsChange;
         }
 
         public void Dispose()
         {
-            Config.ConfigData data = Bean<Config>.Instance.GameSetting;
+            GAME_SETTING data = Bean<Config>.Instance.GameSetting;
             data.OnSettingChanged -= OnSettingsChange;
 
             // Walks the key list and checks the dictionary before each lookup, so an id in the
@@ -273,7 +273,7 @@ namespace EvteVex
         protected NPC CreateNPC(ref NpcShowInfo info)
         {
             NPC npc = null;
-            if ((info.base_info.state & (uint)StateMap.CLIENT_EXCLUSIVE) != 0)
+            if ((info.base_info.state & (uint)AO_STATE.AO_STATE_NPC_DUMMY_PLAYER) != 0)
             {
                 npc = new NPCPlayer();
             }
@@ -284,20 +284,20 @@ namespace EvteVex
                 if (monster == null)
                     return null;
 
-                if (monster.monster_type == (int)MonsterType.MT_NORMAL)
+                if (monster.monster_type == (int)SYS_MONSTER_TYPE.NPC)
                 {
                     npc = new NPCServer();
                 }
-                else if (monster.monster_type == (int)MonsterType.MT_TRANSPORT_BUILDING 
-                         || monster.monster_type == (int)MonsterType.MT_BUILDING_GUILD)
+                else if (monster.monster_type == (int)SYS_MONSTER_TYPE.SAMLL_ALTAR 
+                         || monster.monster_type == (int)SYS_MONSTER_TYPE.BIG_ALTAR)
                 {
                     npc = new NPCAltar();
                 }
-                else if (monster.monster_type == (int)MonsterType.MT_MONSTER_BEAST_COUNTRY_DEFEND)
+                else if (monster.monster_type == (int)SYS_MONSTER_TYPE.COUNTRY_WAR_DEFEND)
                 {
                     npc = new NPCCountryDefend();
                 }
-                else if (monster.monster_type == (int)MonsterType.MT_MONSTER_BEAST_COUNTRY_ATTACK)
+                else if (monster.monster_type == (int)SYS_MONSTER_TYPE.COUNTRY_WAR_ATTACK)
                 {
                     npc = new NPCCountryAttack();
                 }
