@@ -61,7 +61,7 @@ namespace EvteVex
             }
         }
 
-        public void LoadModel(string modelFile, Action<SingleModel> onComplete)
+        public void LoadModel(string modelFile, Action<SingleModel> onComplete = null)
         {
             Action<GameObject> onRoleResComplete = (model) =>
             {
