@@ -33,16 +33,18 @@ namespace EvteVex
 	}
 
 	/// <summary>
-	/// Layers of ChangeMatEffect (nine in all); NOHIT, FACTRAN and GHOST are buff effect types
-	/// handled apart from the material layers.
+	/// Layers of ChangeMatEffect (nine; 0 wins over all, 6 over the timed 1-5, 7 only over the
+	/// base 8). NOHIT, FACTRAN and GHOST are buff effect types handled apart from the layers, which
+	/// take effect types 1-9.
 	/// </summary>
 	public enum MAT_EFFECT_LAYER
 	{
 		MAT_EFFECT_LAYER_UNDEAD = 0,
-		MAT_EFFECT_LAYER_SNEAK = 1,
-		MAT_EFFECT_LAYER_NOHIT = 5,
-		MAT_EFFECT_LAYER_FACTRAN = 6,
-		MAT_EFFECT_LAYER_GHOST = 7,
+		MAT_EFFECT_LAYER_SNEAK = 6,
+		MAT_EFFECT_LAYER_BEATTACKED = 7,
+		MAT_EFFECT_LAYER_NOHIT = 10,
+		MAT_EFFECT_LAYER_FACTRAN = 11,
+		MAT_EFFECT_LAYER_GHOST = 12,
 	}
 
 	/// <summary>
@@ -73,15 +75,6 @@ namespace EvteVex
 		EQUIPMENT_POS_BODY,
 		EQUIPMENT_POS_WING,
 		EQUIPMENT_POS_MAX,
-	}
-
-	/// <summary>
-	/// The host's forbid bits, as GNET.FORBID_MASK.
-	/// </summary>
-	public enum FORBID
-	{
-		TYPE_KNOCKDOWN = 0x20,
-		TYPE_BEHIT_FLY = 0x40,
 	}
 
 	public enum SkillTimeType
