@@ -2,19 +2,6 @@ using System.Collections.Generic;
 
 
 namespace EvteVex {
-public enum UIUpdateEvent
-{
-    UET_NONE=100,
-    
-    UET_COMPOSE_FRAGMENT=200, //!< 碎片数量更改
-    UET_COMPOSE_PROPPERTY=201, //!< 合成础属性更改
-    UET_COMPOSE_INTENSIFY=202, //!< 强化戒指成功
-    UET_COMPOSE_BY_MATERIALS=203, //!< 合成戒指成功
-    UET_COMPOSE_UNLOACK_RANK=204, //!< 解锁扩充槽位成功
-
-    UET_ATTACK_HOOK_NOTICE_STATUS=300,  // 外挂信息
-}
-
 /// <summary>
 /// Static registry shared by all dialogs; a dialog stays referenced here until it is unregistered,
 /// even after it is destroyed.
