@@ -75,6 +75,7 @@ public class UIWidget : UIRect
 		w = Mathf.Max(w, minWidth); h = Mathf.Max(h, minHeight);
 		if (w == mWidth && h == mHeight) return;
 		mWidth = w; mHeight = h;
+		OnResize();
 		if (autoResizeBoxCollider) ResizeCollider();
 		if (onChange != null) onChange();
 	}
@@ -89,6 +90,7 @@ public class UIWidget : UIRect
 		cachedTransform.localPosition = new Vector3(Mathf.Round(pos.x), Mathf.Round(pos.y), Mathf.Round(pos.z));
 	}
 	public virtual void MarkAsChanged() { }
+	protected virtual void OnResize() { }
 	public bool HitTest(Vector3 worldPos) { return hitCheck == null || hitCheck(worldPos); }
 }
 
@@ -147,6 +149,7 @@ public class UILabel : UIWidget
 		else if (mOverflow == Overflow.ResizeHeight) mHeight = Mathf.Max(minHeight, Mathf.CeilToInt(mPrinted.y));
 	}
 	public void UpdateNGUIText() { }
+	protected override void OnResize() { if (mOverflow != Overflow.ClampContent && mOverflow != Overflow.ShrinkContent) ProcessText(); }
 	public override void MakePixelPerfect() { ProcessText(); base.MakePixelPerfect(); }
 }
 
@@ -203,6 +206,7 @@ public class UIFont : MonoBehaviour
 	public UIAtlas atlas { get { return mAtlas; } set { mAtlas = value; } }
 	public Material material { get { return mMat; } set { mMat = value; } }
 	public UIFont replacement { get { return mReplacement; } set { mReplacement = value; } }
+	public void MarkAsChanged() { }
 }
 
 /// <summary>Base of sprites and textures: fill and flip settings.</summary>

@@ -9,5 +9,7 @@ namespace EvteVex
         Loading,
         Loaded,
         Failed,
+        Error,
+        ErrorAndBreak,
     }
 };
