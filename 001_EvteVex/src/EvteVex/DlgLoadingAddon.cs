@@ -94,7 +94,7 @@ namespace EvteVex
                 // load bundle.
                 Bean<ResourceMan>.Instance.MarkAllocDependent(file, BundleLoader.LOAD_DIR.PREFAB, BundleLoader.LOAD_TYPE.IMMEDIAT);
                 Bean<ResourceMan>.Instance.MarkAlloc(file, BundleLoader.LOAD_DIR.PREFAB, BundleLoader.LOAD_TYPE.IMMEDIAT);
-                yield return Bean<ResourceMan>.Instance.WaitRes(file);
+                yield return Bean<ResourceMan>.Instance.WaitRes(file, false);
                 if (Bean<BundleLoader>.Instance.IsLoaded(file))
                 {
                     uiRoot = Bean<BundleLoader>.Instance.CloneLoaded<GameObject>(file);

@@ -1,4 +1,5 @@
 using System;
+using LuaInterface;
 using UnityEngine;
 
 namespace EvteVex

@@ -11,5 +11,6 @@ namespace EvteVex
         Failed,
         Error,
         ErrorAndBreak,
+        LoadError,
     }
 };

@@ -311,9 +311,9 @@ public class UIDlgManager : IDisposable
     {
         if (mMapDialogs.ContainsKey(dlgName))
         {
-            DlgBase dlg = mMapDialogs[dlgName] as DlgBase;
-            UpdateDlgOpTime(dlg);
-            return dlg;
+            DlgBase cached = mMapDialogs[dlgName] as DlgBase;
+            UpdateDlgOpTime(cached);
+            return cached;
         }
 
         bool profilingDialogs = false;
@@ -469,7 +469,7 @@ public class UIDlgManager : IDisposable
     }
 
 
-    public DlgBase ShowDialog(string dlgName, bool isShow,System.Action<GameObject> onComplete = null)
+    public DlgBase ShowDialog(string dlgName, bool isShow = true, System.Action<GameObject> onComplete = null)
     {
         DlgBase dlg = null;
         if (!isShow)
@@ -570,7 +570,7 @@ public class UIDlgManager : IDisposable
     {
     }
 
-    public virtual void MessageBox(string msg, Action onOk, Action onCancel, int seconds = 0, Action timeCallBack = null)
+    public virtual void MessageBox(string msg, Action onOk = null, Action onCancel = null, int seconds = 0, Action timeCallBack = null)
     {
     }
     public virtual void HideMessageBox()

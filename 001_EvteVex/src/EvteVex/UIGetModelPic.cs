@@ -60,7 +60,7 @@ namespace EvteVex
 				}
 				void InitUILight(){
 						if (null == mUILight) {
-								var lightObj = Util.CreateGameObject ("UIModelLight", 0, CLAYER);
+								var lightObj = Util.CreateGameObject ("UIModelLight", 0, (int)CLAYER);
 								mUILight = lightObj.AddComponent<Light> (); 
 								mUILight.type = LightType.Directional;
 								mUILight.shadows = LightShadows.None;
@@ -215,7 +215,7 @@ namespace EvteVex
 								gfxName = "WeaponHang";
 						
 						if(PicModel == null) {
-								PicModel = Util.CreateGameObject("UIGetModelPic", 0, CLAYER);
+								PicModel = Util.CreateGameObject("UIGetModelPic", 0, (int)CLAYER);
 						}
 						// Type 4 always sits at the origin. Other types use the per-instance
 						// offset. The counter still advances for type 4.
@@ -274,7 +274,7 @@ namespace EvteVex
 												mSingleModel.Dispose();
 										}
 										mSingleModel = new SingleModel(PicModel);
-										mSingleModel.LoadModel(ModelName);
+										mSingleModel.LoadModel(ModelName, null);
 										mSingleModel.SetModelLayer(CLAYER);
 								}
 						}else if(demoType == 5){
@@ -284,7 +284,7 @@ namespace EvteVex
 												mSingleModel.Dispose();
 										}
 										mSingleModel = new SingleModel(PicModel);
-										mSingleModel.LoadModel(ModelName);
+										mSingleModel.LoadModel(ModelName, null);
 										mSingleModel.SetModelLayer(CLAYER);
 								}
 						}else if(demoType == 6){
@@ -330,7 +330,7 @@ namespace EvteVex
 						// The camera is built once, and its pose comes from the demoType of that
 						// first call. Later calls with another type keep this pose.
 						if(null == mCamera) {
-								var cameraObj = Util.CreateGameObject("ModelCamera", 0, CLAYER);
+								var cameraObj = Util.CreateGameObject("ModelCamera", 0, (int)CLAYER);
 								var t = cameraObj.transform;
 								t.parent = PicModel.transform;
 								if(demoType == 4){
@@ -364,7 +364,7 @@ namespace EvteVex
 						}
 						
 						if(null == mPlaneGameObj) {
-								mPlaneGameObj = Util.CreateGameObject("PlaneHelper", 0, CLAYER);
+								mPlaneGameObj = Util.CreateGameObject("PlaneHelper", 0, (int)CLAYER);
 								// The plane sits 5 units along the camera's forward axis: near -1
 								// plus 6.
 								float dist = mCamera.nearClipPlane + 6;
@@ -564,7 +564,7 @@ namespace EvteVex
 						isSetPosition = false;
 						isSetModel = false;
 						if(PicModel == null) {
-								PicModel = Util.CreateGameObject("UIGetModelPic", 0, CLAYER);
+								PicModel = Util.CreateGameObject("UIGetModelPic", 0, (int)CLAYER);
 								// The rig is placed only when first created, unlike
 								// CameraMorePhoto, which moves it on every call.
 								PicModel.transform.position = new Vector3 (modelNum * 10, 0, 0);
@@ -594,7 +594,7 @@ namespace EvteVex
 						// The scene loads only once. sceneName is ignored on later calls.
 						if(mSceneModel == null){
 								mSceneModel = new SingleModel(PicModel);
-								mSceneModel.LoadModel(sceneName);
+								mSceneModel.LoadModel(sceneName, null);
 								mSceneModel.SetModelLayer(CLAYER);
 						}else{
 								// When the scene already exists, uiModelInfo must contain a
@@ -619,7 +619,7 @@ namespace EvteVex
 						isSetModel = false;
 						
 						if(PicModel == null) {
-								PicModel = Util.CreateGameObject("UIGetModelPic", 0, CLAYER);
+								PicModel = Util.CreateGameObject("UIGetModelPic", 0, (int)CLAYER);
 						}
 						PicModel.transform.position = new Vector3 (modelNum * 10, 0, 0);
 						
@@ -678,7 +678,7 @@ namespace EvteVex
 														mSingleModel.Dispose();
 												}
 												mSingleModel = new SingleModel(PicModel);
-												mSingleModel.LoadModel(uiModelInfo[i].ModelName);
+												mSingleModel.LoadModel(uiModelInfo[i].ModelName, null);
 												mSingleModel.SetModelLayer(CLAYER);
 										}
 								}
@@ -691,7 +691,7 @@ namespace EvteVex
 										mSceneModel.Dispose();
 								}
 								mSceneModel = new SingleModel(PicModel);
-								mSceneModel.LoadModel(sceneName);
+								mSceneModel.LoadModel(sceneName, null);
 								mSceneModel.SetModelLayer(CLAYER);
 						}
 						
@@ -706,7 +706,7 @@ namespace EvteVex
 				public void SetCameraAndPlane(){
 						
 						if(null == mCamera) {
-								var cameraObj = Util.CreateGameObject("ModelCamera", 0, CLAYER);
+								var cameraObj = Util.CreateGameObject("ModelCamera", 0, (int)CLAYER);
 								var t = cameraObj.transform;
 								t.parent = PicModel.transform;
 								// This is a perspective camera 8 units out. SetCamera can move it
@@ -726,7 +726,7 @@ namespace EvteVex
 						}
 						
 						if(null == mPlaneGameObj) {
-								mPlaneGameObj = Util.CreateGameObject("PlaneHelper", 0, CLAYER);
+								mPlaneGameObj = Util.CreateGameObject("PlaneHelper", 0, (int)CLAYER);
 								// The plane sits 11 units along the camera's forward axis: near 1
 								// plus 10.
 								float dist = mCamera.nearClipPlane + 10f;
