@@ -492,7 +492,7 @@ namespace UnityEngine
         public Object LoadAsset(string name, Type type)
         {
             string key = type.FullName + ":" + name;
-            if (!m_assets.TryGetValue(key, out Object o)) m_assets[key] = o = Placeholder(type, name);
+            if (!m_assets.TryGetValue(key, out Object o)) { m_assets[key] = o = Placeholder(type, name); if (o is GameObject go) BuildPrefab(go, bytes); }
             return o;
         }
         public Object Load(string name) => LoadAsset(name);
