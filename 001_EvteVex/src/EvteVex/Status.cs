@@ -10,5 +10,8 @@ namespace EvteVex
         Loading,
         Loaded,
         Failed,
+        Error,
+        ErrorAndBreak,
+        LoadError,
     }
 };
