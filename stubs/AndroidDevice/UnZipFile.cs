@@ -1,18 +1,22 @@
 // Android device stand-in, the native unzip: the answer to the Java call "UnZipFile"(zip, folder).
-// It unzips for real with DotNetZip (Ionic.Zip) and reports to the "App" object's UnZipCallback
-// with the JSON the client parses: {"title":"progress","parameter":[done,total]} after each
-// entry, then {"title":"completion","parameter":[zip, error]} (error empty on success). It runs
-// within the call, on the caller's (main) thread.
+// It unzips for real with DotNetZip (Ionic.Zip) and reports, through the device's messages (next
+// frame, to GardaTra.App), to UnZipCallback with the JSON the client parses:
+// {"title":"progress","parameter":[done,total]} after each entry, then
+// {"title":"completion","parameter":[zip,error]} (error empty on success).
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Text.Json;
-using UnityEngine;
 
 namespace AndroidDevice
 {
     public static class UnZipFile
     {
-        public const string Method = "UnZipFile";
+        [ModuleInitializer]
+        internal static void Register()
+        {
+            Device.Answers["UnZipFile"] = (obj, args) => Answer(args);
+        }
 
         /// <summary>The device's answer to UnZipFile(zipFile, dstPath).</summary>
         public static object Answer(object[] args)
@@ -47,12 +51,7 @@ namespace AndroidDevice
 
         private static void Send(string title, string first, string second)
         {
-            string json = JsonSerializer.Serialize(new { title = title, parameter = new[] { first, second } });
-            GameObject app = GameObject.Find("App");
-            if (app != null)
-            {
-                app.SendMessage("UnZipCallback", json, SendMessageOptions.DontRequireReceiver);
-            }
+            Device.Send("UnZipCallback", JsonSerializer.Serialize(new { title = title, parameter = new[] { first, second } }));
         }
     }
 }

@@ -778,7 +778,7 @@ namespace EvteVex
                     isLoadUI = true;
                     // Same shared-field pattern as LoadGameObject: mPateTop may be overwritten by
                     // another UI load that finishes between the callback and the check.
-                    yield return Bean<ResourceMan>.Instance.LoadUIGameObj(file, (GameObject obj) => { mPateTop = obj; });
+                    yield return Bean<ResourceMan>.Instance.LoadUIGameObj(file, (GameObject obj) => { mPateTop = obj; }, false);
 
                     if (mPateTop)
                     {
