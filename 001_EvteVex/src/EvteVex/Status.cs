@@ -13,5 +13,6 @@ namespace EvteVex
         Error,
         ErrorAndBreak,
         LoadError,
+        UnLoad,
     }
 };
