@@ -4,6 +4,12 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+    public static partial class Application
+    {
+        /// <summary>The stand-in has no list of scenes built into the player: a scene can be loaded once a bundle (the scene's bundle) is loaded.</summary>
+        public static bool CanStreamedLevelBeLoaded(string levelName) => !string.IsNullOrEmpty(levelName) && AssetBundle.s_loaded.Count > 0;
+    }
+
     /// <summary>
     /// Crash reports the player kept from earlier runs. The stand-in player writes none itself:
     /// Record adds one, as a crashed run would have left it.

@@ -32,6 +32,8 @@ namespace WellFired
 
         public string sceneName;
         public float Duration = 10f;
+        /// <summary>Sequence seconds per real second.</summary>
+        public float PlaybackRate { get; set; } = 1f;
         public float RunningTime { get; private set; }
         public bool IsPlaying { get; private set; }
         public bool IsMuted { get; private set; }
@@ -105,7 +107,7 @@ namespace WellFired
         void Update()
         {
             if (!IsPlaying) return;
-            RunningTime = Mathf.Min(RunningTime + Time.deltaTime, Duration);
+            RunningTime = Mathf.Min(RunningTime + Time.deltaTime * PlaybackRate, Duration);
             foreach (USSendMessageEvent evt in GetComponentsInChildren<USSendMessageEvent>(true).OrderBy(e => e.FireTime))
                 if (evt.FireTime <= RunningTime && mFired.Add(evt)) evt.Fire();
             if (RunningTime >= Duration)

@@ -25,17 +25,20 @@ namespace EvteVex
         {
             using (OProfiler prf = new OProfiler("Save crash report"))
             {
-                if (CrashReport.reports != null && CrashReport.reports.Length>0)
+                // One snapshot: each Remove shrinks CrashReport.reports, so reading it again
+                // inside the loop would skip every other report.
+                CrashReport[] reports = CrashReport.reports;
+                if (reports != null && reports.Length>0)
                 {
                     // A report is removed only after its file is written. A failure is logged,
                     // leaves that report in place, and the loop goes on.
-                    for (int i = 0; i < CrashReport.reports.Length; ++i)
+                    for (int i = 0; i < reports.Length; ++i)
                     {
                         try
                         {
-                            LogMan.Logout(LogMan.Tag.Log, "Save Crash report at " + CrashReport.reports[i].time + ": " + CrashReport.reports[i].text);
-                            SaveCrashReport(CrashReport.reports[i]);
-                            CrashReport.reports[i].Remove();
+                            LogMan.Logout(LogMan.Tag.Log, "Save Crash report at " + reports[i].time + ": " + reports[i].text);
+                            SaveCrashReport(reports[i]);
+                            reports[i].Remove();
                         }
                         catch (Exception e)
                         {

@@ -9,5 +9,6 @@ namespace EvteVex
         Loading,
         Loaded,
         Failed,
+        Cancel,
     }
 };

@@ -28,7 +28,7 @@ namespace EvteVex
 		protected Vector3 mPos = Vector3.zero;
 		protected Quaternion mRotation = Quaternion.identity;
 		protected GameObject mRenderObject;
-        protected Breaker mBreaker;
+        protected Co.Breaker mBreaker;
 
         /// <summary>
         /// A value of zero or less means the marker never expires. Otherwise it is an absolute time
