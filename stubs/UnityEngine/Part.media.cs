@@ -10,6 +10,11 @@ namespace UnityEngine
         public static bool CanStreamedLevelBeLoaded(string levelName) => !string.IsNullOrEmpty(levelName) && AssetBundle.s_loaded.Count > 0;
     }
 
+    public static partial class Physics
+    {
+        public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) => SphereCast(new Ray(origin, direction), radius, out hitInfo, maxDistance, layerMask);
+    }
+
     /// <summary>
     /// Crash reports the player kept from earlier runs. The stand-in player writes none itself:
     /// Record adds one, as a crashed run would have left it.

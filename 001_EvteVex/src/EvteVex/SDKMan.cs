@@ -189,7 +189,7 @@ namespace EvteVex
                         // link-broken action is set before Disconnect. That order lets the
                         // disconnect handler treat this as an account change rather than a lost
                         // link.
-                        Singleton<Game>.Instance.StartLogin(path_initialized: false, from_princerelogin: false);
+                        Singleton<Game>.Instance.StartLogin(false, false);
                         Bean<GameSession>.Instance.LinkBrokenAct = GameSession.LINK_BROKEN_ACT.ACT_SDK_CHANGE_ROLE;
                         Bean<GameSession>.Instance.Disconnect();
                     }

@@ -312,11 +312,11 @@ namespace EvteVex
                                 // medium step leaves the quality set to middle.
                                 if (setting.Quality == QUALITY.HIGH)
                                 {
-                                    Bean<Config>.Instance.GameSetting.SetDefaultMedium(sendToServer: true, forceModifyCurValue: true);
+                                    Bean<Config>.Instance.GameSetting.SetDefaultMedium(true, true);
                                 }
                                 if (setting.Quality == QUALITY.MIDDLE)
                                 {
-                                    Bean<Config>.Instance.GameSetting.SetDefaultLow(sendToServer: true, forceModifyCurValue: true);
+                                    Bean<Config>.Instance.GameSetting.SetDefaultLow(true, true);
                                 }
                                 // Clearing the query time lets a later low-FPS window ask again at
                                 // once, while the last-drop time still enforces the 30-second gap.
