@@ -14,5 +14,6 @@ namespace EvteVex
         ErrorAndBreak,
         LoadError,
         UnLoad,
+        Cancel,
     }
 };
