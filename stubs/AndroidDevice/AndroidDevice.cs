@@ -51,7 +51,6 @@ namespace AndroidDevice
             Answers["AntiAddictionQuery"] = (o, a) => { Send("antiaddictionquery:nodata"); return null; };
             Answers["InitGAEAConfig"] = (o, a) => { Send("initgameserverconfig:success"); return null; };
             Answers["EnterUserCenter"] = (o, a) => { Send("enterUserCenter:success"); return null; };
-            Answers[UnZipFile.Method] = (o, a) => UnZipFile.Answer(a);
             Answers["SelectHeadPictureFromFile"] = (o, a) => { SelectHeadPicture(); return null; };
             Answers["GetChannel"] = (o, a) => ChannelName;
             Answers["getChannelByGaea"] = (o, a) => ChannelName;
