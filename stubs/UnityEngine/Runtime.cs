@@ -223,7 +223,7 @@ namespace UnityEngine
     public enum DeviceType { Unknown, Handheld, Console, Desktop }
     public enum OperatingSystemFamily { Other, MacOSX, Windows, Linux }
     namespace Rendering { public enum GraphicsDeviceType { OpenGL2 = 0, Direct3D9 = 1, Direct3D11 = 2, Null = 4, OpenGLES2 = 8, OpenGLES3 = 11, Metal = 16, OpenGLCore = 17, Vulkan = 21 } }
-    public static partial class SystemInfo
+    public sealed partial class SystemInfo
     {
         public static string deviceUniqueIdentifier => Environment.MachineName;
         public static string deviceName => Environment.MachineName;
@@ -258,6 +258,8 @@ namespace UnityEngine
         public static bool SupportsRenderTextureFormat(RenderTextureFormat format) => true;
         public static bool SupportsTextureFormat(TextureFormat format) => true;
         public static float batteryLevel => 1f;
+        public static bool supportsAudio => true;
+        public static bool supportsRawShadowDepthSampling => true;
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed partial class RequireComponent : Attribute
