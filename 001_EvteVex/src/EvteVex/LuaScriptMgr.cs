@@ -15,7 +15,7 @@ namespace EvteVex
     /// The game's Lua host: one Lua state with every wrap library registered, the scripts under
     /// the lua folder, and the conversions the wraps use between Lua values and C# objects.
     /// </summary>
-    public partial class LuaScriptMgr
+    public partial class LuaScriptMgr : Bean<LuaScriptMgr>
     {
         public LuaState lua;
 
@@ -24,8 +24,11 @@ namespace EvteVex
         {
             Clear();
             lua = new LuaState();
+            OpenLoader();
             LuaBinder.Bind(lua.L);
         }
+
+        partial void OpenLoader();
 
         /// <summary>Functions looked up by name once and called again (the Cache forms).</summary>
         readonly Dictionary<string, LuaFunction> dict = new Dictionary<string, LuaFunction>();
@@ -51,15 +54,15 @@ namespace EvteVex
 
         public object[] CallLuaFunction(string name, params object[] args)
         {
-            return CallLuaFunction(name, false, args);
+            return Call(name, false, args);
         }
 
         public object[] CallLuaFunctionCache(string name, params object[] args)
         {
-            return CallLuaFunction(name, true, args);
+            return Call(name, true, args);
         }
 
-        object[] CallLuaFunction(string name, bool cache, object[] args)
+        object[] Call(string name, bool cache, object[] args)
         {
             LuaFunction func = cache ? GetLuaFunction(name) : (lua == null ? null : lua[name] as LuaFunction);
             if (func == null)
@@ -81,9 +84,9 @@ namespace EvteVex
         }
 
         /// <summary>The first result as a number; 0 when the function is missing or gives no number.</summary>
-        public double CallLuaFunction_numRet(string name, bool cache, params object[] args)
+        public double CallLuaFunction_numRet(string name, bool cache = false, params object[] args)
         {
-            object[] results = CallLuaFunction(name, cache, args);
+            object[] results = Call(name, cache, args);
             if (results != null && results.Length > 0 && results[0] is double)
             {
                 return (double)results[0];
@@ -104,7 +107,7 @@ namespace EvteVex
         /// <summary>The first result as a string; null when the function is missing or gives nothing.</summary>
         public string CallLuaFunction_strRet(string name, bool cache, params object[] args)
         {
-            object[] results = CallLuaFunction(name, cache, args);
+            object[] results = Call(name, cache, args);
             if (results != null && results.Length > 0 && results[0] != null)
             {
                 return results[0].ToString();
@@ -168,13 +171,34 @@ namespace EvteVex
         }
 
         /// <summary>Closes the Lua state.</summary>
-        public void Clear()
+        public new void Clear()
         {
             dict.Clear();
             if (lua != null)
             {
                 lua.Dispose();
                 lua = null;
+            }
+        }
+
+        /// <summary>How many C# objects the running scripts hold.</summary>
+        public static int GetObjectCount()
+        {
+            LuaScriptMgr mgr = Instance;
+            return mgr == null || mgr.lua == null ? 0 : mgr.lua.translator.objects.Count;
+        }
+
+        /// <summary>Logs the C# objects the scripts hold, counted by type.</summary>
+        public static void LogoutPushObjects()
+        {
+            LuaScriptMgr mgr = Instance;
+            if (mgr == null || mgr.lua == null)
+            {
+                return;
+            }
+            foreach (var group in mgr.lua.translator.objects.Values.GroupBy(o => o.GetType().FullName).OrderByDescending(g => g.Count()))
+            {
+                LogMan.Logout(LogMan.Tag.Info, "lua objects: {0} {1}", group.Count(), group.Key);
             }
         }
 
@@ -270,7 +294,7 @@ namespace EvteVex
             Lua l = LuaDLL.Of(L);
             ObjectTranslator translator = ObjectTranslator.FromState(L);
             translator.MarkWrapped(t);
-            translator.PushClass(t);
+            translator.PushClass(L, t);
             SetFunctions(L, regs);
             l.NewTable();
             l.NewTable();
@@ -291,7 +315,7 @@ namespace EvteVex
             l.SetField(-2, ".get");
             if (baseType != null)
             {
-                translator.PushClass(baseType);
+                translator.PushClass(L, baseType);
                 l.SetField(-2, ".base");
             }
             SetGlobalPath(l, libName);
@@ -303,7 +327,7 @@ namespace EvteVex
             Lua l = LuaDLL.Of(L);
             ObjectTranslator translator = ObjectTranslator.FromState(L);
             translator.MarkWrapped(t);
-            translator.PushClass(t);
+            translator.PushClass(L, t);
             l.NewTable();
             foreach (LuaMethod reg in enums)
             {
@@ -314,18 +338,35 @@ namespace EvteVex
             SetGlobalPath(l, libName);
         }
 
-        /// <summary>Stores the value on the top of the stack at a dotted global path and pops it.</summary>
+        /// <summary>
+        /// Stores the table on the top of the stack at a dotted global path and pops it. Libraries
+        /// already put under that path ("EvteVex.LogMan.Tag" before "EvteVex.LogMan") move into it.
+        /// </summary>
         static void SetGlobalPath(Lua l, string libName)
         {
             int dot = libName.LastIndexOf('.');
+            string name = libName.Substring(dot + 1);
             if (dot < 0)
             {
-                l.SetGlobal(libName);
-                return;
+                l.PushGlobalTable();
             }
-            PushLibTable(l, libName.Substring(0, dot));
+            else
+            {
+                PushLibTable(l, libName.Substring(0, dot));
+            }
             l.Insert(-2);
-            l.SetField(-2, libName.Substring(dot + 1));
+            if (l.GetField(-2, name) == LuaType.Table && !l.RawEqual(-1, -2))
+            {
+                l.PushNil();
+                while (l.Next(-2))
+                {
+                    l.PushCopy(-2);
+                    l.Insert(-2);
+                    l.RawSet(-5);
+                }
+            }
+            l.Pop(1);
+            l.SetField(-2, name);
             l.Pop(1);
         }
 
@@ -470,6 +511,10 @@ namespace EvteVex
             object o = GetVarObject(L, index);
             if (o != null && !t.IsInstanceOfType(o))
             {
+                if (o is LuaInterface.LuaFunction && typeof(Delegate).IsAssignableFrom(t))
+                {
+                    return DelegateFactory.CreateDelegate(t, (LuaInterface.LuaFunction)o);
+                }
                 LuaDLL.luaL_error(L, string.Format("bad argument #{0} ({1} expected, got {2})", index, t.Name, o.GetType().Name));
             }
             return o;
@@ -557,9 +602,11 @@ namespace EvteVex
             return same;
         }
 
+        /// <summary>The function argument at index; nil gives null, any other value is a Lua error.</summary>
         public static LuaInterface.LuaFunction GetLuaFunction(IntPtr L, int index)
         {
-            if (LuaDLL.Of(L).Type(index) != LuaType.Function)
+            LuaType type = LuaDLL.Of(L).Type(index);
+            if (type != LuaType.Function && type != LuaType.Nil && type != LuaType.None)
             {
                 TypeError(L, index, "function");
             }

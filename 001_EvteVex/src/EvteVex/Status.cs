@@ -6,8 +6,14 @@ namespace EvteVex
     public enum Status
     {
         None,
+        Idle = None,
         Loading,
         Loaded,
         Failed,
+        Error,
+        ErrorAndBreak,
+        LoadError,
+        UnLoad,
+        Cancel,
     }
 };
