@@ -15,6 +15,7 @@ using System;
 using System.IO;
 using System.Threading;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public static class Host
 {
@@ -39,6 +40,8 @@ public static class Host
         // A player's working folder is its own folder; the client's paths are relative to it.
         Environment.CurrentDirectory = player;
 
+        SceneManager.sceneLoaded += (scene, mode) => { if (scene.name == "BootUp") BootSceneObjects(); };
+
         GameObject app = new GameObject("App");
         app.AddComponent<GardaTra.App>();
 
@@ -52,6 +55,29 @@ public static class Host
         FrameLoop.Quit();
         Console.WriteLine("Host: stopped after {0} frames", frame);
         return 0;
+    }
+
+    // The boot scene is Unity content that is not here; its one object the client looks up, the
+    // loading screen "ui_loadinitialize", stands in as blank widgets under the names it reads.
+    static void BootSceneObjects()
+    {
+        GameObject screen = new GameObject("ui_loadinitialize");
+        screen.AddComponent<UIRoot>();
+        GameObject panel = Child(screen, "Panel");
+        for (int i = 0; i <= 11; i++) Child(panel, "Prompt_" + i).AddComponent<UILabel>();
+        Child(panel, "Load_Slider").AddComponent<UISlider>();
+        Child(panel, "Label").AddComponent<UILabel>();
+        Child(panel, "BG1").AddComponent<UITexture>();
+        GameObject download = Child(panel, "Download");
+        Child(download, "DownloadSlider").AddComponent<UISlider>();
+        Child(download, "DownloadLabel").AddComponent<UILabel>();
+    }
+
+    static GameObject Child(GameObject parent, string name)
+    {
+        GameObject child = new GameObject(name);
+        child.transform.parent = parent.transform;
+        return child;
     }
 
     static string Option(string[] args, string name, string environment)
