@@ -1,4 +1,5 @@
-// Engine stand-in: the Unity delegate types that the Lua bridge's DelegateFactory wraps.
+// Engine stand-in: the Unity delegate types that the Lua bridge's DelegateFactory wraps, and the
+// SystemInfo facts its wraps read.
 namespace UnityEngine
 {
     public partial class Camera
@@ -20,5 +21,11 @@ namespace UnityEngine
     public partial class Font
     {
         public delegate void FontTextureRebuildCallback();
+    }
+
+    public sealed partial class SystemInfo
+    {
+        public static bool supportsRawShadowDepthSampling => true;
+        public static bool supportsAudio => true;
     }
 }

@@ -3,7 +3,7 @@ namespace UnityEngine
 {
     public enum NPOTSupport { None = 0, Restricted = 1, Full = 2 }
 
-    public static partial class SystemInfo
+    public sealed partial class SystemInfo
     {
         public static NPOTSupport npotSupport => NPOTSupport.Full;
         public static bool supports3DTextures => true;

@@ -223,7 +223,7 @@ namespace UnityEngine
     public enum DeviceType { Unknown, Handheld, Console, Desktop }
     public enum OperatingSystemFamily { Other, MacOSX, Windows, Linux }
     namespace Rendering { public enum GraphicsDeviceType { OpenGL2 = 0, Direct3D9 = 1, Direct3D11 = 2, Null = 4, OpenGLES2 = 8, OpenGLES3 = 11, Metal = 16, OpenGLCore = 17, Vulkan = 21 } }
-    public static partial class SystemInfo
+    public sealed partial class SystemInfo
     {
         public static string deviceUniqueIdentifier => Environment.MachineName;
         public static string deviceName => Environment.MachineName;

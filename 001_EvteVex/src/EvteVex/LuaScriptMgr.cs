@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text;
 using Lua = KeraLua.Lua;
@@ -28,7 +29,62 @@ namespace EvteVex
             LuaBinder.Bind(lua.L);
         }
 
-        partial void OpenLoader();
+        /// <summary>Sets path to the file of the script name; LuaScriptMgr.Load.cs says where.</summary>
+        static partial void FindLuaFile(string name, ref string path);
+
+        static string LuaFile(string name)
+        {
+            string path = null;
+            FindLuaFile(name, ref path);
+            return path;
+        }
+
+        /// <summary>Runs the script name ("Manager/GameManager") and gives its results.</summary>
+        public object[] DoFile(string name)
+        {
+            string path = LuaFile(name);
+            if (path == null || !File.Exists(path))
+            {
+                throw new LuaScriptException("cannot open " + (path ?? name));
+            }
+            return lua.DoBuffer(File.ReadAllBytes(path), "@" + path);
+        }
+
+        static readonly LuaCSFunction loader = LoadModule;
+
+        /// <summary>Puts the loader second in package.searchers, so require reads the lua folder.</summary>
+        void OpenLoader()
+        {
+            Lua l = LuaDLL.Of(lua.L);
+            l.GetGlobal("package");
+            l.GetField(-1, "searchers");
+            for (int i = (int)l.RawLen(-1); i >= 2; i--)
+            {
+                l.RawGetInteger(-1, i);
+                l.RawSetInteger(-2, i + 1);
+            }
+            PushCSFunction(lua.L, loader);
+            l.RawSetInteger(-2, 2);
+            l.Pop(2);
+        }
+
+        [MonoPInvokeCallback(typeof(LuaCSFunction))]
+        static int LoadModule(IntPtr L)
+        {
+            Lua l = LuaDLL.Of(L);
+            string path = LuaFile(GetLuaString(L, 1));
+            if (path == null || !File.Exists(path))
+            {
+                l.PushString("\n\tno file '" + path + "'");
+                return 1;
+            }
+            if (l.LoadBuffer(File.ReadAllBytes(path), "@" + path) != KeraLua.LuaStatus.OK)
+            {
+                LuaDLL.luaL_error(L, l.ToString(-1));
+            }
+            l.PushString(path);
+            return 2;
+        }
 
         /// <summary>Functions looked up by name once and called again (the Cache forms).</summary>
         readonly Dictionary<string, LuaFunction> dict = new Dictionary<string, LuaFunction>();

@@ -124,7 +124,7 @@ namespace EvteVex
         {
             if (Bean<GameSession>.Instance != null)
             {
-                Bean<GameSession>.Instance.ReLogin();
+                Bean<GameSession>.Instance.ReLogin(true);
             }
         }
 
@@ -459,7 +459,7 @@ namespace EvteVex
                 }
                 else
                 {
-                    Game.Instance.GameCamera.ResetCameraLocal(0);
+                    Game.Instance.GameCamera.ResetCameraLocal(0, true);
                 }
             }
         }
