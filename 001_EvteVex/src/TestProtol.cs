@@ -1,6 +1,7 @@
 using ProtoBuf;
 
 using EvteVex.Unity;
+using LuaInterface;
 
 
 
