@@ -84,9 +84,13 @@ namespace GNET.Common
         {
             return insert(from, data.buffer, 0, data.count);
         }
+        /// <summary>
+        /// Inserts the whole stream, whatever its position.
+        /// </summary>
         public Octets insert(int from, MemoryStream ms)
         {
-            return insert(from, ms.GetBuffer(), 0, (int)ms.Length);
+            byte[] bytes = ms.ToArray();
+            return insert(from, bytes, 0, bytes.Length);
         }
         /// <summary>
         /// Inserts the int in big-endian byte order, the order of the wire.
