@@ -829,7 +829,7 @@ namespace EvteVex
         /// Close also clears mReloginType, so the relogin type is set after it; Open then starts a
         /// new connection that will carry it.
         /// </summary>
-        public void ReLogin(bool fullRelogin = true)
+        public void ReLogin(bool fullRelogin)
         {
             Close();
 
