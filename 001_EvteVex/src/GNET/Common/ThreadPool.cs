@@ -45,7 +45,6 @@ namespace GNET.Common
             lock (tasks)
             {
                 generation++;
-                tasks.Clear();
                 Monitor.PulseAll(tasks);
                 old = new List<Thread>(threads);
                 threads.Clear();
@@ -55,6 +54,10 @@ namespace GNET.Common
                 if (t != Thread.CurrentThread)
                     t.Join(1000);
             }
+            // Cleared after the threads end, since a task that requeues itself (the poller) may
+            // have added itself back on its way out.
+            lock (tasks)
+                tasks.Clear();
         }
 
         private static void Work(int gen)
