@@ -31,7 +31,7 @@ namespace EvteVex
 			m_iDestType = iDestType;
 			m_vMoveDest = vMoveDest;
 
-            if (iDestType == MOVE_DEST.DEST_POINT)
+            if (iDestType == MOVE_DEST.DEST_2D)
 		    {
                 // Direction is flattened to the ground plane before normalizing, so height
                 // difference never slows horizontal speed.
@@ -63,7 +63,7 @@ namespace EvteVex
                 m_iDestType = MOVE_DEST.DEST_PUSH;
             }
 
-            if (m_iDestType == MOVE_DEST.DEST_POINT)
+            if (m_iDestType == MOVE_DEST.DEST_2D)
             {
                 this.mCurDir = this.m_vMoveDest - curPos;
                 this.mCurDir.y = 0.0f;

@@ -45,7 +45,7 @@ namespace EvteVex
                     // The idle clip's length is added so the next wait starts after it ends: a 3 s
                     // clip gives 13 to 23 seconds.
                     mNextIdleTick = TimeMan.CurrentTick + UnityEngine.Random.Range(10000, 20000) + (int)(mPlayer.ActiveCharacter.GetActionTime("idle01") * 1000);
-                    mPlayer.PlaySimpleAction(global::SIMPLE_ACTION.ACT_IDLE);
+                    mPlayer.PlaySimpleAction(SIMPLE_ACTION.ACT_IDLE);
                 }
             }
 

@@ -86,7 +86,7 @@ namespace EvteVex
 
             if (IsPause)
             {
-                if (mHostPlayer.HPWorkMan.GetCurWorkID() == HP_WORK.NONE)
+                if (mHostPlayer.HPWorkMan.GetCurWorkID() == HP_WORK.WORK_INVALID)
                 {
                     pauseinverval += Time.deltaTime;
                     if (pauseinverval >= pausetime)
@@ -112,7 +112,7 @@ namespace EvteVex
             
             // A walk back is started only in the big world, only beyond SELECT_DIST, and only when
             // the host is idle.
-            if (Bean<DFSceneManager>.Instance.IsInBigWorld && (Vector3.Distance(mHostPlayer.GetPos(), mStartPos)>SELECT_DIST) && mHostPlayer.HPWorkMan.GetCurWorkID() == HP_WORK.NONE)
+            if (Bean<DFSceneManager>.Instance.IsInBigWorld && (Vector3.Distance(mHostPlayer.GetPos(), mStartPos)>SELECT_DIST) && mHostPlayer.HPWorkMan.GetCurWorkID() == HP_WORK.WORK_INVALID)
             {
                 System.Action callback = () => { mGoingtoStartPos = false; };
                 mHostPlayer.TryMoveTo(Bean<DFSceneManager>.Instance.CurrentSceneId, mStartPos, true, 1f, callback);

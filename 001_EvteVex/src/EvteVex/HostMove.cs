@@ -1,5 +1,6 @@
 using System;
 using proto;
+using C2SPROTO = proto.C2SPROTO;
 using GNET;
 using UnityEngine;
 
@@ -159,9 +160,9 @@ namespace EvteVex
                     float len = delta.magnitude;
                     mMoveStamp.speed = len / (ticksFromLastCmd * 0.001f);
 
-                    ushort mode = mHostPlayer.Motor.grounded ? (ushort)MOVE_MODE.MOVE_MODE_RUN : (ushort)MOVE_MODE.MOVE_MODE_FLY;
+                    ushort mode = mHostPlayer.Motor.grounded ? (ushort)MOVE_MODE.MOVE_MODE_RUN : (ushort)MOVE_MODE.MOVE_MODE_FLIGHT;
                     mode |= isStop ? (ushort)MOVE_MODE.MOVE_MODE_STOP : (ushort)0;
-                    mode |= mHostPlayer.IsLockingTarget ? (ushort)MOVE_MODE.MOVE_MODE_LOCKTARGET : (ushort)0;
+                    mode |= mHostPlayer.IsLockingTarget ? (ushort)MOVE_MODE.MOVE_MODE_LOCKING_TARGET : (ushort)0;
 
                     if (Singleton<Game>.Instance.PlayerMan != null)
                     {

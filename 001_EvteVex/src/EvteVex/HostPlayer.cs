@@ -1295,13 +1295,13 @@ namespace EvteVex
 
             // Dispelling both bits at once stops only the hit-fly effect, because the knock-down
             // branch is an else.
-            if ((forbid & (int)ForbidMask.FORBID_HITBACK) != 0)
+            if ((forbid & (int)GNET.ForbidMask.FORBID_HITBACK) != 0)
             {
                 if (null != BehaviorAgent)
                 {
                     BehaviorAgent.StopHitEffect();
                 }
-            } else if ((forbid & (int)ForbidMask.FORBID_KNOCKBACK) != 0)
+            } else if ((forbid & (int)GNET.ForbidMask.FORBID_KNOCKBACK) != 0)
             {
                 if (null != BehaviorAgent)
                 {
@@ -1318,7 +1318,7 @@ namespace EvteVex
 
             // The whole accumulated mask is tested, not only the new bits, and hit-fly takes
             // priority over knock-down. dur is in milliseconds.
-            if ((mForbidMask& (int)ForbidMask.FORBID_HITBACK) != 0)
+            if ((mForbidMask& (int)GNET.ForbidMask.FORBID_HITBACK) != 0)
             {
                 if (null != BehaviorAgent)
                 {
@@ -1328,7 +1328,7 @@ namespace EvteVex
                     BehaviorAgent.mHitEffect = true;
                 }
             }
-            else if ((mForbidMask & (int)ForbidMask.FORBID_KNOCKBACK) != 0)
+            else if ((mForbidMask & (int)GNET.ForbidMask.FORBID_KNOCKBACK) != 0)
             {
                 if (null != BehaviorAgent)
                 {
@@ -2040,9 +2040,9 @@ namespace EvteVex
                 return -1;
             }
 
-            // Only shortcuts SKILL_0 through SKILL_8 map to skills. A successful skill shortcut
+            // Only shortcuts SKILL_NORMAL_ATTACK through SKILL_TEMP map to skills. A successful skill shortcut
             // becomes the behavior agent's manual skill.
-            if (shortcut >= SHORT_CUT_TYPE.SKILL_0 && shortcut <= SHORT_CUT_TYPE.SKILL_8)
+            if (shortcut >= SHORT_CUT_TYPE.SKILL_NORMAL_ATTACK && shortcut <= SHORT_CUT_TYPE.SKILL_TEMP)
             {
                 int idSkill = mSkillMan.GetSkillIdFromShortCut(shortcut);
                 if (0 == idSkill)
@@ -2782,7 +2782,7 @@ namespace EvteVex
             return true;
         }
 
-        public bool TryNormalAttackImmediately(ulong idTarget, int sectionIdx)
+        public bool TryNormalAttackImmediately(ulong idTarget, int sectionIdx = 0)
         {
             if (null != mSkillMan.NormalAttackSkill)
             {
@@ -4092,7 +4092,7 @@ namespace EvteVex
             {
                 // The subtraction is unsigned, so an end time already passed wraps around to a
                 // large value and shows the prompt.
-                uint leftSec = ProtectedEndTime - TimeMan.CurrentTime;
+                uint leftSec = (uint)(ProtectedEndTime - TimeMan.CurrentTime);
                 if (leftSec > 6)
                 {
                     LogMan.Logout(LogMan.Tag.Log, "Begin Nowar State, Time: " + leftSec);
