@@ -162,7 +162,7 @@ namespace EvteVex
             }
             hangCastSkillSequence[index] = skillIndex;
             // 修改实际挂机释放技能顺序
-            Player hostPlayer = Game.Instance.GetHostPlayer();
+            HostPlayer hostPlayer = Game.Instance.GetHostPlayer();
             if (hostPlayer != null)
             {
                 hostPlayer.BehaviorAgent.HangCastSkillSequence[index] = skillIndex;
