@@ -733,12 +733,18 @@ public class UIGrid : UIWidgetContainer
 	public Comparison<Transform> onCustomSort;
 	public bool repositionNow = false;
 
-	public List<Transform> GetChildList()
+	/// <summary>The children to lay out, the inactive ones left out when asked.</summary>
+	internal static List<Transform> Children(Transform parent, bool hideInactive, bool alphabetic)
 	{
 		var list = new List<Transform>();
-		foreach (Transform t in transform) if (!hideInactive || t.gameObject.activeSelf) list.Add(t);
-		if (sorting == Sorting.Alphabetic) list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
-		else if (sorting == Sorting.Horizontal) list.Sort((a, b) => a.localPosition.x.CompareTo(b.localPosition.x));
+		foreach (Transform t in parent) if (!hideInactive || t.gameObject.activeSelf) list.Add(t);
+		if (alphabetic) list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
+		return list;
+	}
+	public List<Transform> GetChildList()
+	{
+		List<Transform> list = Children(transform, hideInactive, sorting == Sorting.Alphabetic);
+		if (sorting == Sorting.Horizontal) list.Sort((a, b) => a.localPosition.x.CompareTo(b.localPosition.x));
 		else if (sorting == Sorting.Vertical) list.Sort((a, b) => b.localPosition.y.CompareTo(a.localPosition.y));
 		else if (sorting == Sorting.Custom && onCustomSort != null) list.Sort(onCustomSort);
 		return list;
@@ -794,10 +800,8 @@ public class UITable : UIWidgetContainer
 
 	public List<Transform> GetChildList()
 	{
-		var list = new List<Transform>();
-		foreach (Transform t in transform) if (!hideInactive || t.gameObject.activeSelf) list.Add(t);
-		if (sorting == Sorting.Alphabetic) list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
-		else if (sorting == Sorting.Custom && onCustomSort != null) list.Sort(onCustomSort);
+		List<Transform> list = UIGrid.Children(transform, hideInactive, sorting == Sorting.Alphabetic);
+		if (sorting == Sorting.Custom && onCustomSort != null) list.Sort(onCustomSort);
 		return list;
 	}
 
