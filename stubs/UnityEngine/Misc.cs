@@ -523,9 +523,11 @@ namespace UnityEngine
             return (T)Convert.ChangeType(answer, typeof(T));
         }
         public void Call(string methodName, params object[] args) => Send(methodName, args);
-        public T Call<T>(string methodName, params object[] args) => As<T>(Send(methodName, args));
+        public T Call<T>(string methodName, params object[] args) => Result<T>(methodName, Send(methodName, args));
         public void CallStatic(string methodName, params object[] args) => Send(methodName, args);
-        public T CallStatic<T>(string methodName, params object[] args) => As<T>(Send(methodName, args));
+        public T CallStatic<T>(string methodName, params object[] args) => Result<T>(methodName, Send(methodName, args));
+        /// <summary>An unanswered call for a Java object gives a plain object of that name, as GetStatic does.</summary>
+        T Result<T>(string member, object answer) => answer == null && typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(className + "." + member) : As<T>(answer);
         public T Get<T>(string fieldName) => GetStatic<T>(fieldName);
         public void Set<T>(string fieldName, T val) => Send("set:" + fieldName, new object[] { val });
         public T GetStatic<T>(string fieldName)
