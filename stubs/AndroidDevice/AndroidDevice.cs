@@ -97,8 +97,10 @@ namespace AndroidDevice
 
         static string LoginAnswer(string command)
         {
-            // command:1:login key:channel app id:user:ext, as SDKMan.UpdateGameSessionData reads it.
-            return command + ":1:" + Guid.NewGuid().ToString("N") + ":" + ChannelAppId + ":" + Account + ":";
+            // command:1:login key:channel app id:user:uid:sid:sign, the overseas form that
+            // SDKMan.UpdateGameSessionData reads (LuaUtil.IsOverseaVersion is true).
+            string session = Guid.NewGuid().ToString("N");
+            return command + ":1:" + session + ":" + ChannelAppId + ":" + Account + ":" + Account + ":" + session + ":" + Guid.NewGuid().ToString("N");
         }
 
         static void SelectHeadPicture()
