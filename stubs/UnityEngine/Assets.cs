@@ -547,7 +547,7 @@ namespace UnityEngine
         public Texture2D textureNonReadable => texture;
         public AudioClip audioClip => GetAudioClip(false);
         public AssetBundle assetBundle { get { Wait(); return m_bytes == null ? null : AssetBundle.LoadFromMemory(m_bytes); } }
-        public AudioClip GetAudioClip(bool threeD) => new AudioClip { name = url };
+        public AudioClip GetAudioClip(bool threeD) => AudioClip.FromFileBytes(url, bytes);
         public AudioClip GetAudioClip(bool threeD, bool stream) => GetAudioClip(threeD);
         public AudioClip GetAudioClip(bool threeD, bool stream, AudioType audioType) => GetAudioClip(threeD);
         public AudioClip GetAudioClipCompressed() => GetAudioClip(false);

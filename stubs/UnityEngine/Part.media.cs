@@ -10,6 +10,38 @@ namespace UnityEngine
         public static bool CanStreamedLevelBeLoaded(string levelName) => !string.IsNullOrEmpty(levelName) && AssetBundle.s_loaded.Count > 0;
     }
 
+    public partial class AudioClip
+    {
+        /// <summary>
+        /// A clip for a sound file: its length comes from a WAV header ("RIFF") or, for Ogg
+        /// Vorbis, from the sample rate and the last page's sample position; other data gives 0.
+        /// </summary>
+        internal static AudioClip FromFileBytes(string name, byte[] data)
+        {
+            var clip = new AudioClip { name = name };
+            if (data.Length >= 44 && data[0] == 'R' && data[1] == 'I' && data[2] == 'F' && data[3] == 'F')
+            {
+                clip.channels = BitConverter.ToInt16(data, 22);
+                clip.frequency = BitConverter.ToInt32(data, 24);
+                int bytesPerSample = Math.Max(1, (int)BitConverter.ToInt16(data, 32));
+                clip.samples = BitConverter.ToInt32(data, 40) / bytesPerSample;
+            }
+            else if (data.Length >= 44 && data[0] == 'O' && data[1] == 'g' && data[2] == 'g' && data[3] == 'S' && data[29] == 'v')
+            {
+                clip.channels = data[39];
+                clip.frequency = BitConverter.ToInt32(data, 40);
+                for (int at = data.Length - 14; at >= 0; at--)
+                    if (data[at] == 'O' && data[at + 1] == 'g' && data[at + 2] == 'g' && data[at + 3] == 'S')
+                    {
+                        clip.samples = (int)BitConverter.ToInt64(data, at + 6);
+                        break;
+                    }
+            }
+            clip.length = clip.frequency > 0 ? (float)clip.samples / clip.frequency : 0f;
+            return clip;
+        }
+    }
+
     public static partial class Physics
     {
         public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) => SphereCast(new Ray(origin, direction), radius, out hitInfo, maxDistance, layerMask);
