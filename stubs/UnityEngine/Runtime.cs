@@ -258,8 +258,6 @@ namespace UnityEngine
         public static bool SupportsRenderTextureFormat(RenderTextureFormat format) => true;
         public static bool SupportsTextureFormat(TextureFormat format) => true;
         public static float batteryLevel => 1f;
-        public static bool supportsAudio => true;
-        public static bool supportsRawShadowDepthSampling => true;
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed partial class RequireComponent : Attribute
