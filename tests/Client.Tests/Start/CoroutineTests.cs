@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Client.Tests.Start
 {
-    /// <summary>Job 7: the app's coroutines (Co, LoadingCoroutine) on the app coroutine host.</summary>
+    /// <summary>Job 7: the app's coroutines (Co, LoadingCoroutine) on the app coroutine host; TimeMan.</summary>
     public class CoroutineTests
     {
         static void Frames(int n)
@@ -95,6 +95,30 @@ namespace Client.Tests.Start
             LoadingCoroutine.Resume(breaker);
             Frames(6);
             Assert.Equal(new[] { "j0", "j1", "j2", "j3" }, log);
+        }
+
+        [Fact]
+        public void TimersFireAfterTheirPeriodAndServerTimeFollowsTheSync()
+        {
+            TimeMan.Start();
+            var fired = new List<ulong>();
+            ulong every30 = TimeMan.StartTimer(30, id => fired.Add(id));
+            ulong removed = TimeMan.StartTimer(30, id => fired.Add(id));
+            Assert.True(TimeMan.RemoveTimer(removed));
+            TimeMan.Update();
+            Assert.Empty(fired);
+            System.Threading.Thread.Sleep(60);
+            TimeMan.Update();
+            TimeMan.Update();
+            Assert.Equal(new[] { every30 }, fired);
+
+            int server = (int)(TimeMan.LocalMachineTick / 1000) + 3600;
+            TimeMan.RecvTimeSync(server, 60);
+            TimeMan.Update();
+            Assert.InRange(TimeMan.CurrentTime - server, 0, 1);
+            var expected = new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc).AddSeconds(server).AddMinutes(-60);
+            Assert.InRange((TimeMan.CurServerDat - expected).TotalSeconds, 0, 2);
+            TimeMan.Reset();
         }
     }
 }
