@@ -40,7 +40,7 @@ namespace Client.Tests.Start
             try { Directory.Delete(Root, true); } catch (IOException) { }
         }
 
-        static string Repository()
+        public static string Repository()
         {
             for (var dir = new DirectoryInfo(System.AppContext.BaseDirectory); dir != null; dir = dir.Parent)
             {
