@@ -57,27 +57,18 @@ public static class Host
         return 0;
     }
 
-    // The boot scene is Unity content that is not here; its one object the client looks up, the
-    // loading screen "ui_loadinitialize", stands in as blank widgets under the names it reads.
+    // The boot scene is Unity content that is not here. Its one object the client looks up, the
+    // loading screen "ui_loadinitialize" (DlgProgress finds it by name), is laid in from the
+    // placeholder prefab of that name in the packaged data.
     static void BootSceneObjects()
     {
-        GameObject screen = new GameObject("ui_loadinitialize");
-        screen.AddComponent<UIRoot>();
-        GameObject panel = Child(screen, "Panel");
-        for (int i = 0; i <= 11; i++) Child(panel, "Prompt_" + i).AddComponent<UILabel>();
-        Child(panel, "Load_Slider").AddComponent<UISlider>();
-        Child(panel, "Label").AddComponent<UILabel>();
-        Child(panel, "BG1").AddComponent<UITexture>();
-        GameObject download = Child(panel, "Download");
-        Child(download, "DownloadSlider").AddComponent<UISlider>();
-        Child(download, "DownloadLabel").AddComponent<UILabel>();
-    }
-
-    static GameObject Child(GameObject parent, string name)
-    {
-        GameObject child = new GameObject(name);
-        child.transform.parent = parent.transform;
-        return child;
+        string file = Path.Combine(EvteVex.AppPathInit.InitDataFolder, EvteVex.AppPathInit.Os, "prefab", "ui_loadinitialize.unity3d");
+        AssetBundle bundle = AssetBundle.LoadFromFile(file);
+        if (bundle == null) return;
+        GameObject screen = (GameObject)UnityEngine.Object.Instantiate(bundle.LoadAsset<GameObject>("ui_loadinitialize"));
+        screen.name = "ui_loadinitialize";
+        screen.SetActive(true);
+        bundle.Unload(false);
     }
 
     static string Option(string[] args, string name, string environment)
