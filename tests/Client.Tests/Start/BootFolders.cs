@@ -13,6 +13,9 @@ namespace Client.Tests.Start
     {
         public readonly string Root;
         readonly string mOldDirectory;
+        readonly string[] mOldFolders = { Application.dataPath, Application.persistentDataPath, Application.temporaryCachePath };
+        readonly ConfPath mOldPath = AppConfig.path;
+        readonly ConfPathContext mOldContext = AppConfig.path_context;
 
         public BootFolders(bool initContext = true)
         {
@@ -37,6 +40,11 @@ namespace Client.Tests.Start
         public void Dispose()
         {
             Environment.CurrentDirectory = mOldDirectory;
+            Application.dataPath = mOldFolders[0];
+            Application.persistentDataPath = mOldFolders[1];
+            Application.temporaryCachePath = mOldFolders[2];
+            AppConfig.path = mOldPath;
+            AppConfig.path_context = mOldContext;
             try { Directory.Delete(Root, true); } catch (IOException) { }
         }
 

@@ -17,6 +17,7 @@ namespace Client.Tests.Start
         {
             FrameLoop.Reset();
             mBoot = new BootFolders();
+            Assert.True(Bean<Locale>.Instance.InitBoot());
             TimeMan.Start();
             Assert.NotNull(AppCoroutineHost.Instance);
             BundleLoader loader = Bean<BundleLoader>.Instance;
