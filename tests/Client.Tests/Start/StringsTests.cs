@@ -33,10 +33,10 @@ namespace Client.Tests.Start
                 var dialog = new GameObject("ui_hint");
                 var root = new GameObject("root");
                 root.transform.parent = dialog.transform;
-                var bg = new GameObject("bg");
-                bg.transform.parent = root.transform;
-                var title = new GameObject("lbl_title");
-                title.transform.parent = bg.transform;
+                var select = new GameObject("Select");
+                select.transform.parent = root.transform;
+                var title = new GameObject("Info_Label2");
+                title.transform.parent = select.transform;
                 UILabel label = title.AddComponent<UILabel>();
                 tool.ResetUILabelInfo(dialog);
                 Assert.Equal("Hint", label.text);
