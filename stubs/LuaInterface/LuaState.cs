@@ -68,7 +68,8 @@ return M, wrap, index, newindex, {__index = index, __newindex = newindex}, setme
             lua.Encoding = Encoding.UTF8;
             L = lua.Handle;
             translator = new ObjectTranslator(this);
-            lua.DoString(Bootstrap);
+            lua.LoadString(Bootstrap, "=LuaInterface");
+            lua.Call(0, -1);
             colorRef = lua.Ref(LuaRegistry.Index);
             vector3Ref = lua.Ref(LuaRegistry.Index);
             cacheRef = lua.Ref(LuaRegistry.Index);

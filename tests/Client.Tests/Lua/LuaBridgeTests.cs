@@ -21,19 +21,28 @@ namespace Client.Tests.Lua
         }
 
         [Fact]
-        public void ScriptsReachWrappedConstructorsFieldsAndEnums()
+        public void ScriptsReachEveryKindOfWrappedMember()
         {
             object[] r = mgr.lua.DoString(@"
                 local m = EvteVex.UIModelInfo.New()
                 m.prof = 3
                 m.ModelName = 'warrior'
-                return m, m.prof, m.ModelName, EvteVex.LogMan.Tag.Warning, EvteVex.LogMan.Tag.IntToEnum(8)");
+                local s = EvteVex.GAME_SETTING.New()
+                s:SetDefaultHigh(false, false)
+                s.MusicVolume = 60
+                return m, m.prof, m.ModelName, EvteVex.LogMan.Tag.Warning, EvteVex.LogMan.Tag.IntToEnum(8),
+                    EvteVex.LuaUtil.RegexIsMatch('^a.c$', 'abc'), EvteVex.LuaUtil.RegexIsMatch('^a.c$', 'abd'),
+                    s.Quality, s.MusicVolume, s");
             UIModelInfo info = Assert.IsType<UIModelInfo>(r[0]);
             Assert.Equal("warrior", info.ModelName);
             Assert.Equal(3.0, r[1]);
             Assert.Equal("warrior", r[2]);
             Assert.Equal(LogMan.Tag.Warning, r[3]);
             Assert.Equal((LogMan.Tag)8, r[4]);
+            Assert.Equal(new object[] { true, false }, new[] { r[5], r[6] });
+            Assert.Equal(QUALITY.HIGH, r[7]);
+            Assert.Equal(60.0, r[8]);
+            Assert.Equal(QUALITY.HIGH, Assert.IsType<GAME_SETTING>(r[9]).Quality);
         }
 
         [Fact]
