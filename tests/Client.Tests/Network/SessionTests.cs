@@ -1,0 +1,221 @@
+using System;
+using System.IO;
+using System.Threading;
+using EvteVex;
+using GameServer;
+using GNET;
+using GNET.IO;
+using LuaInterface;
+using ProtoBuf;
+using UnityEngine;
+using Xunit;
+
+namespace Client.Tests.Network
+{
+    /// <summary>
+    /// The client's session with the game-server stand-in, as GameSession drives it: login, the
+    /// version gate, roles and entering the world, commands both ways, keep-alive and relogin.
+    /// The Lua side is a few functions that record what the client hands them.
+    /// </summary>
+    public class SessionTests : IDisposable
+    {
+        readonly Server server;
+        readonly GameSession gs;
+
+        public SessionTests()
+        {
+            FrameLoop.Reset();
+            server = new Server(new ServerSettings { User = "alice", Password = "secret" });
+            server.Start();
+            Bean<LuaScriptMgr>.Instance.Start();
+            Bean<LuaScriptMgr>.Instance.lua.DoString(@"
+                calls = {}
+                local function rec(s) table.insert(calls, s) end
+                UIManager = { LoginExternalCall = function(a) rec('login ' .. a) end,
+                              ShowModalMessage = function() end, HideModalMessage = function() end,
+                              AddDeliverError = function(_, code) rec('error ' .. code) end }
+                GameManager = { GetIsOpenAutoEnterGame = function() return autoEnter end, AutoTryRegister = function() rec('register') end }
+                Network = { OnDlvMsg = function(_, id, buf) rec('dlv ' .. id) end,
+                            OnGSCmd = function(_, id, buf)
+                                rec('gs ' .. id .. (type(buf) == 'string' and #buf > 0 and ' data' or ''))
+                                if id == 10 then GNET.GNetDataFromLua.OnCmdSelfShowInfo(10001, 0, 0, 0, 0, 0, 1, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0) end
+                            end,
+                            OnRpcMsg = function(_, id, rpc, buf) rec('rpc ' .. id) end }
+                autoEnter = true
+                function GetGsMsg() return 10 end
+                function getDlvMsg() return 201, 231 end
+                function getRpcMsg() return 0 end
+                function GetAllRpcID() return 0 end");
+            Loom.Initialize();
+            Bean<SDKMan>.Instance.Init();
+            DataContainer.Instance.getConstCfg().MaxMsgPerFrame = 50;
+            DataContainer.Instance.getConstCfg().OverTimeLogin = 10000;
+            Singleton<Game>.Instance.mGameState = GAME_STATE.LOGIN;
+            ServerData data = new ServerData { mIp = "127.0.0.1" };
+            data.mPorts.Add(server.Port.ToString());
+            ServerSettingManager.SetCurrentServer(data);
+            gs = Bean<GameSession>.Instance;
+            gs.GetLuaMessage();
+            PollIO.Init();
+        }
+
+        public void Dispose()
+        {
+            // The link's close event is awaited, so it cannot reach the next test's session.
+            gs.Close();
+            for (int i = 0; i < 200 && GNET.GLinkClient.GetInstance().GetSession() != null; i++)
+                Thread.Sleep(10);
+            gs.Update();
+            PollIO.CloseIO();
+            server.Dispose();
+            Singleton<Game>.Instance.mGameState = GAME_STATE.LOGIN;
+            FrameLoop.Reset();
+        }
+
+        bool Pump(Func<bool> done, int frames = 300)
+        {
+            for (int i = 0; i < frames && !done(); i++)
+            {
+                FrameLoop.RunFrame(0.02f);
+                gs.Update();
+                Thread.Sleep(10);
+            }
+            return done();
+        }
+
+        bool Called(string line)
+        {
+            return (bool)Bean<LuaScriptMgr>.Instance.lua.DoString(
+                "for _, c in ipairs(calls) do if c == '" + line + "' then return true end end return false")[0];
+        }
+
+        void LogIn(string password)
+        {
+            gs.UserName = "alice";
+            gs.Password = password;
+            Assert.True(gs.Open());
+        }
+
+        [Fact]
+        public void PasswordLogin_GoesOnlineWithEncryption_WrongPasswordIsRefused()
+        {
+            LogIn("secret");
+            Assert.True(Pump(() => gs.HasEncryptProtocol && Called("login 1")));
+            Assert.Equal(1001, gs.UserID);
+            Assert.True(Called("login 0"));
+            gs.Close();
+
+            LogIn("wrong");
+            Assert.True(Pump(() => Called("error " + Server.ERR_AUTH_TOKEN)));
+            Assert.False(gs.HasEncryptProtocol);
+        }
+
+        [Fact]
+        public void VersionCheck_StopsLoginWhenTheServersTemplateVersionDiffers()
+        {
+            Bean<LuaScriptMgr>.Instance.lua.DoString("autoEnter = false");
+            bool check = AppConfig.debug.versionCheck;
+            AppConfig.debug.versionCheck = true;
+            try
+            {
+                server.Settings.Version = "other-1-1";
+                LogIn("secret");
+                Assert.True(Pump(() => Singleton<Game>.Instance.TmplVersion == "other"));
+                Pump(() => false, 30);
+                Assert.DoesNotContain("recv 811", server.Log);
+            }
+            finally
+            {
+                AppConfig.debug.versionCheck = check;
+            }
+        }
+
+        [Fact]
+        public void RolesAndEnterGame_SelfShowMakesTheHost_WhomServerCommandsMove()
+        {
+            LogIn("secret");
+            Assert.True(Pump(() => gs.HasEncryptProtocol));
+            NetManager.SendDLMsg(200, new LuaStringBuffer(new byte[0]));
+            Assert.True(Pump(() => Called("dlv 201")));
+            NetManager.SendDLMsg(230, new LuaStringBuffer(new byte[0]));
+            Assert.True(Pump(() => Called("dlv 231")));
+            // What Game.StartGame does before Lua sends 402.
+            Singleton<Game>.Instance.mGameState = GAME_STATE.LOADIN;
+            gs.HasSentEnterGame = true;
+            NetManager.SendDLMsg(402, new LuaStringBuffer(new byte[0]));
+            Assert.True(Pump(() => Called("gs 10 data")));
+            Assert.True(server.WaitFor("recv 402", 1000));
+            HostPlayer host = Singleton<Game>.Instance.GetHostPlayer();
+            Assert.NotNull(host);
+
+            // A game-server command with a C# handler: the server moves the host.
+            MemoryStream ms = new MemoryStream();
+            Serializer.Serialize(ms, new proto.S2CPROTO.NotifyPosition { id = 10001, pos = new proto.S2CPROTO.S2CVector3 { x = 5f, y = 0f, z = 7f } });
+            server.SendGSCmd((ushort)proto.S2CPROTO.NotifyPosition.Code, ms.ToArray());
+            Assert.True(Pump(() => host.GetPos() == new Vector3(5f, 0f, 7f)));
+        }
+
+        [Fact]
+        public void Commands_AreFramedAs433_AndRpcCarriesItsId()
+        {
+            LogIn("secret");
+            Assert.True(Pump(() => gs.HasEncryptProtocol));
+            gs.HasSentEnterGame = true;
+            C2S.CmdGetAllData();
+            NetManager.SendGSMsg(42, new LuaStringBuffer(new byte[] { 8, 1 }));
+            NetManager.SendRpcMsg(3001, new LuaStringBuffer(new byte[] { 8, 1 }), 77);
+            Assert.True(server.WaitFor("recv 433 cmd 2", 3000));
+            Assert.True(server.WaitFor("recv 433 cmd 42", 3000));
+            Assert.True(server.WaitFor("recv 3001", 3000));
+        }
+
+        [Fact]
+        public void KeepAlive_IsAnswered_AndADroppedLinkLogsInAgain()
+        {
+            LogIn("secret");
+            Assert.True(Pump(() => gs.HasEncryptProtocol));
+            Singleton<Game>.Instance.mGameState = GAME_STATE.INGAME;
+            gs.HasSentEnterGame = true;
+            gs.CheckAliveSignal = true;
+            MemoryStream ms = new MemoryStream();
+            Serializer.Serialize(ms, new proto.KeepAlive());
+            gs.SendNetData(5, ms);
+            Assert.True(Pump(() => !gs.CheckAliveSignal));
+
+            server.DropClients();
+            Assert.True(Pump(() => Array.FindAll(server.Log, l => l == "recv 811").Length == 2));
+        }
+
+        [Fact]
+        public void WireMessages_EncodeAndDecode_AsTheHandlersReadThem()
+        {
+            foreach (Type t in typeof(proto.SendData).Assembly.GetTypes())
+            {
+                if (t.Namespace == null || !t.Namespace.StartsWith("proto") || !t.IsClass || t.GetConstructor(Type.EmptyTypes) == null
+                    || t.GetCustomAttributes(typeof(ProtoContractAttribute), false).Length == 0)
+                    continue;
+                MemoryStream ms = new MemoryStream();
+                Serializer.NonGeneric.Serialize(ms, Activator.CreateInstance(t));
+                ms.Position = 0;
+                Assert.IsType(t, Serializer.NonGeneric.Deserialize(t, ms));
+            }
+
+            // A game-server command comes out of the decoder as the class its handler casts to.
+            MemoryStream body = new MemoryStream();
+            body.Write(new byte[] { 0, 29 }, 0, 2);
+            Serializer.Serialize(body, new proto.S2CPROTO.NormalMove { id = 7, pos = new proto.S2CPROTO.S2CVector3 { x = 1.5f, y = 2f, z = -3f }, dir = 64, speed = 5, duration = 200 });
+            MemoryStream frame = new MemoryStream();
+            Serializer.Serialize(frame, new proto.SendData { data = body.ToArray() });
+            int idGS, idRpc;
+            object msg;
+            byte[] luaData;
+            Assert.True(ProtocolDecoder.Deserialize(433, frame.ToArray(), out idGS, out idRpc, out msg, out luaData));
+            Assert.Equal((int)proto.S2CPROTO.NormalMove.Code, idGS);
+            proto.S2CPROTO.NormalMove move = Assert.IsType<proto.S2CPROTO.NormalMove>(msg);
+            def.VECTOR3 pos = move.pos;
+            Assert.Equal(-3f, pos.z);
+            Assert.Equal(200u, move.duration);
+            Assert.Null(luaData);
+        }
+    }
+}
