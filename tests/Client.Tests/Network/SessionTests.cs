@@ -21,6 +21,8 @@ namespace Client.Tests.Network
     {
         readonly Server server;
         readonly GameSession gs;
+        readonly short maxMsgPerFrame = DataContainer.Instance.getConstCfg().MaxMsgPerFrame;
+        readonly int overTimeLogin = DataContainer.Instance.getConstCfg().OverTimeLogin;
 
         public SessionTests()
         {
@@ -69,6 +71,9 @@ namespace Client.Tests.Network
             PollIO.CloseIO();
             server.Dispose();
             Singleton<Game>.Instance.mGameState = GAME_STATE.LOGIN;
+            DataContainer.Instance.getConstCfg().MaxMsgPerFrame = maxMsgPerFrame;
+            DataContainer.Instance.getConstCfg().OverTimeLogin = overTimeLogin;
+            Bean<LuaScriptMgr>.Instance.Clear();
             FrameLoop.Reset();
         }
 
