@@ -94,15 +94,15 @@ namespace Client.Tests.Network
                 "for _, c in ipairs(calls) do if c == '" + line + "' then return true end end return false")[0];
         }
 
-        void LogIn(string password)
+        void LogIn(string password, string user = "alice")
         {
-            gs.UserName = "alice";
+            gs.UserName = user;
             gs.Password = password;
             Assert.True(gs.Open());
         }
 
         [Fact]
-        public void PasswordLogin_GoesOnlineWithEncryption_WrongPasswordIsRefused()
+        public void PasswordLogin_GoesOnlineWithEncryption_WrongPasswordOrAccountIsRefused()
         {
             LogIn("secret");
             Assert.True(Pump(() => gs.HasEncryptProtocol && Called("login 1")));
@@ -113,6 +113,13 @@ namespace Client.Tests.Network
             LogIn("wrong");
             Assert.True(Pump(() => Called("error " + Server.ERR_AUTH_TOKEN)));
             Assert.False(gs.HasEncryptProtocol);
+            Assert.False(Called("register"));
+            gs.Close();
+
+            // An account the server does not know asks Lua to register it.
+            LogIn("secret", "bob");
+            Assert.True(Pump(() => Called("error " + Server.ERR_AUTH_ACCOUNT_NOT_EXIST)));
+            Assert.True(Called("register"));
         }
 
         [Fact]
