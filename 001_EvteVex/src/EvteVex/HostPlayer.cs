@@ -2446,7 +2446,7 @@ namespace EvteVex
             }
             // Instant or non-moving sections are sent with no position. Moving sections first
             // compute and send a destination.
-            if (skill.NextSectTimeType == (int)SKILL_TIME.TIME_INSTANT || skill.NextSectMoveType == (int)SKILL_MOVE_TYPE.NONE)
+            if (skill.NextSectTimeType == (int)SKILL_TIME.TIME_INSTANT || skill.NextSectMoveType == (int)SKILL_MOVE_TYPE.MOVETYPE_NULL)
             {
                 Bean<GameSession>.Instance.CmdCache.CmdCastSkill(idSkill, sectionIdx, idTargets, Vector3.zero, false);
             }
