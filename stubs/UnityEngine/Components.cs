@@ -301,8 +301,13 @@ namespace UnityEngine
         public CollisionFlags Move(Vector3 motion)
         {
             if (motion.magnitude < minMoveDistance) return collisionFlags = CollisionFlags.None;
+            Vector3 from = transform.position;
             transform.position += motion;
-            velocity = Time.deltaTime > 0f ? motion / Time.deltaTime : Vector3.zero;
+            // Another collider under the feet stops a move downwards there, as the ground does.
+            Vector3 to = transform.position;
+            foreach (RaycastHit h in Physics.RaycastAll(new Vector3(to.x, from.y + stepOffset, to.z), Vector3.down, stepOffset - Mathf.Min(motion.y, 0f), Physics.AllLayers))
+                if (!h.collider.transform.IsChildOf(transform) && !h.collider.isTrigger) { transform.position = new Vector3(to.x, Mathf.Max(to.y, h.point.y), to.z); break; }
+            velocity = Time.deltaTime > 0f ? (transform.position - from) / Time.deltaTime : Vector3.zero;
             isGrounded = motion.y <= 0f;
             return collisionFlags = isGrounded ? CollisionFlags.Below : CollisionFlags.None;
         }
