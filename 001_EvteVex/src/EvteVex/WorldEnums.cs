@@ -130,8 +130,8 @@ namespace EvteVex
 
 	public enum MAPTYPE
 	{
-		TYPE_BIG = 0,
-		TYPE_INSTANCE,
+		TYPE_NORMAL = 0,
+		TYPE_BIG = 1,
 	}
 
 	/// <summary>
