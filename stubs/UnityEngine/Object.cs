@@ -287,7 +287,7 @@ namespace UnityEngine
         internal GameObject Clone(Transform parent)
         {
             var copy = new GameObject(parent == null ? name + "(Clone)" : name) { tag = tag, layer = layer, isStatic = isStatic };
-            copy.m_activeSelf = m_activeSelf;
+            copy.m_activeSelf = m_activeSelf || !s_all.Contains(this); // an asset's placeholder rests inactive, its copies are live
             copy.transform.CopyLocal(transform);
             if (parent != null) copy.transform.SetParentRaw(parent);
             var map = new Dictionary<object, object> { { this, copy }, { transform, copy.transform } };
