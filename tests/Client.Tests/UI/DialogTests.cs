@@ -1,0 +1,190 @@
+using System;
+using System.IO;
+using EvteVex;
+using UnityEngine;
+using Xunit;
+
+namespace Client.Tests.UI
+{
+    /// <summary>The dialogs of the boot-up UI, their prefabs read from data/ as the program does.</summary>
+    public class DialogTests : IDisposable
+    {
+        readonly string cwd = Environment.CurrentDirectory;
+
+        public DialogTests()
+        {
+            FrameLoop.Reset();
+            // As the host does: the player's folder is data/bin and the client's paths are relative to it.
+            string dir = System.AppContext.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "data", "gameClient"))) dir = Path.GetDirectoryName(dir);
+            Application.dataPath = Directory.CreateDirectory(Path.Combine(dir, "data", "bin")).FullName;
+            Environment.CurrentDirectory = Application.dataPath;
+            if (AppConfig.path_context == null) Bean<EvteVex.AppContext>.Instance.InitAppConfigContext();
+            Bean<Locale>.Instance.InitLocal();
+            TimeMan.Start();
+            // The coroutine host and the bundle workers of earlier tests ended with their frame loop.
+            Assert.NotNull(AppCoroutineHost.Instance);
+            BundleLoader loader = Bean<BundleLoader>.Instance;
+            loader.CoCount = loader.WorkingCoCount + 1;
+            Bean<LuaScriptMgr>.Instance.Start();
+            Assert.True(Bean<UIManager>.Instance.ChangeUIDlgManager(UI_TYPE.BOOTUP));
+        }
+
+        public void Dispose()
+        {
+            Bean<UIManager>.Instance.ChangeUIDlgManager(UI_TYPE.NONE);
+            Bean<LuaScriptMgr>.Instance.Clear();
+            Environment.CurrentDirectory = cwd;
+        }
+
+        static void Frames(int n)
+        {
+            for (int i = 0; i < n; i++)
+            {
+                TimeMan.Update();
+                FrameLoop.RunFrame(0.05f);
+                Bean<UIManager>.Instance.Update();
+            }
+        }
+
+        static T Loaded<T>(T dlg) where T : DlgBase
+        {
+            Assert.NotNull(dlg);
+            DateTime until = DateTime.Now.AddSeconds(5);
+            while (DateTime.Now < until && dlg.DlgStatus != Status.Loaded) { System.Threading.Thread.Sleep(5); Frames(1); }
+            Assert.Equal(Status.Loaded, dlg.DlgStatus);
+            Frames(2);
+            return dlg;
+        }
+
+        static GameObject Part(DlgBase dlg, string path) => dlg.transform.GetChild(0).Find(path).gameObject;
+
+        [Fact]
+        public void ConfirmAsksOkOrCancelAndCountsDown()
+        {
+            UIDlgManager man = Bean<UIManager>.Instance.CurUIDlgMan;
+            string answer = null;
+            man.MessageBox("Retry?", () => answer = "ok", () => answer = "cancel");
+            DlgConfirm dlg = Loaded(man.GetDialog(DlgConfirm.NAME) as DlgConfirm);
+            Assert.True(dlg.IsShow());
+            Assert.Equal("Retry?", Part(dlg, "Select/Info_Label1").GetComponent<UILabel>().text);
+            UICamera.Notify(Part(dlg, "Select/OK_Btn"), "OnClick", null);
+            Assert.Equal("ok", answer);
+            Assert.False(dlg.IsShow());
+
+            man.MessageBox("Retry?", () => answer = "ok", () => answer = "cancel");
+            Frames(2);
+            UICamera.Notify(Part(dlg, "Select/Close_Btn"), "OnClick", null);
+            Assert.Equal("cancel", answer);
+
+            // A one-second countdown shows the seconds left, then calls back and closes.
+            bool timedOut = false;
+            man.MessageBox("Wait", null, null, 1, () => timedOut = true);
+            Frames(2);
+            Assert.True(dlg.IsShow());
+            Assert.Equal("Wait:1", Part(dlg, "Select/Info_Label1").GetComponent<UILabel>().text);
+            DateTime until = DateTime.Now.AddSeconds(3);
+            while (DateTime.Now < until && !timedOut) { System.Threading.Thread.Sleep(20); Frames(1); }
+            Assert.True(timedOut);
+            Assert.False(dlg.IsShow());
+        }
+
+        [Fact]
+        public void ManagerOrdersShownDialogsAndFreesHiddenOnes()
+        {
+            UIDlgManager man = Bean<UIManager>.Instance.CurUIDlgMan;
+            DlgBase hint = Loaded(man.ShowDialog(DlgConfirm.NAME));
+            DlgBase console = Loaded(man.ShowDialog("ui_dbgconsole"));
+            Frames(1);
+            // The one shown last draws on top.
+            Assert.True(console.UI_Panel.depth > hint.UI_Panel.depth);
+            man.ShowDialog(DlgConfirm.NAME);
+            Frames(1);
+            Assert.True(hint.UI_Panel.depth > console.UI_Panel.depth);
+
+            man.ShowDialog("ui_dbgconsole", false);
+            Assert.False(console.IsShow());
+            Assert.True(man.IsDialogShow(DlgConfirm.NAME));
+            // A memory warning frees the hidden dialogs at once; shown ones stay.
+            man.ReceiveMemoryWarning();
+            Frames(1);
+            Assert.False(console);
+            Assert.Same(hint, man.GetDialogWithoutCreate(DlgConfirm.NAME));
+            Assert.Null(man.GetDialogWithoutCreate("ui_dbgconsole"));
+        }
+
+        [Fact]
+        public void ModalMessageShowsAndHidesByItself()
+        {
+            var go = new GameObject(DlgModalMessage.NAME);
+            DlgModalMessage msg = Loaded(go.AddComponent<DlgModalMessage>());
+            msg.ShowMessage("Server restarts soon", 0.2f);
+            Frames(2);
+            Assert.True(msg.IsShow());
+            Assert.Equal("Server restarts soon", Part(msg, "Content").GetComponent<UILabel>().text);
+            System.Threading.Thread.Sleep(250);
+            Frames(1);
+            Assert.False(msg.IsShow());
+        }
+
+        [Fact]
+        public void ProgressShowsBootAndDownloadProgress()
+        {
+            // The boot scene holds the progress screen; DlgProgress finds it by name.
+            AppConfig.path.GetPrefabFile("ui_loadinitialize", out string scene);
+            var screen = (GameObject)UnityEngine.Object.Instantiate(AssetBundle.LoadFromFile(scene).LoadAsset<GameObject>("ui_loadinitialize"));
+            screen.name = "ui_loadinitialize";
+            AppMananger app = Bean<AppMananger>.Instance;
+            app.BeginLoading();
+            var step = new UIProgressItem(1f) { Message = "Checking", DownLoadMessage = "2/4 MB" };
+            app.PushLoadingProgress(step);
+            step.Progress = 0.5f;
+            Frames(100);
+            Transform panel = screen.transform.GetChild(0);
+            Assert.Equal(0.5f, panel.Find("Load_Slider").GetComponent<UISlider>().value, 1);
+            Assert.Equal("50%", panel.Find("Label").GetComponent<UILabel>().text);
+            Assert.StartsWith("Checking.", panel.Find("Prompt_" + EvteVex.AppContext.RES_LANGUAGE).GetComponent<UILabel>().text);
+
+            app.mDlgProgress.ShowDownLoadObj(true);
+            Frames(1);
+            Assert.Equal("2/4 MB", panel.Find("Download/DownloadLabel").GetComponent<UILabel>().text);
+            Assert.Equal(0.5f, panel.Find("Download/DownloadSlider").GetComponent<UISlider>().value);
+
+            // Popping the last step hides the screen.
+            app.PopLoadingProgress();
+            app.PopLoadingProgress();
+            Assert.False(screen.activeSelf);
+        }
+
+        [Fact]
+        public void LoadingStacksProgressAndShowsATip()
+        {
+            Bean<LuaScriptMgr>.Instance.lua.DoString("GameManager = {} function GameManager.RandomShowLoad() return 2, 'loadpic_2', 'Lv 10', 'Beware the tide' end");
+            // As Game.BeginLoading makes it: hidden until a step is pushed.
+            var go = new GameObject("DlgLoading");
+            DlgLoading loading = go.AddComponent<DlgLoading>();
+            go.SetActive(false);
+            DateTime until = DateTime.Now.AddSeconds(5);
+            while (DateTime.Now < until && go.transform.childCount == 0) { System.Threading.Thread.Sleep(5); Frames(1); }
+            Transform ui = go.transform.GetChild(0);
+
+            var scene = new UIProgressItem(1f);
+            loading.PushLoadingProgress(scene);
+            Assert.True(go.activeSelf);
+            Assert.StartsWith(Bean<Locale>.Instance.GetBaseString("loading_hint"), ui.Find("Prompt").GetComponent<UILabel>().text);
+            Assert.True(ui.Find("Content2").gameObject.activeSelf);
+            Assert.False(ui.Find("Content1").gameObject.activeSelf);
+            Assert.Equal("Lv 10", ui.Find("Content2/OpenLevel").GetComponent<UILabel>().text);
+
+            // A step pushed on top covers the rest of its parent: half of it done is half the bar.
+            var models = new UIProgressItem(1f) { Progress = 0.5f };
+            loading.PushLoadingProgress(models);
+            Frames(100);
+            Assert.Equal(0.5f, ui.Find("Load_Slider").GetComponent<UISlider>().value, 1);
+            loading.PopLoadingProgress();
+            Assert.Equal(1f, scene.Progress);
+            loading.PopLoadingProgress();
+            Assert.False(go.activeSelf);
+        }
+    }
+}
