@@ -364,6 +364,13 @@ namespace UnityEngine
                     if (f.Name == "m_awoken" || f.Name == "m_started" || f.Name == "m_onEnableCalled") continue;
                     object v = f.GetValue(from);
                     if (v != null && map.TryGetValue(v, out object mapped)) v = mapped;
+                    else if (v is System.Collections.IList list && (v is Array || v.GetType().IsGenericType) && !v.GetType().IsValueType)
+                    {
+                        // A serialized list or array of references gets its own copy, pointing into the copy too.
+                        var copy = v is Array a ? (System.Collections.IList)Array.CreateInstance(a.GetType().GetElementType(), a.Length) : (System.Collections.IList)Activator.CreateInstance(v.GetType());
+                        for (int i = 0; i < list.Count; i++) { object e = list[i] != null && map.TryGetValue(list[i], out object me) ? me : list[i]; if (copy is Array) copy[i] = e; else copy.Add(e); }
+                        v = copy;
+                    }
                     f.SetValue(to, v);
                 }
             }

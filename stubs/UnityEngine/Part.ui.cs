@@ -1,10 +1,14 @@
 // Engine stand-in, UI part: a bundle's GameObject placeholder can be given the children and
 // components that the code looks up. A bundle file that starts with "#prefab" is read as plain
-// text, one object a line: its path under the root ("." for the root itself, "/" between names)
-// and then the names of the components it carries. Nothing else of a prefab is described.
+// text, one object a line: its path under the root ("." for the root itself, "/" between names),
+// the names of the components it carries, and "field=path" words that point a field of the
+// component named before them at the object (or its component of the field's type) at that path;
+// a list field gets the object added. Nothing else of a prefab is described.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 
 namespace UnityEngine
@@ -16,26 +20,49 @@ namespace UnityEngine
         internal static void BuildPrefab(GameObject root, byte[] data)
         {
             if (data == null || data.Length < 7 || Encoding.ASCII.GetString(data, 0, 7) != "#prefab") return;
+            var links = new List<KeyValuePair<Component, string>>();
             foreach (string raw in Encoding.UTF8.GetString(data).Split('\n'))
             {
                 string line = raw.Trim();
                 if (line.Length == 0 || line[0] == '#') continue;
                 string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                Transform t = root.transform;
-                if (words[0] != ".")
-                    foreach (string part in words[0].Split('/'))
-                    {
-                        Transform child = t.Find(part);
-                        if (child == null) { child = new GameObject(part).transform; child.SetParent(t, false); GameObject.s_all.Remove(child.gameObject); }
-                        t = child;
-                    }
+                Transform t = PrefabPath(root, words[0]);
+                Component last = null;
                 for (int i = 1; i < words.Length; i++)
                 {
+                    if (words[i].Contains("=")) { links.Add(new KeyValuePair<Component, string>(last, words[i])); continue; }
                     Type type = ComponentType(words[i]);
-                    if (type == null) Debug.LogError("Prefab " + root.name + ": no component type " + words[i]);
-                    else if (t.gameObject.GetComponent(type) == null) t.gameObject.AddComponent(type);
+                    if (type == null) { Debug.LogError("Prefab " + root.name + ": no component type " + words[i]); continue; }
+                    last = t.gameObject.GetComponent(type) ?? t.gameObject.AddComponent(type);
                 }
             }
+            foreach (var link in links)
+            {
+                string[] parts = link.Value.Split('=');
+                FieldInfo f = link.Key == null ? null : link.Key.GetType().GetField(parts[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (f == null) { Debug.LogError("Prefab " + root.name + ": no field " + link.Value); continue; }
+                GameObject target = PrefabPath(root, parts[1]).gameObject;
+                if (typeof(IList).IsAssignableFrom(f.FieldType))
+                {
+                    var list = (IList)f.GetValue(link.Key);
+                    Type item = f.FieldType.IsGenericType ? f.FieldType.GetGenericArguments()[0] : typeof(GameObject);
+                    list.Add(item == typeof(GameObject) ? (object)target : target.GetComponent(item));
+                }
+                else f.SetValue(link.Key, f.FieldType == typeof(GameObject) ? (object)target : target.GetComponent(f.FieldType));
+            }
+        }
+
+        static Transform PrefabPath(GameObject root, string path)
+        {
+            Transform t = root.transform;
+            if (path == ".") return t;
+            foreach (string part in path.Split('/'))
+            {
+                Transform child = t.Find(part);
+                if (child == null) { child = new GameObject(part).transform; child.SetParent(t, false); GameObject.s_all.Remove(child.gameObject); }
+                t = child;
+            }
+            return t;
         }
 
         static Type ComponentType(string name)

@@ -13,20 +13,7 @@ namespace Client.Tests.UI
 
         public DialogTests()
         {
-            FrameLoop.Reset();
-            // As the host does: the player's folder is data/bin and the client's paths are relative to it.
-            string dir = System.AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "data", "gameClient"))) dir = Path.GetDirectoryName(dir);
-            Application.dataPath = Directory.CreateDirectory(Path.Combine(dir, "data", "bin")).FullName;
-            Environment.CurrentDirectory = Application.dataPath;
-            if (AppConfig.path_context == null) Bean<EvteVex.AppContext>.Instance.InitAppConfigContext();
-            Bean<Locale>.Instance.InitLocal();
-            TimeMan.Start();
-            // The coroutine host and the bundle workers of earlier tests ended with their frame loop.
-            Assert.NotNull(AppCoroutineHost.Instance);
-            BundleLoader loader = Bean<BundleLoader>.Instance;
-            loader.CoCount = loader.WorkingCoCount + 1;
-            Bean<LuaScriptMgr>.Instance.Start();
+            UIRun.Start();
             Assert.True(Bean<UIManager>.Instance.ChangeUIDlgManager(UI_TYPE.BOOTUP));
         }
 
@@ -37,22 +24,12 @@ namespace Client.Tests.UI
             Environment.CurrentDirectory = cwd;
         }
 
-        static void Frames(int n)
-        {
-            for (int i = 0; i < n; i++)
-            {
-                TimeMan.Update();
-                FrameLoop.RunFrame(0.05f);
-                Bean<UIManager>.Instance.Update();
-            }
-        }
+        static void Frames(int n) => UIRun.Frames(n);
 
         static T Loaded<T>(T dlg) where T : DlgBase
         {
             Assert.NotNull(dlg);
-            DateTime until = DateTime.Now.AddSeconds(5);
-            while (DateTime.Now < until && dlg.DlgStatus != Status.Loaded) { System.Threading.Thread.Sleep(5); Frames(1); }
-            Assert.Equal(Status.Loaded, dlg.DlgStatus);
+            UIRun.Until(() => dlg.DlgStatus == Status.Loaded);
             Frames(2);
             return dlg;
         }
@@ -83,9 +60,7 @@ namespace Client.Tests.UI
             Frames(2);
             Assert.True(dlg.IsShow());
             Assert.Equal("Wait:1", Part(dlg, "Select/Info_Label1").GetComponent<UILabel>().text);
-            DateTime until = DateTime.Now.AddSeconds(3);
-            while (DateTime.Now < until && !timedOut) { System.Threading.Thread.Sleep(20); Frames(1); }
-            Assert.True(timedOut);
+            UIRun.Until(() => timedOut, 3);
             Assert.False(dlg.IsShow());
         }
 
@@ -164,8 +139,7 @@ namespace Client.Tests.UI
             var go = new GameObject("DlgLoading");
             DlgLoading loading = go.AddComponent<DlgLoading>();
             go.SetActive(false);
-            DateTime until = DateTime.Now.AddSeconds(5);
-            while (DateTime.Now < until && go.transform.childCount == 0) { System.Threading.Thread.Sleep(5); Frames(1); }
+            UIRun.Until(() => go.transform.childCount > 0);
             Transform ui = go.transform.GetChild(0);
 
             var scene = new UIProgressItem(1f);
