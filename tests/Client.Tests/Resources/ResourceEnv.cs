@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using EvteVex;
 using UnityEngine;
+using Xunit;
 
 namespace Client.Tests.Resources
 {
@@ -21,6 +22,7 @@ namespace Client.Tests.Resources
         public ResourceEnv()
         {
             FrameLoop.Reset();
+            Assert.NotNull(AppCoroutineHost.Instance);
             Fresh<BundleLoader>();
             Fresh<ResourceMan>();
             Fresh<ResourceAddonMan>();
