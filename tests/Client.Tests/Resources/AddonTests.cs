@@ -57,7 +57,7 @@ namespace Client.Tests.Resources
         public void LoadingAMissingPrefabDownloadsItsBundleFirst()
         {
             using var env = new ResourceEnv();
-            var files = new Dictionary<string, byte[]> { ["StandaloneWindows/prefab/CH/dragon.unity3d"] = B("dragon bundle") };
+            var files = new Dictionary<string, byte[]> { [AppConfig.path.GetRelativePrefabFile("dragon")] = B("dragon bundle") };
             UpdateData.WriteList(Path.Combine(env.Server, "verify", "files.md5"), "0.1.5", files, Path.Combine(env.Server, "verify", "element"));
             using var server = UpdateServer.UpdateServer.Start(env.Server);
             try

@@ -16,7 +16,7 @@ namespace Client.Tests.Resources
             string prefabs = Path.Combine(env.Packaged, "StandaloneWindows", "prefab");
             UpdateData.Write(Path.Combine(prefabs, "hero.unity3d"), "hero bundle");
             UpdateData.Write(Path.Combine(prefabs, "hero_mat.unity3d"), "material bundle");
-            UpdateData.Write(Path.Combine(env.Packaged, "StandaloneWindows", "depend_out", "CH", "depend_merge.dm"), "hero,hero_mat#\n");
+            UpdateData.Write(Util.GetDependMergePath("depend_merge"), "hero,hero_mat#\n");
             ResourceMan rm = Bean<ResourceMan>.Instance;
             BundleLoader loader = Bean<BundleLoader>.Instance;
             rm.Init();

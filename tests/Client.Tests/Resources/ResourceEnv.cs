@@ -7,9 +7,9 @@ using Xunit;
 
 namespace Client.Tests.Resources
 {
-    /// <summary>A fresh engine and a standalone player's folders in a temporary place: the player
-    /// folder (current folder), packaged data, external and add-on data; the app's paths set up
-    /// from them as at boot.</summary>
+    /// <summary>A fresh engine and a standalone player's folders in a temporary place, copied from
+    /// the repository's data/: the player folder (current folder), packaged data, external and
+    /// add-on data; the app's paths and boot strings set up from them as at boot.</summary>
     sealed class ResourceEnv : IDisposable
     {
         readonly string mOldDir = Environment.CurrentDirectory;
@@ -26,13 +26,32 @@ namespace Client.Tests.Resources
             Fresh<BundleLoader>();
             Fresh<ResourceMan>();
             Fresh<ResourceAddonMan>();
-            foreach (string dir in new[] { "bin", "gameClient/assets", "www.hobbits.dratatec.abtest/update", "www.hobbits.dratatec.abtest.addon/update", "server" })
+            Copy(Path.Combine(RepositoryData(), "."), Root);
+            foreach (string dir in new[] { "bin", "www.hobbits.dratatec.abtest/update", "www.hobbits.dratatec.abtest.addon/update", "server" })
                 Directory.CreateDirectory(Path.Combine(Root, dir));
             Environment.CurrentDirectory = Path.Combine(Root, "bin");
             AppConfig.path = new ConfPath();
             AppConfig.boot = new ConfBoot();
             AppConfig.update = new ConfUpdate();
             Bean<EvteVex.AppContext>.Instance.InitAppConfigContext();
+            Bean<Locale>.Instance.InitBoot();
+        }
+
+        static string RepositoryData()
+        {
+            var dir = new DirectoryInfo(System.AppContext.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "Client.csproj"))) dir = dir.Parent;
+            return Path.Combine(dir.FullName, "data");
+        }
+
+        static void Copy(string from, string to)
+        {
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(to, Path.GetRelativePath(from, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
         }
 
         /// <summary>Drops a bean, so the next Instance is new (its workers died with the engine).</summary>

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using EvteVex;
+using Xunit;
+
+namespace Client.Tests.Resources
+{
+    /// <summary>Job 1: the incremental patch from the update server.</summary>
+    public class PatchTests
+    {
+        static byte[] B(string s) => Encoding.UTF8.GetBytes(s);
+
+        static Result RunUpdater(ResourceEnv env, UpdateServer.UpdateServer server)
+        {
+            Bean<AppMananger>.Instance.ResVersion.Set(0, 1, 0);
+            var updater = new ResourceUpdater(ResourceUpdater.RES_TYPE.BASE, env.External, server.Url);
+            bool done = false;
+            Co.Start(Run(updater, () => done = true));
+            ResourceEnv.Frames(() => done, 600);
+            Assert.True(done);
+            return updater.Result;
+        }
+
+        static System.Collections.IEnumerator Run(ResourceUpdater updater, System.Action done)
+        {
+            yield return updater.UpdateFromServer();
+            done();
+        }
+
+        [Fact]
+        public void ABadMd5OrAnotherPidStopsTheUpdate()
+        {
+            using var env = new ResourceEnv();
+            var files = new Dictionary<string, byte[]> { ["locale/CH/a.txt"] = B("a") };
+            UpdateData.MakePatch(env.Server, "0.1.0", "0.1.1", 1, files, md5: "0123456789abcdef0123456789abcdef");
+            using var server = UpdateServer.UpdateServer.Start(env.Server);
+            Assert.Equal(Result.UpdateFail_DownloadFile, RunUpdater(env, server));
+            Assert.False(File.Exists(Path.Combine(env.External, "locale/CH/a.txt")));
+
+            UpdateData.MakePatch(env.Server, "0.1.0", "0.1.1", 2, files);
+            Assert.Equal(Result.UpdateFail_PIDError, RunUpdater(env, server));
+        }
+    }
+}
