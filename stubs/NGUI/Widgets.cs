@@ -257,7 +257,7 @@ public class UITexture : UIBasicSprite
 
 	[SerializeField] Rect mRect = new Rect(0f, 0f, 1f, 1f);
 	[SerializeField] Texture mTexture;
-	string mUri;
+	string mUri = "";
 	public override Texture mainTexture { get { return mTexture != null ? mTexture : mMat != null ? mMat.mainTexture : null; } set { mTexture = value; } }
 	public Rect uvRect { get { return mRect; } set { mRect = value; } }
 	public string uriMainTexture { get { return mUri; } }
