@@ -28,6 +28,18 @@ namespace EvteVex
 
 		public void Init(ESkyType eType)
 		{
+			// A new type replaces the sky; the same type loads it again for the new scene.
+			if (mImplement == null || mCurType != eType)
+			{
+				Dispose();
+				if (eType == ESkyType.EST_UNISTORM)
+					mImplement = new UniStormImplement();
+				else
+					mImplement = new UniSkyImplement();
+			}
+			mCurType = eType;
+			mImplement.Load();
+			bInited = true;
 		}
 
 		public void Dispose()
