@@ -10,7 +10,7 @@
 //   <data>/www.hobbits.dratatec.abtest.
 // --run (or CLIENT_RUN): where persistentDataPath and temporaryCachePath go, by default run/.
 // --frames (or CLIENT_FRAMES): stop after this many frames; without it the host runs until the
-//   app calls Application.Quit.
+//   app calls Application.Quit or Ctrl+C is pressed.
 using System;
 using System.IO;
 using System.Threading;
@@ -45,8 +45,12 @@ public static class Host
         GameObject app = new GameObject("App");
         app.AddComponent<GardaTra.App>();
 
+        // Ctrl+C ends the run as closing the player does: the frames stop and the app quits.
+        bool stop = false;
+        Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stop = true; };
+
         int frame = 0;
-        while (!FrameLoop.QuitRequested && frame < frameLimit)
+        while (!stop && !FrameLoop.QuitRequested && frame < frameLimit)
         {
             FrameLoop.RunFrame(FrameTime);
             frame++;
