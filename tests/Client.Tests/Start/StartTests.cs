@@ -24,7 +24,9 @@ namespace Client.Tests.Start
             {
                 var error = process.StandardError.ReadToEndAsync();
                 string output = process.StandardOutput.ReadToEnd();
-                Assert.True(process.WaitForExit(120000));
+                bool exited = process.WaitForExit(120000);
+                if (!exited) process.Kill(true);
+                Assert.True(exited);
                 return (process.ExitCode, output + error.Result);
             }
         }
@@ -36,6 +38,7 @@ namespace Client.Tests.Start
             {
                 var (exit, output) = RunHost(boot.Root, 90);
                 Assert.Equal(0, exit);
+                Assert.Contains("Profile:init beans", output);
                 Assert.Contains("Log:Start state BOOT_UP", output);
                 Assert.Contains("BootUp ReadClientVersion : AppVersion-0.1.0, ResVersion-0.1.0, ResAddonVersion-0.1.0", output);
                 Assert.Contains("Index OnBootUp", output);
