@@ -501,7 +501,7 @@ namespace UnityEngine
         public AssetBundleRequest LoadAssetAsync<T>(string name) => LoadAssetAsync(name, typeof(T));
         public AssetBundleRequest LoadAssetAsync(string name, Type type) { Object o = LoadAsset(name, type); return new AssetBundleRequest { asset = o, allAssets = new[] { o } }; }
         public AssetBundleRequest LoadAsync(string name, Type type) => LoadAssetAsync(name, type);
-        public Object[] LoadAllAssets() => m_assets.Values.ToArray();
+        public Object[] LoadAllAssets() => m_assets.Count == 0 ? new[] { mainAsset } : m_assets.Values.ToArray();
         public T[] LoadAllAssets<T>() where T : Object => m_assets.Values.OfType<T>().ToArray();
         public Object[] LoadAllAssets(Type type) => m_assets.Values.Where(type.IsInstanceOfType).ToArray();
         public Object[] LoadAll() => LoadAllAssets();

@@ -8,7 +8,10 @@ using Xunit;
 
 namespace Client.Tests.Lua
 {
-    /// <summary>The Lua side of the boot: the state, the 58 libraries and the boot's scripts from the data folder.</summary>
+    /// <summary>
+    /// The boot's scripts from the data folder: the 58 libraries, GameManager and UIManager, the
+    /// dialogs they load and the C# helpers they call.
+    /// </summary>
     public class LuaBootTests : IDisposable
     {
         readonly string oldDirectory = Environment.CurrentDirectory;
@@ -17,6 +20,9 @@ namespace Client.Tests.Lua
 
         public LuaBootTests()
         {
+            FrameLoop.Reset();
+            // The app's coroutine host of this frame loop, which Co.Start hands tasks to.
+            Assert.NotNull(AppCoroutineHost.Instance);
             // As the host does: the player folder is data/bin and the paths are relative to it.
             DirectoryInfo dir = new DirectoryInfo(System.AppContext.BaseDirectory);
             while (!File.Exists(Path.Combine(dir.FullName, "Client.csproj")))
@@ -67,6 +73,57 @@ namespace Client.Tests.Lua
             Assert.Throws<LuaInterface.LuaScriptException>(() => mgr.DoFile("Manager/NoSuchManager"));
             mgr.lua.DoString("require 'Data/ConstConfig'");
             Assert.Equal(30.0, mgr.lua.DoString("return ConstConfig.const[11]")[0]);
+        }
+
+        void Boot()
+        {
+            mgr.Start();
+            mgr.DoFile("Manager/GameManager");
+            mgr.CallLuaFunction("GameManager.OnInitOK", null, false);
+        }
+
+        /// <summary>Runs frames until the condition holds; bundles are read by a worker in real time.</summary>
+        static void RunUntil(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end)
+            {
+                FrameLoop.RunFrame(0.05f);
+                System.Threading.Thread.Sleep(5);
+            }
+        }
+
+        [Fact]
+        public void ADialogLoadedFromLuaCallsTheScriptsHandlers()
+        {
+            Boot();
+            mgr.lua.DoString(@"
+                ui_hint = {}
+                function ui_hint.OnLoaded(go) opened = go end
+                function ui_hint.OnClick() rootClicks = (rootClicks or 0) + 1 end
+                function OnOk(btn) okClicks = (okClicks or 0) + 1 end
+                function OnDrag(go, delta) dragged = delta end
+                function OnPress(go, down) pressed = down end");
+            GameObject dialog = (GameObject)mgr.CallLuaFunction("UIManager.ShowDialog", null, "ui_hint", true)[0];
+            Assert.Equal(2.0, mgr.CallLuaFunction_numRet("UIManager.GetDlgLoadState", true, null, "ui_hint"));
+            RunUntil(() => mgr.lua["opened"] != null);
+            Assert.Same(dialog, mgr.lua["opened"]);
+            Assert.Equal(3.0, mgr.CallLuaFunction_numRet("UIManager.GetDlgLoadState", true, null, "ui_hint"));
+
+            // The script hooks the dialog's buttons on its LuaBehaviour.
+            mgr.lua["behaviour"] = dialog.GetComponent<LuaBehaviour>();
+            mgr.lua.DoString(@"
+                behaviour:AddClick(EvteVex.Util.FindChild(opened, 'OK_Btn'), OnOk)
+                behaviour:AddDrag(EvteVex.Util.FindChild(opened, 'Close_Btn'), OnDrag)
+                behaviour:AddPress(EvteVex.Util.FindChild(opened, 'Info_Label1'), OnPress)");
+            Util.FindChild(dialog, "OK_Btn").SendMessage("OnClick");
+            Util.FindChild(dialog, "Close_Btn").SendMessage("OnDrag", new Vector2(3, 4));
+            Util.FindChild(dialog, "Info_Label1").SendMessage("OnPress", true);
+            dialog.SendMessage("OnClick");
+            Assert.Equal(1.0, mgr.lua["okClicks"]);
+            Assert.Equal(new Vector2(3, 4), mgr.lua["dragged"]);
+            Assert.Equal(true, mgr.lua["pressed"]);
+            Assert.Equal(1.0, mgr.lua["rootClicks"]);
         }
     }
 }
