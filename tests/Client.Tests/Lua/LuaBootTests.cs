@@ -104,6 +104,8 @@ namespace Client.Tests.Lua
                 function OnOk(btn) okClicks = (okClicks or 0) + 1 end
                 function OnDrag(go, delta) dragged = delta end
                 function OnPress(go, down) pressed = down end");
+            // The bundle workers of an earlier test's frame loop are gone: one more starts here.
+            Bean<BundleLoader>.Instance.CoCount = Bean<BundleLoader>.Instance.WorkingCoCount + 1;
             GameObject dialog = (GameObject)mgr.CallLuaFunction("UIManager.ShowDialog", null, "ui_hint", true)[0];
             Assert.Equal(2.0, mgr.CallLuaFunction_numRet("UIManager.GetDlgLoadState", true, null, "ui_hint"));
             RunUntil(() => mgr.lua["opened"] != null);
@@ -124,6 +126,33 @@ namespace Client.Tests.Lua
             Assert.Equal(new Vector2(3, 4), mgr.lua["dragged"]);
             Assert.Equal(true, mgr.lua["pressed"]);
             Assert.Equal(1.0, mgr.lua["rootClicks"]);
+        }
+
+        [Fact]
+        public void ScriptsFillTheDataTablesAndSessionThroughTheHelpers()
+        {
+            Boot();
+            // DataContainer.Init has the scripts push the constant and data tables in.
+            Assert.True(DataContainer.Instance.Init());
+            Assert.Equal(30, DataContainer.Instance.getConstCfg().TargetFPS);
+            Assert.Equal(3.0f, DataContainer.Instance.getConstCfg().PickUpObjDist);
+            Assert.Equal("title_novice", DataContainer.Instance.gettitleById(1).title_pic);
+
+            GameSession session = Bean<GameSession>.Instance;
+            string oldName = session.UserName, oldPassword = session.Password;
+            try
+            {
+                mgr.lua.DoString("EvteVex.LuaUtil.SetGameSessionUserName('bob') EvteVex.LuaUtil.SetGameSessionPwd('secret')");
+                Assert.Equal("bob", session.UserName);
+                Assert.Equal("secret", session.Password);
+            }
+            finally
+            {
+                session.UserName = oldName;
+                session.Password = oldPassword;
+            }
+            mgr.CallLuaFunction("GameManager.GameSettingInit");
+            Assert.Same(Bean<Config>.Instance.GameSetting, mgr.lua["GameManager.gameSetting"]);
         }
     }
 }
