@@ -32,6 +32,7 @@ namespace Client.Tests.Lua
             string player = Directory.CreateDirectory(Path.Combine(dir.FullName, "data", "bin")).FullName;
             Application.dataPath = player;
             Environment.CurrentDirectory = player;
+            AppConfig.path = new ConfPath();
             Bean<EvteVex.AppContext>.Instance.InitAppConfigContext();
         }
 
@@ -133,7 +134,11 @@ namespace Client.Tests.Lua
         {
             Boot();
             // DataContainer.Init has the scripts push the constant and data tables in.
+            int bundleWorkers = Bean<BundleLoader>.Instance.CoCount, loadingWorkers = LoadingCoroutine.CoCount;
             Assert.True(DataContainer.Instance.Init());
+            Assert.Equal(4, LoadingCoroutine.CoCount);
+            Bean<BundleLoader>.Instance.CoCount = bundleWorkers;
+            LoadingCoroutine.CoCount = loadingWorkers;
             Assert.Equal(30, DataContainer.Instance.getConstCfg().TargetFPS);
             Assert.Equal(3.0f, DataContainer.Instance.getConstCfg().PickUpObjDist);
             Assert.Equal("title_novice", DataContainer.Instance.gettitleById(1).title_pic);
