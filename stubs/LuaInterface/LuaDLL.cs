@@ -48,9 +48,10 @@ namespace LuaInterface
             return lua;
         }
 
-        internal static void Forget(IntPtr L)
+        /// <summary>Drops the views of a closed state and of its threads (their addresses may come again).</summary>
+        internal static void Forget()
         {
-            states.Remove(L);
+            states.Clear();
         }
 
         public static int luaL_error(IntPtr L, string message)

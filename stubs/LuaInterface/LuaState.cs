@@ -171,7 +171,7 @@ return M, wrap, index, newindex, {__index = index, __newindex = newindex}, setme
                 lua.Close();
                 lua = null;
                 ObjectTranslator.Forget(L);
-                LuaDLL.Forget(L);
+                LuaDLL.Forget();
             }
         }
 
