@@ -155,7 +155,7 @@ namespace LuaInterface
 
         public float CacheTime
         {
-            get { return 60f; }
+            get { return EvteVex.Bean<EvteVex.ResourceMan>.Instance.CacheTime; }
         }
 
         public float RecycleTime { get; set; }
