@@ -1,30 +1,10 @@
-using System.Collections.Generic;
-
 namespace GNET.Common
 {
     /// <summary>
-    /// Tells each added Observer of a change.
+    /// The subject an Observer is told about (Observer.update). Nothing in the client raises
+    /// changes, so it has no members of its own.
     /// </summary>
     public class Observable
     {
-        private readonly List<Observer> observers = new List<Observer>();
-
-        public void addObserver(Observer o)
-        {
-            lock (observers)
-            {
-                if (!observers.Contains(o))
-                    observers.Add(o);
-            }
-        }
-
-        public void notifyObservers(object arg)
-        {
-            Observer[] list;
-            lock (observers)
-                list = observers.ToArray();
-            foreach (Observer o in list)
-                o.update(this, arg);
-        }
     }
 }
