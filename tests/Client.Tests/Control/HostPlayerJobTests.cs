@@ -80,13 +80,44 @@ namespace Client.Tests.Control
                 agent.mClientCastSkillSegment = 0;
                 agent.mClientCastSkillTargetId = wolf;
                 agent.mClientCastSkill = true;
-                for (int i = 0; i < 100 && !world.Server.Log.Contains("recv 433 cmd " + (int)C2SID.ID_DOSKILL); ++i)
-                {
-                    world.Tick(1);
-                }
-                world.AssertSent(C2SID.ID_DOSKILL);
+                world.TickUntilSent(C2SID.ID_DOSKILL, 100);
                 // It was sent once the target was within the skill's range (3 m).
                 Assert.True(Vector3.Distance(Flat(world.Host.GetPos()), Flat(target.GetPos())) < 4f);
+            }
+        }
+
+        [Fact]
+        public void PickUpGatherAndTalkTraceToTheirTargetThenSendTheirCommands()
+        {
+            using (HostWorld world = new HostWorld())
+            {
+                // A drop is picked up as soon as the host comes near it.
+                ulong drop = Global.TYPE_MATTER | 1;
+                Assert.NotNull(world.EnterMatter(drop, DYOBJ_TYPE.DROP_ITEM, new Vector3(0f, 0f, 6f)));
+                world.Host.TryMoveTo(1, new Vector3(0f, 0f, 5f));
+                world.TickUntilSent(C2SID.ID_SELFTRYPICKUPMATTER, 100);
+            }
+            using (HostWorld world = new HostWorld())
+            {
+                ulong mine = Global.TYPE_MATTER | 2;
+                Assert.NotNull(world.EnterMatter(mine, DYOBJ_TYPE.MINE, new Vector3(6f, 0f, 6f)));
+                // The game's scripts tell whether the host may gather it.
+                LuaUtil.SetDyObjectGatherState(mine, (int)DYOBJ_GATHERSTATE.GatherState_CanCapture);
+                world.Tick(1);
+                // What a click on the mine hands the tree.
+                world.Host.BehaviorAgent.mClientGatherId = mine;
+                world.Host.BehaviorAgent.mClientGather = true;
+                world.TickUntilSent(C2SID.ID_DOCOLLECT, 100);
+            }
+            using (HostWorld world = new HostWorld())
+            {
+                ulong smith = Global.TYPE_NPC | 3;
+                Assert.NotNull(world.EnterNpc(smith, 2, new Vector3(6f, 0f, 0f)));
+                world.Tick(1);
+                // What a click on the NPC hands the tree.
+                world.Host.BehaviorAgent.mClientInteractNpcId = smith;
+                world.Host.BehaviorAgent.mClientInteractNpc = true;
+                world.TickUntilSent(C2SID.ID_SELFSTARTNPCSERV, 100);
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using EvteVex;
 using GameServer;
@@ -20,6 +21,7 @@ namespace Client.Tests.Control
         public const int NORMAL_ATTACK_ID = 1001;
         // The camp of the monsters, the host's enemies.
         public const ulong ENEMY_CAMP = 2;
+        public const ulong HOST_CAMP = 1;
 
         // The game's Lua functions these jobs reach, in the plainest form that answers them.
         const string Script = @"
@@ -38,6 +40,7 @@ namespace Client.Tests.Control
             function getRpcMsg() return 0 end
             UIManager = {}
             function UIManager.GetSelectRoleName() return 'hero' end
+            function UIManager.BpCanAddOneItemQualityExternalCall(tid) return true end
             GameManager = {}
             function GameManager.Stand10SDataInfo_CS() return 1, 10, 10 end
             function GameManager.GetEquiptMount_CS() return 3 end
@@ -64,6 +67,8 @@ namespace Client.Tests.Control
             // Monster template 1 (a monster) and 2 (a service NPC).
             data.InitSysMonster(1, "", 3f, "wolf", 0f, "", 1, "", 0, 0.5f, 60f, 0, 1, 0, (int)SYS_MONSTER_TYPE.MONSTER, "", 0, 0, 1, 1, 0, "", 1, 3f, 100, 0, 0);
             data.InitSysMonster(2, "", 3f, "smith", 0f, "", 1, "", 0, 0.5f, 60f, 0, 1, 0, (int)SYS_MONSTER_TYPE.NPC, "", 0, 0, 1, 1, 0, "", 1, 3f, 100, 0, 0);
+            data.InitMine(1, 1000, "ore", 0, 0, 0, 1, 0);
+            data.InitMineDropModel(1, "ore", "", "", "", "");
             data.InitSceneCfg(1, 1, 1, null, "", "", 100, "field", "", "", "", "", 1, 0, 0, 0, 0, 30, 0, 20f);
             System.Collections.IEnumerator scene = Bean<DFSceneManager>.Instance.ChangeScene(1);
             while (scene.MoveNext()) { }
@@ -107,6 +112,7 @@ namespace Client.Tests.Control
             info.base_info.playerid = 42;
             info.base_info.occupation = 1;
             info.base_info.enemy_camp = ENEMY_CAMP;
+            info.base_info.camp = HOST_CAMP;
             Game.InitHostPlayer(ref info);
             Host = Game.GetHostPlayer();
             // The server's first notice of the host's attributes: its hit points and speed.
@@ -114,8 +120,9 @@ namespace Client.Tests.Control
         }
 
         /// <summary>
-        /// Runs frames of dt seconds: the engine's, then the host player's update with its tree.
-        /// TimeMan reads the machine clock, so each frame also lasts dt.
+        /// Runs frames of dt seconds: the engine's, then the world's as Game.UpdateGameWorld runs
+        /// it (the host player with its tree, the NPCs, the matters). TimeMan reads the machine
+        /// clock, so each frame also lasts dt.
         /// </summary>
         public void Tick(int frames, float dt = 0.02f)
         {
@@ -124,15 +131,35 @@ namespace Client.Tests.Control
                 Thread.Sleep((int)(dt * 1000));
                 FrameLoop.RunFrame(dt);
                 TimeMan.Update();
-                Host.Update(dt);
+                Host.Update(TimeMan.DeltaTime);
+                Game.NPCMan.Update();
+                Game.DyObjectMan.Update();
             }
         }
 
         /// <summary>An NPC of template 1 (a monster) or 2 (a service NPC) entering the host's sight, as the server tells it.</summary>
         public NPC EnterNpc(ulong id, int templ, Vector3 pos)
         {
-            GNetDataFromLua.OnCmdNpcEnterCell(id, templ, pos.x, pos.y, pos.z, 0, 0, 1, ENEMY_CAMP, 0, 0, 100, 0, 0, 0, 0);
+            ulong camp = templ == 1 ? ENEMY_CAMP : HOST_CAMP;
+            GNetDataFromLua.OnCmdNpcEnterCell(id, templ, pos.x, pos.y, pos.z, 0, 0, 1, camp, 0, 0, 100, 0, 0, 0, 0);
             return Game.NPCMan.GetNPC(id);
+        }
+
+        /// <summary>A matter (a drop or a mine) appearing, as the server tells it.</summary>
+        public DynamicObject EnterMatter(ulong id, DYOBJ_TYPE type, Vector3 pos)
+        {
+            GNetDataFromLua.OnCmdMatterShowInfo(id, 1, pos.x, pos.y, pos.z, 0, (byte)type, HOST_CAMP, 0, 0);
+            return Game.DyObjectMan.GetDynamicObject(id);
+        }
+
+        /// <summary>Ticks until the command is sent or frames run out.</summary>
+        public void TickUntilSent(C2SID id, int frames)
+        {
+            for (int i = 0; i < frames && !Server.Log.Contains("recv 433 cmd " + (int)id); ++i)
+            {
+                Tick(1);
+            }
+            AssertSent(id);
         }
 
         /// <summary>Fails unless the stand-in server got the command with this id.</summary>
