@@ -138,6 +138,42 @@ namespace Client.Tests.Control
             }
         }
 
+        [Fact]
+        public void DeathReviveKnockDownAndImmobilizeFollowTheServersNotices()
+        {
+            using (HostWorld world = new HostWorld())
+            {
+                HostPlayer host = world.Host;
+                GNetDataFromLua.OnCmdSelfDeathLua(1);
+                world.Tick(2);
+                Assert.True(host.IsDead());
+                Assert.False(world.JoystickMoves());
+
+                host.Revive(1);
+                world.Tick(2);
+                Assert.False(host.IsDead());
+                Assert.True(world.JoystickMoves());
+
+                // Knocked down towards a point: the host is carried there and cannot walk.
+                Vector3 to = host.GetPos() + new Vector3(2f, 0f, 0f);
+                host.OnMsg_Notify_TimeForbid(to, (int)ForbidMask.FORBID_KNOCKBACK, 200);
+                world.Tick(20);
+                Assert.True(Vector3.Distance(Flat(host.GetPos()), Flat(to)) < 0.5f);
+                Assert.False(world.JoystickMoves());
+                host.OnMsg_Dispel_Forbid((int)ForbidMask.FORBID_KNOCKBACK);
+                world.Tick(2);
+                Assert.True(world.JoystickMoves());
+
+                // Rooted: the stick does nothing until the server lifts it.
+                host.OnMsg_Notify_Forbid(host.GetPos(), 1);
+                world.Tick(2);
+                Assert.False(world.JoystickMoves());
+                host.OnMsg_Dispel_Forbid(1);
+                world.Tick(2);
+                Assert.True(world.JoystickMoves());
+            }
+        }
+
         static Vector3 Flat(Vector3 v)
         {
             return new Vector3(v.x, 0f, v.z);

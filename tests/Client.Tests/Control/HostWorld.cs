@@ -152,6 +152,18 @@ namespace Client.Tests.Control
             return Game.DyObjectMan.GetDynamicObject(id);
         }
 
+        /// <summary>Whether the joystick pushed forward for a few frames moves the host; it is let go after.</summary>
+        public bool JoystickMoves()
+        {
+            Vector3 start = Host.GetPos();
+            Host.JoyDirection = new Vector2(0f, 1f);
+            Tick(5);
+            Host.JoyDirection = Vector2.zero;
+            Vector3 end = Host.GetPos();
+            Tick(2);
+            return new Vector2(end.x - start.x, end.z - start.z).magnitude > 0.2f;
+        }
+
         /// <summary>Ticks until the command is sent or frames run out.</summary>
         public void TickUntilSent(C2SID id, int frames)
         {
