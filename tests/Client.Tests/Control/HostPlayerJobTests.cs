@@ -139,6 +139,32 @@ namespace Client.Tests.Control
         }
 
         [Fact]
+        public void TrusteeshipFollowsTheConfiguredPathThenAsksTheServerToStop()
+        {
+            // The scene's custom path 5: way points at (0, 0, 3) and (3, 0, 3).
+            string paths = Path.GetTempFileName();
+            File.WriteAllLines(paths, new[] { "5 P 0 0 3", "5 P 3 0 3" });
+            using (HostWorld world = new HostWorld())
+            {
+                MapDataMan.Instance.Init(paths, null);
+                // Trusteeship 9: a move (type 1) along path 5 for 30 s.
+                DataContainer.Instance.InitTrustShipConfig(9, 1, "", "", "", "", "", "", 30000, 0, 0, 0, 5, 0, 0, 0, 0);
+                world.Host.BeginTrustShip(9);
+                bool passedFirst = false;
+                for (int i = 0; i < 150 && !world.Server.Log.Contains("recv 433 cmd " + (int)C2SID.ID_SELFSTOPENTRUST); ++i)
+                {
+                    world.Tick(1);
+                    passedFirst |= Vector3.Distance(Flat(world.Host.GetPos()), new Vector3(0f, 0f, 3f)) < 0.3f;
+                }
+                world.AssertSent(C2SID.ID_SELFSTOPENTRUST);
+                Assert.True(passedFirst);
+                Assert.True(Vector3.Distance(Flat(world.Host.GetPos()), new Vector3(3f, 0f, 3f)) < 0.3f);
+                MapDataMan.Instance.Init(null, null);
+            }
+            File.Delete(paths);
+        }
+
+        [Fact]
         public void DeathReviveKnockDownAndImmobilizeFollowTheServersNotices()
         {
             using (HostWorld world = new HostWorld())

@@ -117,6 +117,8 @@ namespace Client.Tests.Control
             Host = Game.GetHostPlayer();
             // The server's first notice of the host's attributes: its hit points and speed.
             GNetDataFromLua.OnCmdClientAttr(1000, 6f);
+            // The first frame's time step starts here, not at TimeMan.Start.
+            TimeMan.Update();
         }
 
         /// <summary>
