@@ -1,0 +1,121 @@
+using System;
+using System.Collections;
+using EvteVex;
+using GNET;
+using UnityEngine;
+using Xunit;
+
+namespace Client.Tests.World
+{
+    /// <summary>
+    /// The world as the server and Lua drive it: the host enters a scene, then other players,
+    /// NPCs, matters and bullets enter, move, fight and leave through the game-server commands.
+    /// The Lua side is the few functions the world calls, recording what they are given.
+    /// </summary>
+    public class WorldJobTests : IDisposable
+    {
+        const ulong HostId = (4UL << 48) | 9;
+        const ulong OtherId = (4UL << 48) | 1;
+        protected readonly Game game;
+        protected readonly LuaScriptMgr lua = Bean<LuaScriptMgr>.Instance;
+        readonly int maxLagDist = DataContainer.Instance.getConstCfg().MaxLagDist;
+
+        public WorldJobTests()
+        {
+            FrameLoop.Reset();
+            TimeMan.Start();
+            lua.Start();
+            lua.lua.DoString(@"
+                calls = {}
+                local function rec(s) table.insert(calls, s) end
+                function GetGsMsg() return 0 end function getDlvMsg() return 0 end function getRpcMsg() return 0 end
+                UIManager = { GetSelectRoleName = function() return 'Me' end, ShowCommonMsg = function(_, s) rec('msg ' .. s) end,
+                              BpCanAddOneItemQualityExternalCall = function(tid) return true end }
+                GameManager = { OnCmdPlayerDeath = function(id, killer) rec('death ' .. id) end }
+                SkillManager = { GetRange = function() return 5 end }
+                function GetSkillTemplById(id, t)
+                    t:SetSkillId(id) t:SetSkillTyep(1) t:NewSectionByNum(2)
+                    for i = 0, 1 do
+                        local s = DFSkill.SkillSection.New()
+                        s:SetSkillMotion('attack0' .. i) s:SetTimeType(0) s:SetSkillActLockTime(500)
+                        t:SetSectionArr(i, s)
+                    end
+                end");
+            ProtocolHandle.InitHandler();
+            Bean<SDKMan>.Instance.Init();
+            Bean<EvteVex.AppContext>.Instance.InitAppConfigContext();
+            DataContainer.Instance.InitPeopleUpgradePropertiesTable(1, 0.5f, 1001, 5f);
+            DataContainer.Instance.InitSceneCfg(1, 0, 1, null, null, "", 50, "Town", null, null, null, "", 0, 0, 1, 0, 0, 0, 0, 10f);
+            game = Game.Instance;
+            Assert.True(game.Init());
+            Assert.True(game.CreateWorld());
+            // The scene of the world (its map resource is the one loaded, so nothing is loaded).
+            IEnumerator change = Bean<DFSceneManager>.Instance.ChangeScene(1);
+            while (change.MoveNext()) { }
+            GNetDataFromLua.OnCmdSelfShowInfo(HostId, 0, 0, 0, 0, 0, 1, 1, 30, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+            game.mGameState = GAME_STATE.INGAME;
+        }
+
+        public void Dispose()
+        {
+            DataContainer.Instance.getConstCfg().MaxLagDist = maxLagDist;
+            lua.Clear();
+            FrameLoop.Reset();
+        }
+
+        protected static void ServerCmd(int id, object msg)
+        {
+            NetMessage m = new NetMessage();
+            m.Set(433, id, 0, msg, null);
+            ProtocolHandle.Process2Lua(m);
+        }
+
+        protected void Frames(int n)
+        {
+            for (int i = 0; i < n; i++)
+            {
+                System.Threading.Thread.Sleep(10);
+                FrameLoop.RunFrame(0.01f);
+                TimeMan.Update();
+                game.PlayerMan.Update();
+                game.NPCMan.Update();
+                game.DyObjectMan.Update();
+                game.SubObjMan.Update();
+            }
+        }
+
+        protected bool Called(string line)
+        {
+            return (bool)lua.lua.DoString("for _, c in ipairs(calls) do if c == '" + line + "' then return true end end return false")[0];
+        }
+
+        [Fact]
+        public void OtherPlayer_EntersMovesDiesAndLeaves_ByServerCommands()
+        {
+            Assert.NotNull(game.GetHostPlayer());
+            GNetDataFromLua.OnCmdPlayerEnterCell((long)OtherId, 10, 0, 5, 0, 0, 1, 1, 30, 1, 0, 0, 0, 0, 100, 1000, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, "Other", 0, 0);
+            ElsePlayer ep = game.PlayerMan.GetElsePlayer(OtherId);
+            Assert.NotNull(ep);
+            Assert.Equal(new Vector3(10, 0, 5), ep.GetPos());
+
+            // A move within the lag distance is walked over frames at the server's pace (4 m in
+            // 0.5 s); a farther one snaps.
+            DataContainer.Instance.getConstCfg().MaxLagDist = 100;
+            ServerCmd(29, new proto.S2CPROTO.NormalMove { id = (long)OtherId, pos = new proto.S2CPROTO.S2CVector3 { x = 14, y = 0, z = 5 }, speed = 2560, duration = 500 });
+            Frames(10);
+            Vector3 half = ep.GetPos();
+            Assert.InRange(half.x, 10.01f, 13.99f);
+            for (int i = 0; i < 100 && ep.GetPos().x < 13.9f; i++) Frames(1);
+            Assert.InRange(ep.GetPos().x, 13.9f, 14f);
+            ServerCmd(29, new proto.S2CPROTO.NormalMove { id = (long)OtherId, pos = new proto.S2CPROTO.S2CVector3 { x = 40, y = 0, z = 5 }, speed = 2560, duration = 500 });
+            Assert.Equal(new Vector3(40, 0, 5), ep.GetPos());
+
+            ServerCmd(106, new proto.S2CPROTO.PlayerDeath { playerid = (long)OtherId, killer = 5 });
+            Assert.True(ep.IsDead());
+            Assert.True(Called("death " + (long)OtherId));
+
+            ServerCmd(21, new proto.S2CPROTO.LeaveCell { id = (long)OtherId });
+            Assert.Null(game.PlayerMan.GetElsePlayer(OtherId));
+        }
+    }
+}
