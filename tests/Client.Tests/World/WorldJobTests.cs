@@ -37,7 +37,8 @@ namespace Client.Tests.World
                     t:SetSkillId(id) t:SetSkillTyep(1) t:NewSectionByNum(2)
                     for i = 0, 1 do
                         local s = DFSkill.SkillSection.New()
-                        s:SetSkillMotion('attack0' .. i) s:SetTimeType(0) s:SetSkillActLockTime(500)
+                        s:SetSkillMotion('attack0' .. i) s:SetTimeType(0) s:SetSkillActLockTime(500) s:SetTarget(0)
+                        if id == 3002 then s:SetMoveType(2) end
                         t:SetSectionArr(i, s)
                     end
                 end");
@@ -45,6 +46,7 @@ namespace Client.Tests.World
             Bean<SDKMan>.Instance.Init();
             Bean<EvteVex.AppContext>.Instance.InitAppConfigContext();
             DataContainer.Instance.InitPeopleUpgradePropertiesTable(1, 0.5f, 1001, 5f);
+            DataContainer.Instance.InitSysMonster(2001, "", 3f, "Wolf", 0f, "", 10, "", 0, 0.5f, 100f, 0, 1, 0, 0, "", 0, 0, 1, 1, 0, "", 1, 4f, 1, 0, 0);
             DataContainer.Instance.InitSceneCfg(1, 0, 1, null, null, "", 50, "Town", null, null, null, "", 0, 0, 1, 0, 0, 0, 0, 10f);
             game = Game.Instance;
             Assert.True(game.Init());
@@ -116,6 +118,38 @@ namespace Client.Tests.World
 
             ServerCmd(21, new proto.S2CPROTO.LeaveCell { id = (long)OtherId });
             Assert.Null(game.PlayerMan.GetElsePlayer(OtherId));
+        }
+
+        [Fact]
+        public void Npc_EntersMovesFightsDiesAndLeaves_ByServerCommands()
+        {
+            const ulong npcId = (8UL << 48) | 1;
+            GNetDataFromLua.OnCmdNpcEnterCell(npcId, 2001, 6, 0, 0, 0, 1, 10, 2, 0, 0, 100, 0, 0, 0, 0);
+            NPC npc = game.NPCMan.GetNPC(npcId);
+            Assert.NotNull(npc);
+            Assert.Equal(new Vector3(6, 0, 0), npc.GetPos());
+
+            ServerCmd(29, new proto.S2CPROTO.NormalMove { id = (long)npcId, pos = new proto.S2CPROTO.S2CVector3 { x = 3, y = 0, z = 4 }, speed = 1280, duration = 0 });
+            Frames(2);
+            Assert.Equal(new Vector3(3, 0, 4), npc.GetPos());
+
+            // A skill on the host: the NPC turns to it and casts.
+            var cast = new proto.S2CPROTO.ObjRunSkill { id = (long)npcId, skillid = 3001, skillIndex = 0, attackStamp = 1 };
+            cast.targetid.Add((long)HostId);
+            ServerCmd(51, cast);
+            Assert.Equal(3001, npc.CastingSkillID);
+            Vector3 face = npc.GetDirection();
+            Assert.True(Vector3.Dot(face, new Vector3(-3, 0, -4).normalized) > 0.99f);
+            // A teleport section puts it at the skill's position.
+            var blink = new proto.S2CPROTO.ObjRunPosSkill { id = (long)npcId, skillid = 3002, skillIndex = 0, attackStamp = 2, pos = new proto.S2CPROTO.S2CVector3 { x = 1, y = 0, z = 1 } };
+            blink.targetid.Add((long)HostId);
+            ServerCmd(60, blink);
+            Assert.Equal(new Vector3(1, 0, 1), npc.GetPos());
+
+            ServerCmd(353, new proto.S2CPROTO.NpcDeath { npcid = (long)npcId, killer = (long)HostId, corpseRemain = true, skillid = 3001 });
+            Assert.True(npc.IsDead());
+            ServerCmd(21, new proto.S2CPROTO.LeaveCell { id = (long)npcId });
+            Assert.Null(game.NPCMan.GetNPC(npcId));
         }
     }
 }
