@@ -151,5 +151,24 @@ namespace Client.Tests.World
             ServerCmd(21, new proto.S2CPROTO.LeaveCell { id = (long)npcId });
             Assert.Null(game.NPCMan.GetNPC(npcId));
         }
+
+        [Fact]
+        public void Portal_EntersByServerCommand_AndAHostStandingInItAsksToBeTransmitted()
+        {
+            const ulong portalId = (12UL << 48) | 1;
+            DataContainer.Instance.InitTransmit_box(5001, 1, 2, 0, 0, 0, "", "To the hills", 6, 6, 6, 20, 1, 0, 0, "", 0);
+            GNetDataFromLua.OnCmdMatterShowInfo(portalId, 5001, 0, 0, 0, 0, (byte)DYOBJ_TYPE.TRANS_PORT, 0, 0, 0);
+            DynamicObject portal = game.DyObjectMan.GetDynamicObject(portalId);
+            Assert.IsType<DyObjTransmitPortal>(portal);
+
+            var cmd = GNET.C2SCmdPool.GetPooledCmd<proto.C2SPROTO.ApproachTransmitMatter>(proto.C2SPROTO.C2SID.ID_APPROACHTRANSMITMATTER);
+            cmd.matterid = 0;
+            // The host stands in the portal's region; after half a second the request goes out.
+            for (int i = 0; i < 200 && cmd.matterid == 0; i++) Frames(1);
+            Assert.Equal((long)portalId, cmd.matterid);
+
+            ServerCmd(21, new proto.S2CPROTO.LeaveCell { id = (long)portalId });
+            Assert.Null(game.DyObjectMan.GetDynamicObject(portalId));
+        }
     }
 }
