@@ -170,5 +170,31 @@ namespace Client.Tests.World
             ServerCmd(21, new proto.S2CPROTO.LeaveCell { id = (long)portalId });
             Assert.Null(game.DyObjectMan.GetDynamicObject(portalId));
         }
+
+        [Fact]
+        public void Bullet_EntersByServerCommand_FliesToItsTarget_AndEndsThere()
+        {
+            const ulong bulletId = (10UL << 48) | 1;
+            // A pursuing bullet that disappears on arrival, 0.1 s after it ends (its template is a
+            // monster's too).
+            DataContainer.Instance.InitSysMonster(7001, "", 3f, "Arrow", 0f, "", 1, "", 0, 0.5f, 100f, 0, 0, 0, 0, "", 0, 0, 0, 0, 0, "", 1, 3f, 1, 0, 0);
+            DataContainer.Instance.InitSubObjCfg(7001, "", 0f, 0f, 0f, 0f, 0, 0f, 0f, 0f, 0.5f, 0f, 10f, 2, 0, 0, 0f, 100f);
+            var info = new System.IO.MemoryStream();
+            var w = new System.IO.BinaryWriter(info);
+            w.Write(bulletId); w.Write(OtherId); w.Write(HostId); w.Write(7001);
+            w.Write(6f); w.Write(0f); w.Write(0f); w.Write((byte)0);
+            w.Write(20f); w.Write(0f); w.Write(0f);
+            w.Write(6f); w.Write(0f); w.Write(0f); w.Write(0f); w.Write(0f);
+            Frames(1);
+            ServerCmd(390, new proto.S2CPROTO.BulletEnterCell { info = info.ToArray() });
+            SubObj bullet = game.SubObjMan.GetSubObj(bulletId);
+            Assert.NotNull(bullet);
+            Assert.Equal(6f, bullet.GetPos().x, 3);
+
+            Frames(5);
+            Assert.InRange(bullet.GetPos().x, 0.1f, 5.9f);
+            for (int i = 0; i < 200 && game.SubObjMan.GetSubObj(bulletId) != null; i++) Frames(1);
+            Assert.Null(game.SubObjMan.GetSubObj(bulletId));
+        }
     }
 }
