@@ -32,12 +32,14 @@ namespace Client.Tests.World
                 UIManager = { GetSelectRoleName = function() return 'Me' end, ShowCommonMsg = function(_, s) rec('msg ' .. s) end,
                               BpCanAddOneItemQualityExternalCall = function(tid) return true end }
                 GameManager = { OnCmdPlayerDeath = function(id, killer) rec('death ' .. id) end }
-                SkillManager = { GetRange = function() return 5 end }
+                SkillManager = { GetRange = function() return 5 end, SkillCanExec = function() return 1 end,
+                                 StartSection = function(_, id, nxt) rec('start ' .. id .. ' ' .. nxt) end,
+                                 ResetSection = function(_, id) rec('reset ' .. id) end }
                 function GetSkillTemplById(id, t)
-                    t:SetSkillId(id) t:SetSkillTyep(1) t:NewSectionByNum(2)
+                    t:SetSkillId(id) t:SetSkillTyep(1) t:NewSectionByNum(2) t:SetSectionNum(2) t:SetWaitInputTime(300)
                     for i = 0, 1 do
                         local s = DFSkill.SkillSection.New()
-                        s:SetSkillMotion('attack0' .. i) s:SetTimeType(0) s:SetSkillActLockTime(500) s:SetTarget(0)
+                        s:SetSkillMotion('attack0' .. i) s:SetTimeType(0) s:SetSkillActLockTime(500) s:SetTarget(0) s:IsRequireInput(true)
                         if id == 3002 then s:SetMoveType(2) end
                         t:SetSectionArr(i, s)
                     end
@@ -195,6 +197,42 @@ namespace Client.Tests.World
             Assert.InRange(bullet.GetPos().x, 0.1f, 5.9f);
             for (int i = 0; i < 200 && game.SubObjMan.GetSubObj(bulletId) != null; i++) Frames(1);
             Assert.Null(game.SubObjMan.GetSubObj(bulletId));
+        }
+
+        [Fact]
+        public void HostSkill_RunsItsSectionsInOrder_TheInputWindowEndsIt_AndAnInterruptStopsTheCast()
+        {
+            HostPlayer host = game.GetHostPlayer();
+            var learned = new System.IO.MemoryStream();
+            learned.Write(BitConverter.GetBytes(3001u), 0, 4);
+            learned.WriteByte(1);
+            ServerCmd(50, new proto.S2CPROTO.SelfSkillData { count = 1, data = learned.ToArray() });
+            DFSkill.Skill skill = host.GetSkill(3001);
+            Assert.NotNull(skill);
+            Assert.Equal(-1, skill.CurSectIdx);
+
+            var cast = new proto.S2CPROTO.ObjRunSkill { id = (long)HostId, skillid = 3001, skillIndex = 0, attackStamp = 1 };
+            cast.targetid.Add(0);
+            ServerCmd(51, cast);
+            Assert.Equal(0, skill.CurSectIdx);
+            Assert.Equal(1, skill.NextSectIdx);
+            Assert.True(Called("start 3001 1"));
+            Assert.True(host.BehaviorAgent.mServerCastSkill);
+
+            // The server stops the cast.
+            ServerCmd(56, new proto.S2CPROTO.ObjectSkillInterrupt { id = (long)HostId });
+            Assert.False(host.BehaviorAgent.mServerCastSkill);
+
+            // No input within the template's 0.3 s: the skill goes back to its first section.
+            for (int i = 0; i < 40; i++) { FrameLoop.RunFrame(0.01f); host.SkillMan.Update(); }
+            Assert.Equal(-1, skill.CurSectIdx);
+            Assert.True(Called("reset 3001"));
+
+            ServerCmd(51, cast);
+            cast.skillIndex = 1;
+            ServerCmd(51, cast);
+            Assert.Equal(1, skill.CurSectIdx);
+            Assert.Equal(0, skill.NextSectIdx);
         }
     }
 }
