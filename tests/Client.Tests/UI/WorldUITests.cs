@@ -92,5 +92,46 @@ namespace Client.Tests.UI
             panel.UpdateRotationAndScale();
             Assert.Equal(-4f, t.position.x, 3);
         }
+
+        [Fact]
+        public void BarrageScrollsChatAcrossTheScreenAndRecyclesItsLabels()
+        {
+            Game game = Singleton<Game>.Instance;
+            game.CreateWorld();
+            var host = new HostPlayer { CID = 7, Country = 1 };
+            typeof(Game).GetField("mHostPlayer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(game, host);
+            // The barrage's labels measure the screen from the panel three levels up.
+            var screen = new GameObject("ui_countrywar").AddComponent<UIPanel>();
+            screen.clipping = UIDrawCall.Clipping.SoftClip;
+            screen.baseClipRegion = new Vector4(0f, 0f, 1008f, 608f);
+            var lane = new GameObject("Lane");
+            lane.transform.parent = screen.transform;
+            var dlg = new GameObject("Barrage");
+            dlg.transform.parent = lane.transform;
+            dlg.AddComponent<Barrage>().MyCountryColor = Color.cyan;
+            dlg.AddComponent<DlgBarrage>();
+            UIRun.Frames(1);
+
+            game.CountryWarChatMan.AddChatString(1, 2, 7, "For the north!");
+            // One line starts each interval (0.2 s).
+            UIRun.Frames(5);
+            BarrageLabel moving = dlg.GetComponentInChildren<BarrageLabel>();
+            Assert.NotNull(moving);
+            Assert.Equal("For the north!", moving.Lable.text);
+            Assert.Equal(Color.cyan, moving.Lable.color);
+            float start = moving.transform.localPosition.x;
+            Assert.True(start > 500f);
+            UIRun.Frames(20);
+            Assert.True(moving.transform.localPosition.x < start);
+
+            // Off the left edge it hides and goes back to the pool for the next line.
+            for (int i = 0; i < 2000 && moving.gameObject.activeSelf; i++) UIRun.Frames(1);
+            Assert.False(moving.gameObject.activeSelf);
+            int idle = dlg.GetComponentsInChildren<BarrageLabel>(true).Length;
+            game.CountryWarChatMan.AddChatString(2, 1, 99, "Hold the gate");
+            UIRun.Frames(5);
+            Assert.Equal(idle, dlg.GetComponentsInChildren<BarrageLabel>(true).Length);
+            Assert.Contains(dlg.GetComponentsInChildren<BarrageLabel>(), l => l.Lable.text == "Hold the gate");
+        }
     }
 }
