@@ -41,6 +41,13 @@ namespace Client.Tests.UI
             }
         }
 
+        public static GameObject Child(GameObject parent, string name)
+        {
+            var go = new GameObject(name);
+            go.transform.parent = parent.transform;
+            return go;
+        }
+
         /// <summary>Runs frames until done holds; bundles load on worker threads, so real time passes too.</summary>
         public static void Until(Func<bool> done, double seconds = 5)
         {

@@ -25,12 +25,7 @@ namespace Client.Tests.UI
             UIDragDropItem.draggedItems.Clear();
         }
 
-        static GameObject Child(GameObject parent, string name)
-        {
-            var go = new GameObject(name);
-            go.transform.parent = parent.transform;
-            return go;
-        }
+        static GameObject Child(GameObject parent, string name) => UIRun.Child(parent, name);
 
         [Fact]
         public void ItemSlotFindsItsLayersAndShowsIconQualityAndCount()

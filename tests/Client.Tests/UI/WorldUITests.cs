@@ -133,5 +133,43 @@ namespace Client.Tests.UI
             Assert.Equal(idle, dlg.GetComponentsInChildren<BarrageLabel>(true).Length);
             Assert.Contains(dlg.GetComponentsInChildren<BarrageLabel>(), l => l.Lable.text == "Hold the gate");
         }
+
+        [Fact]
+        public void ItemCellShowsIconQualityAndCountFromItsData()
+        {
+            // The boot read the icon atlases; their sprites are art, so one is drawn in here.
+            UIAtlas items = LuaUtil.GetItemIcon();
+            Assert.NotNull(items);
+            items.spriteList.Add(new UISpriteData { name = "potion_red", width = 64, height = 64 });
+            var cell = new GameObject("Item");
+            cell.SetActive(false);
+            cell.AddComponent<BoxCollider>();
+            foreach (string sprite in new[] { "ItemBG", "ItemIcon", "ItemQuality", "ItemOpenButton" })
+                UIRun.Child(cell, sprite).AddComponent<UISprite>();
+            foreach (string label in new[] { "ItemNumber", "Label_Name" })
+                UIRun.Child(cell, label).AddComponent<UILabel>();
+            foreach (string mark in new[] { "Sprite_Selected", "Selected", "Suit", "ItemTipsBox", "FullLevel", "Promote" })
+                UIRun.Child(cell, mark);
+            var item = cell.AddComponent<CLRUIIvtrItem>();
+            cell.SetActive(true);
+            item.Init();
+            Assert.False(cell.GetComponent<BoxCollider>().enabled);
+            Assert.False(cell.transform.Find("Suit").gameObject.activeSelf);
+
+            item.SetIconBySpriteName("potion_red");
+            item.SetItemQuality("Quality_4");
+            item.SetNumTxt("5");
+            UISprite icon = cell.transform.Find("ItemIcon").GetComponent<UISprite>();
+            Assert.Same(items, icon.atlas);
+            Assert.Equal("potion_red", icon.spriteName);
+            Assert.Equal("Quality_4", cell.transform.Find("ItemQuality").GetComponent<UISprite>().spriteName);
+            Assert.Equal("5", cell.transform.Find("ItemNumber").GetComponent<UILabel>().text);
+            item.SetItemSelected(true);
+            Assert.True(cell.transform.Find("Selected").gameObject.activeSelf);
+
+            // An icon no atlas holds marks the sprite's object.
+            item.SetIconBySpriteName("no_such_icon");
+            Assert.Equal("notfind_ItemIcon", icon.gameObject.name);
+        }
     }
 }
