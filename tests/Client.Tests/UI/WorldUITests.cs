@@ -171,5 +171,32 @@ namespace Client.Tests.UI
             item.SetIconBySpriteName("no_such_icon");
             Assert.Equal("notfind_ItemIcon", icon.gameObject.name);
         }
+
+        [Fact]
+        public void ChatLinesLayTextAndEmojiSpritesOut()
+        {
+            Bean<AtlasManager>.Instance.GetItemIcon().spriteList.Add(new UISpriteData { name = "smile", width = 24, height = 24 });
+            var content = new GameObject("Content");
+            string longText = new string('a', 30);
+            float bottom = LuaUtil.PackUtil_ParseContet("Hi all <picsmile|x2/>" + longText, content, null, 0f);
+
+            Transform t = content.transform;
+            Assert.Equal(4, t.childCount);
+            // A 20-point line is 20 high; the emoji goes under it with its caption beside it.
+            UILabel first = t.GetChild(0).GetComponent<UILabel>();
+            Assert.Equal("Hi all ", first.text);
+            Assert.Equal(20, first.height);
+            UISprite emoji = t.GetChild(1).GetComponent<UISprite>();
+            Assert.Equal("smile", emoji.spriteName);
+            Assert.Equal(24, emoji.width);
+            Assert.Equal(new Vector3(12f, -21f, 0f), t.GetChild(1).localPosition);
+            Assert.Equal(new Vector3(27f, -20f, 0f), t.GetChild(2).localPosition);
+            Assert.Equal("x2", t.GetChild(2).GetComponent<UILabel>().text);
+            // 30 characters do not fit the 290-wide line: two lines, 42 high, under the emoji.
+            UILabel wrapped = t.GetChild(3).GetComponent<UILabel>();
+            Assert.Equal(new Vector3(0f, -47f, 0f), t.GetChild(3).localPosition);
+            Assert.Equal(42, wrapped.height);
+            Assert.Equal(-89f, bottom);
+        }
     }
 }
