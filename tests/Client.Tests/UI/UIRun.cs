@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Client.Tests.UI
 {
-    /// <summary>What the boot does before the UI runs: folders, texts, clock, coroutine host, Lua.</summary>
+    /// <summary>What the boot does before the UI runs: folders, texts, clock, device info, coroutine host, Lua.</summary>
     static class UIRun
     {
         public static void Start()
@@ -24,6 +24,7 @@ namespace Client.Tests.UI
             if (AppConfig.path_context == null) Bean<EvteVex.AppContext>.Instance.InitAppConfigContext();
             Bean<Locale>.Instance.InitLocal();
             TimeMan.Start();
+            DFSystemInfo.Init();
             // The coroutine host and the bundle workers of earlier tests ended with their frame loop.
             Assert.NotNull(AppCoroutineHost.Instance);
             BundleLoader loader = Bean<BundleLoader>.Instance;

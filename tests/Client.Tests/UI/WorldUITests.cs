@@ -198,5 +198,24 @@ namespace Client.Tests.UI
             Assert.Equal(42, wrapped.height);
             Assert.Equal(-89f, bottom);
         }
+
+        [Fact]
+        public void ModelPreviewRendersTheModelIntoTheTexture()
+        {
+            var picture = new GameObject("ModelPic");
+            UITexture tex = picture.AddComponent<UITexture>();
+            tex.width = 400;
+            tex.height = 300;
+            UIGetModelPic pic = picture.AddComponent<UIGetModelPic>();
+            pic.CameraPhoto(picture, 0, 4, "npc_statue");
+            UIRun.Frames(2);
+
+            var target = Assert.IsType<RenderTexture>(tex.mainTexture);
+            Camera shot = System.Array.Find(UnityEngine.Resources.FindObjectsOfTypeAll<Camera>(), c => c.targetTexture == target);
+            Assert.NotNull(shot);
+            Assert.Equal(1 << (int)GardaTra.LAYER.UI_COMMON, shot.cullingMask);
+            Assert.Equal(400f / 300f, shot.aspect, 3);
+            Assert.Equal(400f / 300f, (float)target.width / target.height, 2);
+        }
     }
 }
