@@ -21,7 +21,8 @@ namespace Client.Tests.UI
             while (!Directory.Exists(Path.Combine(dir, "data", "gameClient"))) dir = Path.GetDirectoryName(dir);
             Application.dataPath = Directory.CreateDirectory(Path.Combine(dir, "data", "bin")).FullName;
             Environment.CurrentDirectory = Application.dataPath;
-            if (AppConfig.path_context == null) Bean<EvteVex.AppContext>.Instance.InitAppConfigContext();
+            AppConfig.path = new ConfPath();
+            Bean<EvteVex.AppContext>.Instance.InitAppConfigContext();
             Bean<Locale>.Instance.InitLocal();
             TimeMan.Start();
             DFSystemInfo.Init();

@@ -11,6 +11,7 @@ namespace Client.Tests.UI
     {
         readonly string cwd = Environment.CurrentDirectory;
         readonly ThirdPersonViewCamera camera;
+        HostPlayer host;
 
         public WorldUITests()
         {
@@ -36,6 +37,11 @@ namespace Client.Tests.UI
 
         public void Dispose()
         {
+            if (host != null)
+            {
+                host.Dispose();
+                typeof(Game).GetField("mHostPlayer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Singleton<Game>.Instance, null);
+            }
             Bean<LuaScriptMgr>.Instance.Clear();
             Environment.CurrentDirectory = cwd;
         }
@@ -98,7 +104,7 @@ namespace Client.Tests.UI
         {
             Game game = Singleton<Game>.Instance;
             game.CreateWorld();
-            var host = new HostPlayer { CID = 7, Country = 1 };
+            host = new HostPlayer { CID = 7, Country = 1 };
             typeof(Game).GetField("mHostPlayer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(game, host);
             // The barrage's labels measure the screen from the panel three levels up.
             var screen = new GameObject("ui_countrywar").AddComponent<UIPanel>();
