@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>Sends UI events to the objects under the pointer.</summary>
+[RequireComponent(typeof(Camera))]
 public class UICamera : MonoBehaviour
 {
 	public enum EventType { World_3D, UI_3D, World_2D, UI_2D }
