@@ -37,5 +37,30 @@ namespace Client.Tests.Resources
             }
             Assert.Equal(data, File.ReadAllBytes(dest));
         }
+    
+        [Fact]
+        public void StopEndsAPausedDownload()
+        {
+            byte[] data = new byte[200000];
+            Directory.CreateDirectory(Path.Combine(mDir, "srv"));
+            File.WriteAllBytes(Path.Combine(mDir, "srv", "big.hb"), data);
+            string dest = Path.Combine(mDir, "big.hb");
+
+            using (var server = UpdateServer.UpdateServer.Start(Path.Combine(mDir, "srv")))
+            using (var downloader = new Downloader())
+            {
+                var done = new ManualResetEventSlim();
+                var started = new ManualResetEventSlim();
+                Exception error = null;
+                downloader.OnProgressChange += (p, received, total) => { downloader.Pause(); started.Set(); };
+                downloader.OnDownloadCompleted += e => { error = e; done.Set(); };
+                downloader.BeginDowload(server.Url + "big.hb", dest, 1024, data.Length);
+                Assert.True(started.Wait(10000));
+                downloader.Stop();
+                Assert.True(done.Wait(10000));
+                Assert.IsType<ThreadInterruptedException>(error);
+            }
+            Assert.True(new FileInfo(dest).Length < data.Length);
+        }
     }
 }

@@ -36,6 +36,8 @@ namespace Client.Tests.Resources
             UpdateData.MakePatch(env.Server, "0.1.0", "0.1.1", 1, files, md5: "0123456789abcdef0123456789abcdef");
             using var server = UpdateServer.UpdateServer.Start(env.Server);
             Assert.Equal(Result.UpdateFail_DownloadFile, RunUpdater(env, server));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(env.Server, "patches", "df_0.1.0-0.1.1.hb")),
+                File.ReadAllBytes(Path.Combine(env.External, "update", "df_0.1.0-0.1.1.hb")));
             Assert.False(File.Exists(Path.Combine(env.External, "locale/CH/a.txt")));
 
             UpdateData.MakePatch(env.Server, "0.1.0", "0.1.1", 2, files);
