@@ -287,7 +287,8 @@ namespace UnityEngine
         internal GameObject Clone(Transform parent)
         {
             var copy = new GameObject(parent == null ? name + "(Clone)" : name) { tag = tag, layer = layer, isStatic = isStatic };
-            copy.m_activeSelf = m_activeSelf;
+            // A prefab asset (a bundle's placeholder, kept out of the scene and inactive there) gives active clones, as in Unity.
+            copy.m_activeSelf = m_activeSelf || (parent == null && !s_all.Contains(this));
             copy.transform.CopyLocal(transform);
             if (parent != null) copy.transform.SetParentRaw(parent);
             var map = new Dictionary<object, object> { { this, copy }, { transform, copy.transform } };
