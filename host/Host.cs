@@ -15,6 +15,7 @@ using System;
 using System.IO;
 using System.Threading;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public static class Host
 {
@@ -39,6 +40,8 @@ public static class Host
         // A player's working folder is its own folder; the client's paths are relative to it.
         Environment.CurrentDirectory = player;
 
+        SceneManager.sceneLoaded += (scene, mode) => { if (scene.name == "BootUp") BootSceneObjects(); };
+
         GameObject app = new GameObject("App");
         app.AddComponent<GardaTra.App>();
 
@@ -52,6 +55,20 @@ public static class Host
         FrameLoop.Quit();
         Console.WriteLine("Host: stopped after {0} frames", frame);
         return 0;
+    }
+
+    // The boot scene is Unity content that is not here. Its one object the client looks up, the
+    // loading screen "ui_loadinitialize" (DlgProgress finds it by name), is laid in from the
+    // placeholder prefab of that name in the packaged data.
+    static void BootSceneObjects()
+    {
+        string file = Path.Combine(EvteVex.AppPathInit.InitDataFolder, EvteVex.AppPathInit.Os, "prefab", "ui_loadinitialize.unity3d");
+        AssetBundle bundle = AssetBundle.LoadFromFile(file);
+        if (bundle == null) return;
+        GameObject screen = (GameObject)UnityEngine.Object.Instantiate(bundle.LoadAsset<GameObject>("ui_loadinitialize"));
+        screen.name = "ui_loadinitialize";
+        screen.SetActive(true);
+        bundle.Unload(false);
     }
 
     static string Option(string[] args, string name, string environment)
