@@ -81,12 +81,13 @@ namespace Client.Tests.Start
         {
             FrameLoop.Reset();
             Assert.NotNull(AppCoroutineHost.Instance);
-            // Workers of an earlier test died with its objects; one more worker runs on this host.
-            LoadingCoroutine.Start();
-            LoadingCoroutine.CoCount = LoadingCoroutine.WorkingCoCount + 1;
             var log = new List<string>();
             Co.Breaker breaker;
             LoadingCoroutine.PushCoroutine(Steps(log, "j", 4), out breaker);
+            // Workers of earlier tests died with their objects, some jobs of theirs may still be
+            // queued: a worker for each queued job runs on this host.
+            LoadingCoroutine.Start();
+            LoadingCoroutine.CoCount = LoadingCoroutine.WorkingCoCount + LoadingCoroutine.LoadingQueueCount;
             Frames(2);
             breaker.Pause();
             Frames(4);
