@@ -8,7 +8,7 @@ namespace Client.Tests.Lua
     /// <summary>The Lua bridge: scripts calling the wrapped C# classes, and C# calling Lua.</summary>
     public class LuaBridgeTests : IDisposable
     {
-        readonly LuaScriptMgr mgr = new LuaScriptMgr();
+        readonly LuaScriptMgr mgr = Bean<LuaScriptMgr>.Instance;
 
         public LuaBridgeTests()
         {
@@ -32,7 +32,7 @@ namespace Client.Tests.Lua
                 s.MusicVolume = 60
                 return m, m.prof, m.ModelName, EvteVex.LogMan.Tag.Warning, EvteVex.LogMan.Tag.IntToEnum(8),
                     EvteVex.LuaUtil.RegexIsMatch('^a.c$', 'abc'), EvteVex.LuaUtil.RegexIsMatch('^a.c$', 'abd'),
-                    s.Quality, s.MusicVolume, s");
+                    s.Quality, s.MusicVolume, s, type(EvteVex.LuaUtil.CreateLuaTable(4, 0))");
             UIModelInfo info = Assert.IsType<UIModelInfo>(r[0]);
             Assert.Equal("warrior", info.ModelName);
             Assert.Equal(3.0, r[1]);
@@ -43,6 +43,8 @@ namespace Client.Tests.Lua
             Assert.Equal(QUALITY.HIGH, r[7]);
             Assert.Equal(60.0, r[8]);
             Assert.Equal(QUALITY.HIGH, Assert.IsType<GAME_SETTING>(r[9]).Quality);
+            // LuaUtil.CreateLuaTable leaves the new table as the call's result.
+            Assert.Equal("table", r[10]);
         }
 
         [Fact]
