@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Client.Tests.UI
 {
-    /// <summary>What the boot does before the UI runs: folders, texts, clock, coroutine host, Lua.</summary>
+    /// <summary>What the boot does before the UI runs: folders, texts, clock, device info, coroutine host, Lua.</summary>
     static class UIRun
     {
         public static void Start()
@@ -21,9 +21,11 @@ namespace Client.Tests.UI
             while (!Directory.Exists(Path.Combine(dir, "data", "gameClient"))) dir = Path.GetDirectoryName(dir);
             Application.dataPath = Directory.CreateDirectory(Path.Combine(dir, "data", "bin")).FullName;
             Environment.CurrentDirectory = Application.dataPath;
-            if (AppConfig.path_context == null) Bean<EvteVex.AppContext>.Instance.InitAppConfigContext();
+            AppConfig.path = new ConfPath();
+            Bean<EvteVex.AppContext>.Instance.InitAppConfigContext();
             Bean<Locale>.Instance.InitLocal();
             TimeMan.Start();
+            DFSystemInfo.Init();
             // The coroutine host and the bundle workers of earlier tests ended with their frame loop.
             Assert.NotNull(AppCoroutineHost.Instance);
             BundleLoader loader = Bean<BundleLoader>.Instance;
@@ -39,6 +41,13 @@ namespace Client.Tests.UI
                 FrameLoop.RunFrame(0.05f);
                 Bean<UIManager>.Instance.Update();
             }
+        }
+
+        public static GameObject Child(GameObject parent, string name)
+        {
+            var go = new GameObject(name);
+            go.transform.parent = parent.transform;
+            return go;
         }
 
         /// <summary>Runs frames until done holds; bundles load on worker threads, so real time passes too.</summary>
