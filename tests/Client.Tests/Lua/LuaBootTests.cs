@@ -65,6 +65,12 @@ namespace Client.Tests.Lua
             Assert.Equal(true, mgr.lua["GameManager.inited"]);
             Assert.Equal(1.0, mgr.lua["GameManager.dlgManagerType"]);
             Assert.IsType<PanelManager>(mgr.lua["UIManager.panelManager"]);
+
+            // Game.Init asks the scripts which messages they take and which ids are RPCs.
+            Bean<GameSession>.Instance.GetLuaMessage();
+            Bean<GameSession>.Instance.GetRpcId();
+            Assert.True(Bean<GameSession>.Instance.IsRpcId((int)proto.RpcID.ID_DBInitUser));
+            Assert.False(Bean<GameSession>.Instance.Is2Lua_Gs(1));
         }
 
         [Fact]

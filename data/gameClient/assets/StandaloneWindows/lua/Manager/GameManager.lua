@@ -1,5 +1,6 @@
 -- GameManager: the game flow that C# drives from Lua (boot, settings, data tables, loading).
 require "Manager/UIManager"
+require "Manager/Network"
 require "Data/ConstConfig"
 
 GameManager = GameManager or {}
@@ -70,6 +71,11 @@ end
 function GameManager.SetDlgDebug(on)
     EvteVex.LuaBehaviour.bDlgDebug = on
 end
+
+-- No head icon server is configured, so no address is given.
+function GameManager.GetHeadIconDownloadAddress() end
+function GameManager.GetHeadIconUploadAddress() end
+function GameManager.GetHeadIconDeleteAddress() end
 
 function GameManager.OnDestroy()
     UIManager.CloseAllDialog()

@@ -41,6 +41,11 @@ function UIManager.PreloadFinished()
     return 1
 end
 
+-- The profession of the role chosen on role select (0 before a choice).
+function UIManager.GetSelectRoleProf()
+    return UIManager.selectRoleProf or 0
+end
+
 function UIManager.CloseAllDialog()
     UIManager.dialogs = {}
 end
