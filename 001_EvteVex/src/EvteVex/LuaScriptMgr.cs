@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 using Lua = KeraLua.Lua;
 using LuaType = KeraLua.LuaType;
 using LuaRegistry = KeraLua.LuaRegistry;
@@ -16,7 +15,7 @@ namespace EvteVex
     /// The game's Lua host: one Lua state with every wrap library registered, the scripts under
     /// the lua folder, and the conversions the wraps use between Lua values and C# objects.
     /// </summary>
-    public partial class LuaScriptMgr : Bean<LuaScriptMgr>
+    public class LuaScriptMgr : Bean<LuaScriptMgr>
     {
         public LuaState lua;
 
@@ -29,23 +28,13 @@ namespace EvteVex
             LuaBinder.Bind(lua.L);
         }
 
-        /// <summary>Sets path to the file of the script name; LuaScriptMgr.Load.cs says where.</summary>
-        static partial void FindLuaFile(string name, ref string path);
-
-        static string LuaFile(string name)
-        {
-            string path = null;
-            FindLuaFile(name, ref path);
-            return path;
-        }
-
-        /// <summary>Runs the script name ("Manager/GameManager") and gives its results.</summary>
+        /// <summary>Runs the script name ("Manager/GameManager") from the lua folders Util.LuaPath names.</summary>
         public object[] DoFile(string name)
         {
-            string path = LuaFile(name);
-            if (path == null || !File.Exists(path))
+            string path = Util.LuaPath(name);
+            if (!File.Exists(path))
             {
-                throw new LuaScriptException("cannot open " + (path ?? name));
+                throw new LuaScriptException("cannot open " + path);
             }
             return lua.DoBuffer(File.ReadAllBytes(path), "@" + path);
         }
@@ -72,8 +61,8 @@ namespace EvteVex
         static int LoadModule(IntPtr L)
         {
             Lua l = LuaDLL.Of(L);
-            string path = LuaFile(GetLuaString(L, 1));
-            if (path == null || !File.Exists(path))
+            string path = Util.LuaPath(GetLuaString(L, 1));
+            if (!File.Exists(path))
             {
                 l.PushString("\n\tno file '" + path + "'");
                 return 1;
