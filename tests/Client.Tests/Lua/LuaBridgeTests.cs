@@ -54,7 +54,8 @@ namespace Client.Tests.Lua
                 local ok1, e1 = pcall(EvteVex.UIModelInfo.New, 1)
                 local ok2, e2 = pcall(function() EvteVex.UIModelInfo.New().nosuch = 1 end)
                 local ok3, e3 = pcall(EvteVex.LogMan.Logout)
-                return ok1, e1, ok2, e2, ok3, e3");
+                local ok4, e4 = pcall(function() EvteVex.GAME_SETTING.New():SetDefaultLow() end)
+                return ok1, e1, ok2, e2, ok3, e3, ok4, e4");
             Assert.Equal(false, r[0]);
             Assert.Equal("invalid arguments to method: UIModelInfo.New", r[1]);
             Assert.Equal(false, r[2]);
@@ -62,6 +63,9 @@ namespace Client.Tests.Lua
             // A C# exception inside a wrap reaches the script as an error, not the host.
             Assert.Equal(false, r[4]);
             Assert.Contains("NullReferenceException", (string)r[5]);
+            // A wrong argument count: the wrap's CheckArgsCount message, not its catch-all's.
+            Assert.Equal(false, r[6]);
+            Assert.Equal("no overload for method takes '1' arguments", r[7]);
         }
 
         [Fact]
