@@ -105,19 +105,31 @@ namespace LuaInterface
             get
             {
                 Lua lua = luaState.lua;
-                PushSelf(luaState.L);
-                lua.GetField(-1, key);
-                object o = EvteVex.LuaScriptMgr.GetVarObject(luaState.L, -1);
-                lua.Pop(2);
-                return o;
+                int top = lua.GetTop();
+                try
+                {
+                    PushSelf(luaState.L);
+                    luaState.Get(-1, key);
+                    return EvteVex.LuaScriptMgr.GetVarObject(luaState.L, -1);
+                }
+                finally
+                {
+                    lua.SetTop(top);
+                }
             }
             set
             {
                 Lua lua = luaState.lua;
-                PushSelf(luaState.L);
-                EvteVex.LuaScriptMgr.PushVarObject(luaState.L, value);
-                lua.SetField(-2, key);
-                lua.Pop(1);
+                int top = lua.GetTop();
+                try
+                {
+                    PushSelf(luaState.L);
+                    luaState.Set(-1, key, value);
+                }
+                finally
+                {
+                    lua.SetTop(top);
+                }
             }
         }
     }

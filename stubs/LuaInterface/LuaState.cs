@@ -54,13 +54,15 @@ local C = {}
 C.__index = C
 function C.New(r, g, b, a) return setmetatable({r = r or 0, g = g or 0, b = b or 0, a = a or 1}, C) end
 Vector3, Color = V3, C
-return M, wrap, index, newindex, {__index = index, __newindex = newindex}, setmetatable({}, {__mode = 'v'}), V3, C
+local function get(t, k) return t[k] end
+local function set(t, k, v) t[k] = v end
+return M, wrap, index, newindex, {__index = index, __newindex = newindex}, setmetatable({}, {__mode = 'v'}), V3, C, get, set
 ";
 
         public IntPtr L;
         public ObjectTranslator translator;
         internal Lua lua;
-        internal int markerRef, wrapRef, indexRef, newindexRef, classMetaRef, cacheRef, vector3Ref, colorRef;
+        internal int markerRef, wrapRef, indexRef, newindexRef, classMetaRef, cacheRef, vector3Ref, colorRef, getRef, setRef;
 
         public LuaState()
         {
@@ -70,6 +72,8 @@ return M, wrap, index, newindex, {__index = index, __newindex = newindex}, setme
             translator = new ObjectTranslator(this);
             lua.LoadString(Bootstrap, "=LuaInterface");
             lua.Call(0, -1);
+            setRef = lua.Ref(LuaRegistry.Index);
+            getRef = lua.Ref(LuaRegistry.Index);
             colorRef = lua.Ref(LuaRegistry.Index);
             vector3Ref = lua.Ref(LuaRegistry.Index);
             cacheRef = lua.Ref(LuaRegistry.Index);
@@ -86,46 +90,87 @@ return M, wrap, index, newindex, {__index = index, __newindex = newindex}, setme
             get
             {
                 int top = lua.GetTop();
-                object o = PushPath(fullPath) ? EvteVex.LuaScriptMgr.GetVarObject(L, -1) : null;
-                lua.SetTop(top);
-                return o;
+                try
+                {
+                    return PushPath(fullPath) ? EvteVex.LuaScriptMgr.GetVarObject(L, -1) : null;
+                }
+                finally
+                {
+                    lua.SetTop(top);
+                }
             }
             set
             {
                 int top = lua.GetTop();
-                int dot = fullPath.LastIndexOf('.');
-                if (dot < 0)
+                try
                 {
-                    lua.PushGlobalTable();
+                    int dot = fullPath.LastIndexOf('.');
+                    if (dot < 0)
+                    {
+                        lua.PushGlobalTable();
+                    }
+                    else if (!PushPath(fullPath.Substring(0, dot)))
+                    {
+                        return;
+                    }
+                    Set(-1, fullPath.Substring(dot + 1), value);
                 }
-                else if (!PushPath(fullPath.Substring(0, dot)))
+                finally
                 {
                     lua.SetTop(top);
-                    return;
                 }
-                EvteVex.LuaScriptMgr.PushVarObject(L, value);
-                lua.SetField(-2, fullPath.Substring(dot + 1));
-                lua.SetTop(top);
             }
         }
 
-        /// <summary>Pushes the value at a dotted path; false (and nothing pushed) if a part is not a table.</summary>
+        /// <summary>Pushes the value at a dotted path; false if a part on the way is not a table.</summary>
         internal bool PushPath(string fullPath)
         {
-            string[] names = fullPath.Split('.');
             lua.PushGlobalTable();
-            foreach (string name in names)
+            foreach (string name in fullPath.Split('.'))
             {
                 LuaType t = lua.Type(-1);
                 if (t != LuaType.Table && t != LuaType.UserData)
                 {
-                    lua.Pop(1);
                     return false;
                 }
-                lua.GetField(-1, name);
+                Get(-1, name);
                 lua.Remove(-2);
             }
             return true;
+        }
+
+        /// <summary>
+        /// Pushes t[key] of the table or object at index. Metamethods run in a protected call: a
+        /// Lua error becomes a LuaScriptException, never a panic of the host.
+        /// </summary>
+        internal void Get(int index, string key)
+        {
+            index = lua.AbsIndex(index);
+            lua.RawGetInteger(LuaRegistry.Index, getRef);
+            lua.PushCopy(index);
+            lua.PushString(key);
+            ProtectedCall(2, 1);
+        }
+
+        /// <summary>t[key] = value for the table or object at index, as Get does.</summary>
+        internal void Set(int index, string key, object value)
+        {
+            index = lua.AbsIndex(index);
+            lua.RawGetInteger(LuaRegistry.Index, setRef);
+            lua.PushCopy(index);
+            lua.PushString(key);
+            EvteVex.LuaScriptMgr.PushVarObject(L, value);
+            ProtectedCall(3, 0);
+        }
+
+        void ProtectedCall(int nArgs, int nResults)
+        {
+            if (lua.PCall(nArgs, nResults, 0) != LuaStatus.OK)
+            {
+                string err = lua.ToString(-1);
+                lua.Pop(1);
+                throw new LuaScriptException(err);
+            }
         }
 
         /// <summary>Runs a chunk; a syntax or run error becomes a LuaScriptException.</summary>

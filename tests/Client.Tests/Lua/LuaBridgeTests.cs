@@ -92,6 +92,9 @@ namespace Client.Tests.Lua
             mgr.lua.DoString("function Fails() error('bad state') end");
             LuaScriptException e = Assert.Throws<LuaScriptException>(() => mgr.CallLuaFunction("Fails"));
             Assert.Contains("bad state", e.Message);
+            // So does a wrap's error met while C# reads a path (an object field read on the class).
+            e = Assert.Throws<LuaScriptException>(() => mgr.lua["EvteVex.UIModelInfo.prof"]);
+            Assert.Contains("unknown member name prof", e.Message);
             Assert.Equal(0, LuaDLL.lua_gettop(mgr.lua.L));
         }
 
