@@ -60,8 +60,8 @@ namespace Client.Tests.Control
                 ulong wolf = Global.TYPE_NPC | 1;
                 Assert.NotNull(world.EnterNpc(wolf, 1, new Vector3(1f, 0f, 1f)));
                 world.Tick(1);
-                Assert.True(world.Host.TryNormalAttackImmediately(wolf));
-                world.AssertSent(C2SID.ID_DOATTACK);
+                Assert.True(world.Host.NormalAttackObject(wolf));
+                world.TickUntilSent(C2SID.ID_DOATTACK, 20);
             }
         }
 
@@ -162,6 +162,26 @@ namespace Client.Tests.Control
                 MapDataMan.Instance.Init(null, null);
             }
             File.Delete(paths);
+        }
+
+        [Fact]
+        public void HangUpFindsAMonsterCastsOnItAndStopsWhenAsked()
+        {
+            using (HostWorld world = new HostWorld())
+            {
+                // The skill on the shortcut bar that the hang-up casts.
+                world.Host.SkillMan.LearnSkill(HostWorld.SKILL_ID, 1);
+                ulong wolf = Global.TYPE_NPC | 4;
+                Assert.NotNull(world.EnterNpc(wolf, 1, new Vector3(4f, 0f, 4f)));
+                world.Tick(1);
+                Assert.True(world.Host.BeginHangUp(false));
+                world.Tick(2);
+                Assert.True(world.Host.IsHangUp());
+                world.TickUntilSent(C2SID.ID_DOSKILL, 150);
+                world.Host.StopHangUp();
+                world.Tick(2);
+                Assert.False(world.Host.IsHangUp());
+            }
         }
 
         [Fact]

@@ -24,17 +24,21 @@ namespace Client.Tests.Control
         public const ulong HOST_CAMP = 1;
 
         // The game's Lua functions these jobs reach, in the plainest form that answers them.
-        const string Script = @"
+        static readonly string Script = @"
             function GetSkillTemplById(id, t)
                 t:SetSkillId(id)
                 t:SetSkillTyep(1)
                 t:NewSectionByNum(1)
+                t:SetSectionNum(1)
                 local s = DFSkill.SkillSection.New()
                 s:SetTimeType(1)
+                s:IsRequireInput(true)
                 t:SetSectionArr(0, s)
             end
             SkillManager = {}
             function SkillManager.GetRange(skill, sect) return 3 end
+            function SkillManager.SkillCanExec(skill, sect) return 1 end
+            function SkillManager.GetSkillIdByMapping(shortcut) return shortcut == 1 and " + SKILL_ID + @" or 0 end
             function GetGsMsg() return 0 end
             function getDlvMsg() return 0 end
             function getRpcMsg() return 0 end
@@ -122,8 +126,8 @@ namespace Client.Tests.Control
         }
 
         /// <summary>
-        /// Runs frames of dt seconds: the engine's, then the world's as Game.UpdateGameWorld runs
-        /// it (the host player with its tree, the NPCs, the matters). TimeMan reads the machine
+        /// Runs frames of dt seconds: the engine's, then the session's and the world's as Game.Update
+        /// runs them (the host player with its tree, the NPCs, the matters). TimeMan reads the machine
         /// clock, so each frame also lasts dt.
         /// </summary>
         public void Tick(int frames, float dt = 0.02f)
@@ -133,6 +137,7 @@ namespace Client.Tests.Control
                 Thread.Sleep((int)(dt * 1000));
                 FrameLoop.RunFrame(dt);
                 TimeMan.Update();
+                Bean<GameSession>.Instance.Update();
                 Host.Update(TimeMan.DeltaTime);
                 Game.NPCMan.Update();
                 Game.DyObjectMan.Update();
