@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using EvteVex;
@@ -83,6 +84,16 @@ namespace Client.Tests.Control
                 world.TickUntilSent(C2SID.ID_DOSKILL, 100);
                 // It was sent once the target was within the skill's range (3 m).
                 Assert.True(Vector3.Distance(Flat(world.Host.GetPos()), Flat(target.GetPos())) < 4f);
+
+                // The server's answer plays the skill until its section has run.
+                world.Host.OnMsg_Object_Cast_Skill(new List<ulong> { wolf }, HostWorld.SKILL_ID, 0, 0);
+                world.Tick(2);
+                Assert.True(agent.HangIsCastingSkill());
+                for (int i = 0; i < 150 && agent.HangIsCastingSkill(); ++i)
+                {
+                    world.Tick(1);
+                }
+                Assert.False(agent.HangIsCastingSkill());
             }
         }
 

@@ -31,7 +31,7 @@ namespace Client.Tests.Control
                 t:NewSectionByNum(1)
                 t:SetSectionNum(1)
                 local s = DFSkill.SkillSection.New()
-                s:SetTimeType(1)
+                s:SetTimeType(2)
                 s:IsRequireInput(true)
                 t:SetSectionArr(0, s)
             end
