@@ -196,6 +196,38 @@ namespace Client.Tests.Control
         }
 
         [Fact]
+        public void HelperStartsPicksTheNearMonsterFightsItAndStops()
+        {
+            using (HostWorld world = new HostWorld())
+            {
+                world.Host.SkillMan.LearnSkill(HostWorld.SKILL_ID, 1);
+                ulong wolf = Global.TYPE_NPC | 5;
+                Assert.NotNull(world.EnterNpc(wolf, 1, new Vector3(2f, 0f, 2f)));
+                world.Tick(1);
+                Helper helper = world.Game.Helper;
+                Assert.True(helper.Start());
+                Assert.True(helper.IsWorking);
+                // The game runs the helper in its late update. It asks the server for the near
+                // monster as target, and fights it once the server's answer selects it.
+                for (int i = 0; i < 100 && !world.Server.Log.Contains("recv 433 cmd " + (int)C2SID.ID_CHOOSETARGET); ++i)
+                {
+                    world.Tick(1);
+                    helper.LateUpdate();
+                }
+                world.AssertSent(C2SID.ID_CHOOSETARGET);
+                world.Host.SelTargetID = wolf;
+                for (int i = 0; i < 100 && !world.Server.Log.Contains("recv 433 cmd " + (int)C2SID.ID_DOSKILL); ++i)
+                {
+                    world.Tick(1);
+                    helper.LateUpdate();
+                }
+                world.AssertSent(C2SID.ID_DOSKILL);
+                Assert.True(helper.Stop());
+                Assert.False(helper.IsWorking);
+            }
+        }
+
+        [Fact]
         public void DeathReviveKnockDownAndImmobilizeFollowTheServersNotices()
         {
             using (HostWorld world = new HostWorld())
