@@ -54,6 +54,26 @@ namespace Client.Tests.Control
         }
 
         [Fact]
+        public void TryMoveToAPlaceNoWayReachesLeavesTheHostStanding()
+        {
+            // The wall across z = 2 to 3 has no opening.
+            string map = Path.GetTempFileName();
+            File.WriteAllLines(map, new[] { "-5 -5 1", "..........", "..........", "..........", "..........", "..........",
+                "..........", "..........", "##########", "..........", ".........." });
+            using (HostWorld world = new HostWorld())
+            {
+                Assert.True(NavmeshPathFinder.Instance.Init(map));
+                Vector3 start = world.Host.GetPos();
+                world.Host.TryMoveTo(1, new Vector3(-3.5f, start.y, 4.5f));
+                world.Tick(20);
+                Assert.True(Vector3.Distance(Flat(start), Flat(world.Host.GetPos())) < 0.1f);
+                Assert.DoesNotContain("recv 433 cmd " + (int)C2SID.ID_DOMOVE, world.Server.Log);
+                NavmeshPathFinder.Instance.Init(null);
+            }
+            File.Delete(map);
+        }
+
+        [Fact]
         public void NormalAttackSendsASimpleAttackOnTheTarget()
         {
             using (HostWorld world = new HostWorld())
