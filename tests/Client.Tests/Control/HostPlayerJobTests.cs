@@ -13,12 +13,27 @@ namespace Client.Tests.Control
     public class HostPlayerJobTests
     {
         [Fact]
-        public void JoystickDirectionMovesTheHostAndSendsDoMove()
+        public void JoystickDragMovesTheHostAndSendsDoMove()
         {
             using (HostWorld world = new HostWorld())
             {
+                // The joystick: a knob (its reach a sphere of radius 100) over a pad.
+                GameObject pad = new GameObject("JoyPad");
+                GameObject knob = new GameObject("Knob");
+                knob.transform.parent = pad.transform;
+                knob.AddComponent<SphereCollider>().radius = 100f;
+                GameObject sprite = new GameObject("Sprite");
+                sprite.transform.parent = knob.transform;
+                sprite.AddComponent<UISprite>().width = 40;
+                MoveButtonWidget widget = knob.AddComponent<MoveButtonWidget>();
+                widget.Init();
+
                 Vector3 start = world.Host.GetPos();
-                world.Host.JoyDirection = new Vector2(0f, 1f);
+                // Dragged up from the middle of the screen.
+                Input.mousePosition = new Vector3(Screen.width / 2f, Screen.height / 2f + 50f, 0f);
+                widget.JointMove();
+                Input.mousePosition = Vector3.zero;
+                Assert.True(world.Host.JoyDirection.y > 0.9f);
                 world.Tick(20);
                 Assert.True(Vector3.Distance(start, world.Host.GetPos()) > 0.5f);
                 world.AssertSent(C2SID.ID_DOMOVE);
