@@ -77,18 +77,12 @@ namespace Client.Tests.Control
             System.Collections.IEnumerator scene = Bean<DFSceneManager>.Instance.ChangeScene(1);
             while (scene.MoveNext()) { }
 
-            // The scene's ground (terrain layer 23, its top at y = 0) and cameras.
+            // The scene's ground (terrain layer 23, its top at y = 0) and main camera.
             GameObject ground = new GameObject("Ground");
             ground.layer = 23;
             ground.transform.position = new Vector3(0f, -0.5f, 0f);
             ground.AddComponent<BoxCollider>().size = new Vector3(1000f, 1f, 1000f);
             new GameObject("MainCamera").AddComponent<Camera>().tag = "MainCamera";
-            foreach (string name in new[] { "GameUICameraObj", "GameUICameraObjNGUI2" })
-            {
-                GameObject go = new GameObject(name);
-                go.AddComponent<Camera>();
-                go.AddComponent<UICamera>();
-            }
             Game = Singleton<Game>.Instance;
             Game.Init();
             Game.CreateWorld();
