@@ -71,6 +71,8 @@ namespace Client.Tests.UI
         [Fact]
         public void HeadPanelShowsNameHpAndSpeechAndFollowsTheCharacter()
         {
+            // Outside the big world, where head panels show HP.
+            Bean<DFSceneManager>.Instance.Init();
             PlayerHeadPanel panel = PlayerHeadPanel.CreateHeaderPanel();
             Assert.NotNull(panel);
             var actor = new GameObject("player");
