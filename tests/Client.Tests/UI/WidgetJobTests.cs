@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using EvteVex;
 using UnityEngine;
 using Xunit;
@@ -123,14 +122,11 @@ namespace Client.Tests.UI
             var items = Child(Child(wheel, "Chassis"), "ItemList");
             for (int i = 0; i < 8; i++) Child(Child(items, "slot" + i), "ItemEff");
 
-            // The program adds the control through LuaUtil.StartTurnTable; the class is internal.
-            Type type = typeof(UIItemSlot).Assembly.GetType("TurnTableControl");
-            Component control = wheel.AddComponent(type);
-            Call(control, "Init", wheel, 8, 0.5f);
-            Call(control, "StartRotation", 1f);
+            // As the Lua UI does: start spinning, then say where to stop.
+            LuaUtil.StartTurnTable(wheel, 8, 0.5f, 1f);
             for (int i = 0; i < 20; i++) FrameLoop.RunFrame(0.02f);
             Assert.NotEqual(0f, pointer.transform.eulerAngles.z);
-            Call(control, "SetStopLocation", new[] { 3 });
+            LuaUtil.SetTurnTableAward(wheel, new[] { 3 });
 
             GameObject eff = items.transform.GetChild(2).Find("ItemEff").gameObject;
             eff.SetActive(false);
@@ -141,11 +137,6 @@ namespace Client.Tests.UI
             Assert.Null(mgr.lua["stopped"]);
             for (int i = 0; i < 100; i++) FrameLoop.RunFrame(0.02f);
             Assert.Equal(true, mgr.lua["stopped"]);
-        }
-
-        static void Call(Component c, string method, params object[] args)
-        {
-            c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public).Invoke(c, args);
         }
 
         [Fact]
