@@ -421,9 +421,11 @@ public class UIDlgManager : IDisposable
             return;
         mForceHideAllDialog = false;
         DlgBase dlg = null;
-        for (int i = 0; i < mLstDialogAssets.Count; i++)
+        // Showing a dialog moves it to the end of the list, so the walk goes over a copy.
+        var assets = new List<DialogAsset>(mLstDialogAssets);
+        for (int i = 0; i < assets.Count; i++)
         {
-            dlg = mLstDialogAssets[i].mDlg;
+            dlg = assets[i].mDlg;
             if (dlg != null)
             {
                 // Looks up the saved state by GameObject name, while HideAllDialog saves it under

@@ -160,5 +160,26 @@ namespace Client.Tests.UI
             loading.PopLoadingProgress();
             Assert.False(go.activeSelf);
         }
+
+        [Fact]
+        public void HiddenUIKeepsShowRequestsAndAReplacedMessageBoxCountsAsCancel()
+        {
+            UIDlgManager man = Bean<UIManager>.Instance.CurUIDlgMan;
+            string first = null;
+            man.MessageBox("Sell it?", () => first = "ok", () => first = "cancel");
+            DlgConfirm dlg = Loaded(man.GetDialog(DlgConfirm.NAME) as DlgConfirm);
+            // A second question before the first is answered cancels the first.
+            man.MessageBox("Buy it?", null, null);
+            Assert.Equal("cancel", first);
+
+            // While the whole UI is hidden (e.g. during a cutscene) a show request waits.
+            man.HideAllDialog();
+            Assert.False(dlg.IsShow());
+            man.ShowDialog("ui_dbgconsole");
+            Assert.False(man.IsDialogShow("ui_dbgconsole"));
+            man.ReShowAllDialog();
+            Assert.True(dlg.IsShow());
+            Assert.True(man.IsDialogShow("ui_dbgconsole"));
+        }
     }
 }
