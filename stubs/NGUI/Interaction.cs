@@ -173,20 +173,13 @@ public class UICamera : MonoBehaviour
 /// <summary>Hands an object's UI events to delegates.</summary>
 public class UIEventListener : MonoBehaviour
 {
-	public delegate void VoidDelegate(GameObject go);
-	public delegate void BoolDelegate(GameObject go, bool state);
-	public delegate void FloatDelegate(GameObject go, float delta);
-	public delegate void VectorDelegate(GameObject go, Vector2 delta);
-	public delegate void ObjectDelegate(GameObject go, GameObject obj);
-	public delegate void KeyCodeDelegate(GameObject go, KeyCode key);
-
 	public object parameter;
-	public VoidDelegate onSubmit, onClick, onDoubleClick, onDragStart, onDragEnd;
-	public BoolDelegate onHover, onPress, onSelect, onTooltip;
-	public FloatDelegate onScroll;
-	public VectorDelegate onDrag;
-	public ObjectDelegate onDrop, onDragOver, onDragOut;
-	public KeyCodeDelegate onKey;
+	public UICamera.VoidDelegate onSubmit, onClick, onDoubleClick, onDragStart, onDragEnd;
+	public UICamera.BoolDelegate onHover, onPress, onSelect, onTooltip;
+	public UICamera.FloatDelegate onScroll;
+	public UICamera.VectorDelegate onDrag;
+	public UICamera.ObjectDelegate onDrop, onDragOver, onDragOut;
+	public UICamera.KeyCodeDelegate onKey;
 
 	void OnSubmit() { if (onSubmit != null) onSubmit(gameObject); }
 	void OnClick() { if (onClick != null) onClick(gameObject); }

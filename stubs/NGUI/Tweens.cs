@@ -168,6 +168,13 @@ public abstract class UITweener : MonoBehaviour
 		return comp;
 	}
 
+	/// <summary>A tween begun with no duration jumps to its end at once.</summary>
+	protected static T Ready<T>(T comp, float duration) where T : UITweener
+	{
+		if (duration <= 0f) { comp.Sample(1f, true); comp.enabled = false; }
+		return comp;
+	}
+
 	public virtual void SetStartToCurrentValue() { }
 	public virtual void SetEndToCurrentValue() { }
 }
@@ -193,8 +200,7 @@ public class TweenPosition : UITweener
 		comp.worldSpace = worldSpace;
 		comp.from = comp.value;
 		comp.to = pos;
-		if (duration <= 0f) { comp.Sample(1f, true); comp.enabled = false; }
-		return comp;
+		return Ready(comp, duration);
 	}
 	public override void SetStartToCurrentValue() { from = value; }
 	public override void SetEndToCurrentValue() { to = value; }
@@ -222,8 +228,7 @@ public class TweenScale : UITweener
 		TweenScale comp = Begin<TweenScale>(go, duration);
 		comp.from = comp.value;
 		comp.to = scale;
-		if (duration <= 0f) { comp.Sample(1f, true); comp.enabled = false; }
-		return comp;
+		return Ready(comp, duration);
 	}
 	public override void SetStartToCurrentValue() { from = value; }
 	public override void SetEndToCurrentValue() { to = value; }
@@ -260,8 +265,7 @@ public class TweenAlpha : UITweener
 		TweenAlpha comp = Begin<TweenAlpha>(go, duration);
 		comp.from = comp.value;
 		comp.to = alpha;
-		if (duration <= 0f) { comp.Sample(1f, true); comp.enabled = false; }
-		return comp;
+		return Ready(comp, duration);
 	}
 	public override void SetStartToCurrentValue() { from = value; }
 	public override void SetEndToCurrentValue() { to = value; }
@@ -283,8 +287,7 @@ public class TweenColor : UITweener
 		TweenColor comp = Begin<TweenColor>(go, duration);
 		comp.from = comp.value;
 		comp.to = color;
-		if (duration <= 0f) { comp.Sample(1f, true); comp.enabled = false; }
-		return comp;
+		return Ready(comp, duration);
 	}
 }
 
@@ -303,8 +306,7 @@ public class TweenRotation : UITweener
 		TweenRotation comp = Begin<TweenRotation>(go, duration);
 		comp.from = comp.value.eulerAngles;
 		comp.to = rot.eulerAngles;
-		if (duration <= 0f) { comp.Sample(1f, true); comp.enabled = false; }
-		return comp;
+		return Ready(comp, duration);
 	}
 }
 
@@ -343,7 +345,6 @@ public class TweenTransform : UITweener
 		comp.mTrans = null;
 		comp.from = from;
 		comp.to = to;
-		if (duration <= 0f) { comp.Sample(1f, true); comp.enabled = false; }
-		return comp;
+		return Ready(comp, duration);
 	}
 }
