@@ -64,8 +64,16 @@ namespace Client.Tests.UI
 
             for (int i = 0; i < 60 && !hit.IsFinished(); i++) { UIRun.Frames(1); hit.Update(); }
             Assert.True(hit.IsFinished());
-            // The next crit comes back out of the pool.
+            // The next crit comes back out of the pool; so do damage, heal and effect numbers.
             Assert.Same(hit, GUIHudObject.CreateGUIHudObject(GUIHudObject.EHudType.EHT_CRIT, actor, 2f, true));
+            foreach (var type in new[] { GUIHudObject.EHudType.EHT_ATTACK, GUIHudObject.EHudType.EHT_CURE, GUIHudObject.EHudType.EHT_EFFECT })
+            {
+                GUIHudObject other = GUIHudObject.CreateGUIHudObject(type, actor, 2f, false);
+                Assert.True(other.IsShow());
+                for (int i = 0; i < 100 && !other.IsFinished(); i++) { UIRun.Frames(1); other.Update(); }
+                Assert.True(other.IsFinished());
+                Assert.Same(other, GUIHudObject.CreateGUIHudObject(type, actor, 2f, false));
+            }
         }
 
         [Fact]
