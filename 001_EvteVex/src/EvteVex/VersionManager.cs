@@ -154,9 +154,8 @@ namespace EvteVex
             if (this.mVersionPairs.Count <= 0 || verFrom == this.mVerLatest)
                 return null;
 
-            // from refers to the same object as verFrom, so if ClientVersion is a class, zeroing
-            // ver2 below also changes the caller's version.
-            ClientVersion from = verFrom;
+            // A copy, so zeroing ver2 below leaves the caller's version (a pair's target) as it is.
+            ClientVersion from = new ClientVersion(verFrom.def, verFrom.ver1, verFrom.ver2);
             List<VersionPair> list = new List<VersionPair>();
             bool success = false;
 

@@ -43,5 +43,21 @@ namespace Client.Tests.Resources
             UpdateData.MakePatch(env.Server, "0.1.0", "0.1.1", 2, files);
             Assert.Equal(Result.UpdateFail_PIDError, RunUpdater(env, server));
         }
+    
+        [Fact]
+        public void AStepFromTheMainVersionKeepsThePatchNamesOfThePath()
+        {
+            using var env = new ResourceEnv();
+            string file = Path.Combine(env.Root, "version.txt");
+            File.WriteAllText(file, "0.2.0 1 0.0.5\n0.0.5 0.1.3 100\n0.1.0 0.2.0 100\n");
+            var versions = new VersionManager();
+            Assert.True(versions.LoadVersions(file));
+            var current = new ClientVersion(0, 0, 5);
+
+            Assert.True(versions.BuildVersionUpdatePath(current));
+            Assert.Equal(new[] { "0.0.5-0.1.3", "0.1.0-0.2.0" },
+                versions.UpdateTreePath.ConvertAll(p => p.verFrom.VersionName + "-" + p.verTo.VersionName));
+            Assert.Equal("0.0.5", current.VersionName);
+        }
     }
 }
