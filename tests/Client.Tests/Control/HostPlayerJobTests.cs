@@ -80,13 +80,44 @@ namespace Client.Tests.Control
                 agent.mClientCastSkillSegment = 0;
                 agent.mClientCastSkillTargetId = wolf;
                 agent.mClientCastSkill = true;
-                for (int i = 0; i < 100 && !world.Server.Log.Contains("recv 433 cmd " + (int)C2SID.ID_DOSKILL); ++i)
-                {
-                    world.Tick(1);
-                }
-                world.AssertSent(C2SID.ID_DOSKILL);
+                world.TickUntilSent(C2SID.ID_DOSKILL, 100);
                 // It was sent once the target was within the skill's range (3 m).
                 Assert.True(Vector3.Distance(Flat(world.Host.GetPos()), Flat(target.GetPos())) < 4f);
+            }
+        }
+
+        [Fact]
+        public void PickUpGatherAndTalkTraceToTheirTargetThenSendTheirCommands()
+        {
+            using (HostWorld world = new HostWorld())
+            {
+                // A drop is picked up as soon as the host comes near it.
+                ulong drop = Global.TYPE_MATTER | 1;
+                Assert.NotNull(world.EnterMatter(drop, DYOBJ_TYPE.DROP_ITEM, new Vector3(0f, 0f, 6f)));
+                world.Host.TryMoveTo(1, new Vector3(0f, 0f, 5f));
+                world.TickUntilSent(C2SID.ID_SELFTRYPICKUPMATTER, 100);
+            }
+            using (HostWorld world = new HostWorld())
+            {
+                ulong mine = Global.TYPE_MATTER | 2;
+                Assert.NotNull(world.EnterMatter(mine, DYOBJ_TYPE.MINE, new Vector3(6f, 0f, 6f)));
+                // The game's scripts tell whether the host may gather it.
+                LuaUtil.SetDyObjectGatherState(mine, (int)DYOBJ_GATHERSTATE.GatherState_CanCapture);
+                world.Tick(1);
+                // What a click on the mine hands the tree.
+                world.Host.BehaviorAgent.mClientGatherId = mine;
+                world.Host.BehaviorAgent.mClientGather = true;
+                world.TickUntilSent(C2SID.ID_DOCOLLECT, 100);
+            }
+            using (HostWorld world = new HostWorld())
+            {
+                ulong smith = Global.TYPE_NPC | 3;
+                Assert.NotNull(world.EnterNpc(smith, 2, new Vector3(6f, 0f, 0f)));
+                world.Tick(1);
+                // What a click on the NPC hands the tree.
+                world.Host.BehaviorAgent.mClientInteractNpcId = smith;
+                world.Host.BehaviorAgent.mClientInteractNpc = true;
+                world.TickUntilSent(C2SID.ID_SELFSTARTNPCSERV, 100);
             }
         }
 
@@ -104,6 +135,68 @@ namespace Client.Tests.Control
 
                 world.Host.TryChangeFlyStatus(true);
                 world.AssertSent(C2SID.ID_SELFSTARTFLY);
+            }
+        }
+
+        [Fact]
+        public void TrusteeshipFollowsTheConfiguredPathThenAsksTheServerToStop()
+        {
+            // The scene's custom path 5: way points at (0, 0, 3) and (3, 0, 3).
+            string paths = Path.GetTempFileName();
+            File.WriteAllLines(paths, new[] { "5 P 0 0 3", "5 P 3 0 3" });
+            using (HostWorld world = new HostWorld())
+            {
+                MapDataMan.Instance.Init(paths, null);
+                // Trusteeship 9: a move (type 1) along path 5 for 30 s.
+                DataContainer.Instance.InitTrustShipConfig(9, 1, "", "", "", "", "", "", 30000, 0, 0, 0, 5, 0, 0, 0, 0);
+                world.Host.BeginTrustShip(9);
+                bool passedFirst = false;
+                for (int i = 0; i < 150 && !world.Server.Log.Contains("recv 433 cmd " + (int)C2SID.ID_SELFSTOPENTRUST); ++i)
+                {
+                    world.Tick(1);
+                    passedFirst |= Vector3.Distance(Flat(world.Host.GetPos()), new Vector3(0f, 0f, 3f)) < 0.3f;
+                }
+                world.AssertSent(C2SID.ID_SELFSTOPENTRUST);
+                Assert.True(passedFirst);
+                Assert.True(Vector3.Distance(Flat(world.Host.GetPos()), new Vector3(3f, 0f, 3f)) < 0.3f);
+                MapDataMan.Instance.Init(null, null);
+            }
+            File.Delete(paths);
+        }
+
+        [Fact]
+        public void DeathReviveKnockDownAndImmobilizeFollowTheServersNotices()
+        {
+            using (HostWorld world = new HostWorld())
+            {
+                HostPlayer host = world.Host;
+                GNetDataFromLua.OnCmdSelfDeathLua(1);
+                world.Tick(2);
+                Assert.True(host.IsDead());
+                Assert.False(world.JoystickMoves());
+
+                host.Revive(1);
+                world.Tick(2);
+                Assert.False(host.IsDead());
+                Assert.True(world.JoystickMoves());
+
+                // Knocked down towards a point: the host is carried there and cannot walk.
+                Vector3 to = host.GetPos() + new Vector3(2f, 0f, 0f);
+                host.OnMsg_Notify_TimeForbid(to, (int)ForbidMask.FORBID_KNOCKBACK, 200);
+                world.Tick(20);
+                Assert.True(Vector3.Distance(Flat(host.GetPos()), Flat(to)) < 0.5f);
+                Assert.False(world.JoystickMoves());
+                host.OnMsg_Dispel_Forbid((int)ForbidMask.FORBID_KNOCKBACK);
+                world.Tick(2);
+                Assert.True(world.JoystickMoves());
+
+                // Rooted: the stick does nothing until the server lifts it.
+                host.OnMsg_Notify_Forbid(host.GetPos(), 1);
+                world.Tick(2);
+                Assert.False(world.JoystickMoves());
+                host.OnMsg_Dispel_Forbid(1);
+                world.Tick(2);
+                Assert.True(world.JoystickMoves());
             }
         }
 
