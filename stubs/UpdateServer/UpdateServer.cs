@@ -90,7 +90,8 @@ namespace UpdateServer
             }
             catch (Exception)
             {
-                response.StatusCode = 500;
+                // A client that went away mid-answer: the headers are out, only the close is left.
+                try { response.StatusCode = 500; } catch (Exception) { }
             }
             finally
             {
