@@ -1,4 +1,3 @@
-using System.IO;
 using Client.Tests.Control;
 using Client.Tests.Resources;
 using EvteVex;
@@ -14,17 +13,11 @@ namespace Client.Tests.Media
         public void ACutscenePlaysWithItsTextsAndGivesControlBack()
         {
             using var env = new ResourceEnv();
-            UpdateData.Write(Path.Combine(env.Packaged, "StandaloneWindows", "prefab", "intro.unity3d"),
-                "#prefab\n. WellFired.USSequencer\naside1/Label1 UILabel\nNameLabel UILabel\nInfoLabel UILabel\nSkipBtn\n");
-            UpdateData.Write(Path.Combine(env.Packaged, "StandaloneWindows", "depend_out", "CH", "depend_merge.dm"), "intro#\n");
+            Folders.WritePrefab(env, "intro", ". WellFired.USSequencer\naside1/Label1 UILabel\nNameLabel UILabel\nInfoLabel UILabel\nSkipBtn\n");
             using var world = new HostWorld();
-            Assert.NotNull(AppCoroutineHost.Instance);
-            LoadingCoroutine.Start();
-            LoadingCoroutine.CoCount = LoadingCoroutine.WorkingCoCount + 8;
+            // The host world's own loads wait on workers of its earlier frame loop; more fresh ones.
+            Folders.StartLoaders(8);
             Bean<SDKMan>.Instance.Init();
-            Bean<ResourceMan>.Instance.Init();
-            Bean<ResourceMan>.Instance.InitDependFile();
-            Bean<BundleLoader>.Instance.CoCount = Bean<BundleLoader>.Instance.WorkingCoCount + 4;
             Bean<LuaScriptMgr>.Instance.lua.DoString(@"
                 cutscene = {}
                 function UIManager.GetDataLocalString(key) return 'text of ' .. key end

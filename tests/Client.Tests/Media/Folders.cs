@@ -22,6 +22,27 @@ namespace Client.Tests.Media
             return dir;
         }
 
+        /// <summary>
+        /// The loaders the app starts at boot, on the current frame loop: the coroutine host, fresh
+        /// loading workers (workers left from an earlier frame loop no longer run), the resource
+        /// manager with its dependency list, and bundle workers.
+        /// </summary>
+        public static void StartLoaders(int loadingWorkers = 1)
+        {
+            Assert.NotNull(AppCoroutineHost.Instance);
+            LoadingCoroutine.Start();
+            LoadingCoroutine.CoCount = LoadingCoroutine.WorkingCoCount + loadingWorkers;
+            Bean<ResourceMan>.Instance.Init();
+            Bean<ResourceMan>.Instance.InitDependFile();
+            Bean<BundleLoader>.Instance.CoCount = Bean<BundleLoader>.Instance.WorkingCoCount + 4;
+        }
+
+        /// <summary>A prefab bundle in the packaged data: "#prefab" and one line per object (see Part.ui.cs).</summary>
+        public static void WritePrefab(Client.Tests.Resources.ResourceEnv env, string name, string objects)
+        {
+            Client.Tests.Resources.UpdateData.Write(Path.Combine(env.Packaged, "StandaloneWindows", "prefab", name + ".unity3d"), "#prefab\n" + objects);
+        }
+
         /// <summary>Sets the game's external folder (logs, voice, icons) to root, as AppContext does at boot.</summary>
         public static void UseExternalFolder(string root)
         {

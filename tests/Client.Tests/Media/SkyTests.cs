@@ -1,4 +1,3 @@
-using System.IO;
 using Client.Tests.Resources;
 using EvteVex;
 using UnityEngine;
@@ -13,16 +12,8 @@ namespace Client.Tests.Media
         public void TheWeatherSkyLoadsFollowsThePlayerAndTakesItsHours()
         {
             using var env = new ResourceEnv();
-            Assert.NotNull(AppCoroutineHost.Instance);
-            // The app starts the loading workers; one fresh worker on this frame loop.
-            LoadingCoroutine.Start();
-            LoadingCoroutine.CoCount = LoadingCoroutine.WorkingCoCount + 1;
-            string prefabs = Path.Combine(env.Packaged, "StandaloneWindows", "prefab");
-            UpdateData.Write(Path.Combine(prefabs, "unistormmobileprefab_c_basic.unity3d"), "#prefab\nweather UniStormMobileWeatherSystem_C\nweather/Player\n");
-            ResourceMan rm = Bean<ResourceMan>.Instance;
-            rm.Init();
-            rm.InitDependFile();
-            Bean<BundleLoader>.Instance.CoCount = 4;
+            Folders.WritePrefab(env, "unistormmobileprefab_c_basic", "weather UniStormMobileWeatherSystem_C\nweather/Player\n");
+            Folders.StartLoaders();
 
             var sky = new SkyManager();
             sky.Init(SkyManager.ESkyType.EST_UNISTORM);
