@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Client.Tests.Start
 {
-    /// <summary>Job 1: the host example starts GardaTra.App, which boots through its states.</summary>
+    /// <summary>Job 1: the host example starts GardaTra.App, which boots through its states to the login.</summary>
     public class StartTests
     {
         // The host runs as its own process, as `dotnet run --project host` runs it.
@@ -36,7 +36,7 @@ namespace Client.Tests.Start
         {
             using (var boot = new BootFolders(false))
             {
-                var (exit, output) = RunHost(boot.Root, 90);
+                var (exit, output) = RunHost(boot.Root, 150);
                 Assert.Equal(0, exit);
                 Assert.Contains("Profile:init beans", output);
                 Assert.Contains("Log:Start state BOOT_UP", output);
@@ -44,6 +44,8 @@ namespace Client.Tests.Start
                 Assert.Contains("Index OnBootUp", output);
                 Assert.Contains("ConfBoot update_res_query = False", output);
                 Assert.Contains("Profile:BootUp Tasks", output);
+                Assert.Contains("Log:Start state MAIN", output);
+                Assert.Contains("ui_login", output);
                 Assert.Contains("Host: stopped after", output);
                 var log = EvteVex.LogToFile.ReadLogFile(boot.External("log/log_0.txt"));
                 Assert.Contains(log, l => l.msg == "Start state BOOT_UP");
