@@ -437,10 +437,23 @@ return M, wrap, index, newindex, {__index = index, __newindex = newindex}, setme
         }
 
         [MonoPInvokeCallback(typeof(LuaCSFunction))]
+        /// <summary>
+        /// tostring(obj). It never raises: C# reads strings through luaL_tolstring, and a Lua error
+        /// there would unwind through the reading C# frames.
+        /// </summary>
         static int ToString(IntPtr L)
         {
             object o = EvteVex.LuaScriptMgr.GetLuaObject(L, 1);
-            LuaDLL.Of(L).PushString(o != null ? o.ToString() : "nil");
+            string text;
+            try
+            {
+                text = o != null ? o.ToString() : "nil";
+            }
+            catch (Exception)
+            {
+                text = o.GetType().FullName;
+            }
+            LuaDLL.Of(L).PushString(text);
             return 1;
         }
 
