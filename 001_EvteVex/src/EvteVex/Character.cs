@@ -191,7 +191,7 @@ namespace EvteVex
         public void ChangeContainer(GameObject parent)
         {
             mContainer = parent;
-            Util.AddChild(mContainer, mGameObject);
+            Util.AddChild(mContainer, mGameObject, false);
         }
 
         /// <summary>
@@ -847,7 +847,7 @@ namespace EvteVex
             mGameObject = root;
 
             // 加载模型完成之后，将容器指向的对象作为模型的父亲
-            Util.AddChild(mContainer, mGameObject);
+            Util.AddChild(mContainer, mGameObject, false);
 
 
             int maskSkin = 0;
@@ -987,7 +987,7 @@ namespace EvteVex
 
             mGameObject = root;
 
-            Util.AddChild(mContainer, mGameObject);
+            Util.AddChild(mContainer, mGameObject, false);
 
             Animator animator = mGameObject.GetComponent<Animator>() as Animator;
             if (null != animator) {

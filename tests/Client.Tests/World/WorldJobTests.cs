@@ -46,6 +46,11 @@ namespace Client.Tests.World
                 end");
             ProtocolHandle.InitHandler();
             Bean<SDKMan>.Instance.Init();
+            // The loading workers of earlier tests ended with their frame loop.
+            Assert.NotNull(AppCoroutineHost.Instance);
+            BundleLoader loader = Bean<BundleLoader>.Instance;
+            loader.CoCount = Math.Max(loader.CoCount, loader.WorkingCoCount) + 1;
+            LoadingCoroutine.CoCount = Math.Max(LoadingCoroutine.CoCount, LoadingCoroutine.WorkingCoCount) + 1;
             DataContainer.Instance.InitPeopleUpgradePropertiesTable(1, 0.5f, 1001, 5f);
             DataContainer.Instance.InitSysMonster(2001, "", 3f, "Wolf", 0f, "", 10, "", 0, 0.5f, 100f, 0, 1, 0, 0, "", 0, 0, 1, 1, 0, "", 1, 4f, 1, 0, 0);
             DataContainer.Instance.InitSceneCfg(1, 0, 1, null, null, "", 50, "Town", null, null, null, "", 0, 0, 1, 0, 0, 0, 0, 10f);
@@ -62,13 +67,21 @@ namespace Client.Tests.World
         public void Dispose()
         {
             DataContainer.Instance.getConstCfg().MaxLagDist = maxLagDist;
-            // The world's loading jobs run out before the next test.
-            LoadingCoroutine.Start();
-            for (int i = 0; i < 50 && LoadingCoroutine.LoadingQueueCount > 0; i++) FrameLoop.RunFrame(0.01f);
+            DrainLoading();
             // What the world put back in the object pool goes with the scene.
             if (Bean<ResourceMan>.Instance.mCachedPool != null) Bean<ResourceMan>.Instance.mCachedPool.Clear();
             lua.Clear();
             FrameLoop.Reset();
+        }
+
+        /// <summary>The world's loading jobs run out (on a live worker) before the next test.</summary>
+        internal static void DrainLoading()
+        {
+            for (int i = 0; i < 300 && LoadingCoroutine.LoadingQueueCount > 0; i++)
+            {
+                System.Threading.Thread.Sleep(2);
+                FrameLoop.RunFrame(0.01f);
+            }
         }
 
         protected static void ServerCmd(int id, object msg)
