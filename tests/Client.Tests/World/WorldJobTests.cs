@@ -31,7 +31,7 @@ namespace Client.Tests.World
                 function GetGsMsg() return 0 end function getDlvMsg() return 0 end function getRpcMsg() return 0 end
                 UIManager = { GetSelectRoleName = function() return 'Me' end, ShowCommonMsg = function(_, s) rec('msg ' .. s) end,
                               BpCanAddOneItemQualityExternalCall = function(tid) return true end }
-                GameManager = { OnCmdPlayerDeath = function(id, killer) rec('death ' .. id) end }
+                GameManager = { OnCmdPlayerDeath = function(id, killer) rec('death ' .. id) end, Stand10SDataInfo_CS = function() return 0, 0, 0 end }
                 SkillManager = { GetRange = function() return 5 end, SkillCanExec = function() return 1 end,
                                  StartSection = function(_, id, nxt) rec('start ' .. id .. ' ' .. nxt) end,
                                  ResetSection = function(_, id) rec('reset ' .. id) end }
@@ -68,6 +68,13 @@ namespace Client.Tests.World
         {
             DataContainer.Instance.getConstCfg().MaxLagDist = maxLagDist;
             DrainLoading();
+            AppStateMachine states = Bean<AppMananger>.Instance.StateMachine;
+            if (states.StateType == APP_STATE.MAIN)
+            {
+                // The app leaves its main state (as a reboot does), so later frames run no game.
+                states.CloseCurStateIfNeed();
+                typeof(AppStateMachine).GetField("stateType", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(states, APP_STATE.NONE);
+            }
             // What the world put back in the object pool goes with the scene.
             if (Bean<ResourceMan>.Instance.mCachedPool != null) Bean<ResourceMan>.Instance.mCachedPool.Clear();
             lua.Clear();
@@ -250,6 +257,33 @@ namespace Client.Tests.World
             ServerCmd(51, cast);
             Assert.Equal(1, skill.CurSectIdx);
             Assert.Equal(0, skill.NextSectIdx);
+        }
+
+        [Fact]
+        public void GameFrame_InTheMainStateRunsTheWorld_AndATransmitInTheSceneMovesTheHost()
+        {
+            Bean<AppMananger>.Instance.SwitchTo(APP_STATE.MAIN);
+            GNetDataFromLua.OnCmdPlayerEnterCell((long)OtherId, 10, 0, 5, 0, 0, 1, 1, 30, 1, 0, 0, 0, 0, 100, 1000, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, "Other", 0, 0);
+            ElsePlayer ep = game.PlayerMan.GetElsePlayer(OtherId);
+            DataContainer.Instance.getConstCfg().MaxLagDist = 100;
+            FrameLoop.RunFrame(0.01f);
+            TimeMan.Update();
+            ServerCmd(29, new proto.S2CPROTO.NormalMove { id = (long)OtherId, pos = new proto.S2CPROTO.S2CVector3 { x = 14, y = 0, z = 5 }, speed = 2560, duration = 500 });
+            // Only the frame loop runs now: Game.Update drives the world.
+            for (int i = 0; i < 100 && ep.GetPos().x < 13.9f; i++)
+            {
+                System.Threading.Thread.Sleep(10);
+                TimeMan.Update();
+                FrameLoop.RunFrame(0.01f);
+            }
+            Assert.InRange(ep.GetPos().x, 13.9f, 14f);
+            Assert.Equal(GAME_STATE.INGAME, game.GameState);
+
+            // A transmit to a place of the current scene moves the host there, with no loading.
+            ServerCmd(27, new proto.S2CPROTO.SelfTransmitPos { mapid = 1, pos = new proto.S2CPROTO.S2CVector3 { x = 7, y = 0, z = 3 } });
+            Assert.Equal(7f, game.GetHostPlayer().GetPos().x, 2);
+            Assert.Equal(3f, game.GetHostPlayer().GetPos().z, 2);
+            Assert.Equal(1, Bean<DFSceneManager>.Instance.CurrentSceneId);
         }
     }
 }
