@@ -36,10 +36,28 @@ namespace Client.Tests.Resources
             UpdateData.MakePatch(env.Server, "0.1.0", "0.1.1", 1, files, md5: "0123456789abcdef0123456789abcdef");
             using var server = UpdateServer.UpdateServer.Start(env.Server);
             Assert.Equal(Result.UpdateFail_DownloadFile, RunUpdater(env, server));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(env.Server, "patches", "df_0.1.0-0.1.1.hb")),
+                File.ReadAllBytes(Path.Combine(env.External, "update", "df_0.1.0-0.1.1.hb")));
             Assert.False(File.Exists(Path.Combine(env.External, "locale/CH/a.txt")));
 
             UpdateData.MakePatch(env.Server, "0.1.0", "0.1.1", 2, files);
             Assert.Equal(Result.UpdateFail_PIDError, RunUpdater(env, server));
+        }
+    
+        [Fact]
+        public void AStepFromTheMainVersionKeepsThePatchNamesOfThePath()
+        {
+            using var env = new ResourceEnv();
+            string file = Path.Combine(env.Root, "version.txt");
+            File.WriteAllText(file, "0.2.0 1 0.0.5\n0.0.5 0.1.3 100\n0.1.0 0.2.0 100\n");
+            var versions = new VersionManager();
+            Assert.True(versions.LoadVersions(file));
+            var current = new ClientVersion(0, 0, 5);
+
+            Assert.True(versions.BuildVersionUpdatePath(current));
+            Assert.Equal(new[] { "0.0.5-0.1.3", "0.1.0-0.2.0" },
+                versions.UpdateTreePath.ConvertAll(p => p.verFrom.VersionName + "-" + p.verTo.VersionName));
+            Assert.Equal("0.0.5", current.VersionName);
         }
     }
 }
