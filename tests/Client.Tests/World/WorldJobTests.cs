@@ -285,5 +285,30 @@ namespace Client.Tests.World
             Assert.Equal(3f, game.GetHostPlayer().GetPos().z, 2);
             Assert.Equal(1, Bean<DFSceneManager>.Instance.CurrentSceneId);
         }
+
+        [Fact]
+        public void DropItem_AtTheHostsFeetIsPickedUp_WhenLuaSaysTheBagTakesIt()
+        {
+            const ulong dropId = (12UL << 48) | 2;
+            float pickUpDist = DataContainer.Instance.getConstCfg().PickUpObjDist;
+            DataContainer.Instance.getConstCfg().PickUpObjDist = 2f;
+            try
+            {
+                GNetDataFromLua.OnCmdMatterShowInfo(dropId, 601, 0.5f, 0, 0, 0, (byte)DYOBJ_TYPE.DROP_ITEM, 0, 0, 0);
+                Assert.IsType<DyObjDropItem>(game.DyObjectMan.GetDynamicObject(dropId));
+                var cmd = GNET.C2SCmdPool.GetPooledCmd<proto.C2SPROTO.SelfTryPickupMatter>(proto.C2SPROTO.C2SID.ID_SELFTRYPICKUPMATTER);
+                cmd.matterid = 0;
+                for (int i = 0; i < 100 && cmd.matterid == 0; i++)
+                {
+                    Frames(1);
+                    Bean<GameSession>.Instance.Update();
+                }
+                Assert.Equal((long)dropId, cmd.matterid);
+            }
+            finally
+            {
+                DataContainer.Instance.getConstCfg().PickUpObjDist = pickUpDist;
+            }
+        }
     }
 }
