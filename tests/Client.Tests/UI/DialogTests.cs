@@ -9,7 +9,6 @@ namespace Client.Tests.UI
     /// <summary>The dialogs of the boot-up UI, their prefabs read from data/ as the program does.</summary>
     public class DialogTests : IDisposable
     {
-        readonly string cwd = Environment.CurrentDirectory;
 
         public DialogTests()
         {
@@ -20,8 +19,7 @@ namespace Client.Tests.UI
         public void Dispose()
         {
             Bean<UIManager>.Instance.ChangeUIDlgManager(UI_TYPE.NONE);
-            Bean<LuaScriptMgr>.Instance.Clear();
-            Environment.CurrentDirectory = cwd;
+            UIRun.Stop();
         }
 
         static void Frames(int n) => UIRun.Frames(n);

@@ -9,8 +9,12 @@ namespace Client.Tests.UI
     /// <summary>What the boot does before the UI runs: folders, texts, clock, device info, coroutine host, Lua.</summary>
     static class UIRun
     {
+        static string oldDirectory, oldDataPath;
+
         public static void Start()
         {
+            oldDirectory = Environment.CurrentDirectory;
+            oldDataPath = Application.dataPath;
             // As a reboot does: the loaded templates and bundles of an earlier run are let go.
             Bean<ResourceMan>.Instance.Clear();
             Bean<BundleLoader>.Instance.Clear();
@@ -31,6 +35,14 @@ namespace Client.Tests.UI
             BundleLoader loader = Bean<BundleLoader>.Instance;
             loader.CoCount = loader.WorkingCoCount + 1;
             Bean<LuaScriptMgr>.Instance.Start();
+        }
+
+        /// <summary>Lets the Lua state go and puts the folders back.</summary>
+        public static void Stop()
+        {
+            Bean<LuaScriptMgr>.Instance.Clear();
+            Environment.CurrentDirectory = oldDirectory;
+            Application.dataPath = oldDataPath;
         }
 
         public static void Frames(int n)

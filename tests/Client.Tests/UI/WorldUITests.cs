@@ -9,7 +9,6 @@ namespace Client.Tests.UI
     /// <summary>UI over the world: combat numbers and head panels, from the templates the boot reads.</summary>
     public class WorldUITests : IDisposable
     {
-        readonly string cwd = Environment.CurrentDirectory;
         readonly ThirdPersonViewCamera camera;
         HostPlayer host;
 
@@ -42,8 +41,7 @@ namespace Client.Tests.UI
                 host.Dispose();
                 typeof(Game).GetField("mHostPlayer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Singleton<Game>.Instance, null);
             }
-            Bean<LuaScriptMgr>.Instance.Clear();
-            Environment.CurrentDirectory = cwd;
+            UIRun.Stop();
         }
 
         [Fact]
