@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using EvteVex;
@@ -12,12 +13,27 @@ namespace Client.Tests.Control
     public class HostPlayerJobTests
     {
         [Fact]
-        public void JoystickDirectionMovesTheHostAndSendsDoMove()
+        public void JoystickDragMovesTheHostAndSendsDoMove()
         {
             using (HostWorld world = new HostWorld())
             {
+                // The joystick: a knob (its reach a sphere of radius 100) over a pad.
+                GameObject pad = new GameObject("JoyPad");
+                GameObject knob = new GameObject("Knob");
+                knob.transform.parent = pad.transform;
+                knob.AddComponent<SphereCollider>().radius = 100f;
+                GameObject sprite = new GameObject("Sprite");
+                sprite.transform.parent = knob.transform;
+                sprite.AddComponent<UISprite>().width = 40;
+                MoveButtonWidget widget = knob.AddComponent<MoveButtonWidget>();
+                widget.Init();
+
                 Vector3 start = world.Host.GetPos();
-                world.Host.JoyDirection = new Vector2(0f, 1f);
+                // Dragged up from the middle of the screen.
+                Input.mousePosition = new Vector3(Screen.width / 2f, Screen.height / 2f + 50f, 0f);
+                widget.JointMove();
+                Input.mousePosition = Vector3.zero;
+                Assert.True(world.Host.JoyDirection.y > 0.9f);
                 world.Tick(20);
                 Assert.True(Vector3.Distance(start, world.Host.GetPos()) > 0.5f);
                 world.AssertSent(C2SID.ID_DOMOVE);
@@ -53,6 +69,26 @@ namespace Client.Tests.Control
         }
 
         [Fact]
+        public void TryMoveToAPlaceNoWayReachesLeavesTheHostStanding()
+        {
+            // The wall across z = 2 to 3 has no opening.
+            string map = Path.GetTempFileName();
+            File.WriteAllLines(map, new[] { "-5 -5 1", "..........", "..........", "..........", "..........", "..........",
+                "..........", "..........", "##########", "..........", ".........." });
+            using (HostWorld world = new HostWorld())
+            {
+                Assert.True(NavmeshPathFinder.Instance.Init(map));
+                Vector3 start = world.Host.GetPos();
+                world.Host.TryMoveTo(1, new Vector3(-3.5f, start.y, 4.5f));
+                world.Tick(20);
+                Assert.True(Vector3.Distance(Flat(start), Flat(world.Host.GetPos())) < 0.1f);
+                Assert.DoesNotContain("recv 433 cmd " + (int)C2SID.ID_DOMOVE, world.Server.Log);
+                NavmeshPathFinder.Instance.Init(null);
+            }
+            File.Delete(map);
+        }
+
+        [Fact]
         public void NormalAttackSendsASimpleAttackOnTheTarget()
         {
             using (HostWorld world = new HostWorld())
@@ -60,8 +96,8 @@ namespace Client.Tests.Control
                 ulong wolf = Global.TYPE_NPC | 1;
                 Assert.NotNull(world.EnterNpc(wolf, 1, new Vector3(1f, 0f, 1f)));
                 world.Tick(1);
-                Assert.True(world.Host.TryNormalAttackImmediately(wolf));
-                world.AssertSent(C2SID.ID_DOATTACK);
+                Assert.True(world.Host.NormalAttackObject(wolf));
+                world.TickUntilSent(C2SID.ID_DOATTACK, 20);
             }
         }
 
@@ -83,6 +119,16 @@ namespace Client.Tests.Control
                 world.TickUntilSent(C2SID.ID_DOSKILL, 100);
                 // It was sent once the target was within the skill's range (3 m).
                 Assert.True(Vector3.Distance(Flat(world.Host.GetPos()), Flat(target.GetPos())) < 4f);
+
+                // The server's answer plays the skill until its section has run.
+                world.Host.OnMsg_Object_Cast_Skill(new List<ulong> { wolf }, HostWorld.SKILL_ID, 0, 0);
+                world.Tick(2);
+                Assert.True(agent.HangIsCastingSkill());
+                for (int i = 0; i < 150 && agent.HangIsCastingSkill(); ++i)
+                {
+                    world.Tick(1);
+                }
+                Assert.False(agent.HangIsCastingSkill());
             }
         }
 
@@ -162,6 +208,58 @@ namespace Client.Tests.Control
                 MapDataMan.Instance.Init(null, null);
             }
             File.Delete(paths);
+        }
+
+        [Fact]
+        public void HangUpFindsAMonsterCastsOnItAndStopsWhenAsked()
+        {
+            using (HostWorld world = new HostWorld())
+            {
+                // The skill on the shortcut bar that the hang-up casts.
+                world.Host.SkillMan.LearnSkill(HostWorld.SKILL_ID, 1);
+                ulong wolf = Global.TYPE_NPC | 4;
+                Assert.NotNull(world.EnterNpc(wolf, 1, new Vector3(4f, 0f, 4f)));
+                world.Tick(1);
+                Assert.True(world.Host.BeginHangUp(false));
+                world.Tick(2);
+                Assert.True(world.Host.IsHangUp());
+                world.TickUntilSent(C2SID.ID_DOSKILL, 150);
+                world.Host.StopHangUp();
+                world.Tick(2);
+                Assert.False(world.Host.IsHangUp());
+            }
+        }
+
+        [Fact]
+        public void HelperStartsPicksTheNearMonsterFightsItAndStops()
+        {
+            using (HostWorld world = new HostWorld())
+            {
+                world.Host.SkillMan.LearnSkill(HostWorld.SKILL_ID, 1);
+                ulong wolf = Global.TYPE_NPC | 5;
+                Assert.NotNull(world.EnterNpc(wolf, 1, new Vector3(2f, 0f, 2f)));
+                world.Tick(1);
+                Helper helper = world.Game.Helper;
+                Assert.True(helper.Start());
+                Assert.True(helper.IsWorking);
+                // The game runs the helper in its late update. It asks the server for the near
+                // monster as target, and fights it once the server's answer selects it.
+                for (int i = 0; i < 100 && !world.Server.Log.Contains("recv 433 cmd " + (int)C2SID.ID_CHOOSETARGET); ++i)
+                {
+                    world.Tick(1);
+                    helper.LateUpdate();
+                }
+                world.AssertSent(C2SID.ID_CHOOSETARGET);
+                world.Host.SelTargetID = wolf;
+                for (int i = 0; i < 100 && !world.Server.Log.Contains("recv 433 cmd " + (int)C2SID.ID_DOSKILL); ++i)
+                {
+                    world.Tick(1);
+                    helper.LateUpdate();
+                }
+                world.AssertSent(C2SID.ID_DOSKILL);
+                Assert.True(helper.Stop());
+                Assert.False(helper.IsWorking);
+            }
         }
 
         [Fact]

@@ -8,7 +8,7 @@ namespace Client.Tests.Lua
     /// <summary>The Lua bridge: scripts calling the wrapped C# classes, and C# calling Lua.</summary>
     public class LuaBridgeTests : IDisposable
     {
-        readonly LuaScriptMgr mgr = new LuaScriptMgr();
+        readonly LuaScriptMgr mgr = Bean<LuaScriptMgr>.Instance;
 
         public LuaBridgeTests()
         {
@@ -32,7 +32,7 @@ namespace Client.Tests.Lua
                 s.MusicVolume = 60
                 return m, m.prof, m.ModelName, EvteVex.LogMan.Tag.Warning, EvteVex.LogMan.Tag.IntToEnum(8),
                     EvteVex.LuaUtil.RegexIsMatch('^a.c$', 'abc'), EvteVex.LuaUtil.RegexIsMatch('^a.c$', 'abd'),
-                    s.Quality, s.MusicVolume, s");
+                    s.Quality, s.MusicVolume, s, type(EvteVex.LuaUtil.CreateLuaTable(4, 0))");
             UIModelInfo info = Assert.IsType<UIModelInfo>(r[0]);
             Assert.Equal("warrior", info.ModelName);
             Assert.Equal(3.0, r[1]);
@@ -43,6 +43,8 @@ namespace Client.Tests.Lua
             Assert.Equal(QUALITY.HIGH, r[7]);
             Assert.Equal(60.0, r[8]);
             Assert.Equal(QUALITY.HIGH, Assert.IsType<GAME_SETTING>(r[9]).Quality);
+            // LuaUtil.CreateLuaTable leaves the new table as the call's result.
+            Assert.Equal("table", r[10]);
         }
 
         [Fact]
@@ -52,7 +54,8 @@ namespace Client.Tests.Lua
                 local ok1, e1 = pcall(EvteVex.UIModelInfo.New, 1)
                 local ok2, e2 = pcall(function() EvteVex.UIModelInfo.New().nosuch = 1 end)
                 local ok3, e3 = pcall(EvteVex.LogMan.Logout)
-                return ok1, e1, ok2, e2, ok3, e3");
+                local ok4, e4 = pcall(function() EvteVex.GAME_SETTING.New():SetDefaultLow() end)
+                return ok1, e1, ok2, e2, ok3, e3, ok4, e4");
             Assert.Equal(false, r[0]);
             Assert.Equal("invalid arguments to method: UIModelInfo.New", r[1]);
             Assert.Equal(false, r[2]);
@@ -60,6 +63,9 @@ namespace Client.Tests.Lua
             // A C# exception inside a wrap reaches the script as an error, not the host.
             Assert.Equal(false, r[4]);
             Assert.Contains("NullReferenceException", (string)r[5]);
+            // A wrong argument count: the wrap's CheckArgsCount message, not its catch-all's.
+            Assert.Equal(false, r[6]);
+            Assert.Equal("no overload for method takes '1' arguments", r[7]);
         }
 
         [Fact]
@@ -86,6 +92,9 @@ namespace Client.Tests.Lua
             mgr.lua.DoString("function Fails() error('bad state') end");
             LuaScriptException e = Assert.Throws<LuaScriptException>(() => mgr.CallLuaFunction("Fails"));
             Assert.Contains("bad state", e.Message);
+            // So does a wrap's error met while C# reads a path (an object field read on the class).
+            e = Assert.Throws<LuaScriptException>(() => mgr.lua["EvteVex.UIModelInfo.prof"]);
+            Assert.Contains("unknown member name prof", e.Message);
             Assert.Equal(0, LuaDLL.lua_gettop(mgr.lua.L));
         }
 
