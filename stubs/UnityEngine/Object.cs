@@ -274,11 +274,11 @@ namespace UnityEngine
             if (m_destroyed) return;
             foreach (Transform child in transform.m_children.ToArray()) child.gameObject.DestroyNow();
             bool wasActive = activeInHierarchy;
-            foreach (Component c in m_components.ToArray())
-            {
+            // As in Unity, every behaviour is disabled and destroyed while the object's other components still stand.
+            Component[] components = m_components.ToArray();
+            foreach (Component c in components)
                 if (c is MonoBehaviour mb) FrameLoop.BehaviourDestroyed(mb, wasActive);
-                c.m_destroyed = true;
-            }
+            foreach (Component c in components) c.m_destroyed = true;
             transform.SetParent(null, false);
             m_destroyed = true;
             s_all.Remove(this);
