@@ -286,10 +286,13 @@ namespace Client.Tests.World
             Assert.Equal(1, Bean<DFSceneManager>.Instance.CurrentSceneId);
         }
 
-        [Fact]
-        public void DropItem_AtTheHostsFeetIsPickedUp_WhenLuaSaysTheBagTakesIt()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void DropItem_AtTheHostsFeetIsPickedUp_OnlyWhenLuaSaysTheBagTakesIt(bool bagTakesIt)
         {
             const ulong dropId = (12UL << 48) | 2;
+            lua.lua.DoString("UIManager.BpCanAddOneItemQualityExternalCall = function(tid) return " + (bagTakesIt ? "true" : "false") + " end");
             float pickUpDist = DataContainer.Instance.getConstCfg().PickUpObjDist;
             DataContainer.Instance.getConstCfg().PickUpObjDist = 2f;
             try
@@ -298,12 +301,12 @@ namespace Client.Tests.World
                 Assert.IsType<DyObjDropItem>(game.DyObjectMan.GetDynamicObject(dropId));
                 var cmd = GNET.C2SCmdPool.GetPooledCmd<proto.C2SPROTO.SelfTryPickupMatter>(proto.C2SPROTO.C2SID.ID_SELFTRYPICKUPMATTER);
                 cmd.matterid = 0;
-                for (int i = 0; i < 100 && cmd.matterid == 0; i++)
+                for (int i = 0; i < 60 && cmd.matterid == 0; i++)
                 {
                     Frames(1);
                     Bean<GameSession>.Instance.Update();
                 }
-                Assert.Equal((long)dropId, cmd.matterid);
+                Assert.Equal(bagTakesIt ? (long)dropId : 0, cmd.matterid);
             }
             finally
             {
