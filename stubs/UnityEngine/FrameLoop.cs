@@ -115,7 +115,7 @@ namespace UnityEngine
         public static bool QuitRequested { get; internal set; }
         public static float RealTime => (float)s_clock.Elapsed.TotalSeconds;
 
-        /// <summary>Runs one frame: Start, Update, coroutines, Invoke, LateUpdate, end of frame, destroys.</summary>
+        /// <summary>Runs one frame: Start, Update, coroutines, Invoke, LateUpdate, OnGUI, end of frame, destroys.</summary>
         public static void RunFrame(float deltaTime)
         {
             Time.Advance(deltaTime);
@@ -125,6 +125,9 @@ namespace UnityEngine
             StepCoroutines(false);
             RunInvokes();
             foreach (MonoBehaviour mb in s_behaviours.ToArray()) if (mb.isActiveAndEnabled) Invoke(mb, "LateUpdate", null);
+            Event.current = new Event { type = EventType.Repaint };
+            foreach (MonoBehaviour mb in s_behaviours.ToArray()) if (mb.isActiveAndEnabled) Invoke(mb, "OnGUI", null);
+            GUI.EndPass();
             StepCoroutines(true);
             RunDestroys();
         }

@@ -169,9 +169,16 @@ namespace UnityEngine
     }
     public sealed partial class GUILayoutOption { internal GUILayoutOption() { } }
 
-    /// <summary>IMGUI without a screen: controls draw nothing and report no clicks; a text field returns its text.</summary>
+    /// <summary>IMGUI without a screen: controls draw nothing; a text field returns its text. With no
+    /// mouse, a button reports a click only in the GUI pass after <see cref="Press"/> named its text.</summary>
     public partial class GUI
     {
+        static readonly HashSet<string> s_pressed = new HashSet<string>();
+        /// <summary>Clicks the button (or toggle) with this text in the next GUI pass.</summary>
+        public static void Press(string text) => s_pressed.Add(text);
+        internal static bool Pressed(string text) => text != null && s_pressed.Remove(text);
+        internal static int PressedIndex(int selected, string[] texts) { for (int i = 0; i < texts.Length; i++) if (Pressed(texts[i])) return i; return selected; }
+        internal static void EndPass() => s_pressed.Clear();
         public delegate void WindowFunction(int id);
         public static GUISkin skin { get; set; } = ScriptableObject.CreateInstance<GUISkin>();
         public static Color color { get; set; } = Color.white;
@@ -191,13 +198,13 @@ namespace UnityEngine
         public static void Box(Rect position, string text, GUIStyle style) { }
         public static void Box(Rect position, GUIContent content) { }
         public static void Box(Rect position, Texture image) { }
-        public static bool Button(Rect position, string text) => false;
-        public static bool Button(Rect position, string text, GUIStyle style) => false;
-        public static bool Button(Rect position, GUIContent content) => false;
-        public static bool Button(Rect position, GUIContent content, GUIStyle style) => false;
+        public static bool Button(Rect position, string text) => Pressed(text);
+        public static bool Button(Rect position, string text, GUIStyle style) => Pressed(text);
+        public static bool Button(Rect position, GUIContent content) => Pressed(content?.text);
+        public static bool Button(Rect position, GUIContent content, GUIStyle style) => Pressed(content?.text);
         public static bool Button(Rect position, Texture image) => false;
         public static bool Button(Rect position, Texture image, GUIStyle style) => false;
-        public static bool RepeatButton(Rect position, string text) => false;
+        public static bool RepeatButton(Rect position, string text) => Pressed(text);
         public static string TextField(Rect position, string text) => text;
         public static string TextField(Rect position, string text, int maxLength) => text;
         public static string TextField(Rect position, string text, GUIStyle style) => text;
@@ -205,12 +212,12 @@ namespace UnityEngine
         public static string TextArea(Rect position, string text) => text;
         public static string TextArea(Rect position, string text, GUIStyle style) => text;
         public static string PasswordField(Rect position, string password, char maskChar) => password;
-        public static bool Toggle(Rect position, bool value, string text) => value;
-        public static bool Toggle(Rect position, bool value, string text, GUIStyle style) => value;
-        public static bool Toggle(Rect position, bool value, GUIContent content) => value;
-        public static int Toolbar(Rect position, int selected, string[] texts) => selected;
-        public static int Toolbar(Rect position, int selected, string[] texts, GUIStyle style) => selected;
-        public static int SelectionGrid(Rect position, int selected, string[] texts, int xCount) => selected;
+        public static bool Toggle(Rect position, bool value, string text) => Pressed(text) ? !value : value;
+        public static bool Toggle(Rect position, bool value, string text, GUIStyle style) => Pressed(text) ? !value : value;
+        public static bool Toggle(Rect position, bool value, GUIContent content) => Pressed(content?.text) ? !value : value;
+        public static int Toolbar(Rect position, int selected, string[] texts) => PressedIndex(selected, texts);
+        public static int Toolbar(Rect position, int selected, string[] texts, GUIStyle style) => PressedIndex(selected, texts);
+        public static int SelectionGrid(Rect position, int selected, string[] texts, int xCount) => PressedIndex(selected, texts);
         public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue) => value;
         public static float VerticalSlider(Rect position, float value, float topValue, float bottomValue) => value;
         public static float HorizontalScrollbar(Rect position, float value, float size, float leftValue, float rightValue) => value;
@@ -254,24 +261,24 @@ namespace UnityEngine
         public static void Label(Texture image, params GUILayoutOption[] options) { }
         public static void Box(string text, params GUILayoutOption[] options) { }
         public static void Box(string text, GUIStyle style, params GUILayoutOption[] options) { }
-        public static bool Button(string text, params GUILayoutOption[] options) => false;
-        public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) => false;
-        public static bool Button(GUIContent content, params GUILayoutOption[] options) => false;
+        public static bool Button(string text, params GUILayoutOption[] options) => GUI.Pressed(text);
+        public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) => GUI.Pressed(text);
+        public static bool Button(GUIContent content, params GUILayoutOption[] options) => GUI.Pressed(content?.text);
         public static bool Button(Texture image, params GUILayoutOption[] options) => false;
-        public static bool RepeatButton(string text, params GUILayoutOption[] options) => false;
+        public static bool RepeatButton(string text, params GUILayoutOption[] options) => GUI.Pressed(text);
         public static string TextField(string text, params GUILayoutOption[] options) => text;
         public static string TextField(string text, int maxLength, params GUILayoutOption[] options) => text;
         public static string TextField(string text, GUIStyle style, params GUILayoutOption[] options) => text;
         public static string TextArea(string text, params GUILayoutOption[] options) => text;
         public static string TextArea(string text, GUIStyle style, params GUILayoutOption[] options) => text;
         public static string PasswordField(string password, char maskChar, params GUILayoutOption[] options) => password;
-        public static bool Toggle(bool value, string text, params GUILayoutOption[] options) => value;
-        public static bool Toggle(bool value, string text, GUIStyle style, params GUILayoutOption[] options) => value;
-        public static bool Toggle(bool value, GUIContent content, params GUILayoutOption[] options) => value;
-        public static int Toolbar(int selected, string[] texts, params GUILayoutOption[] options) => selected;
-        public static int Toolbar(int selected, string[] texts, GUIStyle style, params GUILayoutOption[] options) => selected;
-        public static int SelectionGrid(int selected, string[] texts, int xCount, params GUILayoutOption[] options) => selected;
-        public static int SelectionGrid(int selected, string[] texts, int xCount, GUIStyle style, params GUILayoutOption[] options) => selected;
+        public static bool Toggle(bool value, string text, params GUILayoutOption[] options) => GUI.Pressed(text) ? !value : value;
+        public static bool Toggle(bool value, string text, GUIStyle style, params GUILayoutOption[] options) => GUI.Pressed(text) ? !value : value;
+        public static bool Toggle(bool value, GUIContent content, params GUILayoutOption[] options) => GUI.Pressed(content?.text) ? !value : value;
+        public static int Toolbar(int selected, string[] texts, params GUILayoutOption[] options) => GUI.PressedIndex(selected, texts);
+        public static int Toolbar(int selected, string[] texts, GUIStyle style, params GUILayoutOption[] options) => GUI.PressedIndex(selected, texts);
+        public static int SelectionGrid(int selected, string[] texts, int xCount, params GUILayoutOption[] options) => GUI.PressedIndex(selected, texts);
+        public static int SelectionGrid(int selected, string[] texts, int xCount, GUIStyle style, params GUILayoutOption[] options) => GUI.PressedIndex(selected, texts);
         public static float HorizontalSlider(float value, float leftValue, float rightValue, params GUILayoutOption[] options) => value;
         public static float VerticalSlider(float value, float leftValue, float rightValue, params GUILayoutOption[] options) => value;
         public static void Space(float pixels) { }
