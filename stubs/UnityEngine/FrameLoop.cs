@@ -129,6 +129,7 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in s_behaviours.ToArray()) if (mb.isActiveAndEnabled) Invoke(mb, "OnGUI", null);
             GUI.EndPass();
             StepCoroutines(true);
+            Input.EndFrame();
             RunDestroys();
         }
 
@@ -152,6 +153,7 @@ namespace UnityEngine
             s_behaviours.Clear(); s_coroutines.Clear(); s_invokes.Clear(); s_destroys.Clear();
             QuitRequested = false;
             Time.Reset();
+            Input.ResetInputAxes();
         }
 
         internal static void ComponentAdded(Component c)

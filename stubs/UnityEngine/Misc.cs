@@ -32,12 +32,21 @@ namespace UnityEngine
     public enum IMECompositionMode { Auto, On, Off }
     public partial class Gyroscope { public bool enabled { get; set; } public Vector3 rotationRate => Vector3.zero; public Quaternion attitude => Quaternion.identity; }
 
-    /// <summary>Input with no device attached: the state that a test or host sets is what is read back.</summary>
+    /// <summary>Input with no device attached: the state that a test or host sets (SetKey, SetAxis, mousePosition) is what is read back.</summary>
     public static partial class Input
     {
         internal static readonly HashSet<KeyCode> s_held = new HashSet<KeyCode>();
         internal static readonly HashSet<KeyCode> s_down = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> s_up = new HashSet<KeyCode>();
         internal static readonly Dictionary<string, float> s_axes = new Dictionary<string, float>();
+        /// <summary>The device's side: holds or releases a key or mouse button (KeyCode.Mouse0 + n); down and up last one frame.</summary>
+        public static void SetKey(KeyCode key, bool held)
+        {
+            if (held && s_held.Add(key)) s_down.Add(key);
+            else if (!held && s_held.Remove(key)) s_up.Add(key);
+        }
+        public static void SetAxis(string axisName, float value) => s_axes[axisName] = value;
+        internal static void EndFrame() { s_down.Clear(); s_up.Clear(); }
         public static Vector3 mousePosition { get; set; }
         public static Vector2 mouseScrollDelta { get; set; }
         public static Touch[] touches { get; set; } = new Touch[0];
@@ -58,17 +67,17 @@ namespace UnityEngine
         public static bool GetKey(string name) => Enum.TryParse(name, true, out KeyCode k) && GetKey(k);
         public static bool GetKeyDown(KeyCode key) => s_down.Contains(key);
         public static bool GetKeyDown(string name) => Enum.TryParse(name, true, out KeyCode k) && GetKeyDown(k);
-        public static bool GetKeyUp(KeyCode key) => false;
-        public static bool GetKeyUp(string name) => false;
+        public static bool GetKeyUp(KeyCode key) => s_up.Contains(key);
+        public static bool GetKeyUp(string name) => Enum.TryParse(name, true, out KeyCode k) && GetKeyUp(k);
         public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
-        public static bool GetMouseButtonUp(int button) => false;
+        public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
         public static bool GetButton(string buttonName) => GetKey(buttonName);
         public static bool GetButtonDown(string buttonName) => GetKeyDown(buttonName);
-        public static bool GetButtonUp(string buttonName) => false;
+        public static bool GetButtonUp(string buttonName) => GetKeyUp(buttonName);
         public static float GetAxis(string axisName) => s_axes.TryGetValue(axisName, out float v) ? v : 0f;
         public static float GetAxisRaw(string axisName) => GetAxis(axisName);
-        public static void ResetInputAxes() { s_axes.Clear(); s_held.Clear(); s_down.Clear(); }
+        public static void ResetInputAxes() { s_axes.Clear(); s_held.Clear(); s_down.Clear(); s_up.Clear(); }
     }
 
     public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
