@@ -168,7 +168,7 @@ namespace Client.Tests.Control
         }
 
         [Fact]
-        public void RideAndFlySendTheirCommandsAndTheAnswerMounts()
+        public void RideAndFlySendTheirCommandsAndTheAnswersMountAndFly()
         {
             using (HostWorld world = new HostWorld())
             {
@@ -181,6 +181,12 @@ namespace Client.Tests.Control
 
                 world.Host.TryChangeFlyStatus(true);
                 world.AssertSent(C2SID.ID_SELFSTARTFLY);
+                Assert.False(world.Host.IsFlying);
+                // The server's answer, as the session hands it on.
+                NetMessage answer = new NetMessage();
+                answer.Set(433, (int)proto.S2CPROTO.NotifyStartFly.Code, 0, new proto.S2CPROTO.NotifyStartFly { id = 42 }, null);
+                ProtocolHandle.Process2Lua(answer);
+                Assert.True(world.Host.IsFlying);
             }
         }
 
