@@ -53,7 +53,7 @@ namespace EvteVex
                 // A fixed id shared with ClearGuideMove. Calling this again enters the same id
                 // again rather than adding a second marker id.
                 info.base_info.matterid = 3377699721528072;
-                info.base_info.matterType = 9;
+                info.base_info.matterType = (int)DYOBJ_TYPE.GUIDE_MOVE;
                 info.base_info.posX = mGuideMoveInfo.guideMovePos.x;
                 info.base_info.posY = mGuideMoveInfo.guideMovePos.y;
                 info.base_info.posZ = mGuideMoveInfo.guideMovePos.z;
@@ -71,7 +71,7 @@ namespace EvteVex
                 MatterShowInfo info = new MatterShowInfo();
                 info.base_info = new _MatterShowInfo();
                 info.base_info.matterid = 3377699721528073;                 // 固定的唯一ID，以免冲突
-                info.base_info.matterType = 10;
+                info.base_info.matterType = (int)DYOBJ_TYPE.GUIDE_WALL;
                 info.base_info.posX = mGuideWall.guideMovePos.x;
                 info.base_info.posY = mGuideWall.guideMovePos.y;
                 info.base_info.posZ = mGuideWall.guideMovePos.z;
