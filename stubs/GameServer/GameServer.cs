@@ -40,7 +40,8 @@ namespace GameServer
         public string User = "test";
         public string Password = "test";
         public string Version = "1-1-1";
-        public string DynVersion = "1.0.0-1.0.0-1.0.0";
+        /// <summary>The app versions (iOS-Android-Android yueyu) of the client in data/ (its version file).</summary>
+        public string DynVersion = "0.1.0-0.1.0-0.1.0";
         public int UserId = 1001;
         public int ZeusId = 1;
         public long RoleId = 10001;

@@ -1,7 +1,7 @@
 #if GAMESERVER_PROGRAM
 // The command line of the game-server stand-in (GameServer.csproj):
 //   dotnet run --project stubs/GameServer -- --port 29000 --user test --password test
-//     [--version 1-1-1] [--dyn-version 1.0.0-1.0.0-1.0.0]
+//     [--version 1-1-1] [--dyn-version 0.1.0-0.1.0-0.1.0]
 // It serves 127.0.0.1 only until it is stopped.
 using System;
 using System.Threading;

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using KeraLua;
@@ -36,6 +37,11 @@ local function index(self, k)
     if get and get[k] then return get[k](self, k) end
     cls = rawget(cls, '.base')
   end
+  if type(self) == 'userdata' and M.get then
+    local kind, v = M.get(self, k)
+    if kind == 2 then return function(o, ...) return M.call(o, k, ...) end end
+    return v
+  end
 end
 local function newindex(self, k, v)
   local cls = classof(self)
@@ -45,6 +51,7 @@ local function newindex(self, k, v)
     cls = rawget(cls, '.base')
   end
   if type(self) == 'table' then return rawset(self, k, v) end
+  if type(self) == 'userdata' and M.set and M.set(self, k, v) then return end
   error('field or property ' .. tostring(k) .. ' does not exist', 2)
 end
 local V3 = {}
@@ -82,6 +89,15 @@ return M, wrap, index, newindex, {__index = index, __newindex = newindex}, setme
             indexRef = lua.Ref(LuaRegistry.Index);
             wrapRef = lua.Ref(LuaRegistry.Index);
             markerRef = lua.Ref(LuaRegistry.Index);
+            // A type with no wrap is reached by reflection, as uLua's LuaInterface does.
+            lua.RawGetInteger(LuaRegistry.Index, markerRef);
+            EvteVex.LuaScriptMgr.PushCSFunction(L, ObjectTranslator.reflectGet);
+            lua.SetField(-2, "get");
+            EvteVex.LuaScriptMgr.PushCSFunction(L, ObjectTranslator.reflectSet);
+            lua.SetField(-2, "set");
+            EvteVex.LuaScriptMgr.PushCSFunction(L, ObjectTranslator.reflectCall);
+            lua.SetField(-2, "call");
+            lua.Pop(1);
         }
 
         /// <summary>A global by dotted path ("GameManager.mHellaid"), converted to C#.</summary>
@@ -417,6 +433,74 @@ return M, wrap, index, newindex, {__index = index, __newindex = newindex}, setme
             {
                 Debugger.LogError("CLRObject {0}: {1} {2}", kv.Key, kv.Value.GetType().FullName, kv.Value);
             }
+        }
+
+        internal static readonly LuaCSFunction reflectGet = ReflectGet, reflectSet = ReflectSet, reflectCall = ReflectCall;
+
+        /// <summary>The public field, property or methods of that name of an object (no wrap has it).</summary>
+        static MemberInfo Member(IntPtr L, out object o)
+        {
+            o = EvteVex.LuaScriptMgr.GetLuaObject(L, 1);
+            string name = LuaDLL.Of(L).Type(2) == LuaType.String ? LuaDLL.Of(L).ToString(2, false) : null;
+            return o == null || name == null ? null : o.GetType().GetMember(name, BindingFlags.Public | BindingFlags.Instance)
+                .FirstOrDefault(m => m is FieldInfo || m is MethodInfo || (m is PropertyInfo p && p.GetIndexParameters().Length == 0));
+        }
+
+        static bool TryConvert(object v, Type t, out object r)
+        {
+            r = v;
+            if (v == null ? !t.IsValueType : t.IsInstanceOfType(v)) return true;
+            if (!(v is IConvertible) || !(t.IsPrimitive || t.IsEnum || t == typeof(string))) return false;
+            r = t.IsEnum ? Enum.ToObject(t, Convert.ToInt64(v)) : Convert.ChangeType(v, t);
+            return true;
+        }
+
+        /// <summary>obj.name: 1 and the value of a field or property, 2 for a method, nothing if none.</summary>
+        [MonoPInvokeCallback(typeof(LuaCSFunction))]
+        static int ReflectGet(IntPtr L)
+        {
+            MemberInfo m = Member(L, out object o);
+            if (m == null) return 0;
+            LuaDLL.Of(L).PushInteger(m is MethodInfo ? 2 : 1);
+            if (m is MethodInfo) return 1;
+            EvteVex.LuaScriptMgr.PushVarObject(L, m is PropertyInfo p ? p.GetValue(o) : ((FieldInfo)m).GetValue(o));
+            return 2;
+        }
+
+        /// <summary>obj.name = value for a field or property; false if the object has none.</summary>
+        [MonoPInvokeCallback(typeof(LuaCSFunction))]
+        static int ReflectSet(IntPtr L)
+        {
+            MemberInfo m = Member(L, out object o);
+            object v = EvteVex.LuaScriptMgr.GetVarObject(L, 3);
+            if (m is PropertyInfo p && p.CanWrite && TryConvert(v, p.PropertyType, out v)) p.SetValue(o, v);
+            else if (m is FieldInfo f && TryConvert(v, f.FieldType, out v)) f.SetValue(o, v);
+            else return 0;
+            LuaDLL.Of(L).PushBoolean(true);
+            return 1;
+        }
+
+        /// <summary>obj:name(...): the public method of that name whose parameters take the arguments.</summary>
+        [MonoPInvokeCallback(typeof(LuaCSFunction))]
+        static int ReflectCall(IntPtr L)
+        {
+            Member(L, out object o);
+            string name = LuaDLL.Of(L).ToString(2, false);
+            int count = LuaDLL.Of(L).GetTop() - 2;
+            object[] given = Enumerable.Range(3, count).Select(i => EvteVex.LuaScriptMgr.GetVarObject(L, i)).ToArray();
+            foreach (MethodInfo method in o == null ? new MethodInfo[0] : o.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance))
+            {
+                ParameterInfo[] ps = method.GetParameters();
+                object[] args = new object[count];
+                if (method.Name != name || method.IsGenericMethodDefinition || ps.Length != count
+                    || Enumerable.Range(0, count).Any(i => !TryConvert(given[i], ps[i].ParameterType, out args[i])))
+                    continue;
+                object result = method.Invoke(o, args);
+                if (method.ReturnType == typeof(void)) return 0;
+                EvteVex.LuaScriptMgr.PushVarObject(L, result);
+                return 1;
+            }
+            return LuaDLL.luaL_error(L, "no method " + name + " takes these arguments");
         }
 
         static readonly LuaCSFunction collect = Collect;

@@ -14,7 +14,7 @@ namespace Client.Tests.Resources
         static byte[] B(string s) => Encoding.UTF8.GetBytes(s);
 
         /// <summary>The boot scene's loading screen, laid in from its placeholder as the host does.</summary>
-        static void BootSceneObjects(ResourceEnv env)
+        internal static void BootSceneObjects(ResourceEnv env)
         {
             AssetBundle bundle = AssetBundle.LoadFromFile(Path.Combine(env.Packaged, "StandaloneWindows", "prefab", "ui_loadinitialize.unity3d"));
             GameObject screen = (GameObject)Object.Instantiate(bundle.LoadAsset<GameObject>("ui_loadinitialize"));

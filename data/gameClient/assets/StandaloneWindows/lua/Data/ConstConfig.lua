@@ -1,5 +1,8 @@
 -- The constant tables and the few data rows that GameManager hands to C# (LuaDataUtil).
 ConstConfig = {
+    -- InitDataVersion: the template, data and extra versions of these tables (the game server
+    -- names the ones it was built with in 810 NotifyServerConfig).
+    version = { "1", "1", "1" },
     -- InitConstConfig, in its argument order.
     const = {
         5,      -- maxLagDist

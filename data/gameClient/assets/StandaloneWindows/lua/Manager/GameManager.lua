@@ -38,6 +38,7 @@ end
 -- The constant ("count") tables go to C# first, then the data tables.
 function GameManager.InitCountExcleDataToCS()
     local c = ConstConfig
+    EvteVex.LuaDataUtil.InitDataVersion(table.unpack(c.version))
     EvteVex.LuaDataUtil.InitConstConfig(table.unpack(c.const))
     EvteVex.LuaDataUtil.InitGlobalCfg(table.unpack(c.global))
 end
@@ -66,6 +67,11 @@ function GameManager.RandomShowLoad(isBootUp)
     local tips = ConstConfig.loadingTips
     local tip = tips[math.random(#tips)]
     return tip[1], tip[2], tip[3]
+end
+
+-- The login goes through the version check (no automatic entry into the game).
+function GameManager.GetIsOpenAutoEnterGame()
+    return false
 end
 
 function GameManager.SetDlgDebug(on)

@@ -19,6 +19,9 @@ local function ids(handlers)
     return table.unpack(list)
 end
 
+-- The role list (QueryPlayerListRsp) that the login asked for.
+Network.dlvMsg[201] = function(bytes) Network.roleList = bytes end
+
 function GetGsMsg() return ids(Network.gsCmd) end
 function getDlvMsg() return ids(Network.dlvMsg) end
 function getRpcMsg() return ids(Network.rpcMsg) end

@@ -9,7 +9,7 @@ function UIManager.Init()
     UIManager.dialogs = {}
 end
 
--- Loads the dialog name once; returns its object. Its LuaBehaviour calls the script's handlers
+-- Loads the dialog name once, shown or hidden as asked; returns its object. Its LuaBehaviour calls the script's handlers
 -- in the global table of the same name (ui_login.OnClick, ...).
 function UIManager.ShowDialog(obj, name, show)
     local dlg = UIManager.dialogs[name]
@@ -18,6 +18,7 @@ function UIManager.ShowDialog(obj, name, show)
         UIManager.dialogs[name] = dlg
         dlg.go = UIManager.panelManager:LoadDialog(name, function(ok, go)
             dlg.state = ok and UIManager.DlgLoadState.LOADED or UIManager.DlgLoadState.NONE
+            if ok then go:SetActive(dlg.show) end
             local handlers = _G[name]
             if ok and handlers and handlers.OnLoaded then
                 handlers.OnLoaded(go)
@@ -25,6 +26,7 @@ function UIManager.ShowDialog(obj, name, show)
         end)
     end
     dlg.show = show ~= false
+    if dlg.state == UIManager.DlgLoadState.LOADED then dlg.go:SetActive(dlg.show) end
     return dlg.go
 end
 
@@ -50,6 +52,98 @@ function UIManager.CloseAllDialog()
     UIManager.dialogs = {}
 end
 
+-- The login's steps that C# reports (GNET.LoginAction): 0 the account is accepted (its name and
+-- password are kept for this server), 1 online: the role list is asked for.
 function UIManager.LoginExternalCall(action)
     UIManager.loginAction = action
+    if action == 0 then
+        EvteVex.LoginUtil.SaveTempUserNamePassword()
+        EvteVex.ServerSettingManager.SetLastServer(EvteVex.ServerSettingManager.GetCurrentServer().mID)
+    elseif action == 1 then
+        EvteVex.NetManager.SendDLMsg(200, "")
+    end
+end
+
+-- The login errors of GNET's NetErrorDefine that LoginUtil.GetErrorDesc words.
+UIManager.loginErrors = { [1514] = "NoExist", [1515] = "PasswdErr", [1517] = "Exist" }
+
+function UIManager.AddDeliverError(obj, retcode)
+    UIManager.HideModalMessage()
+    ui_login.ShowTip(EvteVex.LoginUtil.GetErrorDesc(UIManager.loginErrors[retcode] or tostring(retcode)))
+end
+
+-- A waiting message (a base string key) while the server answers.
+function UIManager.ShowModalMessage(obj, key)
+    UIManager.modalMessage = key
+end
+
+function UIManager.HideModalMessage()
+    UIManager.modalMessage = nil
+end
+
+-- The server list: serverlist.xml of the locale folder (updated at boot when ConfBoot says so),
+-- its servers and then its regions handed to ServerSettingManager.
+function UIManager.ResetServerSettingMgr()
+    local mgr = EvteVex.ServerSettingManager
+    mgr.ClearServerList()
+    local file = io.open(EvteVex.Util.GetLocalFilePath("serverlist.xml"), "r")
+    if file == nil then
+        return
+    end
+    local xml = file:read("a")
+    file:close()
+    local function attributes(text)
+        local a = {}
+        for k, v in text:gmatch('([%w_]+)="(.-)"') do a[k] = v end
+        return a
+    end
+    local function list(text)
+        local items = {}
+        for item in (text or ""):gmatch("[^,%s]+") do items[#items + 1] = item end
+        return items
+    end
+    for text in xml:gmatch("<server%s(.-)/>") do
+        local s = attributes(text)
+        local ports = list(s.ports)
+        mgr.InitServerList(s.id, s.name, s.ip, ports[1] or "", s.serverid, s.status or "", "", "", false, ports)
+    end
+    for text in xml:gmatch("<region%s(.-)/>") do
+        local r = attributes(text)
+        mgr.InitServerRegoinList(r.id, r.name, r.recommend == "true", list(r.servers))
+    end
+end
+
+-- The login dialog: the account and password typed into its inputs log in to the current server
+-- (the last one used, else the list's default) when its login button is clicked.
+ui_login = ui_login or {}
+
+function ui_login.OnLoaded(go)
+    local util = EvteVex.Util
+    ui_login.account = util.FindChildComponent(go, "Input_Account", "UIInput")
+    ui_login.password = util.FindChildComponent(go, "Input_Password", "UIInput")
+    ui_login.tip = util.FindChildComponent(go, "Label_Tip", "UILabel")
+    EvteVex.LuaUtil.SetUIInputType(ui_login.password, 2)
+    local saved = EvteVex.LoginUtil.GetSavedCurrentUserNamePassword()
+    ui_login.account.value = saved[1]
+    ui_login.password.value = saved[2]
+    go:GetComponent("LuaBehaviour"):AddClick(util.FindChild(go, "Btn_Login"), ui_login.OnLoginClick)
+end
+
+function ui_login.ShowTip(text)
+    if ui_login.tip then
+        ui_login.tip.text = text
+    end
+end
+
+function ui_login.OnLoginClick()
+    local name, password = ui_login.account.value, ui_login.password.value
+    if name == "" or password == "" then
+        ui_login.ShowTip(EvteVex.LoginUtil.GetErrorDesc("ArgErr"))
+        return
+    end
+    ui_login.ShowTip("")
+    EvteVex.LoginUtil.SetTempUserNamePassword(name, password)
+    EvteVex.LuaUtil.SetGameSessionUserName(name)
+    EvteVex.LuaUtil.SetGameSessionPwd(password)
+    EvteVex.LuaUtil.GetGameSessionOpen()
 end
