@@ -2,7 +2,7 @@
 // stand-in's Application folders at the data folder, makes the "App" object with GardaTra.App,
 // runs frames until the app quits or the frame limit, then sends OnApplicationQuit.
 //
-//   dotnet run --project host -- [--data <folder>] [--run <folder>] [--frames <n>]
+//   dotnet run --project host -- [--data <folder>] [--run <folder>] [--frames <n>] [--login <user>:<password>]
 //
 // --data (or CLIENT_DATA): the data folder, by default data/ of this repository. The client, a
 //   standalone Windows player, finds its folders beside the player folder <data>/bin: the
@@ -11,6 +11,8 @@
 // --run (or CLIENT_RUN): where persistentDataPath and temporaryCachePath go, by default run/.
 // --frames (or CLIENT_FRAMES): stop after this many frames; without it the host runs until the
 //   app calls Application.Quit or Ctrl+C is pressed.
+// --login (or CLIENT_LOGIN) <user>:<password>: the user's keyboard and mouse, which a run here
+//   lacks: once the login dialog shows, they are typed into its inputs and its button is clicked.
 using System;
 using System.IO;
 using System.Threading;
@@ -28,6 +30,7 @@ public static class Host
         string run = Option(args, "--run", "CLIENT_RUN") ?? Path.Combine(repo, "run");
         string frames = Option(args, "--frames", "CLIENT_FRAMES");
         int frameLimit = frames == null ? int.MaxValue : int.Parse(frames);
+        string login = Option(args, "--login", "CLIENT_LOGIN");
 
         data = Path.GetFullPath(data);
         run = Path.GetFullPath(run);
@@ -54,6 +57,7 @@ public static class Host
         {
             FrameLoop.RunFrame(FrameTime);
             frame++;
+            if (login != null && TypeLogin(login)) login = null;
             Thread.Sleep((int)(FrameTime * 1000));
         }
         FrameLoop.Quit();
@@ -73,6 +77,19 @@ public static class Host
         screen.name = "ui_loadinitialize";
         screen.SetActive(true);
         bundle.Unload(false);
+    }
+
+    // Types "user:password" into the shown login dialog and clicks its login button.
+    static bool TypeLogin(string login)
+    {
+        GameObject dialog = GameObject.Find("ui_login");
+        GameObject button = EvteVex.Util.FindChild(dialog, "Btn_Login");
+        if (button == null || !button.activeInHierarchy) return false;
+        int colon = login.IndexOf(':');
+        EvteVex.Util.FindChild(dialog, "Input_Account").GetComponent<UIInput>().value = login.Substring(0, colon);
+        EvteVex.Util.FindChild(dialog, "Input_Password").GetComponent<UIInput>().value = login.Substring(colon + 1);
+        UICamera.Notify(button, "OnClick", null);
+        return true;
     }
 
     static string Option(string[] args, string name, string environment)
