@@ -32,12 +32,21 @@ namespace UnityEngine
     public enum IMECompositionMode { Auto, On, Off }
     public partial class Gyroscope { public bool enabled { get; set; } public Vector3 rotationRate => Vector3.zero; public Quaternion attitude => Quaternion.identity; }
 
-    /// <summary>Input with no device attached: the state that a test or host sets is what is read back.</summary>
+    /// <summary>Input with no device attached: the state that a test or host sets (SetKey, SetAxis, mousePosition) is what is read back.</summary>
     public static partial class Input
     {
         internal static readonly HashSet<KeyCode> s_held = new HashSet<KeyCode>();
         internal static readonly HashSet<KeyCode> s_down = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> s_up = new HashSet<KeyCode>();
         internal static readonly Dictionary<string, float> s_axes = new Dictionary<string, float>();
+        /// <summary>The device's side: holds or releases a key or mouse button (KeyCode.Mouse0 + n); down and up last one frame.</summary>
+        public static void SetKey(KeyCode key, bool held)
+        {
+            if (held && s_held.Add(key)) s_down.Add(key);
+            else if (!held && s_held.Remove(key)) s_up.Add(key);
+        }
+        public static void SetAxis(string axisName, float value) => s_axes[axisName] = value;
+        internal static void EndFrame() { s_down.Clear(); s_up.Clear(); }
         public static Vector3 mousePosition { get; set; }
         public static Vector2 mouseScrollDelta { get; set; }
         public static Touch[] touches { get; set; } = new Touch[0];
@@ -58,17 +67,17 @@ namespace UnityEngine
         public static bool GetKey(string name) => Enum.TryParse(name, true, out KeyCode k) && GetKey(k);
         public static bool GetKeyDown(KeyCode key) => s_down.Contains(key);
         public static bool GetKeyDown(string name) => Enum.TryParse(name, true, out KeyCode k) && GetKeyDown(k);
-        public static bool GetKeyUp(KeyCode key) => false;
-        public static bool GetKeyUp(string name) => false;
+        public static bool GetKeyUp(KeyCode key) => s_up.Contains(key);
+        public static bool GetKeyUp(string name) => Enum.TryParse(name, true, out KeyCode k) && GetKeyUp(k);
         public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
-        public static bool GetMouseButtonUp(int button) => false;
+        public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
         public static bool GetButton(string buttonName) => GetKey(buttonName);
         public static bool GetButtonDown(string buttonName) => GetKeyDown(buttonName);
-        public static bool GetButtonUp(string buttonName) => false;
+        public static bool GetButtonUp(string buttonName) => GetKeyUp(buttonName);
         public static float GetAxis(string axisName) => s_axes.TryGetValue(axisName, out float v) ? v : 0f;
         public static float GetAxisRaw(string axisName) => GetAxis(axisName);
-        public static void ResetInputAxes() { s_axes.Clear(); s_held.Clear(); s_down.Clear(); }
+        public static void ResetInputAxes() { s_axes.Clear(); s_held.Clear(); s_down.Clear(); s_up.Clear(); }
     }
 
     public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
@@ -169,9 +178,16 @@ namespace UnityEngine
     }
     public sealed partial class GUILayoutOption { internal GUILayoutOption() { } }
 
-    /// <summary>IMGUI without a screen: controls draw nothing and report no clicks; a text field returns its text.</summary>
+    /// <summary>IMGUI without a screen: controls draw nothing; a text field returns its text. With no
+    /// mouse, a button reports a click only in the GUI pass after <see cref="Press"/> named its text.</summary>
     public partial class GUI
     {
+        static readonly HashSet<string> s_pressed = new HashSet<string>();
+        /// <summary>Clicks the button (or toggle) with this text in the next GUI pass.</summary>
+        public static void Press(string text) => s_pressed.Add(text);
+        internal static bool Pressed(string text) => text != null && s_pressed.Remove(text);
+        internal static int PressedIndex(int selected, string[] texts) { for (int i = 0; i < texts.Length; i++) if (Pressed(texts[i])) return i; return selected; }
+        internal static void EndPass() => s_pressed.Clear();
         public delegate void WindowFunction(int id);
         public static GUISkin skin { get; set; } = ScriptableObject.CreateInstance<GUISkin>();
         public static Color color { get; set; } = Color.white;
@@ -191,13 +207,13 @@ namespace UnityEngine
         public static void Box(Rect position, string text, GUIStyle style) { }
         public static void Box(Rect position, GUIContent content) { }
         public static void Box(Rect position, Texture image) { }
-        public static bool Button(Rect position, string text) => false;
-        public static bool Button(Rect position, string text, GUIStyle style) => false;
-        public static bool Button(Rect position, GUIContent content) => false;
-        public static bool Button(Rect position, GUIContent content, GUIStyle style) => false;
+        public static bool Button(Rect position, string text) => Pressed(text);
+        public static bool Button(Rect position, string text, GUIStyle style) => Pressed(text);
+        public static bool Button(Rect position, GUIContent content) => Pressed(content?.text);
+        public static bool Button(Rect position, GUIContent content, GUIStyle style) => Pressed(content?.text);
         public static bool Button(Rect position, Texture image) => false;
         public static bool Button(Rect position, Texture image, GUIStyle style) => false;
-        public static bool RepeatButton(Rect position, string text) => false;
+        public static bool RepeatButton(Rect position, string text) => Pressed(text);
         public static string TextField(Rect position, string text) => text;
         public static string TextField(Rect position, string text, int maxLength) => text;
         public static string TextField(Rect position, string text, GUIStyle style) => text;
@@ -205,12 +221,12 @@ namespace UnityEngine
         public static string TextArea(Rect position, string text) => text;
         public static string TextArea(Rect position, string text, GUIStyle style) => text;
         public static string PasswordField(Rect position, string password, char maskChar) => password;
-        public static bool Toggle(Rect position, bool value, string text) => value;
-        public static bool Toggle(Rect position, bool value, string text, GUIStyle style) => value;
-        public static bool Toggle(Rect position, bool value, GUIContent content) => value;
-        public static int Toolbar(Rect position, int selected, string[] texts) => selected;
-        public static int Toolbar(Rect position, int selected, string[] texts, GUIStyle style) => selected;
-        public static int SelectionGrid(Rect position, int selected, string[] texts, int xCount) => selected;
+        public static bool Toggle(Rect position, bool value, string text) => Pressed(text) ? !value : value;
+        public static bool Toggle(Rect position, bool value, string text, GUIStyle style) => Pressed(text) ? !value : value;
+        public static bool Toggle(Rect position, bool value, GUIContent content) => Pressed(content?.text) ? !value : value;
+        public static int Toolbar(Rect position, int selected, string[] texts) => PressedIndex(selected, texts);
+        public static int Toolbar(Rect position, int selected, string[] texts, GUIStyle style) => PressedIndex(selected, texts);
+        public static int SelectionGrid(Rect position, int selected, string[] texts, int xCount) => PressedIndex(selected, texts);
         public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue) => value;
         public static float VerticalSlider(Rect position, float value, float topValue, float bottomValue) => value;
         public static float HorizontalScrollbar(Rect position, float value, float size, float leftValue, float rightValue) => value;
@@ -254,24 +270,24 @@ namespace UnityEngine
         public static void Label(Texture image, params GUILayoutOption[] options) { }
         public static void Box(string text, params GUILayoutOption[] options) { }
         public static void Box(string text, GUIStyle style, params GUILayoutOption[] options) { }
-        public static bool Button(string text, params GUILayoutOption[] options) => false;
-        public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) => false;
-        public static bool Button(GUIContent content, params GUILayoutOption[] options) => false;
+        public static bool Button(string text, params GUILayoutOption[] options) => GUI.Pressed(text);
+        public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) => GUI.Pressed(text);
+        public static bool Button(GUIContent content, params GUILayoutOption[] options) => GUI.Pressed(content?.text);
         public static bool Button(Texture image, params GUILayoutOption[] options) => false;
-        public static bool RepeatButton(string text, params GUILayoutOption[] options) => false;
+        public static bool RepeatButton(string text, params GUILayoutOption[] options) => GUI.Pressed(text);
         public static string TextField(string text, params GUILayoutOption[] options) => text;
         public static string TextField(string text, int maxLength, params GUILayoutOption[] options) => text;
         public static string TextField(string text, GUIStyle style, params GUILayoutOption[] options) => text;
         public static string TextArea(string text, params GUILayoutOption[] options) => text;
         public static string TextArea(string text, GUIStyle style, params GUILayoutOption[] options) => text;
         public static string PasswordField(string password, char maskChar, params GUILayoutOption[] options) => password;
-        public static bool Toggle(bool value, string text, params GUILayoutOption[] options) => value;
-        public static bool Toggle(bool value, string text, GUIStyle style, params GUILayoutOption[] options) => value;
-        public static bool Toggle(bool value, GUIContent content, params GUILayoutOption[] options) => value;
-        public static int Toolbar(int selected, string[] texts, params GUILayoutOption[] options) => selected;
-        public static int Toolbar(int selected, string[] texts, GUIStyle style, params GUILayoutOption[] options) => selected;
-        public static int SelectionGrid(int selected, string[] texts, int xCount, params GUILayoutOption[] options) => selected;
-        public static int SelectionGrid(int selected, string[] texts, int xCount, GUIStyle style, params GUILayoutOption[] options) => selected;
+        public static bool Toggle(bool value, string text, params GUILayoutOption[] options) => GUI.Pressed(text) ? !value : value;
+        public static bool Toggle(bool value, string text, GUIStyle style, params GUILayoutOption[] options) => GUI.Pressed(text) ? !value : value;
+        public static bool Toggle(bool value, GUIContent content, params GUILayoutOption[] options) => GUI.Pressed(content?.text) ? !value : value;
+        public static int Toolbar(int selected, string[] texts, params GUILayoutOption[] options) => GUI.PressedIndex(selected, texts);
+        public static int Toolbar(int selected, string[] texts, GUIStyle style, params GUILayoutOption[] options) => GUI.PressedIndex(selected, texts);
+        public static int SelectionGrid(int selected, string[] texts, int xCount, params GUILayoutOption[] options) => GUI.PressedIndex(selected, texts);
+        public static int SelectionGrid(int selected, string[] texts, int xCount, GUIStyle style, params GUILayoutOption[] options) => GUI.PressedIndex(selected, texts);
         public static float HorizontalSlider(float value, float leftValue, float rightValue, params GUILayoutOption[] options) => value;
         public static float VerticalSlider(float value, float leftValue, float rightValue, params GUILayoutOption[] options) => value;
         public static void Space(float pixels) { }
