@@ -16,7 +16,7 @@ namespace Client.Tests.Media
 
         public static string Fresh(string name)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "media_tests", name);
+            string dir = Path.Combine(Path.GetTempPath(), "media_tests-" + System.Environment.ProcessId, name);
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
             Directory.CreateDirectory(dir);
             return dir;

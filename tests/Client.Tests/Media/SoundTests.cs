@@ -53,10 +53,10 @@ namespace Client.Tests.Media
 
             Bean<SoundPlayer>.Instance.Play2DSoundFile("bell", 0f, true, true);
             FramesUntil(() => source.volume < volume);
-            TimeMan.Update();
+            // TimeMan's frames of the test's own length: the effect's 0.2 s timer counts them.
+            World.FrameClock.Step(0.01f);
             Assert.Equal(volume * 0.5f, source.volume, 3);
-            Thread.Sleep(300);
-            TimeMan.Update();
+            World.FrameClock.Step(0.3f);
             Assert.Equal(volume, source.volume, 3);
 
             music.StopMusic();

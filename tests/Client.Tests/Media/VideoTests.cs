@@ -11,7 +11,7 @@ namespace Client.Tests.Media
         /// <summary>An MP4 holding only a movie header: timescale 1000, the given length in ms.</summary>
         static string WriteFilm(int milliseconds)
         {
-            string path = Path.Combine(Path.GetTempPath(), "media_test_film.mp4");
+            string path = Path.Combine(Path.GetTempPath(), "media_test_film-" + System.Environment.ProcessId + ".mp4");
             using (var w = new BinaryWriter(File.Create(path)))
             {
                 void U32(uint v) { w.Write(new[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v }); }

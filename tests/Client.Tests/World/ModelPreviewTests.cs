@@ -22,7 +22,7 @@ namespace Client.Tests.World
             while (!Directory.Exists(Path.Combine(dir, "data", "gameClient"))) dir = Path.GetDirectoryName(dir);
             Application.dataPath = Directory.CreateDirectory(Path.Combine(dir, "data", "bin")).FullName;
             Environment.CurrentDirectory = Application.dataPath;
-            string run = Path.Combine(Path.GetTempPath(), "world-preview");
+            string run = Path.Combine(Path.GetTempPath(), "world-preview-" + Environment.ProcessId);
             Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(run, "persistent")).FullName;
             Application.temporaryCachePath = Directory.CreateDirectory(Path.Combine(run, "cache")).FullName;
             AppConfig.path = new ConfPath();

@@ -104,7 +104,7 @@ namespace Client.Tests.World
             {
                 System.Threading.Thread.Sleep(10);
                 FrameLoop.RunFrame(0.01f);
-                TimeMan.Update();
+                FrameClock.Step(0.01f);
                 game.PlayerMan.Update();
                 game.NPCMan.Update();
                 game.DyObjectMan.Update();
@@ -273,7 +273,7 @@ namespace Client.Tests.World
             for (int i = 0; i < 100 && ep.GetPos().x < 13.9f; i++)
             {
                 System.Threading.Thread.Sleep(10);
-                TimeMan.Update();
+                FrameClock.Step(0.01f);
                 FrameLoop.RunFrame(0.01f);
             }
             Assert.InRange(ep.GetPos().x, 13.9f, 14f);
