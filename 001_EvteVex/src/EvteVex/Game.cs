@@ -1189,12 +1189,12 @@ namespace EvteVex
                     {
                         // Each transition effect that starts delays entry by 1 second. With both
                         // outgoing and incoming effects the delay is 2 seconds.
-                        if (Singleton<Game>.Instance.ImageEffect.SetChangeScenceImagEff((CHANGESCENCEEFF)curSceneCfg.enter_gfx))
+                        if (Singleton<Game>.Instance.ImageEffect != null && Singleton<Game>.Instance.ImageEffect.SetChangeScenceImagEff((CHANGESCENCEEFF)curSceneCfg.enter_gfx))
                         {
                             yield return new WaitForSeconds(1f);
                         }
                     }
-                    if (Singleton<Game>.Instance.ImageEffect.SetChangeScenceImagEff((CHANGESCENCEEFF)targetSceneCfg.enter_gfx))
+                    if (Singleton<Game>.Instance.ImageEffect != null && Singleton<Game>.Instance.ImageEffect.SetChangeScenceImagEff((CHANGESCENCEEFF)targetSceneCfg.enter_gfx))
                     {
                         yield return new WaitForSeconds(1f);
                     }

@@ -50,8 +50,13 @@ ConstConfig = {
     titles = {
         { 1, "title_novice" },
     },
-    -- RandomShowLoad: id, picture, level text.
+    -- RandomShowLoad: id, picture, level text, description.
     loadingTips = {
-        { 1, "loading_bg1", "1" },
+        { 1, "loading_bg1", "1", "Entering the world" },
+    },
+    -- InitSceneCfg rows, in its argument order: the town the roles enter (map resource
+    -- scene_town, no map files: open ground).
+    scenes = {
+        { 1, 0, 1, "scene_town", "", "", 50, "Town", "", "", "", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
     },
 }

@@ -47,6 +47,9 @@ function GameManager.InitDatasExcleDataToCS()
     for _, row in ipairs(ConstConfig.titles) do
         EvteVex.LuaDataUtil.InitTitle(row[1], row[2])
     end
+    for _, row in ipairs(ConstConfig.scenes) do
+        EvteVex.LuaDataUtil.InitSceneCfg(table.unpack(row))
+    end
 end
 
 function GameManager.BeginLoading(closeAll)
@@ -62,11 +65,28 @@ function GameManager.EndLoading()
     end
 end
 
--- A loading tip: id, picture name, level text.
+-- A loading tip: id, picture name, level text, description.
 function GameManager.RandomShowLoad(isBootUp)
     local tips = ConstConfig.loadingTips
     local tip = tips[math.random(#tips)]
-    return tip[1], tip[2], tip[3]
+    return tip[1], tip[2], tip[3], tip[4]
+end
+
+-- The world: the scene entered, no role-creation film (0) and no cutscene (-1).
+function GameManager.SetCurrentSceneId(obj, id)
+    GameManager.currentSceneId = id
+end
+
+function GameManager.GetIsNewPlayer()
+    return 0
+end
+
+function GameManager.PlayLoginCutscenes_CS()
+    return -1
+end
+
+function GameManager.IsEnterMapCutscenes_CS()
+    return -1
 end
 
 -- The login goes through the version check (no automatic entry into the game).

@@ -19,8 +19,90 @@ local function ids(handlers)
     return table.unpack(list)
 end
 
--- The role list (QueryPlayerListRsp) that the login asked for.
-Network.dlvMsg[201] = function(bytes) Network.roleList = bytes end
+-- The protobuf fields of a message body: fields[n] is a list of the values of field n
+-- (varints as integers, fixed32 as floats, length-delimited as strings).
+function Network.Decode(bytes)
+    local fields, pos = {}, 1
+    local function varint()
+        local v, shift, b = 0, 0
+        repeat
+            b = bytes:byte(pos)
+            pos = pos + 1
+            v = v | ((b & 0x7f) << shift)
+            shift = shift + 7
+        until b < 0x80
+        return v
+    end
+    while pos <= #bytes do
+        local key = varint()
+        local n, wire, v = key >> 3, key & 7
+        if wire == 0 then
+            v = varint()
+        elseif wire == 5 then
+            v = string.unpack("<f", bytes, pos)
+            pos = pos + 4
+        elseif wire == 1 then
+            v = string.unpack("<i8", bytes, pos)
+            pos = pos + 8
+        else
+            local len = varint()
+            v = bytes:sub(pos, pos + len - 1)
+            pos = pos + len
+        end
+        fields[n] = fields[n] or {}
+        table.insert(fields[n], v)
+    end
+    return fields
+end
+
+-- A body of varint fields: Network.Encode(1, v1, 2, v2, ...).
+function Network.Encode(...)
+    local out, args = {}, { ... }
+    local function varint(v)
+        repeat
+            local b = v & 0x7f
+            v = v >> 7
+            out[#out + 1] = string.char(v ~= 0 and (b | 0x80) or b)
+        until v == 0
+    end
+    for i = 1, #args, 2 do
+        varint(args[i] << 3)
+        varint(args[i + 1])
+    end
+    return table.concat(out)
+end
+
+local function field(f, n, default) return f[n] and f[n][1] or default end
+
+-- The role list (QueryPlayerListRsp {retcode=3, roles=4 {roleid=1, name=2, occupation=3,
+-- gender=4, level=5}}) that the login asked for: the first role is selected (230).
+Network.dlvMsg[201] = function(bytes)
+    Network.roleList = bytes
+    local roles = Network.Decode(bytes)[4]
+    if roles == nil then return end
+    local role = Network.Decode(roles[1])
+    UIManager.selectRoleId = field(role, 1)
+    UIManager.selectRoleName = field(role, 2, "")
+    UIManager.selectRoleProf = field(role, 3, 0)
+    EvteVex.NetManager.SendDLMsg(230, Network.Encode(1, UIManager.selectRoleId))
+end
+
+-- The role is selected (231 {retcode=3, roleid=4}): the game starts in the town; once its scene
+-- is in, C# asks Lua to enter the game (UIManager.LoginExternalCall 2).
+Network.dlvMsg[231] = function(bytes)
+    if field(Network.Decode(bytes), 3, 0) == 0 then
+        EvteVex.LuaUtil.Game_StartGame(1, 0, 0, 0)
+    end
+end
+
+-- SelfShow (game-server command 10): the host player, with the arguments of
+-- GNetDataFromLua.OnCmdSelfShowInfo as fields 2..25; the server's data for it is all there.
+Network.gsCmd[10] = function(bytes)
+    local f, args = Network.Decode(bytes), {}
+    for n = 2, 25 do args[n - 1] = field(f, n, 0) end
+    GNET.GNetDataFromLua.OnCmdSelfShowInfo(table.unpack(args, 1, 24))
+    EvteVex.LuaUtil.OnAllInitDataReady()
+end
 
 function GetGsMsg() return ids(Network.gsCmd) end
 function getDlvMsg() return ids(Network.dlvMsg) end

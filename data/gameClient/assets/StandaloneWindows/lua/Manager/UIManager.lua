@@ -48,12 +48,17 @@ function UIManager.GetSelectRoleProf()
     return UIManager.selectRoleProf or 0
 end
 
+function UIManager.GetSelectRoleName()
+    return UIManager.selectRoleName or ""
+end
+
 function UIManager.CloseAllDialog()
     UIManager.dialogs = {}
 end
 
 -- The login's steps that C# reports (GNET.LoginAction): 0 the account is accepted (its name and
--- password are kept for this server), 1 online: the role list is asked for.
+-- password are kept for this server), 1 online: the role list is asked for, 2 the world's scene
+-- is in: the selected role enters the game (402).
 function UIManager.LoginExternalCall(action)
     UIManager.loginAction = action
     if action == 0 then
@@ -61,6 +66,8 @@ function UIManager.LoginExternalCall(action)
         EvteVex.ServerSettingManager.SetLastServer(EvteVex.ServerSettingManager.GetCurrentServer().mID)
     elseif action == 1 then
         EvteVex.NetManager.SendDLMsg(200, "")
+    elseif action == 2 then
+        EvteVex.NetManager.SendDLMsg(402, Network.Encode(1, UIManager.selectRoleId))
     end
 end
 
