@@ -54,6 +54,10 @@ ConstConfig = {
     loadingTips = {
         { 1, "loading_bg1", "1", "Entering the world" },
     },
+    -- InitPeopleUpgradePropertiesTable rows: profession, model radius, attack skill, speed.
+    professions = {
+        { 1, 0.5, 1001, 5.0 },
+    },
     -- InitSceneCfg rows, in its argument order: the town the roles enter (map resource
     -- scene_town, no map files: open ground).
     scenes = {

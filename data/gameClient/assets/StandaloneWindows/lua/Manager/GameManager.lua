@@ -47,6 +47,9 @@ function GameManager.InitDatasExcleDataToCS()
     for _, row in ipairs(ConstConfig.titles) do
         EvteVex.LuaDataUtil.InitTitle(row[1], row[2])
     end
+    for _, row in ipairs(ConstConfig.professions) do
+        EvteVex.LuaDataUtil.InitPeopleUpgradePropertiesTable(table.unpack(row))
+    end
     for _, row in ipairs(ConstConfig.scenes) do
         EvteVex.LuaDataUtil.InitSceneCfg(table.unpack(row))
     end
@@ -87,6 +90,11 @@ end
 
 function GameManager.IsEnterMapCutscenes_CS()
     return -1
+end
+
+-- The host's idle stand check: min level, max level, stand time (0: none).
+function GameManager.Stand10SDataInfo_CS()
+    return 0, 0, 0
 end
 
 -- The login goes through the version check (no automatic entry into the game).
