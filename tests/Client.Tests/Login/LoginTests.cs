@@ -25,7 +25,7 @@ namespace Client.Tests.Login
         }
 
         [Fact]
-        public void TheDialogsNameAndPasswordLogInAndAskForTheRoles_AWrongPasswordShowsItsMessage()
+        public void TheDialogsNameAndPasswordLogIn_TheFirstRoleEntersTheWorld_AWrongPasswordShowsItsMessage()
         {
             using (var env = new ResourceEnv())
             using (var server = new Server(new ServerSettings { User = "alice", Password = "secret" }))
@@ -57,6 +57,15 @@ namespace Client.Tests.Login
                     Assert.Equal(1001, Bean<GameSession>.Instance.UserID);
                     Assert.Contains("recv 200", server.Log);
                     Assert.Equal(new[] { "alice", "secret" }, LoginUtil.GetSavedCurrentUserNamePassword());
+
+                    // Lua selects the first role (230/231), the game loads the town and enters it
+                    // (402); the server's self-show makes the host player in the main state's world.
+                    Assert.True(Frames(() => Game.Instance.GetHostPlayer() != null && Game.Instance.GameState == GAME_STATE.INGAME));
+                    Assert.Equal(APP_STATE.MAIN, Bean<AppMananger>.Instance.StateMachine.StateType);
+                    Assert.Equal(10001UL, Game.Instance.GetHostPlayer().CID);
+                    Assert.Equal(1, Bean<DFSceneManager>.Instance.CurrentSceneId);
+                    Assert.Contains("recv 230", server.Log);
+                    Assert.Contains("recv 402", server.Log);
                 }
                 finally
                 {
