@@ -1111,12 +1111,12 @@ namespace EvteVex
 						yield return null;
 					}
 					
-					// Loops while the Lua preload reports NONE or FINISHED, and leaves on any
-					// other state.
+					// Waits while the Lua preload is LOADING; NONE (nothing to preload) or
+					// FINISHED moves on.
 					while (true)
 					{
 						int state = (int)Bean<LuaScriptMgr>.Instance.CallLuaFunction_numRet("UIManager.PreloadFinished", true);
-						if (state != (int)PreloadState.NONE && state != (int)PreloadState.FINISHED)
+						if (state == (int)PreloadState.NONE || state == (int)PreloadState.FINISHED)
 							break;
 						
 						yield return null;

@@ -36,9 +36,9 @@ function UIManager.GetDlgLoadState(obj, name)
     return dlg.state
 end
 
--- 1 when the dialogs' preloading is done: nothing is preloaded ahead.
+-- C#'s PreloadState: 2 (FINISHED), the dialogs' preloading is done: nothing is preloaded ahead.
 function UIManager.PreloadFinished()
-    return 1
+    return 2
 end
 
 -- The profession of the role chosen on role select (0 before a choice).
