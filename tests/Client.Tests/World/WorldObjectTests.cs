@@ -9,8 +9,9 @@ using Xunit;
 namespace Client.Tests.World
 {
     /// <summary>
-    /// World objects the server and Lua make (an instance gate, a battle flag, a guide marker),
-    /// in the control part's host world, whose game-server stand-in logs each command sent.
+    /// World objects the server and Lua make (an instance gate, a battle flag, a guide marker) and
+    /// a jump to another scene, in the control part's host world, whose game-server stand-in logs
+    /// each command sent.
     /// </summary>
     public class WorldObjectTests : IDisposable
     {
@@ -70,6 +71,36 @@ namespace Client.Tests.World
             Assert.IsType<DyObjGuideMove>(world.Game.DyObjectMan.GetDynamicObject(3377699721528072));
             world.Tick(3);
             Assert.Equal(1.0, Bean<LuaScriptMgr>.Instance.lua.DoString("return arrived")[0]);
+        }
+
+        [Fact]
+        public void TransmitToAnotherScene_LoadsThatScenesBundle()
+        {
+            // Scene 2's level "hills": a bundle file (its content is art, so any will do) and its row.
+            string bundle = System.IO.Path.Combine(AppConfig.path.GetDataFile(""), "..", "StandaloneWindows", "scene", "hills.unity3d");
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(bundle));
+            System.IO.File.WriteAllText(bundle, "scene bundle");
+            try
+            {
+                Client.Tests.Media.Folders.StartLoaders();
+                Bean<SDKMan>.Instance.Init();
+                Bean<LuaScriptMgr>.Instance.lua.DoString(@"function GameManager.RandomShowLoad() return 1, '', '', '' end
+                    function UIManager.GetDlgLoadState() return 3 end function UIManager.GetSelectRoleProf() return 0 end");
+                DataContainer.Instance.InitSceneCfg(2, 0, 1, "hills", "", "", 100, "hills", "", "", "", "", 1, 0, 0, 0, 0, 30, 0, 20f);
+                var msg = new NetMessage();
+                msg.Set(433, 27, 0, new proto.S2CPROTO.SelfTransmitPos { mapid = 2, pos = new proto.S2CPROTO.S2CVector3 { x = 4, y = 0, z = 4 } }, null);
+                ProtocolHandle.Process2Lua(msg);
+                for (int i = 0; i < 300 && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "hills"; i++) world.Tick(1);
+                Assert.Equal(2, Bean<DFSceneManager>.Instance.CurrentSceneId);
+                Assert.Equal("hills", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+                // The host is put where the server said, in the new world.
+                for (int i = 0; i < 100 && world.Game.GetHostPlayer().GetPos().x < 3.9f; i++) world.Tick(1);
+                Assert.Equal(4f, world.Game.GetHostPlayer().GetPos().z, 1);
+            }
+            finally
+            {
+                System.IO.File.Delete(bundle);
+            }
         }
     }
 }
