@@ -63,6 +63,19 @@ namespace Client.Tests.World
         }
 
         [Fact]
+        public void Mine_WithAHiddenName_ShowsItOnlyWhileLuaMarksItCapturable()
+        {
+            const ulong mineId = (12UL << 48) | 8;
+            DataContainer.Instance.InitMine(3, 1000, "herb", 0, 0, 0, 1, 0);
+            DataContainer.Instance.InitMineDropModel(3, "herb", "", "", "", "");
+            GNetDataFromLua.OnCmdMatterShowInfo(mineId, 3, 3f, 0f, 3f, 0, (byte)DYOBJ_TYPE.MINE, 0, 0, 0);
+            var mine = Assert.IsType<DyObjMine>(world.Game.DyObjectMan.GetDynamicObject(mineId));
+            Assert.False(mine.IsDyObjHeaderVisiable());
+            Bean<LuaScriptMgr>.Instance.lua.DoString("EvteVex.LuaUtil.SetDyObjectGatherState(" + mineId + ", " + (int)DYOBJ_GATHERSTATE.GatherState_CanCapture + ")");
+            Assert.True(mine.IsDyObjHeaderVisiable());
+        }
+
+        [Fact]
         public void GuideMarker_FromLua_TellsLuaOnceWhenTheHostStepsOnIt()
         {
             Bean<LuaScriptMgr>.Instance.lua.DoString(@"arrived = 0
