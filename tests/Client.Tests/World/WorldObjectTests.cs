@@ -31,6 +31,15 @@ namespace Client.Tests.World
             Client.Tests.UI.UIRun.Stop();
         }
 
+        /// <summary>A mine template (its name hidden unless capturable) and a matter of it entering, as the server tells it.</summary>
+        DynamicObject EnterMine(ulong id, int templ, DYOBJ_TYPE type, string model0, string model1)
+        {
+            DataContainer.Instance.InitMine(templ, 1000, "mine", 0, 0, 0, 1, 0);
+            DataContainer.Instance.InitMineDropModel(templ, model0, model1, "", "", "");
+            GNetDataFromLua.OnCmdMatterShowInfo(id, templ, 3f, 0f, 3f, 0, (byte)type, 0, 0, 0);
+            return world.Game.DyObjectMan.GetDynamicObject(id);
+        }
+
         [Fact]
         public void InstGate_AppearsByServerNotice_AndConfirmingItsMessageBoxSendsTheEnter()
         {
@@ -50,10 +59,7 @@ namespace Client.Tests.World
         public void BattleFlag_TakenByTheHostsCampByServerCommand_IsNoLongerAnEnemyFlag()
         {
             const ulong flagId = (12UL << 48) | 7;
-            DataContainer.Instance.InitMine(2, 1000, "flag", 0, 0, 0, 1, 0);
-            DataContainer.Instance.InitMineDropModel(2, "flag_red", "flag_blue", "", "", "");
-            GNetDataFromLua.OnCmdMatterShowInfo(flagId, 2, 3f, 0f, 3f, 0, (byte)DYOBJ_TYPE.BATTLE_FLAG, 0, 0, 0);
-            var flag = Assert.IsType<DyObjBattleFlag>(world.Game.DyObjectMan.GetDynamicObject(flagId));
+            var flag = Assert.IsType<DyObjBattleFlag>(EnterMine(flagId, 2, DYOBJ_TYPE.BATTLE_FLAG, "flag_red", "flag_blue"));
             Assert.True(flag.CheckMineCamp());
 
             GNetDataFromLua.OnCmdBattleFlagChangeCampForAroundLua((long)flagId, 0, (int)HostWorld.HOST_CAMP);
@@ -66,10 +72,7 @@ namespace Client.Tests.World
         public void Mine_WithAHiddenName_ShowsItOnlyWhileLuaMarksItCapturable()
         {
             const ulong mineId = (12UL << 48) | 8;
-            DataContainer.Instance.InitMine(3, 1000, "herb", 0, 0, 0, 1, 0);
-            DataContainer.Instance.InitMineDropModel(3, "herb", "", "", "", "");
-            GNetDataFromLua.OnCmdMatterShowInfo(mineId, 3, 3f, 0f, 3f, 0, (byte)DYOBJ_TYPE.MINE, 0, 0, 0);
-            var mine = Assert.IsType<DyObjMine>(world.Game.DyObjectMan.GetDynamicObject(mineId));
+            var mine = Assert.IsType<DyObjMine>(EnterMine(mineId, 3, DYOBJ_TYPE.MINE, "herb", ""));
             Assert.False(mine.IsDyObjHeaderVisiable());
             Bean<LuaScriptMgr>.Instance.lua.DoString("EvteVex.LuaUtil.SetDyObjectGatherState(" + mineId + ", " + (int)DYOBJ_GATHERSTATE.GatherState_CanCapture + ")");
             Assert.True(mine.IsDyObjHeaderVisiable());
