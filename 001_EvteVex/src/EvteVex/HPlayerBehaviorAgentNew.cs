@@ -690,13 +690,14 @@ namespace EvteVex
         [MethodMetaInfo()]
         public EBTStatus SequenceRun()
         {
-            // An interrupted current action counts as a broken sequence, so the rest of the queue
-            // is cancelled before anything new is taken.
-            if (mSequenceCurrentAction == null || mSequenceCurrentAction.IsInterrupt())
+            // An interrupted action is cancelled and dropped, and so is each queued one that its
+            // request's interruption stopped too; the first action still wanted is taken. A new
+            // request queues its actions before it interrupts the one running.
+            while (mSequenceCurrentAction == null || mSequenceCurrentAction.IsInterrupt())
             {
                 if (mSequenceCurrentAction != null)
                 {
-                    ClearSequenceActions();
+                    mSequenceCurrentAction.Cancel();
                 }
 
                 mSequenceCurrentAction = null;

@@ -142,21 +142,17 @@ namespace Client.Tests.Control
                 Assert.NotNull(world.EnterMatter(drop, DYOBJ_TYPE.DROP_ITEM, new Vector3(0f, 0f, 6f)));
                 world.Host.TryMoveTo(1, new Vector3(0f, 0f, 5f));
                 world.TickUntilSent(C2SID.ID_SELFTRYPICKUPMATTER, 100);
-            }
-            using (HostWorld world = new HostWorld())
-            {
+
                 ulong mine = Global.TYPE_MATTER | 2;
                 Assert.NotNull(world.EnterMatter(mine, DYOBJ_TYPE.MINE, new Vector3(6f, 0f, 6f)));
                 // The game's scripts tell whether the host may gather it.
                 LuaUtil.SetDyObjectGatherState(mine, (int)DYOBJ_GATHERSTATE.GatherState_CanCapture);
                 world.Tick(1);
-                // What a click on the mine hands the tree.
+                // What a click on the mine hands the tree, while the walk to the drop still runs.
                 world.Host.BehaviorAgent.mClientGatherId = mine;
                 world.Host.BehaviorAgent.mClientGather = true;
                 world.TickUntilSent(C2SID.ID_DOCOLLECT, 100);
-            }
-            using (HostWorld world = new HostWorld())
-            {
+
                 ulong smith = Global.TYPE_NPC | 3;
                 Assert.NotNull(world.EnterNpc(smith, 2, new Vector3(6f, 0f, 0f)));
                 world.Tick(1);
@@ -279,9 +275,13 @@ namespace Client.Tests.Control
                 Assert.True(host.IsDead());
                 Assert.False(world.JoystickMoves());
 
+                // Revived in place: alive, but held while the revive plays, until the server ends it.
                 host.Revive(1);
                 world.Tick(2);
                 Assert.False(host.IsDead());
+                Assert.False(world.JoystickMoves());
+                host.Revive(2);
+                world.Tick(2);
                 Assert.True(world.JoystickMoves());
 
                 // Knocked down towards a point: the host is carried there and cannot walk.
