@@ -110,12 +110,10 @@ namespace Client.Tests.Control
                 NPC target = world.EnterNpc(wolf, 1, new Vector3(0f, 0f, 8f));
                 world.Host.SkillMan.LearnSkill(HostWorld.SKILL_ID, 1);
                 world.Tick(1);
-                // What the shortcut hands the tree: the skill, its section and the target.
+                // The wolf selected, the skill on shortcut 1 is pressed.
+                world.Host.SelTargetID = wolf;
+                Assert.Equal(0, world.Host.ApplyShortCut(SHORT_CUT_TYPE.SKILL1));
                 HPlayerBehaviorAgentNew agent = world.Host.BehaviorAgent;
-                agent.mClientCastSkillId = HostWorld.SKILL_ID;
-                agent.mClientCastSkillSegment = 0;
-                agent.mClientCastSkillTargetId = wolf;
-                agent.mClientCastSkill = true;
                 world.TickUntilSent(C2SID.ID_DOSKILL, 100);
                 // It was sent once the target was within the skill's range (3 m).
                 Assert.True(Vector3.Distance(Flat(world.Host.GetPos()), Flat(target.GetPos())) < 4f);

@@ -33,6 +33,7 @@ namespace Client.Tests.Control
                 local s = DFSkill.SkillSection.New()
                 s:SetTimeType(2)
                 s:IsRequireInput(true)
+                s:SetTarget(0)
                 t:SetSectionArr(0, s)
             end
             SkillManager = {}
