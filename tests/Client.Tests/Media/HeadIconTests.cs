@@ -36,6 +36,8 @@ namespace Client.Tests.Media
                     " function GameManager.GetHeadIconDownloadAddress() return '" + server.DownloadAddress + "' end" +
                     " function GameManager.GetHeadIconUploadAddress() return '" + server.UploadAddress + "' end" +
                     " function GameManager.GetHeadIconDeleteAddress() return '" + server.DeleteAddress + "' end");
+                // The manager reads the addresses once, when it is made: a fresh one for this Lua.
+                typeof(PlayerHeadIconMan).GetField("pInst", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
 
                 UITexture widget = new GameObject("head").AddComponent<UITexture>();
                 PlayerHeadIconMan.Instance.RequestUIDisplay(widget, 42);
