@@ -1,5 +1,8 @@
 -- The constant tables and the few data rows that GameManager hands to C# (LuaDataUtil).
 ConstConfig = {
+    -- InitDataVersion: the template, data and extra versions of these tables (the game server
+    -- names the ones it was built with in 810 NotifyServerConfig).
+    version = { "1", "1", "1" },
     -- InitConstConfig, in its argument order.
     const = {
         5,      -- maxLagDist
@@ -47,8 +50,17 @@ ConstConfig = {
     titles = {
         { 1, "title_novice" },
     },
-    -- RandomShowLoad: id, picture, level text.
+    -- RandomShowLoad: id, picture, level text, description.
     loadingTips = {
-        { 1, "loading_bg1", "1" },
+        { 1, "loading_bg1", "1", "Entering the world" },
+    },
+    -- InitPeopleUpgradePropertiesTable rows: profession, model radius, attack skill, speed.
+    professions = {
+        { 1, 0.5, 1001, 5.0 },
+    },
+    -- InitSceneCfg rows, in its argument order: the town the roles enter (map resource
+    -- scene_town, no map files: open ground).
+    scenes = {
+        { 1, 0, 1, "scene_town", "", "", 50, "Town", "", "", "", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
     },
 }
