@@ -106,11 +106,11 @@ namespace Client.Tests.Start
             ulong every30 = TimeMan.StartTimer(30, id => fired.Add(id));
             ulong removed = TimeMan.StartTimer(30, id => fired.Add(id));
             Assert.True(TimeMan.RemoveTimer(removed));
-            TimeMan.Update();
+            // Frames of 10 ms, 60 ms and 10 ms, whatever the machine's clock does meanwhile.
+            World.FrameClock.Step(0.01f);
             Assert.Empty(fired);
-            System.Threading.Thread.Sleep(60);
-            TimeMan.Update();
-            TimeMan.Update();
+            World.FrameClock.Step(0.06f);
+            World.FrameClock.Step(0.01f);
             Assert.Equal(new[] { every30 }, fired);
 
             int server = (int)(TimeMan.LocalMachineTick / 1000) + 3600;
