@@ -122,8 +122,8 @@ namespace Client.Tests.Control
 
         /// <summary>
         /// Runs frames of dt seconds: the engine's, then the session's and the world's as Game.Update
-        /// runs them (the host player with its tree, the NPCs, the matters). TimeMan reads the machine
-        /// clock, so each frame also lasts dt.
+        /// runs them (the host player with its tree, the NPCs, the matters). TimeMan steps by dt, however
+        /// long a loaded machine takes; the frame also lasts dt, for the session's IO thread.
         /// </summary>
         public void Tick(int frames, float dt = 0.02f)
         {
@@ -131,7 +131,7 @@ namespace Client.Tests.Control
             {
                 Thread.Sleep((int)(dt * 1000));
                 FrameLoop.RunFrame(dt);
-                TimeMan.Update();
+                World.FrameClock.Step(dt);
                 Bean<GameSession>.Instance.Update();
                 Host.Update(TimeMan.DeltaTime);
                 Game.NPCMan.Update();
