@@ -43,9 +43,11 @@ namespace HeadIconServer
                 HttpListenerContext ctx;
                 try { ctx = mListener.GetContext(); }
                 catch (Exception) { return; }
+                // A client that went away, or a server stopped mid-answer, ends this answer only:
+                // nothing may escape the serving thread.
                 try { Handle(ctx); }
-                catch (Exception) { ctx.Response.StatusCode = 500; }
-                finally { ctx.Response.Close(); }
+                catch (Exception) { try { ctx.Response.StatusCode = 500; } catch (Exception) { } }
+                finally { try { ctx.Response.Close(); } catch (Exception) { } }
             }
         }
 
