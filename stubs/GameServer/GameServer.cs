@@ -259,7 +259,7 @@ namespace GameServer
                         return;
                     case 402:
                         server.Write("recv 402");
-                        Pb show = new Pb().Varint(2, set.RoleId).Float(3, 0).Float(4, 0).Float(5, 0).Varint(7, 0).Varint(8, 1).Varint(10, 1);
+                        Pb show = new Pb().Varint(2, set.RoleId).Float(3, 0).Float(4, 0).Float(5, 0).Varint(7, 0).Varint(8, 1).Varint(10, 1).Varint(12, 1).Varint(13, 2);
                         SendGSCmd(10, show.ToArray());
                         Send(272, Serialize(new proto.PlayerConfDataNtf { cid = (int)set.RoleId }));
                         return;

@@ -18,67 +18,32 @@ namespace Client.Tests.Login
     {
         static LuaScriptMgr Lua => Bean<LuaScriptMgr>.Instance;
 
-        static bool Frames(Func<bool> done)
-        {
-            ResourceEnv.Frames(done, 600);
-            return done();
-        }
-
         [Fact]
         public void TheDialogsNameAndPasswordLogIn_TheFirstRoleEntersTheWorld_AWrongPasswordShowsItsMessage()
         {
-            using (var env = new ResourceEnv())
-            using (var server = new Server(new ServerSettings { User = "alice", Password = "secret" }))
+            using (var start = new StartWorld(new ServerSettings { User = "alice", Password = "secret" }, false))
             {
-                server.Start();
-                string list = Path.Combine(env.Packaged, "locale/EN/serverlist.xml");
-                File.WriteAllText(list, File.ReadAllText(list).Replace("ports=\"29000\"", "ports=\"" + server.Port + "\""));
-                Action<UnityEngine.SceneManagement.Scene, UnityEngine.SceneManagement.LoadSceneMode> bootScene = (scene, mode) =>
-                {
-                    if (scene.name == "BootUp") BootUpdateTests.BootSceneObjects(env);
-                };
-                UnityEngine.SceneManagement.SceneManager.sceneLoaded += bootScene;
-                try
-                {
-                    new GameObject("App").AddComponent<GardaTra.App>();
-                    Assert.True(Frames(() => Lua.lua != null && Lua.lua["ui_login.account"] != null));
-                    GameObject dialog = (GameObject)Lua.CallLuaFunction("UIManager.ShowDialog", null, "ui_login", true)[0];
-                    GameObject button = Util.FindChild(dialog, "Btn_Login");
+                Server server = start.Server;
+                start.LogIn("alice", "wrong");
+                Assert.True(start.Frames(() => Util.FindChild(start.LoginDialog, "Label_Tip").GetComponent<UILabel>().text == "Wrong password."));
+                Assert.Null(Lua.lua["UIManager.loginAction"]);
 
-                    Type(dialog, "alice", "wrong");
-                    UICamera.Notify(button, "OnClick", null);
-                    Assert.True(Frames(() => Util.FindChild(dialog, "Label_Tip").GetComponent<UILabel>().text == "Wrong password."));
-                    Assert.Null(Lua.lua["UIManager.loginAction"]);
+                start.LogIn("alice", "secret");
+                Assert.True(start.Frames(() => Lua.lua["Network.roleList"] != null));
+                Assert.Equal(1.0, Lua.lua["UIManager.loginAction"]);
+                Assert.Equal(1001, Bean<GameSession>.Instance.UserID);
+                Assert.Contains("recv 200", server.Log);
+                Assert.Equal(new[] { "alice", "secret" }, LoginUtil.GetSavedCurrentUserNamePassword());
 
-                    Type(dialog, "alice", "secret");
-                    UICamera.Notify(button, "OnClick", null);
-                    Assert.True(Frames(() => Lua.lua["Network.roleList"] != null));
-                    Assert.Equal(1.0, Lua.lua["UIManager.loginAction"]);
-                    Assert.Equal(1001, Bean<GameSession>.Instance.UserID);
-                    Assert.Contains("recv 200", server.Log);
-                    Assert.Equal(new[] { "alice", "secret" }, LoginUtil.GetSavedCurrentUserNamePassword());
-
-                    // Lua selects the first role (230/231), the game loads the town and enters it
-                    // (402); the server's self-show makes the host player in the main state's world.
-                    Assert.True(Frames(() => Game.Instance.GetHostPlayer() != null && Game.Instance.GameState == GAME_STATE.INGAME));
-                    Assert.Equal(APP_STATE.MAIN, Bean<AppMananger>.Instance.StateMachine.StateType);
-                    Assert.Equal(10001UL, Game.Instance.GetHostPlayer().CID);
-                    Assert.Equal(1, Bean<DFSceneManager>.Instance.CurrentSceneId);
-                    Assert.Contains("recv 230", server.Log);
-                    Assert.Contains("recv 402", server.Log);
-                }
-                finally
-                {
-                    UnityEngine.SceneManagement.SceneManager.sceneLoaded -= bootScene;
-                    FrameLoop.Quit();
-                }
+                // Lua selects the first role (230/231), the game loads the town and enters it
+                // (402); the server's self-show makes the host player in the main state's world.
+                Assert.True(start.Frames(() => start.Host != null && Game.Instance.GameState == GAME_STATE.INGAME));
+                Assert.Equal(APP_STATE.MAIN, Bean<AppMananger>.Instance.StateMachine.StateType);
+                Assert.Equal(10001UL, start.Host.CID);
+                Assert.Equal(1, Bean<DFSceneManager>.Instance.CurrentSceneId);
+                Assert.Contains("recv 230", server.Log);
+                Assert.Contains("recv 402", server.Log);
             }
-        }
-
-        static void Type(GameObject dialog, string name, string password)
-        {
-            Util.FindChild(dialog, "Input_Account").GetComponent<UIInput>().value = name;
-            Util.FindChild(dialog, "Input_Password").GetComponent<UIInput>().value = password;
         }
     }
 }

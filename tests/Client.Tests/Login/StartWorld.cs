@@ -1,0 +1,88 @@
+using System;
+using System.IO;
+using System.Threading;
+using Client.Tests.Resources;
+using EvteVex;
+using GameServer;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Client.Tests.Login
+{
+    /// <summary>
+    /// The program from its start, as a user runs it: the App booted from a copy of data/ (Resources'
+    /// ResourceEnv and the boot scene's loading screen), the game-server stand-in on a free port that
+    /// the copy's server list names, and, unless asked not to, the user's name and password typed
+    /// into the Lua login dialog and its button clicked, until the host player is in the world.
+    /// One per test class (IClassFixture) will do.
+    /// </summary>
+    public sealed class StartWorld : IDisposable
+    {
+        internal readonly ResourceEnv Env;
+        public readonly Server Server;
+        readonly Action<Scene, LoadSceneMode> mBootScene;
+
+        public StartWorld() : this(new ServerSettings { User = "alice", Password = "secret" }, true) { }
+
+        public StartWorld(ServerSettings settings, bool login)
+        {
+            Env = new ResourceEnv();
+            Server = new Server(settings);
+            Server.Start();
+            string list = Path.Combine(Env.Packaged, "locale/EN/serverlist.xml");
+            File.WriteAllText(list, File.ReadAllText(list).Replace("ports=\"29000\"", "ports=\"" + Server.Port + "\""));
+            mBootScene = (scene, mode) => { if (scene.name == "BootUp") BootUpdateTests.BootSceneObjects(Env); };
+            SceneManager.sceneLoaded += mBootScene;
+            new GameObject("App").AddComponent<GardaTra.App>();
+            Assert.True(Frames(() => LoginButton() != null && LoginButton().activeInHierarchy), "no login dialog");
+            if (login)
+            {
+                LogIn(settings.User, settings.Password);
+                Assert.True(Frames(() => Host != null && Game.Instance.GameState == GAME_STATE.INGAME), "not in the world");
+            }
+        }
+
+        public static LuaScriptMgr Lua => Bean<LuaScriptMgr>.Instance;
+        public Game Game => Game.Instance;
+        public HostPlayer Host => Game.Instance == null ? null : Game.Instance.GetHostPlayer();
+        public GameObject LoginDialog => GameObject.Find("ui_login");
+        GameObject LoginButton() => Util.FindChild(LoginDialog, "Btn_Login");
+
+        /// <summary>The user's part: the name and password typed into the login dialog, its button clicked.</summary>
+        public void LogIn(string name, string password)
+        {
+            Util.FindChild(LoginDialog, "Input_Account").GetComponent<UIInput>().value = name;
+            Util.FindChild(LoginDialog, "Input_Password").GetComponent<UIInput>().value = password;
+            UICamera.Notify(LoginButton(), "OnClick", null);
+        }
+
+        /// <summary>Runs frames of dt seconds, each lasting dt, as the host does.</summary>
+        public void Tick(int frames, float dt = 0.02f)
+        {
+            for (int i = 0; i < frames; ++i)
+            {
+                Thread.Sleep((int)(dt * 1000));
+                FrameLoop.RunFrame(dt);
+            }
+        }
+
+        /// <summary>Runs frames until done or max frames; tells whether it is done.</summary>
+        public bool Frames(Func<bool> done, int max = 600)
+        {
+            for (int i = 0; i < max && !done(); ++i)
+            {
+                Tick(1);
+            }
+            return done();
+        }
+
+        public void Dispose()
+        {
+            SceneManager.sceneLoaded -= mBootScene;
+            FrameLoop.Quit();
+            Server.Dispose();
+            Env.Dispose();
+        }
+    }
+}
