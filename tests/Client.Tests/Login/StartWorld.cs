@@ -25,9 +25,15 @@ namespace Client.Tests.Login
 
         public StartWorld() : this(new ServerSettings { User = "alice", Password = "secret" }, true) { }
 
-        public StartWorld(ServerSettings settings, bool login)
+        internal StartWorld(ServerSettings settings, bool login)
         {
             Env = new ResourceEnv();
+            // A new process has no server list and no current server yet (the last one used is in the settings), and
+            // the loading workers of the last run died with its engine.
+            ServerSettingManager.ClearServerList();
+            Static(typeof(ServerSettingManager), "mCurrentServerData").SetValue(null, new ServerData());
+            ((System.Collections.IList)Static(typeof(LoadingCoroutine), "mWorkingCoroutineLst").GetValue(null)).Clear();
+            Static(typeof(LoadingCoroutine), "mCoroutineQueue").FieldType.GetMethod("Clear").Invoke(Static(typeof(LoadingCoroutine), "mCoroutineQueue").GetValue(null), null);
             Server = new Server(settings);
             Server.Start();
             string list = Path.Combine(Env.Packaged, "locale/EN/serverlist.xml");
@@ -42,6 +48,9 @@ namespace Client.Tests.Login
                 Assert.True(Frames(() => Host != null && Game.Instance.GameState == GAME_STATE.INGAME), "not in the world");
             }
         }
+
+        static System.Reflection.FieldInfo Static(Type type, string name) =>
+            type.GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
 
         public static LuaScriptMgr Lua => Bean<LuaScriptMgr>.Instance;
         public Game Game => Game.Instance;
@@ -80,7 +89,12 @@ namespace Client.Tests.Login
         public void Dispose()
         {
             SceneManager.sceneLoaded -= mBootScene;
-            FrameLoop.Quit();
+            // The link is closed on the IO thread; the next start waits for none to be left.
+            Bean<GameSession>.Instance.Close();
+            for (int i = 0; i < 200 && GNET.GLinkClient.GetInstance().GetSession() != null; ++i)
+            {
+                Thread.Sleep(10);
+            }
             Server.Dispose();
             Env.Dispose();
         }
