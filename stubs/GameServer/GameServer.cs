@@ -46,6 +46,8 @@ namespace GameServer
         public int ZeusId = 1;
         public long RoleId = 10001;
         public string RoleName = "tester";
+        /// <summary>How long the answer to a login (811) is held, as a busy server's is.</summary>
+        public int LoginDelayMs;
     }
 
     public sealed class Server : IDisposable
@@ -242,6 +244,7 @@ namespace GameServer
                         return;
                     case 811:
                         server.Write("recv 811");
+                        Thread.Sleep(set.LoginDelayMs);
                         Login(Serializer.Deserialize<proto.TryUserLoginReq>(new MemoryStream(body)));
                         return;
                     case 5:

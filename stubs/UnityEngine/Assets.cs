@@ -68,8 +68,43 @@ namespace UnityEngine
         public bool Resize(int w, int h) { width = w; height = h; m_pixels = new Color[w * h]; return true; }
         public bool Resize(int w, int h, TextureFormat f, bool hasMipMap) { format = f; return Resize(w, h); }
         public void Compress(bool highQuality) { }
-        /// <summary>Keeps the encoded bytes; the stand-in decodes no image formats.</summary>
-        public bool LoadImage(byte[] data) { m_encoded = data; return data != null && data.Length > 0; }
+        /// <summary>
+        /// Takes the size from a PNG or JPEG header and keeps the encoded bytes (no pixels are
+        /// decoded); bytes that are no such image are refused and the texture stays as it was.
+        /// </summary>
+        public bool LoadImage(byte[] data)
+        {
+            if (!ImageSize(data, out int w, out int h)) return false;
+            Resize(w, h);
+            m_encoded = data;
+            return true;
+        }
+        /// <summary>The width and height of a PNG (IHDR) or JPEG (its SOF segment) image.</summary>
+        internal static bool ImageSize(byte[] d, out int w, out int h)
+        {
+            w = h = 0;
+            int Be16(int i) => d[i] << 8 | d[i + 1];
+            if (d == null || d.Length < 4) return false;
+            if (d.Length >= 24 && d[0] == 0x89 && d[1] == 'P' && d[2] == 'N' && d[3] == 'G' && d[12] == 'I' && d[13] == 'H' && d[14] == 'D' && d[15] == 'R')
+            {
+                w = Be16(16) << 16 | Be16(18);
+                h = Be16(20) << 16 | Be16(22);
+            }
+            else if (d[0] == 0xFF && d[1] == 0xD8)
+            {
+                for (int i = 2; i + 9 <= d.Length && d[i] == 0xFF; i += 2 + Be16(i + 2))
+                {
+                    int m = d[i + 1];
+                    if (m >= 0xC0 && m <= 0xCF && m != 0xC4 && m != 0xC8 && m != 0xCC)
+                    {
+                        h = Be16(i + 5);
+                        w = Be16(i + 7);
+                        break;
+                    }
+                }
+            }
+            return w > 0 && h > 0;
+        }
         public bool LoadImage(byte[] data, bool markNonReadable) => LoadImage(data);
         public void LoadRawTextureData(byte[] data) { m_encoded = data; }
         byte[] m_encoded;
@@ -544,7 +579,8 @@ namespace UnityEngine
         public ThreadPriority threadPriority { get; set; }
         public byte[] bytes { get { Wait(); return m_bytes ?? new byte[0]; } }
         public string text { get { Wait(); return m_bytes == null ? "" : System.Text.Encoding.UTF8.GetString(m_bytes); } }
-        public Texture2D texture { get { var t = new Texture2D(2, 2); t.LoadImage(bytes); return t; } }
+        /// <summary>The downloaded image at its own size; null for a failed download or bytes that are no image.</summary>
+        public Texture2D texture { get { byte[] b = bytes; var t = new Texture2D(2, 2); return error == null && t.LoadImage(b) ? t : null; } }
         public Texture2D textureNonReadable => texture;
         public AudioClip audioClip => GetAudioClip(false);
         public AssetBundle assetBundle { get { Wait(); return m_bytes == null ? null : AssetBundle.LoadFromMemory(m_bytes); } }

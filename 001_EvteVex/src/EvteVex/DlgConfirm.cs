@@ -198,6 +198,8 @@ namespace EvteVex
                 {
                     onTimeCallBack();
                 }    
+                onClickOk = null;
+                onClickCancel = null;
                 Show(false);
             }
         }

@@ -305,11 +305,12 @@ public class UIDlgManager : IDisposable
     }
 
     /// <summary>
-    /// Each lookup refreshes the dialog's last-use time and so resets its 30 second timeout.
+    /// Each lookup refreshes the dialog's last-use time and so resets its 30 second timeout. A
+    /// dialog that a scene load destroyed, or whose creation failed, is made again.
     /// </summary>
     public DlgBase GetDialog(string dlgName)
     {
-        if (mMapDialogs.ContainsKey(dlgName))
+        if (mMapDialogs.ContainsKey(dlgName) && mMapDialogs[dlgName])
         {
             DlgBase cached = mMapDialogs[dlgName] as DlgBase;
             UpdateDlgOpTime(cached);
@@ -333,8 +334,8 @@ public class UIDlgManager : IDisposable
             {
                 LogMan.Logout(LogMan.Tag.Log, "GetDialog RegisterDlgInstance success : " + dlgName);
             }
-            // On success the dialog becomes hidden and cached; on failure the null entry remains,
-            // so later GetDialog calls return null without trying again.
+            // On success the dialog becomes hidden and cached; on failure the null entry remains
+            // until the next GetDialog tries again.
             mMapDialogs[dlgName] = dlg;
             DialogAsset da = new DialogAsset();
             da.mDlg = dlg;

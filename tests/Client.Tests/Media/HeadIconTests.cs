@@ -28,7 +28,8 @@ namespace Client.Tests.Media
             Folders.UseExternalFolder(root);
             using (var server = new HeadIconServer.HeadIconServer(Path.Combine(root, "server")))
             {
-                byte[] icon = { 0xFF, 0xD8, 1, 2, 3, 0xFF, 0xD9 };
+                // A JPEG: its start, a frame header (SOF0) of 16 x 16, its end.
+                byte[] icon = { 0xFF, 0xD8, 0xFF, 0xC0, 0, 17, 8, 0, 16, 0, 16, 0xFF, 0xD9 };
                 File.WriteAllBytes(Path.Combine(server.Folder, "42.jpg"), icon);
                 LuaScriptMgr lua = Bean<LuaScriptMgr>.Instance;
                 lua.Start();

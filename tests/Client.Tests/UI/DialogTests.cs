@@ -52,14 +52,16 @@ namespace Client.Tests.UI
             UICamera.Notify(Part(dlg, "Select/Close_Btn"), "OnClick", null);
             Assert.Equal("cancel", answer);
 
-            // A one-second countdown shows the seconds left, then calls back and closes.
+            // A one-second countdown shows the seconds left, then calls back and closes: its one answer.
             bool timedOut = false;
-            man.MessageBox("Wait", null, null, 1, () => timedOut = true);
+            answer = null;
+            man.MessageBox("Wait", null, () => answer = "cancel", 1, () => timedOut = true);
             Frames(2);
             Assert.True(dlg.IsShow());
             Assert.Equal("Wait:1", Part(dlg, "Select/Info_Label1").GetComponent<UILabel>().text);
             UIRun.Until(() => timedOut, 3);
             Assert.False(dlg.IsShow());
+            Assert.Null(answer);
         }
 
         [Fact]

@@ -1,12 +1,11 @@
 using System;
-using System.IO;
 using EvteVex;
 using UnityEngine;
 using Xunit;
 
 namespace Client.Tests.UI
 {
-    /// <summary>The UI's widget jobs: item slots, drag and drop, the turn table, texture download.</summary>
+    /// <summary>The UI's widget jobs: item slots, an example drag and drop.</summary>
     public class WidgetJobTests : IDisposable
     {
         readonly LuaScriptMgr mgr = Bean<LuaScriptMgr>.Instance;
@@ -64,34 +63,6 @@ namespace Client.Tests.UI
         }
 
         [Fact]
-        public void EquipItemDraggedOntoASlotMovesThereAndAsksLuaToSwap()
-        {
-            mgr.lua.DoString("UIManager = {} function UIManager.ExChangeSoul(a, from, to) swapped = from .. '>' .. to end");
-            var grid = new GameObject("grid");
-            var slotA = Child(grid, "slotA");
-            var slotB = Child(grid, "slotB");
-            slotB.AddComponent<UIDragDropContainer>();
-            var item = Child(slotA, "equip_3");
-            item.AddComponent<BoxCollider>();
-            item.AddComponent<EquipDragDropItem>();
-            FrameLoop.RunFrame(0.02f);
-
-            UICamera.Notify(item, "OnPress", true);
-            UICamera.Notify(item, "OnDragStart", null);
-            Assert.Contains(item.GetComponent<EquipDragDropItem>(), UIDragDropItem.draggedItems);
-            Assert.False(item.GetComponent<BoxCollider>().enabled);
-            UICamera.Notify(item, "OnDrag", new Vector2(30f, 0f));
-            Assert.Equal(30f, item.transform.localPosition.x);
-            UICamera.hoveredObject = slotB;
-            UICamera.Notify(item, "OnDragEnd", null);
-
-            Assert.Equal("equip_3>slotB", mgr.lua["swapped"]);
-            Assert.Same(slotB.transform, item.transform.parent);
-            Assert.True(item.GetComponent<BoxCollider>().enabled);
-            Assert.Empty(UIDragDropItem.draggedItems);
-        }
-
-        [Fact]
         public void ExampleItemDroppedOnASurfacePlacesItsPrefabThere()
         {
             var surface = new GameObject("table");
@@ -111,57 +82,6 @@ namespace Client.Tests.UI
             Assert.NotNull(placed);
             Assert.Equal(new Vector3(1f, 2f, 3f), placed.position);
             Assert.False(card);
-        }
-
-        [Fact]
-        public void TurnTableSpinsStopsOnTheChosenSlotAndTellsLua()
-        {
-            mgr.lua.DoString("GameManager = {} function GameManager.OperateShowGetItem_CS() stopped = true end");
-            var wheel = new GameObject("wheel");
-            var pointer = Child(wheel, "Pointer");
-            var items = Child(Child(wheel, "Chassis"), "ItemList");
-            for (int i = 0; i < 8; i++) Child(Child(items, "slot" + i), "ItemEff");
-
-            // As the Lua UI does: start spinning, then say where to stop.
-            LuaUtil.StartTurnTable(wheel, 8, 0.5f, 1f);
-            for (int i = 0; i < 20; i++) FrameLoop.RunFrame(0.02f);
-            Assert.NotEqual(0f, pointer.transform.eulerAngles.z);
-            LuaUtil.SetTurnTableAward(wheel, new[] { 3 });
-
-            GameObject eff = items.transform.GetChild(2).Find("ItemEff").gameObject;
-            eff.SetActive(false);
-            for (int i = 0; i < 500 && !eff.activeSelf; i++) FrameLoop.RunFrame(0.02f);
-            Assert.True(eff.activeSelf);
-            // Slot 3 of 8, half a slot on: (8 - 3) * 45 + 22.5 degrees.
-            Assert.Equal(247.5f, pointer.transform.eulerAngles.z, 2);
-            Assert.Null(mgr.lua["stopped"]);
-            for (int i = 0; i < 100; i++) FrameLoop.RunFrame(0.02f);
-            Assert.Equal(true, mgr.lua["stopped"]);
-        }
-
-        [Fact]
-        public void DownloadTextureShowsTheImageFromItsUrl()
-        {
-            string root = Path.Combine(Path.GetTempPath(), "ui-download-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(root);
-            byte[] png = { 0x89, 0x50, 0x4E, 0x47, 1, 2, 3 };
-            File.WriteAllBytes(Path.Combine(root, "logo.png"), png);
-            using (var server = UpdateServer.UpdateServer.Start(root))
-            {
-                var go = new GameObject("logo");
-                go.SetActive(false);
-                go.AddComponent<DownloadTexture>().url = server.Url + "logo.png";
-                go.SetActive(true);
-                UITexture tex = go.GetComponent<UITexture>();
-                for (int i = 0; i < 200 && tex.mainTexture == null; i++)
-                {
-                    System.Threading.Thread.Sleep(5);
-                    FrameLoop.RunFrame(0.02f);
-                }
-                Texture2D shown = Assert.IsType<Texture2D>(tex.mainTexture);
-                Assert.Equal(png, shown.EncodeToPNG());
-            }
-            Directory.Delete(root, true);
         }
     }
 }

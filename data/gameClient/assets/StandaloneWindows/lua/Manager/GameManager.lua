@@ -102,6 +102,11 @@ function GameManager.GetIsOpenAutoEnterGame()
     return false
 end
 
+-- The turn table has stopped on its award (TurnTableControl): the user is told of the prize.
+function GameManager.OperateShowGetItem_CS()
+    UIManager.ShowMessage(nil, "TURNTABLE_GET_ITEM")
+end
+
 function GameManager.SetDlgDebug(on)
     EvteVex.LuaBehaviour.bDlgDebug = on
 end

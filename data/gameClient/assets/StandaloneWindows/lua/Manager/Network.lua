@@ -104,6 +104,15 @@ Network.gsCmd[10] = function(bytes)
     EvteVex.LuaUtil.OnAllInitDataReady()
 end
 
+-- The host's instance gate (game-server command 583, NotifySelfInstGateInfo): the arguments of
+-- GNetDataFromLua.OnCmdNotifySelfInstGateInfoLua as fields 2..7 (instMapId, instEndTime,
+-- instCheckMapId, posX..posZ as floats).
+Network.gsCmd[583] = function(bytes)
+    local f, args = Network.Decode(bytes), {}
+    for n = 2, 7 do args[n - 1] = field(f, n, 0) end
+    GNET.GNetDataFromLua.OnCmdNotifySelfInstGateInfoLua(table.unpack(args, 1, 6))
+end
+
 function GetGsMsg() return ids(Network.gsCmd) end
 function getDlvMsg() return ids(Network.dlvMsg) end
 function getRpcMsg() return ids(Network.rpcMsg) end

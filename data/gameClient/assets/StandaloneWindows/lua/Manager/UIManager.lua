@@ -62,6 +62,7 @@ end
 function UIManager.LoginExternalCall(action)
     UIManager.loginAction = action
     if action == 0 then
+        UIManager.HideModalMessage()
         EvteVex.LoginUtil.SaveTempUserNamePassword()
         EvteVex.ServerSettingManager.SetLastServer(EvteVex.ServerSettingManager.GetCurrentServer().mID)
     elseif action == 1 then
@@ -79,13 +80,55 @@ function UIManager.AddDeliverError(obj, retcode)
     ui_login.ShowTip(EvteVex.LoginUtil.GetErrorDesc(UIManager.loginErrors[retcode] or tostring(retcode)))
 end
 
--- A waiting message (a base string key) while the server answers.
-function UIManager.ShowModalMessage(obj, key)
-    UIManager.modalMessage = key
+-- The text of a base string key (the locale's base_string.txt, "KEY text" lines, as C#'s
+-- Locale reads it); a text that is no key is itself.
+function UIManager.GetText(key)
+    if UIManager.texts == nil then
+        UIManager.texts = {}
+        for line in io.lines(EvteVex.Util.GetLocalFilePath("base_string.txt")) do
+            local k, v = line:match("^(%S+)[ \t](.*)$")
+            if k then UIManager.texts[k] = v end
+        end
+    end
+    return UIManager.texts[key] or key
 end
+
+-- A waiting message (a base string key) while the server answers, and a short message (a key or
+-- a text): the top message dialog UI_ModalMessage shows its text until it is hidden or replaced.
+function UIManager.ShowModalMessage(obj, key)
+    UIManager.modalMessage = UIManager.GetText(key)
+    UIManager.ShowDialog(obj, "UI_ModalMessage")
+    UI_ModalMessage.Refresh()
+end
+
+UIManager.ShowMessage = UIManager.ShowModalMessage
 
 function UIManager.HideModalMessage()
     UIManager.modalMessage = nil
+    if UIManager.dialogs and UIManager.dialogs.UI_ModalMessage then
+        UIManager.ShowDialog(nil, "UI_ModalMessage", false)
+    end
+end
+
+-- An equipment dragged onto another slot (EquipDragDropItem): the swap is asked of the server
+-- (game-server command 483, SelfExchangeSoulItem {from=1, to=2}), the slots numbered at the end
+-- of the objects' names.
+function UIManager.ExChangeSoul(obj, dragEquip, targetEquip)
+    local function slot(name) return tonumber(name:match("(%d+)$")) or 0 end
+    EvteVex.NetManager.SendGSMsg(483, Network.Encode(1, slot(dragEquip), 2, slot(targetEquip)))
+end
+
+UI_ModalMessage = UI_ModalMessage or {}
+
+function UI_ModalMessage.OnLoaded(go)
+    UI_ModalMessage.content = EvteVex.Util.FindChildComponent(go, "Content", "UILabel")
+    UI_ModalMessage.Refresh()
+end
+
+function UI_ModalMessage.Refresh()
+    if UI_ModalMessage.content and UIManager.modalMessage then
+        UI_ModalMessage.content.text = UIManager.modalMessage
+    end
 end
 
 -- The server list: serverlist.xml of the locale folder (updated at boot when ConfBoot says so),
@@ -153,4 +196,17 @@ function ui_login.OnLoginClick()
     EvteVex.LuaUtil.SetGameSessionUserName(name)
     EvteVex.LuaUtil.SetGameSessionPwd(password)
     EvteVex.LuaUtil.GetGameSessionOpen()
+end
+
+-- The reconnection dialog, shown when the relogin in the world found no server
+-- (GameSession.ReloginFailed): its button tries the relogin again with the kept name and password.
+ui_reconnection = ui_reconnection or {}
+
+function ui_reconnection.OnLoaded(go)
+    go:GetComponent("LuaBehaviour"):AddClick(EvteVex.Util.FindChild(go, "Btn_Retry"), ui_reconnection.OnRetryClick)
+end
+
+function ui_reconnection.OnRetryClick()
+    UIManager.ShowDialog(nil, "ui_reconnection", false)
+    EvteVex.LuaUtil.GameSessionReLogin()
 end
