@@ -134,7 +134,8 @@ namespace Client.Tests.UI
         [Fact]
         public void LoadingStacksProgressAndShowsATip()
         {
-            Bean<LuaScriptMgr>.Instance.lua.DoString("GameManager = {} function GameManager.RandomShowLoad() return 2, 'loadpic_2', 'Lv 10', 'Beware the tide' end");
+            // The program's Lua and its loading tip row (ConstConfig.loadingTips).
+            Bean<LuaScriptMgr>.Instance.DoFile("Manager/GameManager");
             // As Game.BeginLoading makes it: hidden until a step is pushed.
             var go = new GameObject("DlgLoading");
             DlgLoading loading = go.AddComponent<DlgLoading>();
@@ -146,9 +147,9 @@ namespace Client.Tests.UI
             loading.PushLoadingProgress(scene);
             Assert.True(go.activeSelf);
             Assert.StartsWith(Bean<Locale>.Instance.GetBaseString("loading_hint"), ui.Find("Prompt").GetComponent<UILabel>().text);
-            Assert.True(ui.Find("Content2").gameObject.activeSelf);
-            Assert.False(ui.Find("Content1").gameObject.activeSelf);
-            Assert.Equal("Lv 10", ui.Find("Content2/OpenLevel").GetComponent<UILabel>().text);
+            Assert.True(ui.Find("Content1").gameObject.activeSelf);
+            Assert.False(ui.Find("Content2").gameObject.activeSelf);
+            Assert.Equal("1", ui.Find("Content1/OpenLevel").GetComponent<UILabel>().text);
 
             // A step pushed on top covers the rest of its parent: half of it done is half the bar.
             var models = new UIProgressItem(1f) { Progress = 0.5f };
