@@ -110,14 +110,6 @@ function UIManager.HideModalMessage()
     end
 end
 
--- An equipment dragged onto another slot (EquipDragDropItem): the swap is asked of the server
--- (game-server command 483, SelfExchangeSoulItem {from=1, to=2}), the slots numbered at the end
--- of the objects' names.
-function UIManager.ExChangeSoul(obj, dragEquip, targetEquip)
-    local function slot(name) return tonumber(name:match("(%d+)$")) or 0 end
-    EvteVex.NetManager.SendGSMsg(483, Network.Encode(1, slot(dragEquip), 2, slot(targetEquip)))
-end
-
 UI_ModalMessage = UI_ModalMessage or {}
 
 function UI_ModalMessage.OnLoaded(go)
@@ -129,6 +121,14 @@ function UI_ModalMessage.Refresh()
     if UI_ModalMessage.content and UIManager.modalMessage then
         UI_ModalMessage.content.text = UIManager.modalMessage
     end
+end
+
+-- An equipment dragged onto another slot (EquipDragDropItem): the swap is asked of the server
+-- (game-server command 483, SelfExchangeSoulItem {from=1, to=2}), the slots numbered at the end
+-- of the objects' names.
+function UIManager.ExChangeSoul(obj, dragEquip, targetEquip)
+    local function slot(name) return tonumber(name:match("(%d+)$")) or 0 end
+    EvteVex.NetManager.SendGSMsg(483, Network.Encode(1, slot(dragEquip), 2, slot(targetEquip)))
 end
 
 -- The server list: serverlist.xml of the locale folder (updated at boot when ConfBoot says so),
