@@ -2046,6 +2046,8 @@ namespace EvteVex
 			{
 				mSceneMutexMatterMan.Update();
 			}
+
+			GlobalWarningRenderManager.Instance.Update();
 			
 			UpdateStopMusicTime();
 			

@@ -25,7 +25,7 @@ namespace Client.Tests.Login
 
         public StartWorld() : this(new ServerSettings { User = "alice", Password = "secret" }, true) { }
 
-        public StartWorld(ServerSettings settings, bool login)
+        internal StartWorld(ServerSettings settings, bool login)
         {
             Env = new ResourceEnv();
             Server = new Server(settings);

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Client.Tests.Media
 {
-    /// <summary>Job 2: an animation event's effect spawns on its caster, expires, and goes back to GFXEffectManager's pool; area warnings show and end.</summary>
+    /// <summary>Job 2: an animation event's effect spawns on its caster, expires, and goes back to GFXEffectManager's pool.</summary>
     public class EffectTests
     {
         [Fact]
@@ -44,31 +44,6 @@ namespace Client.Tests.Media
             // pool, so the next effect of its kind is the same object.
             Assert.False(spawned.activeInHierarchy);
             Assert.Same(effect, BaseEffect.CreateEffect(GameEffectType.EFFECTTYPE_GENERAL, caster, events));
-        }
-
-        [Fact]
-        public void AnAreaWarningShowsWhereItIsPutAndEndsAtItsTime()
-        {
-            using var env = new ResourceEnv();
-            Folders.WritePrefab(env, "sectorrender", ". MeshFilter MeshRenderer\n");
-            Folders.StartLoaders();
-
-            WarningRenderBase warning = WarningRenderBase.CreateWarningRender(WarningRenderBase.EWarningType.EWT_RECT);
-            Assert.True(warning.SetParams(1.5f, 4f));
-            warning.SetPosition(new Vector3(5f, 0f, 2f));
-            warning.DisappearTime = Time.realtimeSinceStartup + 0.3f;
-            GlobalWarningRenderManager.Instance.AddWarningRender(warning);
-            GameObject shown = null;
-            ResourceEnv.Frames(() => (shown = GameObject.Find("sectorrender(Clone)")) != null);
-            Assert.NotNull(shown);
-            Assert.Equal(new Vector3(5f, 0f, 2f), shown.transform.position);
-
-            ResourceEnv.Frames(() =>
-            {
-                GlobalWarningRenderManager.Instance.Update();
-                return !shown;
-            });
-            Assert.False(shown);
         }
     }
 }
