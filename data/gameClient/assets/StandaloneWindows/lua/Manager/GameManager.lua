@@ -106,6 +106,27 @@ function GameManager.SetDlgDebug(on)
     EvteVex.LuaBehaviour.bDlgDebug = on
 end
 
+-- Voice (media): the chat's voice calls go to EvteVex.GVoiceManager.Instance; the engine is polled
+-- each frame, and its events (kind, code, ...) come to GameManager.OnVoice.
+GameManager.voiceEvents = {}
+function GameManager.StartVoice(openId)
+    local gv = EvteVex.GVoiceManager.Instance
+    gv:SetCallBackFunction(GameManager.OnVoice)
+    gv:SetAppInfo("gvoice", "gvoice", openId)
+    GameManager.voice = gv
+    return gv
+end
+
+function GameManager.OnVoice(...)
+    table.insert(GameManager.voiceEvents, {...})
+end
+
+function Update(deltaTime)
+    if GameManager.voice then
+        GameManager.voice:Poll()
+    end
+end
+
 -- No head icon server is configured, so no address is given.
 function GameManager.GetHeadIconDownloadAddress() end
 function GameManager.GetHeadIconUploadAddress() end

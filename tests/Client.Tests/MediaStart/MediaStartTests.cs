@@ -1,0 +1,68 @@
+using System.IO;
+using Client.Tests.Login;
+using EvteVex;
+using UnityEngine;
+using Xunit;
+using Code = gcloud_voice.IGCloudVoice.GCloudVoiceCompleteCode;
+using Kind = EvteVex.GVoiceManager.CALL_BACK_TYPE;
+
+namespace Client.Tests.MediaStart
+{
+    /// <summary>
+    /// The media and resources jobs from the program's start (one App booted from data/ and logged
+    /// in for the class; a part of its own, as a second boot in one process is not modelled).
+    /// </summary>
+    public class MediaStartTests : IClassFixture<StartWorld>
+    {
+        readonly StartWorld mStart;
+        public MediaStartTests(StartWorld start) { mStart = start; }
+
+        /// <summary>Job 1: an area warning shows its marker where it is put, and the world's frames end it at its time.</summary>
+        [Fact]
+        public void AnAreaWarningShowsWhereItIsPutAndEndsAtItsTime()
+        {
+            WarningRenderBase warning = WarningRenderBase.CreateWarningRender(WarningRenderBase.EWarningType.EWT_RECT);
+            Assert.True(warning.SetParams(1.5f, 4f));
+            warning.SetPosition(new Vector3(5f, 0f, 2f));
+            warning.DisappearTime = Time.realtimeSinceStartup + 0.5f;
+            GlobalWarningRenderManager.Instance.AddWarningRender(warning);
+            GameObject shown = null;
+            Assert.True(mStart.Frames(() => (shown = GameObject.Find("sectorrender(Clone)")) != null));
+            Assert.Equal(new Vector3(5f, 0f, 2f), shown.transform.position);
+            Assert.True(mStart.Frames(() => !shown, 100));
+        }
+
+        /// <summary>Job 5: the chat's voice calls through Lua (the user's part) join a room, record, upload, download, play and turn speech to text; each event reaches GameManager.OnVoice.</summary>
+        [Fact]
+        public void VoiceFromLuasCallsReachesLuaWithEachEvent()
+        {
+            LuaInterface.LuaState lua = StartWorld.Lua.lua;
+            object[] Event(int i) => lua.DoString("return table.unpack(GameManager.voiceEvents[" + i + "])");
+            bool Events(int n) => mStart.Frames(() => (double)lua.DoString("return #GameManager.voiceEvents")[0] >= n, 100);
+            lua.DoString("voice = GameManager.StartVoice('player7') voice:JoinTeamRoom('team1', 5000) voice:SetMode(1) voice:ApplyMessageKey(5000)");
+            Assert.True(Events(2));
+            Assert.Equal(Kind.HANDLER_APPLY_MESSAGE_KEY, Event(2)[0]);
+            Assert.Equal(new object[] { Kind.HANDLER_JOIN_ROOM, Code.GV_ON_JOINROOM_SUCC, "team1", 0.0 }, Event(1));
+
+            lua.DoString("said = voice:GetVoiceSavePath() .. '/said.wav' voice:StartRecording(said)");
+            mStart.Tick(20, 0.05f);
+            lua.DoString("voice:StopRecording() voice:UploadRecordedFile(said, 5000)");
+            Assert.True(Events(3));
+            object[] upload = Event(3);
+            Assert.Equal(new object[] { Kind.HANDLER_UPLOAD_RECORD_FILE, Code.GV_ON_UPLOAD_RECORD_DONE }, upload[..2]);
+            string fileId = (string)upload[3];
+
+            lua.DoString("heard = voice:GetVoiceSavePath() .. '/heard.wav' voice:DownloadRecordedFile('" + fileId + "', heard, 5000)");
+            Assert.True(Events(4));
+            Assert.Equal(new object[] { Kind.HANDLER_DOWNLOAD_RECORD_FILE, Code.GV_ON_DOWNLOAD_RECORD_DONE }, Event(4)[..2]);
+            Assert.Equal(0.0, lua.DoString("return voice:PlayRecordedFile(heard)")[0]);
+            Assert.True(Events(5));
+            Assert.Equal(new object[] { Kind.HANDLER_PLAYR_RECORD_FILE, Code.GV_ON_PLAYFILE_DONE }, Event(5)[..2]);
+
+            File.WriteAllText(Path.Combine(Application.temporaryCachePath, "gvoice_server", fileId + ".txt"), "see you at the gate");
+            lua.DoString("voice:SpeechToText('" + fileId + "', 0)");
+            Assert.True(Events(6));
+            Assert.Equal(new object[] { Kind.HANDLER_SPEECH_TO_TEXT, Code.GV_ON_STT_SUCC, fileId, "see you at the gate" }, Event(6));
+        }
+    }
+}
