@@ -45,6 +45,9 @@ public static class Host
 
         SceneManager.sceneLoaded += (scene, mode) => { if (scene.name == "BootUp") BootSceneObjects(); };
 
+        // The device stand-in answers the client's Java calls (the patch unzip, the head picture);
+        // the platform stays Windows.
+        AndroidDevice.Device.Plug();
         GameObject app = new GameObject("App");
         app.AddComponent<GardaTra.App>();
 

@@ -106,7 +106,7 @@ namespace AndroidDevice
         static void SelectHeadPicture()
         {
             if (string.IsNullOrEmpty(GalleryPicture) || !File.Exists(GalleryPicture)) return;
-            string cropped = Path.Combine(Application.temporaryCachePath, "crop_" + Path.GetFileName(GalleryPicture));
+            string cropped = Path.Combine(Directory.CreateDirectory(Application.temporaryCachePath).FullName, "crop_" + Path.GetFileName(GalleryPicture));
             File.Copy(GalleryPicture, cropped, true);
             Send("OnCropImage", cropped);
         }

@@ -22,14 +22,19 @@ namespace HeadIconServer
         public string UploadAddress => "http://127.0.0.1:" + Port + "/upload";
         public string DeleteAddress => "http://127.0.0.1:" + Port + "/delete";
 
-        public HeadIconServer(string folder)
+        /// <summary>Serves folder on 127.0.0.1:port; port 0 takes a free one.</summary>
+        public HeadIconServer(string folder, int port = 0)
         {
             Folder = folder;
             Directory.CreateDirectory(folder);
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            if (port == 0)
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+            }
+            Port = port;
             mListener.Prefixes.Add("http://127.0.0.1:" + Port + "/");
             mListener.Start();
             mThread = new Thread(Serve) { IsBackground = true, Name = "HeadIconServer" };

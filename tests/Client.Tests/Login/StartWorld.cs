@@ -21,6 +21,8 @@ namespace Client.Tests.Login
     {
         internal readonly ResourceEnv Env;
         public readonly Server Server;
+        /// <summary>The head-icon server stand-in, on a free port that the copy's ConfUpdate.xml names.</summary>
+        public readonly HeadIconServer.HeadIconServer Icons;
         readonly Action<Scene, LoadSceneMode> mBootScene;
 
         public StartWorld() : this(new ServerSettings { User = "alice", Password = "secret" }, true) { }
@@ -32,6 +34,10 @@ namespace Client.Tests.Login
             Server.Start();
             string list = Path.Combine(Env.Packaged, "locale/EN/serverlist.xml");
             File.WriteAllText(list, File.ReadAllText(list).Replace("ports=\"29000\"", "ports=\"" + Server.Port + "\""));
+            Icons = new HeadIconServer.HeadIconServer(Path.Combine(Env.Root, "headicons"));
+            string conf = Path.Combine(Env.Packaged, "bootconfig/ConfUpdate.xml");
+            File.WriteAllText(conf, File.ReadAllText(conf).Replace("127.0.0.1:8790/", "127.0.0.1:" + Icons.Port + "/"));
+            AndroidDevice.Device.Plug();
             mBootScene = (scene, mode) => { if (scene.name == "BootUp") BootUpdateTests.BootSceneObjects(Env); };
             SceneManager.sceneLoaded += mBootScene;
             new GameObject("App").AddComponent<GardaTra.App>();
@@ -82,6 +88,7 @@ namespace Client.Tests.Login
             SceneManager.sceneLoaded -= mBootScene;
             FrameLoop.Quit();
             Server.Dispose();
+            Icons.Dispose();
             Env.Dispose();
         }
     }

@@ -64,5 +64,29 @@ namespace Client.Tests.MediaStart
             Assert.True(Events(6));
             Assert.Equal(new object[] { Kind.HANDLER_SPEECH_TO_TEXT, Code.GV_ON_STT_SUCC, fileId, "see you at the gate" }, Event(6));
         }
+
+        /// <summary>Job 4: head icons on the icon server that the boot's ConfUpdate.xml names: the host's picture from the gallery is uploaded, another player's icon downloaded and shown, and deleted.</summary>
+        [Fact]
+        public void TheHostsIconIsUploadedAnothersDownloadedAndDeletedOnTheIconServer()
+        {
+            byte[] icon = { 0xFF, 0xD8, 1, 2, 3, 0xFF, 0xD9 };
+            // The user's part: the head-icon button (Lua's call), and a picture picked in the gallery.
+            AndroidDevice.Device.GalleryPicture = Path.Combine(mStart.Env.Root, "picked.jpg");
+            File.WriteAllBytes(AndroidDevice.Device.GalleryPicture, icon);
+            StartWorld.Lua.lua.DoString("EvteVex.LuaUtil.PlayerSetCustomHeadIcon()");
+            string hosts = Path.Combine(mStart.Icons.Folder, mStart.Host.CID + ".jpg");
+            Assert.True(mStart.Frames(() => File.Exists(hosts)), "not uploaded");
+            Assert.Equal(icon, File.ReadAllBytes(hosts));
+
+            string others = Path.Combine(mStart.Icons.Folder, "42.jpg");
+            File.WriteAllBytes(others, new byte[] { 0xFF, 0xD8, 4, 2, 0xFF, 0xD9 });
+            UITexture widget = new GameObject("head").AddComponent<UITexture>();
+            StartWorld.Lua.CallLuaFunction("EvteVex.LuaUtil.SetPlayerHeadIcon", widget, 42);
+            Assert.True(mStart.Frames(() => widget.mainTexture != null), "not shown");
+            Assert.Equal(File.ReadAllBytes(others), ((Texture2D)widget.mainTexture).EncodeToJPG());
+
+            StartWorld.Lua.lua.DoString("EvteVex.LuaUtil.DeletePlayerCustomHeadIcon(42)");
+            Assert.True(mStart.Frames(() => !File.Exists(others)), "not deleted");
+        }
     }
 }

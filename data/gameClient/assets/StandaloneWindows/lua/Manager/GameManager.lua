@@ -127,10 +127,25 @@ function Update(deltaTime)
     end
 end
 
--- No head icon server is configured, so no address is given.
-function GameManager.GetHeadIconDownloadAddress() end
-function GameManager.GetHeadIconUploadAddress() end
-function GameManager.GetHeadIconDeleteAddress() end
+-- Head icons (media): the icon server's addresses are entries of the url table of the boot's
+-- ConfUpdate.xml (the external one first, as the boot reads it); a cropped picture is uploaded.
+function GameManager.GetConfUpdateUrl(name)
+    local file = io.open(EvteVex.Util.GetClientConfFile("../bootconfig/ConfUpdate.xml"), "r")
+    if file == nil then
+        return nil
+    end
+    local xml = file:read("a")
+    file:close()
+    return xml:match("<" .. name .. ">(.-)</" .. name .. ">")
+end
+
+function GameManager.GetHeadIconDownloadAddress() return GameManager.GetConfUpdateUrl("head_icon_download") end
+function GameManager.GetHeadIconUploadAddress() return GameManager.GetConfUpdateUrl("head_icon_upload") end
+function GameManager.GetHeadIconDeleteAddress() return GameManager.GetConfUpdateUrl("head_icon_delete") end
+
+function GameManager.OnGetCropImage(tex, path)
+    EvteVex.LuaUtil.SavePlayerCustomHeadIcon(path)
+end
 
 function GameManager.OnDestroy()
     UIManager.CloseAllDialog()
