@@ -24,6 +24,8 @@ namespace Client.Tests.Login
             using (var start = new StartWorld(new ServerSettings { User = "alice", Password = "secret" }, false))
             {
                 Server server = start.Server;
+                AudioSource music = Singleton<MusicPlayer>.Instance.GetComponent<AudioSource>();
+                Assert.True(start.Frames(() => music.isPlaying && music.clip.name.Contains("login_instrumental")), "no login music");
                 start.LogIn("alice", "wrong");
                 Assert.True(start.Frames(() => Util.FindChild(start.LoginDialog, "Label_Tip").GetComponent<UILabel>().text == "Wrong password."));
                 Assert.Null(Lua.lua["UIManager.loginAction"]);

@@ -88,5 +88,18 @@ namespace Client.Tests.MediaStart
             StartWorld.Lua.lua.DoString("EvteVex.LuaUtil.DeletePlayerCustomHeadIcon(42)");
             Assert.True(mStart.Frames(() => !File.Exists(others)), "not deleted");
         }
+
+        /// <summary>Job 2: the town's weather sky (placeholder unistormmobileprefab_c_basic) loads and follows its Player, and the town's music (its scene row's) plays.</summary>
+        [Fact]
+        public void TheTownsSkyLoadsAndItsMusicPlays()
+        {
+            UniStormMobileWeatherSystem_C weather = null;
+            Assert.True(mStart.Frames(() => (weather = Object.FindObjectOfType<UniStormMobileWeatherSystem_C>()) != null && weather.Initialized));
+            Assert.Equal("Player", weather.mFollowObject.name);
+            Assert.Equal("town", Bean<DFSceneManager>.Instance.CurSceneCfg.backgroud_music);
+            AudioSource music = Singleton<MusicPlayer>.Instance.GetComponent<AudioSource>();
+            Assert.True(mStart.Frames(() => music.isPlaying && music.clip.name.Contains("town")), "no town music");
+            Assert.Equal(1f, music.clip.length, 2);
+        }
     }
 }

@@ -59,8 +59,8 @@ ConstConfig = {
         { 1, 0.5, 1001, 5.0 },
     },
     -- InitSceneCfg rows, in its argument order: the town the roles enter (map resource
-    -- scene_town, no map files: open ground).
+    -- scene_town, no map files: open ground; its music town).
     scenes = {
-        { 1, 0, 1, "scene_town", "", "", 50, "Town", "", "", "", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
+        { 1, 0, 1, "scene_town", "", "town", 50, "Town", "", "", "", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
     },
 }
