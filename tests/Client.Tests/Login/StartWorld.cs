@@ -25,6 +25,9 @@ namespace Client.Tests.Login
         public readonly HeadIconServer.HeadIconServer Icons;
         readonly Action<Scene, LoadSceneMode> mBootScene;
 
+        /// <summary>What a class's run changes in the copied data before the boot (its stand-ins' settings).</summary>
+        internal static Action<ResourceEnv> Prepare;
+
         public StartWorld() : this(new ServerSettings { User = "alice", Password = "secret" }, true) { }
 
         internal StartWorld(ServerSettings settings, bool login)
@@ -38,6 +41,7 @@ namespace Client.Tests.Login
             string conf = Path.Combine(Env.Packaged, "bootconfig/ConfUpdate.xml");
             File.WriteAllText(conf, File.ReadAllText(conf).Replace("127.0.0.1:8790/", "127.0.0.1:" + Icons.Port + "/"));
             AndroidDevice.Device.Plug();
+            Prepare?.Invoke(Env);
             mBootScene = (scene, mode) => { if (scene.name == "BootUp") BootUpdateTests.BootSceneObjects(Env); };
             SceneManager.sceneLoaded += mBootScene;
             new GameObject("App").AddComponent<GardaTra.App>();

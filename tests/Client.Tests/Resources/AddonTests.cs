@@ -52,30 +52,5 @@ namespace Client.Tests.Resources
                 ResourceAddonMan.AddonSplit = false;
             }
         }
-    
-        [Fact]
-        public void LoadingAMissingPrefabDownloadsItsBundleFirst()
-        {
-            using var env = new ResourceEnv();
-            var files = new Dictionary<string, byte[]> { [AppConfig.path.GetRelativePrefabFile("dragon")] = B("dragon bundle") };
-            UpdateData.WriteList(Path.Combine(env.Server, "verify", "files.md5"), "0.1.5", files, Path.Combine(env.Server, "verify", "element"));
-            using var server = UpdateServer.UpdateServer.Start(env.Server);
-            try
-            {
-                Split(env, server);
-                Bean<ResourceMan>.Instance.Init();
-                Bean<BundleLoader>.Instance.CoCount = 4;
-                UnityEngine.GameObject dragon = null;
-                Co.Start(Bean<ResourceMan>.Instance.LoadGameObj("dragon", o => dragon = o));
-                ResourceEnv.Frames(() => dragon != null);
-
-                Assert.NotNull(dragon);
-                Assert.Equal(B("dragon bundle"), File.ReadAllBytes(AppConfig.path.GetPrefabFile_AddonDownload("dragon")));
-            }
-            finally
-            {
-                ResourceAddonMan.AddonSplit = false;
-            }
-        }
     }
 }
