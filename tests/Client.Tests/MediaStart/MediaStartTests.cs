@@ -101,5 +101,28 @@ namespace Client.Tests.MediaStart
             Assert.True(mStart.Frames(() => music.isPlaying && music.clip.name.Contains("town")), "no town music");
             Assert.Equal(1f, music.clip.length, 2);
         }
+
+        /// <summary>Job 3: a move trigger where the host stands (set as the task script sets it) plays the town's cutscene with its subtitle and boss texts; at its end the game camera is back.</summary>
+        [Fact]
+        public void ACutscenePlaysFromItsTriggerWithItsSubtitlesAndGivesTheCameraBack()
+        {
+            Vector3 at = mStart.Host.GetPos();
+            StartWorld.Lua.lua.DoString("EvteVex.LuaUtil.StartMoveTrigger(5, 1, " + (int)at.x + ", 0, " + (int)at.z + ", 3)");
+            CutsceneMan man = mStart.Game.CutsceneMan;
+            Assert.True(mStart.Frames(() => man.IsPlaying), "not playing");
+            Assert.Equal(5.0, StartWorld.Lua.lua["GameManager.arrivedMoveTrigger"]);
+            Assert.Equal(true, StartWorld.Lua.lua["GameManager.cutscenePlaying"]);
+            Assert.False(mStart.Game.GameCamera.enabled);
+            GameObject root = GameObject.Find("cutscene_town");
+            Assert.Equal("The gates of the town open at dawn.", ((UILabel)Util.FindChildComponent(root, "Label1", "UILabel")).text);
+            Assert.Equal("Warden of the Gate", ((UILabel)Util.FindChildComponent(root, "NameLabel", "UILabel")).text);
+            Assert.Equal("He lets no stranger pass at night.", ((UILabel)Util.FindChildComponent(root, "InfoLabel", "UILabel")).text);
+
+            // The sequence runs its ten seconds (frames of half a second), then the game has its camera again.
+            for (int i = 0; i < 21 && man.IsPlaying; i++) FrameLoop.RunFrame(0.5f);
+            Assert.False(man.IsPlaying);
+            Assert.Equal(false, StartWorld.Lua.lua["GameManager.cutscenePlaying"]);
+            Assert.True(mStart.Game.GameCamera.enabled);
+        }
     }
 }

@@ -63,4 +63,23 @@ ConstConfig = {
     scenes = {
         { 1, 0, 1, "scene_town", "", "town", 50, "Town", "", "", "", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
     },
+    -- InitCutsceneCfg rows: id, prefab, next cutscene, transmit box, aside row, boss-show row,
+    -- no camera reset.
+    cutscenes = {
+        { 1, "cutscene_town", 0, 0, 1, 1, 0 },
+    },
+    -- InitCutsceneAsideCfg rows: id, then four subtitles (control, text key, voice).
+    cutsceneAsides = {
+        { 1, "aside1", "CUTSCENE_TOWN_ASIDE", "", "", "", "", "", "", "", "", "", "" },
+    },
+    -- InitCutsceneBossShowCfg rows: id, boss-show UI, name key, introduction key, voice.
+    cutsceneBossShows = {
+        { 1, "", "CUTSCENE_TOWN_BOSS", "CUTSCENE_TOWN_BOSS_INFO", "" },
+    },
+    -- UIManager.GetDataLocalString: the data tables' texts by key.
+    texts = {
+        CUTSCENE_TOWN_ASIDE = "The gates of the town open at dawn.",
+        CUTSCENE_TOWN_BOSS = "Warden of the Gate",
+        CUTSCENE_TOWN_BOSS_INFO = "He lets no stranger pass at night.",
+    },
 }

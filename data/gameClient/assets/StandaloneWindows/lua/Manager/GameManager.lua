@@ -53,6 +53,15 @@ function GameManager.InitDatasExcleDataToCS()
     for _, row in ipairs(ConstConfig.scenes) do
         EvteVex.LuaDataUtil.InitSceneCfg(table.unpack(row))
     end
+    for _, row in ipairs(ConstConfig.cutscenes) do
+        EvteVex.LuaDataUtil.InitCutsceneCfg(table.unpack(row))
+    end
+    for _, row in ipairs(ConstConfig.cutsceneAsides) do
+        EvteVex.LuaDataUtil.InitCutsceneAsideCfg(table.unpack(row))
+    end
+    for _, row in ipairs(ConstConfig.cutsceneBossShows) do
+        EvteVex.LuaDataUtil.InitCutsceneBossShowCfg(table.unpack(row))
+    end
 end
 
 function GameManager.BeginLoading(closeAll)
@@ -90,6 +99,20 @@ end
 
 function GameManager.IsEnterMapCutscenes_CS()
     return -1
+end
+
+-- Cutscenes (media): the game's state while one plays, the game camera's lock after it, and the
+-- trigger the host walked into (a cutscene's or the script's).
+function GameManager.SetCutscenesState_CS(on)
+    GameManager.cutscenePlaying = on
+end
+
+function GameManager.SetGameCameraLockStatus(locked)
+    EvteVex.LuaUtil.GetConfigInstance().GameSetting.LockCamera = locked
+end
+
+function GameManager.ArriveMoveTrigger_CS(triggerId)
+    GameManager.arrivedMoveTrigger = triggerId
 end
 
 -- The host's idle stand check: min level, max level, stand time (0: none).

@@ -38,6 +38,11 @@ function UIManager.GetDlgLoadState(obj, name)
     return dlg.state
 end
 
+-- Cutscenes (media): a data table's text by its key (ConstConfig.texts); the key when it has none.
+function UIManager.GetDataLocalString(key)
+    return ConstConfig.texts[key] or key
+end
+
 -- C#'s PreloadState: 2 (FINISHED), the dialogs' preloading is done: nothing is preloaded ahead.
 function UIManager.PreloadFinished()
     return 2
