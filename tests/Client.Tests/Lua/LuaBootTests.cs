@@ -9,7 +9,7 @@ using Xunit;
 namespace Client.Tests.Lua
 {
     /// <summary>
-    /// The boot's scripts from the data folder: the 58 libraries, GameManager and UIManager, the
+    /// The boot's scripts from the data folder: the 59 libraries, GameManager and UIManager, the
     /// dialogs they load and the C# helpers they call.
     /// </summary>
     public class LuaBootTests : IDisposable
@@ -50,7 +50,7 @@ namespace Client.Tests.Lua
                 .Where(t => t.Name.EndsWith("Wrap"))
                 .Select(t => t.GetMethod("Register", new[] { typeof(IntPtr) }))
                 .Where(m => m != null).ToArray();
-            Assert.Equal(58, registers.Length);
+            Assert.Equal(59, registers.Length);
 
             // The boot's order (AppStateBootUp.LoadLuaFiles).
             mgr.Start();
