@@ -21,7 +21,12 @@ namespace Client.Tests.Login
     {
         internal readonly ResourceEnv Env;
         public readonly Server Server;
+        /// <summary>The head-icon server stand-in, on a free port that the copy's ConfUpdate.xml names.</summary>
+        public readonly HeadIconServer.HeadIconServer Icons;
         readonly Action<Scene, LoadSceneMode> mBootScene;
+
+        /// <summary>What a class's run changes in the copied data before the boot (its stand-ins' settings).</summary>
+        internal static Action<ResourceEnv> Prepare;
 
         public StartWorld() : this(new ServerSettings { User = "alice", Password = "secret" }, true) { }
 
@@ -38,6 +43,11 @@ namespace Client.Tests.Login
             Server.Start();
             string list = Path.Combine(Env.Packaged, "locale/EN/serverlist.xml");
             File.WriteAllText(list, File.ReadAllText(list).Replace("ports=\"29000\"", "ports=\"" + Server.Port + "\""));
+            Icons = new HeadIconServer.HeadIconServer(Path.Combine(Env.Root, "headicons"));
+            string conf = Path.Combine(Env.Packaged, "bootconfig/ConfUpdate.xml");
+            File.WriteAllText(conf, File.ReadAllText(conf).Replace("127.0.0.1:8790/", "127.0.0.1:" + Icons.Port + "/"));
+            AndroidDevice.Device.Plug();
+            Prepare?.Invoke(Env);
             mBootScene = (scene, mode) => { if (scene.name == "BootUp") BootUpdateTests.BootSceneObjects(Env); };
             SceneManager.sceneLoaded += mBootScene;
             new GameObject("App").AddComponent<GardaTra.App>();
@@ -96,6 +106,8 @@ namespace Client.Tests.Login
                 Thread.Sleep(10);
             }
             Server.Dispose();
+            Icons.Dispose();
+            AndroidDevice.Device.Unplug();
             Env.Dispose();
         }
     }

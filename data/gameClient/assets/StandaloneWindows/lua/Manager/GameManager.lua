@@ -53,6 +53,15 @@ function GameManager.InitDatasExcleDataToCS()
     for _, row in ipairs(ConstConfig.scenes) do
         EvteVex.LuaDataUtil.InitSceneCfg(table.unpack(row))
     end
+    for _, row in ipairs(ConstConfig.cutscenes) do
+        EvteVex.LuaDataUtil.InitCutsceneCfg(table.unpack(row))
+    end
+    for _, row in ipairs(ConstConfig.cutsceneAsides) do
+        EvteVex.LuaDataUtil.InitCutsceneAsideCfg(table.unpack(row))
+    end
+    for _, row in ipairs(ConstConfig.cutsceneBossShows) do
+        EvteVex.LuaDataUtil.InitCutsceneBossShowCfg(table.unpack(row))
+    end
 end
 
 function GameManager.BeginLoading(closeAll)
@@ -92,6 +101,20 @@ function GameManager.IsEnterMapCutscenes_CS()
     return -1
 end
 
+-- Cutscenes (media): the game's state while one plays, the game camera's lock after it, and the
+-- trigger the host walked into (a cutscene's or the script's).
+function GameManager.SetCutscenesState_CS(on)
+    GameManager.cutscenePlaying = on
+end
+
+function GameManager.SetGameCameraLockStatus(locked)
+    EvteVex.LuaUtil.GetConfigInstance().GameSetting.LockCamera = locked
+end
+
+function GameManager.ArriveMoveTrigger_CS(triggerId)
+    GameManager.arrivedMoveTrigger = triggerId
+end
+
 -- The host's idle stand check: min level, max level, stand time (0: none).
 function GameManager.Stand10SDataInfo_CS()
     return 0, 0, 0
@@ -111,10 +134,46 @@ function GameManager.SetDlgDebug(on)
     EvteVex.LuaBehaviour.bDlgDebug = on
 end
 
--- No head icon server is configured, so no address is given.
-function GameManager.GetHeadIconDownloadAddress() end
-function GameManager.GetHeadIconUploadAddress() end
-function GameManager.GetHeadIconDeleteAddress() end
+-- Voice (media): the chat's voice calls go to EvteVex.GVoiceManager.Instance; the engine is polled
+-- each frame, and its events (kind, code, ...) come to GameManager.OnVoice.
+GameManager.voiceEvents = {}
+function GameManager.StartVoice(openId)
+    local gv = EvteVex.GVoiceManager.Instance
+    gv:SetCallBackFunction(GameManager.OnVoice)
+    gv:SetAppInfo("gvoice", "gvoice", openId)
+    GameManager.voice = gv
+    return gv
+end
+
+function GameManager.OnVoice(...)
+    table.insert(GameManager.voiceEvents, {...})
+end
+
+function Update(deltaTime)
+    if GameManager.voice then
+        GameManager.voice:Poll()
+    end
+end
+
+-- Head icons (media): the icon server's addresses are entries of the url table of the boot's
+-- ConfUpdate.xml (the external one first, as the boot reads it); a cropped picture is uploaded.
+function GameManager.GetConfUpdateUrl(name)
+    local file = io.open(EvteVex.Util.GetClientConfFile("../bootconfig/ConfUpdate.xml"), "r")
+    if file == nil then
+        return nil
+    end
+    local xml = file:read("a")
+    file:close()
+    return xml:match("<" .. name .. ">(.-)</" .. name .. ">")
+end
+
+function GameManager.GetHeadIconDownloadAddress() return GameManager.GetConfUpdateUrl("head_icon_download") end
+function GameManager.GetHeadIconUploadAddress() return GameManager.GetConfUpdateUrl("head_icon_upload") end
+function GameManager.GetHeadIconDeleteAddress() return GameManager.GetConfUpdateUrl("head_icon_delete") end
+
+function GameManager.OnGetCropImage(tex, path)
+    EvteVex.LuaUtil.SavePlayerCustomHeadIcon(path)
+end
 
 function GameManager.OnDestroy()
     UIManager.CloseAllDialog()
