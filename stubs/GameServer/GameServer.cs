@@ -9,10 +9,13 @@
 //                   MD5(account + token + (gameChannelStr or "null") + version + nonce). Output
 //                   switches when the first encrypted client frame comes, as the client expects.
 //                   An unknown account gets 1514 (ERR_AUTH_ACCOUNT_NOT_EXIST), a wrong password
-//                   1515 (ERR_AUTH_TOKEN).
+//                   1515 (ERR_AUTH_TOKEN); with isRegister an unknown account is registered first.
+//   With LinkError set, the game server behind the link is unreachable: on connect the link sends
+//                   3 ConnError{errnum=LinkError} in place of 810 (the client then disconnects).
 //   200 -> 201      {retcode=3, roles=4 {roleid=1, name=2, occupation=3, gender=4, level=5}}
 //   230 -> 231      {retcode=3, roleid=4}
-//   402             433 SendData{[0, 10] + SelfShow} and 272 PlayerConfDataNtf{cid}; the SelfShow
+//   270             PlayerSaveConfDataReq: its data (the client's settings blob) is kept
+//   402             433 SendData{[0, 10] + SelfShow} and 272 PlayerConfDataNtf{cid, data=the kept blob}; the SelfShow
 //                   body holds the arguments of GNetDataFromLua.OnCmdSelfShowInfo as fields 2..25
 //                   in their order (playerid=2, posX..posZ=3..5 as floats, level=10, ...).
 //   5               echoed
@@ -46,6 +49,8 @@ namespace GameServer
         public int ZeusId = 1;
         public long RoleId = 10001;
         public string RoleName = "tester";
+        /// <summary>Not 0: the game server is unreachable, and the link answers each connect with this error.</summary>
+        public int LinkError;
     }
 
     public sealed class Server : IDisposable
@@ -57,10 +62,13 @@ namespace GameServer
         private readonly List<string> log = new List<string>();
         private readonly List<Connection> connections = new List<Connection>();
         private TcpListener listener;
+        private byte[] confData;
+        private readonly Dictionary<string, string> accounts = new Dictionary<string, string>();
 
         public Server(ServerSettings settings)
         {
             Settings = settings;
+            accounts[settings.User] = settings.Password;
         }
 
         public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
@@ -180,7 +188,13 @@ namespace GameServer
             internal void Run()
             {
                 ServerSettings set = server.Settings;
-                Send(810, Serialize(new proto.NotifyServerConfig { version = Encoding.UTF8.GetBytes(set.Version), dynVersion = Encoding.UTF8.GetBytes(set.DynVersion) }));
+                if (set.LinkError != 0)
+                {
+                    Send(3, Serialize(new proto.ConnError { errnum = set.LinkError }));
+                    server.Write("sent 3");
+                }
+                else
+                    Send(810, Serialize(new proto.NotifyServerConfig { version = Encoding.UTF8.GetBytes(set.Version), dynVersion = Encoding.UTF8.GetBytes(set.DynVersion) }));
                 OctetsStream input = new OctetsStream();
                 byte[] buf = new byte[8192];
                 try
@@ -257,11 +271,15 @@ namespace GameServer
                         server.Write("recv 230");
                         Send(231, new Pb().Varint(3, 0).Varint(4, set.RoleId).ToArray());
                         return;
+                    case 270:
+                        server.Write("recv 270");
+                        server.confData = Serializer.Deserialize<proto.PlayerSaveConfDataReq>(new MemoryStream(body)).data;
+                        return;
                     case 402:
                         server.Write("recv 402");
                         Pb show = new Pb().Varint(2, set.RoleId).Float(3, 0).Float(4, 0).Float(5, 0).Varint(7, 0).Varint(8, 1).Varint(10, 1).Varint(12, 1).Varint(13, 2);
                         SendGSCmd(10, show.ToArray());
-                        Send(272, Serialize(new proto.PlayerConfDataNtf { cid = (int)set.RoleId }));
+                        Send(272, Serialize(new proto.PlayerConfDataNtf { cid = (int)set.RoleId, data = server.confData }));
                         return;
                 }
                 server.Write("recv " + type);
@@ -272,7 +290,17 @@ namespace GameServer
                 ServerSettings set = server.Settings;
                 string account = req.account == null ? "" : Encoding.UTF8.GetString(req.account);
                 string token = req.token == null ? "" : Encoding.UTF8.GetString(req.token);
-                int retcode = account != set.User ? ERR_AUTH_ACCOUNT_NOT_EXIST : token != set.Password ? ERR_AUTH_TOKEN : 0;
+                string password;
+                lock (server.accounts)
+                {
+                    if (req.isRegister && !server.accounts.ContainsKey(account))
+                    {
+                        server.accounts[account] = token;
+                        server.Write("registered " + account);
+                    }
+                    server.accounts.TryGetValue(account, out password);
+                }
+                int retcode = password == null ? ERR_AUTH_ACCOUNT_NOT_EXIST : token != password ? ERR_AUTH_TOKEN : 0;
                 proto.TryUserLoginRsp rsp = new proto.TryUserLoginRsp { retcode = retcode };
                 if (retcode != 0)
                 {

@@ -133,11 +133,12 @@ namespace UnityEngine
             RunDestroys();
         }
 
-        /// <summary>Ends the application: OnApplicationQuit to every behaviour, then OnDisable and OnDestroy.</summary>
+        /// <summary>Ends the application: OnApplicationQuit to every behaviour, PlayerPrefs saved, then OnDisable and OnDestroy.</summary>
         public static void Quit()
         {
             QuitRequested = true;
             foreach (MonoBehaviour mb in s_behaviours.ToArray()) if (Object.IsAlive(mb)) Invoke(mb, "OnApplicationQuit", null);
+            PlayerPrefs.Save();
             foreach (GameObject go in GameObject.s_all.ToArray()) if (go.transform.parent == null) go.DestroyNow();
         }
 
@@ -154,6 +155,7 @@ namespace UnityEngine
             QuitRequested = false;
             Time.Reset();
             Input.ResetInputAxes();
+            PlayerPrefs.Forget();
         }
 
         internal static void ComponentAdded(Component c)

@@ -176,10 +176,13 @@ namespace UnityEngine
         public void LogException(Exception exception, Object context) { if (logEnabled) Debug.LogException(exception); }
     }
 
-    /// <summary>PlayerPrefs kept in memory; Save writes them to a file under persistentDataPath.</summary>
+    /// <summary>PlayerPrefs kept in the file "playerprefs" beside persistentDataPath (the host's run folder): read at
+    /// their first use in a run, written by Save and when the application quits; FrameLoop.Reset forgets what was not saved.</summary>
     public static partial class PlayerPrefs
     {
-        static readonly Dictionary<string, object> s_values = new Dictionary<string, object>();
+        static Dictionary<string, object> s_loaded;
+        static Dictionary<string, object> s_values => s_loaded ??= Load();
+        static string FilePath => Path.Combine(Path.GetDirectoryName(Application.persistentDataPath), "playerprefs");
         public static void SetInt(string key, int value) => s_values[key] = value;
         public static void SetFloat(string key, float value) => s_values[key] = value;
         public static void SetString(string key, string value) => s_values[key] = value ?? "";
@@ -192,7 +195,35 @@ namespace UnityEngine
         public static bool HasKey(string key) => s_values.ContainsKey(key);
         public static void DeleteKey(string key) => s_values.Remove(key);
         public static void DeleteAll() => s_values.Clear();
-        public static void Save() { }
+
+        /// <summary>One line a key: its type (i, f or s), the key and the value, the key and a string escaped.</summary>
+        public static void Save()
+        {
+            if (s_loaded == null) return;
+            var lines = new List<string>();
+            foreach (var kv in s_loaded)
+            {
+                string value = kv.Value is float f ? f.ToString("R", System.Globalization.CultureInfo.InvariantCulture) : kv.Value is int i ? i.ToString() : Uri.EscapeDataString((string)kv.Value);
+                lines.Add((kv.Value is float ? "f" : kv.Value is int ? "i" : "s") + " " + Uri.EscapeDataString(kv.Key) + " " + value);
+            }
+            Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
+            File.WriteAllLines(FilePath, lines);
+        }
+
+        static Dictionary<string, object> Load()
+        {
+            var values = new Dictionary<string, object>();
+            if (!File.Exists(FilePath)) return values;
+            foreach (string line in File.ReadAllLines(FilePath))
+            {
+                string[] p = line.Split(' ');
+                if (p.Length != 3) continue;
+                values[Uri.UnescapeDataString(p[1])] = p[0] == "i" ? int.Parse(p[2]) : p[0] == "f" ? float.Parse(p[2], System.Globalization.CultureInfo.InvariantCulture) : (object)Uri.UnescapeDataString(p[2]);
+            }
+            return values;
+        }
+
+        internal static void Forget() => s_loaded = null;
     }
 
     public static partial class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }

@@ -25,13 +25,19 @@ namespace Client.Tests.Login
 
         public StartWorld() : this(new ServerSettings { User = "alice", Password = "secret" }, true) { }
 
-        public StartWorld(ServerSettings settings, bool login)
+        public StartWorld(ServerSettings settings, bool login) : this(settings, login, null) { }
+
+        /// <summary>run: a run folder (persistent data, PlayerPrefs) kept from one start to the next.</summary>
+        public StartWorld(ServerSettings settings, bool login, string run)
         {
-            Env = new ResourceEnv();
+            Env = new ResourceEnv(run);
             Server = new Server(settings);
             Server.Start();
             string list = Path.Combine(Env.Packaged, "locale/EN/serverlist.xml");
             File.WriteAllText(list, File.ReadAllText(list).Replace("ports=\"29000\"", "ports=\"" + Server.Port + "\""));
+            // A start is a new process: no server list read and no current server yet.
+            ServerSettingManager.ClearServerList();
+            ServerSettingManager.GetCurrentServer().mID = null;
             mBootScene = (scene, mode) => { if (scene.name == "BootUp") BootUpdateTests.BootSceneObjects(Env); };
             SceneManager.sceneLoaded += mBootScene;
             new GameObject("App").AddComponent<GardaTra.App>();

@@ -19,9 +19,20 @@ namespace Client.Tests.Resources
         public string Addon => Path.Combine(Root, "www.hobbits.dratatec.abtest.addon");
         public string Server => Path.Combine(Root, "server");
 
-        public ResourceEnv()
+        /// <summary>run: the run folder (persistent data, PlayerPrefs) when it outlives this env; by default one in Root.</summary>
+        public ResourceEnv(string run = null)
         {
             FrameLoop.Reset();
+            // A run after one that quit is a new process: no singleton is quitting.
+            foreach (Type t in typeof(Game).Assembly.GetTypes())
+                if (t.BaseType != null && t.BaseType.IsGenericType && t.BaseType.GetGenericTypeDefinition() == typeof(Singleton<>))
+                    t.BaseType.GetField("applicationIsQuitting").SetValue(null, false);
+            // ... and LoadingCoroutine has no workers (they died with the engine) and no queued jobs.
+            foreach (string list in new[] { "mWorkingCoroutineLst", "mCoroutineQueue", "mPausedList" })
+            {
+                object items = typeof(LoadingCoroutine).GetField(list, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                items.GetType().GetMethod("Clear").Invoke(items, null);
+            }
             Assert.NotNull(AppCoroutineHost.Instance);
             Fresh<BundleLoader>();
             Fresh<ResourceMan>();
@@ -30,6 +41,7 @@ namespace Client.Tests.Resources
             foreach (string dir in new[] { "bin", "www.hobbits.dratatec.abtest/update", "www.hobbits.dratatec.abtest.addon/update", "server" })
                 Directory.CreateDirectory(Path.Combine(Root, dir));
             Environment.CurrentDirectory = Path.Combine(Root, "bin");
+            Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(run ?? Root, "persistent")).FullName;
             AppConfig.path = new ConfPath();
             AppConfig.boot = new ConfBoot();
             AppConfig.update = new ConfUpdate();

@@ -5,32 +5,9 @@ using Xunit;
 
 namespace Client.Tests.Start
 {
-    /// <summary>Job 2: the game settings through PlayerPrefs and the server blob through Config.</summary>
+    /// <summary>Job 2: the server's settings blob through Config tells Lua; a newer or broken blob, server's or local, is refused.</summary>
     public class SettingsTests
     {
-        [Fact]
-        public void LocalGameSettingsRoundTripThroughPlayerPrefs()
-        {
-            FrameLoop.Reset();
-            PlayerPrefs.DeleteAll();
-            // The camera table row that loading clamps the camera distance with (Lua pushes it in).
-            DataContainer.Instance.InitCameraFollowArameter(1, 1, 10, 20, 5, 1, 1, 1, 1, 1, 1, 0, 80, 1, 0, 0, 0, 10, 0, false, 1, 1, 30, 30);
-            Config config = Bean<Config>.Instance;
-            config.DefaultGameSetting();
-            config.GameSetting.HideTitle = true;
-            PlayerGameSetting.Instance.SetPlayerPref(PlayerGameSetting.SETTING_KEY.GAMESETTING, Convert.ToBase64String(config.SaveUserDataLocal()));
-            Assert.True(PlayerPrefs.HasKey("gamesetting"));
-
-            config.DefaultGameSetting();
-            Assert.False(config.GameSetting.HideTitle);
-            string stored = PlayerGameSetting.Instance.GetPlayerPref(PlayerGameSetting.SETTING_KEY.GAMESETTING);
-            Assert.True(Singleton<Game>.Instance.LoadGameSettingFromLocal(stored));
-            Assert.True(config.GameSetting.HideTitle);
-
-            Assert.False(config.LoadLocalUserSetting(new byte[] { 9, 0, 1 }));
-            PlayerPrefs.DeleteAll();
-        }
-
         [Fact]
         public void ServerBlobRoundTripsAndTellsLua()
         {
@@ -59,6 +36,7 @@ namespace Client.Tests.Start
             byte[] broken = (byte[])blob.Clone();
             broken[broken.Length - 3] ^= 0x5a;
             Assert.False(config.LoadUserSetting(broken));
+            Assert.False(config.LoadLocalUserSetting(new byte[] { 9, 0, 1 }));
         }
     }
 }

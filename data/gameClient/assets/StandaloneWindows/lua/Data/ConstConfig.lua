@@ -63,4 +63,10 @@ ConstConfig = {
     scenes = {
         { 1, 0, 1, "scene_town", "", "", 50, "Town", "", "", "", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
     },
+    -- InitCameraFollowArameter rows, in its argument order: id, target height, distance, max and min
+    -- distance, x/y speeds (PC, Android, else), y limits, zoom rate, offset x y z, default distance
+    -- and y, first target, interval, fps time, frame count, fps.
+    cameraFollow = {
+        { 1, 1.5, 10, 20, 5, 1, 1, 1, 1, 1, 1, 0, 80, 1, 0, 0, 0, 10, 0, false, 1, 1, 30, 30 },
+    },
 }

@@ -53,6 +53,9 @@ function GameManager.InitDatasExcleDataToCS()
     for _, row in ipairs(ConstConfig.scenes) do
         EvteVex.LuaDataUtil.InitSceneCfg(table.unpack(row))
     end
+    for _, row in ipairs(ConstConfig.cameraFollow) do
+        EvteVex.LuaDataUtil.InitCameraFollowArameter(table.unpack(row))
+    end
 end
 
 function GameManager.BeginLoading(closeAll)
@@ -95,6 +98,12 @@ end
 -- The host's idle stand check: min level, max level, stand time (0: none).
 function GameManager.Stand10SDataInfo_CS()
     return 0, 0, 0
+end
+
+-- An unknown account (1514): the same name and password log in again, asking the server to register it.
+function GameManager.AutoTryRegister()
+    EvteVex.LuaUtil.SetGameSessionIsRegister(true)
+    EvteVex.LuaUtil.GetGameSessionOpen()
 end
 
 -- The login goes through the version check (no automatic entry into the game).

@@ -52,8 +52,36 @@ function UIManager.GetSelectRoleName()
     return UIManager.selectRoleName or ""
 end
 
+-- Closed dialogs are hidden: the objects of an old Lua state (before a reboot) take no more clicks.
 function UIManager.CloseAllDialog()
+    for _, dlg in pairs(UIManager.dialogs or {}) do
+        if dlg.go then dlg.go:SetActive(false) end
+    end
     UIManager.dialogs = {}
+end
+
+-- The main dialog of the world (C# shows it on entering): its settings button opens ui_install.
+ui_gamemain = ui_gamemain or {}
+
+function ui_gamemain.OnLoaded(go)
+    go:GetComponent("LuaBehaviour"):AddClick(EvteVex.Util.FindChild(go, "Btn_Install"), function() UIManager.ShowDialog(nil, "ui_install") end)
+end
+
+-- The settings dialog: the music volume and hidden titles are kept on this machine (GAME_SETTING
+-- saves them to PlayerPrefs), auto revive by the server (HELPER_SETTING saves it with 270).
+ui_install = ui_install or {}
+
+function ui_install.OnLoaded(go)
+    local behaviour, config = go:GetComponent("LuaBehaviour"), EvteVex.LuaUtil.GetConfigInstance()
+    local function click(name, f) behaviour:AddClick(EvteVex.Util.FindChild(go, name), f) end
+    local function music(step)
+        config.GameSetting.MusicVolume = math.max(0, math.min(100, config.GameSetting.MusicVolume + step))
+    end
+    click("Btn_MusicDown", function() music(-10) end)
+    click("Btn_MusicUp", function() music(10) end)
+    click("Btn_HideTitle", function() config.GameSetting.HideTitle = not config.GameSetting.HideTitle end)
+    click("Btn_AutoRevive", function() config.HelperSetting.AutoRevive = not config.HelperSetting.AutoRevive end)
+    click("Btn_Close", function() UIManager.ShowDialog(nil, "ui_install", false) end)
 end
 
 -- The login's steps that C# reports (GNET.LoginAction): 0 the account is accepted (its name and
@@ -77,6 +105,12 @@ UIManager.loginErrors = { [1514] = "NoExist", [1515] = "PasswdErr", [1517] = "Ex
 function UIManager.AddDeliverError(obj, retcode)
     UIManager.HideModalMessage()
     ui_login.ShowTip(EvteVex.LoginUtil.GetErrorDesc(UIManager.loginErrors[retcode] or tostring(retcode)))
+end
+
+-- The server ends the link with an error (ConnError, its number as text): it shows as the login's
+-- errors do, and C# goes back to the login.
+function UIManager.ConnectErr(obj, errnum)
+    UIManager.AddDeliverError(obj, tonumber(errnum))
 end
 
 -- A waiting message (a base string key) while the server answers.
