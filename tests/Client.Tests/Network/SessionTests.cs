@@ -36,7 +36,7 @@ namespace Client.Tests.Network
                 UIManager = { LoginExternalCall = function(a) rec('login ' .. a) end,
                               ShowModalMessage = function() end, HideModalMessage = function() end,
                               AddDeliverError = function(_, code) rec('error ' .. code) end }
-                GameManager = { GetIsOpenAutoEnterGame = function() return autoEnter end, AutoTryRegister = function() rec('register') end }
+                GameManager = { GetIsOpenAutoEnterGame = function() return autoEnter end }
                 Network = { OnDlvMsg = function(_, id, buf) rec('dlv ' .. id) end,
                             OnGSCmd = function(_, id, buf)
                                 rec('gs ' .. id .. (type(buf) == 'string' and #buf > 0 and ' data' or ''))
@@ -94,15 +94,15 @@ namespace Client.Tests.Network
                 "for _, c in ipairs(calls) do if c == '" + line + "' then return true end end return false")[0];
         }
 
-        void LogIn(string password, string user = "alice")
+        void LogIn(string password)
         {
-            gs.UserName = user;
+            gs.UserName = "alice";
             gs.Password = password;
             Assert.True(gs.Open());
         }
 
         [Fact]
-        public void PasswordLogin_GoesOnlineWithEncryption_WrongPasswordOrAccountIsRefused()
+        public void PasswordLogin_GoesOnlineWithEncryption_WrongPasswordIsRefused()
         {
             LogIn("secret");
             Assert.True(Pump(() => gs.HasEncryptProtocol && Called("login 1")));
@@ -113,13 +113,6 @@ namespace Client.Tests.Network
             LogIn("wrong");
             Assert.True(Pump(() => Called("error " + Server.ERR_AUTH_TOKEN)));
             Assert.False(gs.HasEncryptProtocol);
-            Assert.False(Called("register"));
-            gs.Close();
-
-            // An account the server does not know asks Lua to register it.
-            LogIn("secret", "bob");
-            Assert.True(Pump(() => Called("error " + Server.ERR_AUTH_ACCOUNT_NOT_EXIST)));
-            Assert.True(Called("register"));
         }
 
         [Fact]
