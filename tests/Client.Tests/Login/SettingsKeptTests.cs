@@ -90,9 +90,11 @@ namespace Client.Tests.Login
             using (var world = new StartWorld(Alice(linkError: 14), false))
             {
                 world.LogIn("alice", "secret");
-                Assert.True(world.Server.WaitFor("sent 3", 2000));
+                // Lua shows the link's error on the login dialog; the client disconnects and stays at the login.
+                Assert.True(world.Frames(() => world.Server.Log.Contains("closed")), string.Join(", ", world.Server.Log));
                 UILabel tip = null;
                 Assert.True(world.Frames(() => (tip = Util.FindChildComponent<UILabel>(world.LoginDialog, "Label_Tip")) != null && tip.text == "14"), tip?.text);
+                Assert.Equal(GAME_STATE.LOGIN, Game.Instance.GameState);
                 Assert.DoesNotContain("recv 811", world.Server.Log);
             }
         }
