@@ -30,15 +30,12 @@ namespace Client.Tests.Login
 
         public StartWorld() : this(new ServerSettings { User = "alice", Password = "secret" }, true) { }
 
-        internal StartWorld(ServerSettings settings, bool login)
+        internal StartWorld(ServerSettings settings, bool login) : this(settings, login, null) { }
+
+        /// <summary>run: a run folder (persistent data, PlayerPrefs) kept from one start to the next.</summary>
+        internal StartWorld(ServerSettings settings, bool login, string run)
         {
-            Env = new ResourceEnv();
-            // A new process has no server list and no current server yet (the last one used is in the settings), and
-            // the loading workers of the last run died with its engine.
-            ServerSettingManager.ClearServerList();
-            Static(typeof(ServerSettingManager), "mCurrentServerData").SetValue(null, new ServerData());
-            ((System.Collections.IList)Static(typeof(LoadingCoroutine), "mWorkingCoroutineLst").GetValue(null)).Clear();
-            Static(typeof(LoadingCoroutine), "mCoroutineQueue").FieldType.GetMethod("Clear").Invoke(Static(typeof(LoadingCoroutine), "mCoroutineQueue").GetValue(null), null);
+            Env = new ResourceEnv(run);
             Server = new Server(settings);
             Server.Start();
             string list = Path.Combine(Env.Packaged, "locale/EN/serverlist.xml");
@@ -48,6 +45,9 @@ namespace Client.Tests.Login
             File.WriteAllText(conf, File.ReadAllText(conf).Replace("127.0.0.1:8790/", "127.0.0.1:" + Icons.Port + "/"));
             AndroidDevice.Device.Plug();
             Prepare?.Invoke(Env);
+            // A start is a new process: no server list read and no current server yet.
+            ServerSettingManager.ClearServerList();
+            ServerSettingManager.GetCurrentServer().mID = null;
             mBootScene = (scene, mode) => { if (scene.name == "BootUp") BootUpdateTests.BootSceneObjects(Env); };
             SceneManager.sceneLoaded += mBootScene;
             new GameObject("App").AddComponent<GardaTra.App>();
@@ -58,9 +58,6 @@ namespace Client.Tests.Login
                 Assert.True(Frames(() => Host != null && Game.Instance.GameState == GAME_STATE.INGAME), "not in the world");
             }
         }
-
-        static System.Reflection.FieldInfo Static(Type type, string name) =>
-            type.GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
 
         public static LuaScriptMgr Lua => Bean<LuaScriptMgr>.Instance;
         public Game Game => Game.Instance;
@@ -99,12 +96,13 @@ namespace Client.Tests.Login
         public void Dispose()
         {
             SceneManager.sceneLoaded -= mBootScene;
-            // The link is closed on the IO thread; the next start waits for none to be left.
+            // The link is closed on the IO thread; the next start waits for none to be left. Then the user quits.
             Bean<GameSession>.Instance.Close();
             for (int i = 0; i < 200 && GNET.GLinkClient.GetInstance().GetSession() != null; ++i)
             {
                 Thread.Sleep(10);
             }
+            FrameLoop.Quit();
             Server.Dispose();
             Icons.Dispose();
             AndroidDevice.Device.Unplug();

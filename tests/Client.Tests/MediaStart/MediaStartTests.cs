@@ -69,7 +69,8 @@ namespace Client.Tests.MediaStart
         [Fact]
         public void TheHostsIconIsUploadedAnothersDownloadedAndDeletedOnTheIconServer()
         {
-            byte[] icon = { 0xFF, 0xD8, 1, 2, 3, 0xFF, 0xD9 };
+            // Pictures of 16 x 16 and 32 x 16: a JPEG's start, its frame header (SOF0) and end.
+            byte[] icon = { 0xFF, 0xD8, 0xFF, 0xC0, 0, 11, 8, 0, 16, 0, 16, 1, 1, 0x11, 0, 0xFF, 0xD9 };
             // The user's part: the head-icon button (Lua's call), and a picture picked in the gallery.
             AndroidDevice.Device.GalleryPicture = Path.Combine(mStart.Env.Root, "picked.jpg");
             File.WriteAllBytes(AndroidDevice.Device.GalleryPicture, icon);
@@ -79,7 +80,7 @@ namespace Client.Tests.MediaStart
             Assert.Equal(icon, File.ReadAllBytes(hosts));
 
             string others = Path.Combine(mStart.Icons.Folder, "42.jpg");
-            File.WriteAllBytes(others, new byte[] { 0xFF, 0xD8, 4, 2, 0xFF, 0xD9 });
+            File.WriteAllBytes(others, new byte[] { 0xFF, 0xD8, 0xFF, 0xC0, 0, 11, 8, 0, 16, 0, 32, 1, 1, 0x11, 0, 0xFF, 0xD9 });
             UITexture widget = new GameObject("head").AddComponent<UITexture>();
             StartWorld.Lua.CallLuaFunction("EvteVex.LuaUtil.SetPlayerHeadIcon", widget, 42);
             Assert.True(mStart.Frames(() => widget.mainTexture != null), "not shown");
