@@ -8,15 +8,11 @@ using UnityEngine;
 public class InvBaseItem
 {
 	public enum Slot { None, Weapon, Shield, Body, Shoulders, Bracers, Boots, Trinket, _LastDoNotUse }
-	public int id16;
 	public string name;
 	public string description;
 	public Slot slot = Slot.None;
-	public int minItemLevel = 1;
-	public int maxItemLevel = 50;
 	public GameObject attachment;
 	public Color color = Color.white;
-	public UIAtlas iconAtlas;
 	public string iconName = "";
 }
 
@@ -25,12 +21,9 @@ public class InvBaseItem
 public class UIItemStorage : MonoBehaviour
 {
 	public int maxItemCount = 8;
-	public int maxRows = 4;
-	public int maxColumns = 4;
 	List<InvBaseItem> mItems = new List<InvBaseItem>();
 
 	public List<InvBaseItem> items { get { while (mItems.Count < maxItemCount) mItems.Add(null); return mItems; } }
-	public InvBaseItem GetItem(int slot) { return slot >= 0 && slot < items.Count ? mItems[slot] : null; }
 
 	/// <summary>Puts item into slot and returns what was there before.</summary>
 	public InvBaseItem Replace(int slot, InvBaseItem item)

@@ -12,7 +12,6 @@ using UnityEngine;
 public class UICamera : MonoBehaviour
 {
 	public enum EventType { World_3D, UI_3D, World_2D, UI_2D }
-	public enum ControlScheme { Mouse, Touch, Controller }
 	public delegate bool GetKeyStateFunc(KeyCode key);
 	public delegate float GetAxisFunc(string name);
 	public delegate bool GetAnyKeyFunc();
@@ -34,9 +33,8 @@ public class UICamera : MonoBehaviour
 	{
 		public Vector2 pos, lastPos, delta, totalDelta;
 		public GameObject pressed, current, dragged, last;
-		public Camera pressedCam;
 		public float pressTime, clickTime;
-		public bool touchBegan = true, pressStarted, dragStarted;
+		public bool dragStarted;
 	}
 
 	public static List<UICamera> list = new List<UICamera>();
@@ -51,29 +49,21 @@ public class UICamera : MonoBehaviour
 	public static GameObject selectedObject;
 	public static GameObject genericEventHandler;
 	public static bool isDragging = false;
-	public static ControlScheme currentScheme = ControlScheme.Mouse;
 	public static float mouseDragThreshold = 4f;
 	static bool mEventsEnabled = true;
 	static readonly Touch mMouse = new Touch();
 
-	public EventType eventType = EventType.UI_3D;
 	public LayerMask eventReceiverMask = -1;
 	public bool eventsGoToColliders = false;
 	public bool useMouse = true;
-	public bool useTouch = true;
-	public bool allowMultiTouch = true;
-	public bool useKeyboard = true;
-	public bool useController = true;
 	public float rangeDistance = -1f;
 	bool mWasPressed;
 	Camera mCam;
 
 	public Camera cachedCamera { get { if (mCam == null) mCam = GetComponent<Camera>(); return mCam; } }
-	public static bool isOverUI { get { return hoveredObject != null && NGUITools.FindInParents<UIRoot>(hoveredObject) != null; } }
 
 	/// <summary>The client's switch: while off, no event reaches any object (e.g. during a close animation).</summary>
 	public static void EnableEvents(bool enable) { mEventsEnabled = enable; }
-	public static bool eventsEnabled { get { return mEventsEnabled; } }
 
 	/// <summary>Sends funcName (with obj, if any) to go, and to the generic handler.</summary>
 	public static void Notify(GameObject go, string funcName, object obj)
@@ -215,10 +205,7 @@ public class UIButton : UIWidgetContainer
 	public enum State { Normal, Hover, Pressed, Disabled }
 	public static UIButton current;
 	public GameObject tweenTarget;
-	public Color defaultColor = Color.white, hover = new Color(225f / 255f, 200f / 255f, 150f / 255f, 1f),
-		pressed = new Color(183f / 255f, 163f / 255f, 123f / 255f, 1f), disabledColor = Color.grey;
 	public string normalSprite, hoverSprite, pressedSprite, disabledSprite;
-	public bool dragHighlight = false;
 	public List<EventDelegate> onClick = new List<EventDelegate>();
 	[SerializeField] bool mEnabled = true;
 	public State state { get; private set; }
@@ -268,13 +255,7 @@ public class UIToggle : UIWidgetContainer
 	bool mStarted;
 
 	public bool value { get { return mStarted ? mIsActive : startsActive; } set { if (!mStarted) startsActive = value; else if (group == 0 || value || optionCanBeNone || !mIsActive) Set(value); } }
-	public bool isChecked { get { return value; } set { this.value = value; } }
 
-	public static UIToggle GetActiveToggle(int group)
-	{
-		foreach (UIToggle t in list) if (t != null && t.group == group && t.mIsActive) return t;
-		return null;
-	}
 	protected virtual void OnEnable() { list.Add(this); }
 	protected virtual void OnDisable() { list.Remove(this); }
 	protected virtual void Start()
@@ -308,27 +289,20 @@ public class UIInput : MonoBehaviour
 {
 	public enum InputType { Standard, AutoCorrect, Password }
 	public enum Validation { None, Integer, Float, Alphanumeric, Username, Name, Filename }
-	public enum KeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress }
-	public enum OnReturnKey { Default, Submit, NewLine }
 	public delegate char OnValidate(string text, int charIndex, char addedChar);
 	public static UIInput current;
 	public static UIInput selection;
 
 	public UILabel label;
 	public InputType inputType = InputType.Standard;
-	public OnReturnKey onReturnKey = OnReturnKey.Default;
-	public KeyboardType keyboardType = KeyboardType.Default;
 	public Validation validation = Validation.None;
 	public int characterLimit = 0;
-	public string savedAs;
-	public Color activeTextColor = Color.white;
 	public List<EventDelegate> onSubmit = new List<EventDelegate>();
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 	public OnValidate onValidate;
 	[SerializeField] protected string mValue = "";
 	string mDefaultText = "";
 
-	public string defaultText { get { return mDefaultText; } set { mDefaultText = value; UpdateLabel(); } }
 	/// <summary>The text; a change (cut to the character limit) updates the label and runs onChange.</summary>
 	public string value
 	{
@@ -368,13 +342,6 @@ public class UIInput : MonoBehaviour
 		}
 		value = result;
 	}
-	public void Submit()
-	{
-		UIInput prev = current;
-		current = this;
-		EventDelegate.Execute(onSubmit);
-		current = prev;
-	}
 	public void RemoveFocus() { isSelected = false; }
 	/// <summary>The client's call: drops the focus of whichever input has it.</summary>
 	public static void CloseCurrentInput() { if (selection != null) selection.RemoveFocus(); }
@@ -389,7 +356,6 @@ public class UIProgressBar : UIWidgetContainer
 	public delegate void OnDragFinished();
 	public static UIProgressBar current;
 	public OnDragFinished onDragFinished;
-	public Transform thumb;
 	public UIWidget foregroundWidget;
 	public UIWidget backgroundWidget;
 	public FillDirection fillDirection = FillDirection.LeftToRight;
@@ -428,7 +394,6 @@ public class UIProgressBar : UIWidgetContainer
 /// <summary>A progress bar the player can drag.</summary>
 public class UISlider : UIProgressBar
 {
-	public float sliderValue { get { return value; } set { this.value = value; } }
 }
 
 /// <summary>A drop-down list of strings.</summary>
@@ -463,7 +428,6 @@ public class UIPopupList : UIWidgetContainer
 	public void Clear() { items.Clear(); itemData.Clear(); }
 	public void AddItem(string text) { items.Add(text); itemData.Add(null); }
 	public void AddItem(string text, object data) { items.Add(text); itemData.Add(data); }
-	public void RemoveItem(string text) { int i = items.IndexOf(text); if (i >= 0) { items.RemoveAt(i); itemData.RemoveAt(i); } }
 	public void Show() { isOpen = true; }
 	public void Close() { isOpen = false; }
 	protected virtual void OnClick() { if (isOpen) Close(); else Show(); }
@@ -473,20 +437,12 @@ public class UIPopupList : UIWidgetContainer
 public class UIScrollView : MonoBehaviour
 {
 	public enum Movement { Horizontal, Vertical, Unrestricted, Custom }
-	public enum DragEffect { None, Momentum, MomentumAndSpring }
-	public enum ShowCondition { Always, OnlyIfNeeded, WhenDragging }
 	public delegate void OnDragNotification();
 	public static List<UIScrollView> list = new List<UIScrollView>();
 	public Movement movement = Movement.Horizontal;
-	public DragEffect dragEffect = DragEffect.MomentumAndSpring;
 	public Vector2 customMovement = new Vector2(1f, 0f);
 	public bool restrictWithinPanel = true;
-	public bool disableDragIfFits = false;
 	public float scrollWheelFactor = 0.25f;
-	public float momentumAmount = 35f;
-	public UIProgressBar horizontalScrollBar;
-	public UIProgressBar verticalScrollBar;
-	public ShowCondition showScrollBars = ShowCondition.OnlyIfNeeded;
 	public OnDragNotification onDragStarted, onDragFinished, onMomentumMove, onStoppedMoving;
 	public Vector3 currentMomentum = Vector3.zero;
 	UIPanel mPanel;
@@ -509,7 +465,6 @@ public class UIScrollView : MonoBehaviour
 		if (panel != null) { Vector2 co = panel.clipOffset; co.x -= relative.x; co.y -= relative.y; panel.clipOffset = co; }
 		UpdateScrollbars();
 	}
-	public void MoveAbsolute(Vector3 absolute) { MoveRelative(transform.InverseTransformPoint(absolute) - transform.InverseTransformPoint(Vector3.zero)); }
 	/// <summary>Drags by a pointer delta along the allowed directions.</summary>
 	public void Drag(Vector2 delta)
 	{
@@ -568,10 +523,7 @@ public class UIScrollView : MonoBehaviour
 		MoveRelative(offset);
 		return true;
 	}
-	public void InvalidateBounds() { }
-	public void DisableSpring() { SpringPanel sp = GetComponent<SpringPanel>(); if (sp != null) sp.enabled = false; }
 	public void UpdateScrollbars() { }
-	public void UpdatePosition() { }
 	public void Scroll(float delta) { Drag(new Vector2(0f, delta * scrollWheelFactor * 100f)); }
 }
 
@@ -720,7 +672,6 @@ public class UIGrid : UIWidgetContainer
 	public int maxPerLine = 0;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
-	public bool animateSmoothly = false;
 	public bool hideInactive = false;
 	public bool keepWithinPanel = false;
 	public OnReposition onReposition;
@@ -744,9 +695,7 @@ public class UIGrid : UIWidgetContainer
 		return list;
 	}
 	public Transform GetChild(int index) { List<Transform> l = GetChildList(); return index < l.Count ? l[index] : null; }
-	public int GetIndex(Transform trans) { return GetChildList().IndexOf(trans); }
 	public void AddChild(Transform trans) { if (trans != null) { trans.parent = transform; Reposition(); } }
-	public bool RemoveChild(Transform t) { if (t == null || t.parent != transform) return false; t.parent = null; Reposition(); return true; }
 
 	/// <summary>Places the children cell by cell, maxPerLine to a line.</summary>
 	public virtual void Reposition()
@@ -864,23 +813,6 @@ public class UIAnchor : MonoBehaviour
 public class UICenterOnChild : MonoBehaviour
 {
 	public delegate void OnCenterCallback(GameObject centeredObject);
-	public float springStrength = 8f;
-	public OnCenterCallback onCenter;
-	public GameObject centeredObject { get; private set; }
-	public void CenterOn(Transform target)
-	{
-		if (target == null) return;
-		UIScrollView sv = NGUITools.FindInParents<UIScrollView>(gameObject);
-		if (sv != null && sv.panel != null)
-		{
-			Vector4 clip = sv.panel.finalClipRegion;
-			Vector3 local = sv.transform.InverseTransformPoint(target.position);
-			sv.MoveRelative(new Vector3(sv.canMoveHorizontally ? clip.x - local.x : 0f, sv.canMoveVertically ? clip.y - local.y : 0f));
-		}
-		centeredObject = target.gameObject;
-		if (onCenter != null) onCenter(centeredObject);
-	}
-	public void Recenter() { if (transform.childCount > 0) CenterOn(transform.GetChild(0)); }
 }
 
 /// <summary>Springs a scroll view's panel to a position.</summary>

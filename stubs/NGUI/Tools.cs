@@ -196,7 +196,6 @@ public static class NGUITools
 	public static bool GetActive(GameObject go) { return go != null && go.activeInHierarchy; }
 	public static void SetActive(GameObject go, bool state) { if (go != null) go.SetActive(state); }
 	public static void SetActive(GameObject go, bool state, bool compatibilityMode) { SetActive(go, state); }
-	public static void SetActiveSelf(GameObject go, bool state) { if (go != null) go.SetActive(state); }
 	public static void SetLayer(GameObject go, int layer)
 	{
 		go.layer = layer;
@@ -219,7 +218,6 @@ public static class NGUITools
 	}
 	public static T FindInParents<T>(GameObject go) where T : Component { return go != null ? go.GetComponentInParent<T>() : null; }
 	public static T FindInParents<T>(Transform trans) where T : Component { return trans != null ? trans.gameObject.GetComponentInParent<T>() : null; }
-	public static bool IsChild(Transform parent, Transform child) { return child != null && parent != null && child.IsChildOf(parent); }
 
 	/// <summary>Detaches and destroys an object, a GameObject at once leaving its parent.</summary>
 	public static void Destroy(UnityEngine.Object obj)
@@ -230,28 +228,12 @@ public static class NGUITools
 		UnityEngine.Object.Destroy(obj);
 	}
 	public static void DestroyImmediate(UnityEngine.Object obj) { if (obj != null) UnityEngine.Object.DestroyImmediate(obj); }
-	public static void MarkParentAsChanged(GameObject go) { }
-	public static int CalculateNextDepth(GameObject go)
-	{
-		int depth = -1;
-		foreach (UIWidget w in go.GetComponentsInChildren<UIWidget>()) depth = Mathf.Max(depth, w.depth);
-		return depth + 1;
-	}
-	public static Vector2 screenSize { get { return new Vector2(Screen.width, Screen.height); } }
-	public static string GetHierarchy(GameObject obj)
-	{
-		if (obj == null) return "";
-		string path = obj.name;
-		for (Transform t = obj.transform.parent; t != null; t = t.parent) path = t.name + "\\" + path;
-		return path;
-	}
 }
 
 /// <summary>NGUI's text helpers: colour codes and the character measure the labels use.</summary>
 public static class NGUIText
 {
 	public enum Alignment { Automatic, Left, Center, Right, Justified }
-	public enum SymbolStyle { None, Normal, Colored }
 
 	/// <summary>Width of one character: full size for wide (CJK) characters, half otherwise.</summary>
 	public static float GetGlyphWidth(char ch, int fontSize) { return ch >= 0x2E80 ? fontSize : fontSize * 0.5f; }
@@ -306,12 +288,6 @@ public static class NGUIText
 		Color32 c32 = c;
 		return c32.r.ToString("X2") + c32.g.ToString("X2") + c32.b.ToString("X2");
 	}
-	public static string EncodeColor32(Color c) { Color32 c32 = c; return EncodeColor24(c) + c32.a.ToString("X2"); }
-	public static Color ParseColor24(string text, int offset)
-	{
-		int v = Convert.ToInt32(text.Substring(offset, 6), 16);
-		return new Color(((v >> 16) & 0xFF) / 255f, ((v >> 8) & 0xFF) / 255f, (v & 0xFF) / 255f);
-	}
 }
 
 /// <summary>NGUI's localization: a key-to-text dictionary per language.</summary>
@@ -319,7 +295,6 @@ public static class Localization
 {
 	public delegate byte[] LoadFunction(string path);
 	public delegate void OnLocalizeNotification();
-	public static LoadFunction loadFunction;
 	public static OnLocalizeNotification onLocalize;
 	static readonly Dictionary<string, string> mDictionary = new Dictionary<string, string>();
 	static string mLanguage = "";

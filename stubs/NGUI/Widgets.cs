@@ -16,7 +16,6 @@ public abstract class UIRect : MonoBehaviour
 	public virtual float finalAlpha { get { UIRect parent = parentRect; return parent != null ? parent.finalAlpha * alpha : alpha; } }
 	public UIRect parentRect { get { Transform p = cachedTransform.parent; return p != null ? NGUITools.FindInParents<UIRect>(p.gameObject) : null; } }
 	public UIRoot root { get { return NGUITools.FindInParents<UIRoot>(cachedGameObject); } }
-	public Camera anchorCamera { get { return NGUITools.FindCameraForLayer(cachedGameObject.layer); } }
 }
 
 /// <summary>Anything with a size, colour and depth that a panel would draw.</summary>
@@ -35,10 +34,7 @@ public class UIWidget : UIRect
 	protected Material mMat;
 	protected Shader mShader;
 	public OnDimensionsChanged onChange;
-	public OnPostFillCallback onPostFill;
-	public HitCheck hitCheck;
 	public bool autoResizeBoxCollider = false;
-	public bool hideIfOffScreen = false;
 
 	public Color color { get { return mColor; } set { mColor = value; } }
 	public override float alpha { get { return mColor.a; } set { mColor.a = value; } }
@@ -50,8 +46,6 @@ public class UIWidget : UIRect
 	public int width { get { return mWidth; } set { SetDimensions(value, mHeight); } }
 	public int height { get { return mHeight; } set { SetDimensions(mWidth, value); } }
 	public int depth { get { return mDepth; } set { mDepth = value; } }
-	public int raycastDepth { get { UIPanel p = panel; return p != null ? p.depth * 1000 + mDepth : mDepth; } }
-	public Vector2 localSize { get { return new Vector2(mWidth, mHeight); } }
 	public virtual Material material { get { return mMat; } set { mMat = value; } }
 	public virtual Texture mainTexture { get { return mMat != null ? mMat.mainTexture : null; } set { } }
 	public virtual Shader shader { get { return mMat != null ? mMat.shader : mShader; } set { mShader = value; } }
@@ -91,7 +85,6 @@ public class UIWidget : UIRect
 	}
 	public virtual void MarkAsChanged() { }
 	protected virtual void OnResize() { }
-	public bool HitTest(Vector3 worldPos) { return hitCheck == null || hitCheck(worldPos); }
 }
 
 /// <summary>Text widget. Sizes come from NGUIText's character measure.</summary>
@@ -109,7 +102,6 @@ public class UILabel : UIWidget
 	public NGUIText.Alignment alignment = NGUIText.Alignment.Automatic;
 	public Effect effectStyle = Effect.None;
 	public Color effectColor = Color.black;
-	public Vector2 effectDistance = Vector2.one;
 	public bool applyGradient = false;
 	public Color gradientTop = Color.white;
 	public Color gradientBottom = new Color(0.7f, 0.7f, 0.7f);
@@ -117,9 +109,7 @@ public class UILabel : UIWidget
 	public FontStyle fontStyle = FontStyle.Normal;
 	public int spacingX = 0;
 	public int spacingY = 0;
-	public int maxLineCount = 0;
 	public bool supportEncoding = true;
-	public NGUIText.SymbolStyle symbolStyle = NGUIText.SymbolStyle.Normal;
 	Vector2 mPrinted;
 
 	public string text
@@ -136,9 +126,6 @@ public class UILabel : UIWidget
 		set { if (value is UIFont bf) bitmapFont = bf; else trueTypeFont = value as Font; }
 	}
 	public Overflow overflowMethod { get { return mOverflow; } set { mOverflow = value; ProcessText(); } }
-	public bool multiLine { get { return maxLineCount != 1; } set { maxLineCount = value ? 0 : 1; } }
-	public string processedText { get { return mText; } }
-	public Vector2 printedSize { get { return mPrinted; } }
 
 	/// <summary>Measures the text and resizes the label as its overflow method asks.</summary>
 	public void ProcessText()
@@ -159,7 +146,6 @@ public class UISpriteData
 {
 	public string name = "Sprite";
 	public int x, y, width, height;
-	public int borderLeft, borderRight, borderTop, borderBottom;
 	public int paddingLeft, paddingRight, paddingTop, paddingBottom;
 }
 
@@ -168,13 +154,11 @@ public class UIAtlas : MonoBehaviour
 {
 	[SerializeField] Material material;
 	[SerializeField] List<UISpriteData> mSprites = new List<UISpriteData>();
-	[SerializeField] float mPixelSize = 1f;
 	[SerializeField] UIAtlas mReplacement;
 
 	public Material spriteMaterial { get { return mReplacement != null ? mReplacement.spriteMaterial : material; } set { material = value; } }
 	public Texture texture { get { return spriteMaterial != null ? spriteMaterial.mainTexture : null; } }
 	public List<UISpriteData> spriteList { get { return mReplacement != null ? mReplacement.spriteList : mSprites; } set { mSprites = value; } }
-	public float pixelSize { get { return mPixelSize; } set { mPixelSize = value; } }
 	public UIAtlas replacement { get { return mReplacement; } set { mReplacement = value; } }
 
 	public UISpriteData GetSprite(string name)
@@ -183,12 +167,6 @@ public class UIAtlas : MonoBehaviour
 		foreach (UISpriteData s in spriteList) if (s.name == name) return s;
 		return null;
 	}
-	public List<string> GetListOfSprites()
-	{
-		var list = new List<string>();
-		foreach (UISpriteData s in spriteList) list.Add(s.name);
-		return list;
-	}
 	public void MarkAsChanged() { }
 }
 
@@ -196,12 +174,9 @@ public class UIAtlas : MonoBehaviour
 public class UIFont : MonoBehaviour
 {
 	[SerializeField] Font mDynamicFont;
-	[SerializeField] int mDynamicFontSize = 16;
 	[SerializeField] UIAtlas mAtlas;
 	[SerializeField] Material mMat;
 	[SerializeField] UIFont mReplacement;
-	public Font dynamicFont { get { return mDynamicFont; } set { mDynamicFont = value; } }
-	public int defaultSize { get { return mDynamicFontSize; } set { mDynamicFontSize = value; } }
 	public bool isDynamic { get { return mDynamicFont != null; } }
 	public UIAtlas atlas { get { return mAtlas; } set { mAtlas = value; } }
 	public Material material { get { return mMat; } set { mMat = value; } }
@@ -218,12 +193,10 @@ public abstract class UIBasicSprite : UIWidget
 	[SerializeField] protected Type mType = Type.Simple;
 	[SerializeField] protected FillDirection mFillDirection = FillDirection.Radial360;
 	[Range(0f, 1f)] [SerializeField] protected float mFillAmount = 1.0f;
-	[SerializeField] protected bool mInvert = false;
 	[SerializeField] protected Flip mFlip = Flip.Nothing;
 	public virtual Type type { get { return mType; } set { mType = value; } }
 	public FillDirection fillDirection { get { return mFillDirection; } set { mFillDirection = value; } }
 	public float fillAmount { get { return mFillAmount; } set { mFillAmount = Mathf.Clamp01(value); } }
-	public bool invert { get { return mInvert; } set { mInvert = value; } }
 	public Flip flip { get { return mFlip; } set { mFlip = value; } }
 }
 
@@ -260,7 +233,6 @@ public class UITexture : UIBasicSprite
 	string mUri = "";
 	public override Texture mainTexture { get { return mTexture != null ? mTexture : mMat != null ? mMat.mainTexture : null; } set { mTexture = value; } }
 	public Rect uvRect { get { return mRect; } set { mRect = value; } }
-	public string uriMainTexture { get { return mUri; } }
 
 	public void SetUriMainTexture(string uri)
 	{
@@ -283,10 +255,7 @@ public class UIDrawCall : MonoBehaviour
 	public enum Clipping { None = 0, TextureMask = 1, SoftClip = 3, ConstrainButDontClip = 4 }
 	public delegate void OnRenderCallback(Material mat);
 	public int renderQueue;
-	public Material baseMaterial;
-	public Material dynamicMaterial;
 	public UIPanel panel;
-	public OnRenderCallback onRender;
 }
 
 /// <summary>Collects the widgets under it; its depth orders dialogs.</summary>
@@ -350,8 +319,6 @@ public class UIRoot : MonoBehaviour
 	public int maximumHeight = 1536;
 	public bool fitWidth = false;
 	public bool fitHeight = true;
-	public bool adjustByDPI = false;
-	public bool shrinkPortraitUI = false;
 
 	/// <summary>The virtual height the UI is laid out for.</summary>
 	public int activeHeight

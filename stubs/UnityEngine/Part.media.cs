@@ -60,7 +60,6 @@ namespace UnityEngine
 
         /// <summary>A copy of the list, as in Unity: removing a report does not change an array already read.</summary>
         public static CrashReport[] reports { get { lock (s_reports) return s_reports.ToArray(); } }
-        public static CrashReport lastReport { get { lock (s_reports) return s_reports.Count > 0 ? s_reports[s_reports.Count - 1] : null; } }
         public static void RemoveAll() { lock (s_reports) s_reports.Clear(); }
         public void Remove() { lock (s_reports) s_reports.Remove(this); }
 

@@ -15,8 +15,6 @@ namespace behaviac
 
         public void SetName(string name) { m_name = name; }
 
-        public string GetName() { return m_name; }
-
         protected override BehaviorTask createTask() { return new BehaviorTreeTask(); }
     }
 
@@ -107,18 +105,11 @@ namespace behaviac
 
         public void SetIdFlag(uint idMask) { m_idFlag = idMask; }
 
-        public uint GetIdFlag() { return m_idFlag; }
-
         /// <summary>Makes the agent the one that trees reach under instanceName.</summary>
         public static bool BindInstance(Agent agentInstance, string instanceName)
         {
             ms_instances[instanceName] = agentInstance;
             return true;
-        }
-
-        public static bool UnbindInstance(string instanceName)
-        {
-            return ms_instances.Remove(instanceName);
         }
 
         public static Agent GetInstance(string instanceName)

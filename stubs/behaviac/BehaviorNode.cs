@@ -14,11 +14,7 @@ namespace behaviac
 
         public void SetClassNameString(string className) { m_className = className; }
 
-        public string GetClassNameString() { return m_className; }
-
         public void SetId(int id) { m_id = id; }
-
-        public int GetId() { return m_id; }
 
         public bool HasEvents() { return m_bHasEvents; }
 
@@ -86,8 +82,6 @@ namespace behaviac
     {
         protected BehaviorNode m_node;
         protected EBTStatus m_status = EBTStatus.BT_INVALID;
-
-        public BehaviorNode GetNode() { return m_node; }
 
         public EBTStatus GetStatus() { return m_status; }
 
