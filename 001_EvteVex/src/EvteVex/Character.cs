@@ -466,7 +466,7 @@ namespace EvteVex
                 // 将动作字符串转换成状态所需的哈希值
                 int iNameHash = Animator.StringToHash(name);
 
-                // Searches every layer up to MAX_QTY; the first layer holding the state wins.
+                // Searches every layer below NUM; the first layer holding the state wins.
                 for (int i = 0; i < (int)ANIMATOR_LAYER.NUM; ++i)
                 {
                     // 检查是否存在该状态
@@ -1093,7 +1093,7 @@ namespace EvteVex
         }
 
         public bool SetEquip(CHARACTER_SKIN skinIdx, string itemEquip, Action<GameObject[], int> onComplete) {
-            // Only valid slot indexes from UPPER_BODY up to but not including MAX are accepted.
+            // Only valid slot indexes from BODY up to but not including NUM are accepted.
             if (skinIdx < CHARACTER_SKIN.BODY || skinIdx >= CHARACTER_SKIN.NUM) {
                 return false;
             }

@@ -37,11 +37,8 @@ namespace EvteVex
         public bool IsGathering { get { return mIsGathering; } set { mIsGathering = value; SetBool(ANIMATOR_PARAM.ISGATHERING, value); } }
         public bool IsWeaponReady { get { return mIsWeaponReady; } set { mIsWeaponReady = value; SetBool(ANIMATOR_PARAM.ISWEAPONREADY, value); } }
         public bool IsLockingTarget { get { return mIsLockingTarget; } set { mIsLockingTarget = value; SetBool(ANIMATOR_PARAM.ISLOCKING_TARGET, value); } }
-        public bool IsHitFly { get { return mIsHitFly; } }
-        public bool IsHitDown { get { return mIsHitDown; } }
         public int Profession { get { return mProfession; } set { mProfession = value; SetInteger(ANIMATOR_PARAM.PROFESSION, value); } }
         public int SkillID { get { return mSkillID; } set { mSkillID = value; SetInteger(ANIMATOR_PARAM.SKILLID, value); } }
-        public bool IsSkillWorking { get { return mSkillLayer >= 0 && Time.time < mSkillEndTime; } }
 
         public void Init()
         {

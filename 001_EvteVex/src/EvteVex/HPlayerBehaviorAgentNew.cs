@@ -734,9 +734,9 @@ namespace EvteVex
         }
 
         /// <summary>
-        /// Works like SequenceRun with one difference: finishing the last action returns
-        /// BT_FAILURE, not BT_SUCCESS. An interrupted current action is cancelled before the queue
-        /// is cleared.
+        /// Works like SequenceRun with two differences: finishing the last action returns
+        /// BT_FAILURE, not BT_SUCCESS, and an interrupted current action is cancelled and the whole
+        /// queue cleared, where SequenceRun drops only the interrupted actions.
         /// </summary>
         [MethodMetaInfo()]
         public EBTStatus SpecialSequenceRun()

@@ -594,7 +594,7 @@ namespace proto.C2SPROTO
 
         /// <summary>
         /// Carries a debug command (C2S.SendZeusDebugCmd); the code names no number, so this takes
-        /// one past every other id.
+        /// 10000, above every other id.
         /// </summary>
         [global::ProtoBuf.ProtoEnumAttribute(Name="ID_DEBUG_RESERVEDCMD", Value=10000)]
         ID_DEBUG_RESERVEDCMD = 10000,
