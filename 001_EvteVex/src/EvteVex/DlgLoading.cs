@@ -313,7 +313,7 @@ public class UIProgressItem
         /// <summary>
         /// Yields until loading has finished or failed. act is never invoked.
         /// </summary>
-        public IEnumerator WaitForLoading(System.Action act = null)
+        public IEnumerator WaitForLoading(System.Action act)
         {
             while (mStatus == Status.None || mStatus == Status.Loading)
             {

@@ -172,7 +172,7 @@ namespace EvteVex
         /// Reuses a pooled instance keyed by HudTypeName when one exists, and resets it. Otherwise
         /// it builds a new one. EHT_STATIC, EHT_MAX and any other value return null.
         /// </summary>
-        public static GUIHudObject CreateGUIHudObject(GUIHudObject.EHudType eType, GameObject actor, float targetHeight, bool bDirUp = false)
+        public static GUIHudObject CreateGUIHudObject(GUIHudObject.EHudType eType, GameObject actor, float targetHeight, bool bDirUp)
         {
             if (eType == EHudType.EHT_ATTACK)
             {

@@ -661,7 +661,7 @@ namespace EvteVex
         /// 重置摄像机到正对角色的位置
         /// </summary>
         ///<param name="doRotation180">true：位置摄像机位置变为对角色的前方，false：摄像机到角色正后方</param> 
-        public void ResetCameraLocal(ulong id, bool doRotation180 = false)
+        public void ResetCameraLocal(ulong id, bool doRotation180)
         {
             if (MainCamera == null)
             {

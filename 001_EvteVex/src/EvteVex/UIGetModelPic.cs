@@ -274,7 +274,7 @@ namespace EvteVex
 												mSingleModel.Dispose();
 										}
 										mSingleModel = new SingleModel(PicModel);
-										mSingleModel.LoadModel(ModelName, null);
+										mSingleModel.LoadModel(ModelName);
 										mSingleModel.SetModelLayer(CLAYER);
 								}
 						}else if(demoType == 5){
@@ -284,7 +284,7 @@ namespace EvteVex
 												mSingleModel.Dispose();
 										}
 										mSingleModel = new SingleModel(PicModel);
-										mSingleModel.LoadModel(ModelName, null);
+										mSingleModel.LoadModel(ModelName);
 										mSingleModel.SetModelLayer(CLAYER);
 								}
 						}else if(demoType == 6){
@@ -594,7 +594,7 @@ namespace EvteVex
 						// The scene loads only once. sceneName is ignored on later calls.
 						if(mSceneModel == null){
 								mSceneModel = new SingleModel(PicModel);
-								mSceneModel.LoadModel(sceneName, null);
+								mSceneModel.LoadModel(sceneName);
 								mSceneModel.SetModelLayer(CLAYER);
 						}else{
 								// When the scene already exists, uiModelInfo must contain a
@@ -678,7 +678,7 @@ namespace EvteVex
 														mSingleModel.Dispose();
 												}
 												mSingleModel = new SingleModel(PicModel);
-												mSingleModel.LoadModel(uiModelInfo[i].ModelName, null);
+												mSingleModel.LoadModel(uiModelInfo[i].ModelName);
 												mSingleModel.SetModelLayer(CLAYER);
 										}
 								}
@@ -691,7 +691,7 @@ namespace EvteVex
 										mSceneModel.Dispose();
 								}
 								mSceneModel = new SingleModel(PicModel);
-								mSceneModel.LoadModel(sceneName, null);
+								mSceneModel.LoadModel(sceneName);
 								mSceneModel.SetModelLayer(CLAYER);
 						}
 						

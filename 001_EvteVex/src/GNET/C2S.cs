@@ -484,7 +484,7 @@ namespace GNET
 			tryUserLogin.account = user;
 			tryUserLogin.token = session;
 			// The SDK type is taken from the Lua function's numeric return, truncated to int.
-			tryUserLogin.sdkType = (int) Bean<LuaScriptMgr>.Instance.CallLuaFunction_numRet("ChannelManager.GetSDKType", false);
+			tryUserLogin.sdkType = (int) Bean<LuaScriptMgr>.Instance.CallLuaFunction_numRet("ChannelManager.GetSDKType");
 			tryUserLogin.gameChannelStr = gameChannel;
 			tryUserLogin.isRegister = isRegister;
 			tryUserLogin.appId = appId;

@@ -398,7 +398,7 @@ namespace GNET
 				if(S2CMsg.skillid == 0)
 				{
 					// 删除当前临时技能。
-					int tempSkillId = (int)Bean<LuaScriptMgr>.Instance.CallLuaFunction_numRet("SkillManager.GetCurTempSkillId", false);
+					int tempSkillId = (int)Bean<LuaScriptMgr>.Instance.CallLuaFunction_numRet("SkillManager.GetCurTempSkillId");
 					if( tempSkillId != 0 )
 					{
 						hostPlayer.SkillMan.RemoveSkill(tempSkillId);

@@ -10,7 +10,7 @@ namespace proto.S2CPROTO {
   [Serializable, ProtoContract(Name=@"ObjInvalid")]
   public class ObjInvalid : IExtensible
   {
-      public const S2CID Code = S2CID.ID_OBJINVALID;
+    public const S2CID Code = S2CID.ID_OBJINVALID;
     public ObjInvalid() {}
 
     private int? _mid;

@@ -10,7 +10,7 @@ namespace proto.S2CPROTO {
   [Serializable, ProtoContract(Name=@"ObjNotifyForbid")]
   public class ObjNotifyForbid : IExtensible
   {
-      public const S2CID Code = S2CID.ID_OBJNOTIFYFORBID;
+    public const S2CID Code = S2CID.ID_OBJNOTIFYFORBID;
     public ObjNotifyForbid() {}
 
     private int? _mid;

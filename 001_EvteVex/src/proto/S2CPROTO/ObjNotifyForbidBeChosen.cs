@@ -10,7 +10,7 @@ namespace proto.S2CPROTO {
   [Serializable, ProtoContract(Name=@"ObjNotifyForbidBeChosen")]
   public class ObjNotifyForbidBeChosen : IExtensible
   {
-      public const S2CID Code = S2CID.ID_OBJNOTIFYFORBIDBECHOSEN;
+    public const S2CID Code = S2CID.ID_OBJNOTIFYFORBIDBECHOSEN;
     public ObjNotifyForbidBeChosen() {}
 
     private int? _mid;

@@ -10,7 +10,7 @@ namespace proto.S2CPROTO {
   [Serializable, ProtoContract(Name=@"ObjNotifyTimeForbid")]
   public class ObjNotifyTimeForbid : IExtensible
   {
-      public const S2CID Code = S2CID.ID_OBJNOTIFYTIMEFORBID;
+    public const S2CID Code = S2CID.ID_OBJNOTIFYTIMEFORBID;
     public ObjNotifyTimeForbid() {}
 
     private int? _mid;

@@ -10,7 +10,7 @@ namespace proto.S2CPROTO {
   [Serializable, ProtoContract(Name=@"ObjectStopMove")]
   public class ObjectStopMove : IExtensible
   {
-      public const S2CID Code = S2CID.ID_OBJECTSTOPMOVE;
+    public const S2CID Code = S2CID.ID_OBJECTSTOPMOVE;
     public ObjectStopMove() {}
 
     private int? _mid;

@@ -426,7 +426,7 @@ namespace proto.S2CPROTO
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"ObjDisappear")]
   public class ObjDisappear : global::ProtoBuf.IExtensible
   {
-      public const S2CID Code = S2CID.ID_OBJDISAPPEAR;
+    public const S2CID Code = S2CID.ID_OBJDISAPPEAR;
     private int? _mid;
     private long? _id;
 
@@ -480,7 +480,7 @@ namespace proto.S2CPROTO
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"ObjDispelForbid")]
   public class ObjDispelForbid : global::ProtoBuf.IExtensible
   {
-      public const S2CID Code = S2CID.ID_OBJDISPELFORBID;
+    public const S2CID Code = S2CID.ID_OBJDISPELFORBID;
     private int? _mid;
     private long? _id;
     private uint? _forbid;

@@ -368,7 +368,7 @@
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"StartEntrust")]
     public partial class StartEntrust : global::ProtoBuf.IExtensible
     {
-        public const S2CID Code = S2CID.ID_STARTENTRUST;
+      public const S2CID Code = S2CID.ID_STARTENTRUST;
       /// <summary>
       /// Notice that starts a delegated task. Its mid falls back to 850. id is 64-bit and entrustid
       /// is 32-bit, and both read 0 when absent.
@@ -437,7 +437,7 @@
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"StopEntrust")]
     public partial class StopEntrust : global::ProtoBuf.IExtensible
     {
-        public const S2CID Code = S2CID.ID_STOPENTRUST;
+      public const S2CID Code = S2CID.ID_STOPENTRUST;
       /// <summary>
       /// Notice that stops a delegated task, carrying only the 64-bit id. Its mid falls back to
       /// 851.
