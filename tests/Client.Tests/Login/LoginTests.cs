@@ -4,6 +4,7 @@ using System.Threading;
 using Client.Tests.Resources;
 using EvteVex;
 using GameServer;
+using ProtoBuf;
 using UnityEngine;
 using Xunit;
 
@@ -45,6 +46,12 @@ namespace Client.Tests.Login
                 Assert.Equal(1, Bean<DFSceneManager>.Instance.CurrentSceneId);
                 Assert.Contains("recv 230", server.Log);
                 Assert.Contains("recv 402", server.Log);
+
+                // A game-server command with a C# handler: the server moves the host.
+                MemoryStream ms = new MemoryStream();
+                Serializer.Serialize(ms, new proto.S2CPROTO.NotifyPosition { id = 10001, pos = new proto.S2CPROTO.S2CVector3 { x = 5f, y = 0f, z = 7f } });
+                server.SendGSCmd((ushort)proto.S2CPROTO.NotifyPosition.Code, ms.ToArray());
+                Assert.True(start.Frames(() => start.Host.GetPos().x == 5f && start.Host.GetPos().z == 7f));
             }
         }
     }

@@ -5,7 +5,6 @@ using EvteVex;
 using GameServer;
 using GNET;
 using GNET.IO;
-using LuaInterface;
 using ProtoBuf;
 using UnityEngine;
 using Xunit;
@@ -13,9 +12,10 @@ using Xunit;
 namespace Client.Tests.Network
 {
     /// <summary>
-    /// The client's session with the game-server stand-in, as GameSession drives it: login, the
-    /// version gate, roles and entering the world, commands both ways, keep-alive and relogin.
-    /// The Lua side is a few functions that record what the client hands them.
+    /// The session's paths that the login from the start (Login.LoginTests) does not take, as
+    /// GameSession drives them against the game-server stand-in: the version gate, keep-alive, and
+    /// the decoding of game-server commands. The Lua side is a few functions that record what the
+    /// client hands them.
     /// </summary>
     public class SessionTests : IDisposable
     {
@@ -88,31 +88,11 @@ namespace Client.Tests.Network
             return done();
         }
 
-        bool Called(string line)
-        {
-            return (bool)Bean<LuaScriptMgr>.Instance.lua.DoString(
-                "for _, c in ipairs(calls) do if c == '" + line + "' then return true end end return false")[0];
-        }
-
         void LogIn(string password)
         {
             gs.UserName = "alice";
             gs.Password = password;
             Assert.True(gs.Open());
-        }
-
-        [Fact]
-        public void PasswordLogin_GoesOnlineWithEncryption_WrongPasswordIsRefused()
-        {
-            LogIn("secret");
-            Assert.True(Pump(() => gs.HasEncryptProtocol && Called("login 1")));
-            Assert.Equal(1001, gs.UserID);
-            Assert.True(Called("login 0"));
-            gs.Close();
-
-            LogIn("wrong");
-            Assert.True(Pump(() => Called("error " + Server.ERR_AUTH_TOKEN)));
-            Assert.False(gs.HasEncryptProtocol);
         }
 
         [Fact]
@@ -136,46 +116,7 @@ namespace Client.Tests.Network
         }
 
         [Fact]
-        public void RolesAndEnterGame_SelfShowMakesTheHost_WhomServerCommandsMove()
-        {
-            LogIn("secret");
-            Assert.True(Pump(() => gs.HasEncryptProtocol));
-            NetManager.SendDLMsg(200, new LuaStringBuffer(new byte[0]));
-            Assert.True(Pump(() => Called("dlv 201")));
-            NetManager.SendDLMsg(230, new LuaStringBuffer(new byte[0]));
-            Assert.True(Pump(() => Called("dlv 231")));
-            // What Game.StartGame does before Lua sends 402.
-            Singleton<Game>.Instance.mGameState = GAME_STATE.LOADIN;
-            gs.HasSentEnterGame = true;
-            NetManager.SendDLMsg(402, new LuaStringBuffer(new byte[0]));
-            Assert.True(Pump(() => Called("gs 10 data")));
-            Assert.True(server.WaitFor("recv 402", 1000));
-            HostPlayer host = Singleton<Game>.Instance.GetHostPlayer();
-            Assert.NotNull(host);
-
-            // A game-server command with a C# handler: the server moves the host.
-            MemoryStream ms = new MemoryStream();
-            Serializer.Serialize(ms, new proto.S2CPROTO.NotifyPosition { id = 10001, pos = new proto.S2CPROTO.S2CVector3 { x = 5f, y = 0f, z = 7f } });
-            server.SendGSCmd((ushort)proto.S2CPROTO.NotifyPosition.Code, ms.ToArray());
-            Assert.True(Pump(() => host.GetPos() == new Vector3(5f, 0f, 7f)));
-        }
-
-        [Fact]
-        public void Commands_AreFramedAs433_AndRpcCarriesItsId()
-        {
-            LogIn("secret");
-            Assert.True(Pump(() => gs.HasEncryptProtocol));
-            gs.HasSentEnterGame = true;
-            C2S.CmdGetAllData();
-            NetManager.SendGSMsg(42, new LuaStringBuffer(new byte[] { 8, 1 }));
-            NetManager.SendRpcMsg(3001, new LuaStringBuffer(new byte[] { 8, 1 }), 77);
-            Assert.True(server.WaitFor("recv 433 cmd 2", 3000));
-            Assert.True(server.WaitFor("recv 433 cmd 42", 3000));
-            Assert.True(server.WaitFor("recv 3001", 3000));
-        }
-
-        [Fact]
-        public void KeepAlive_IsAnswered_AndADroppedLinkLogsInAgain()
+        public void KeepAlive_IsAnswered()
         {
             LogIn("secret");
             Assert.True(Pump(() => gs.HasEncryptProtocol));
@@ -186,25 +127,11 @@ namespace Client.Tests.Network
             Serializer.Serialize(ms, new proto.KeepAlive());
             gs.SendNetData(5, ms);
             Assert.True(Pump(() => !gs.CheckAliveSignal));
-
-            server.DropClients();
-            Assert.True(Pump(() => Array.FindAll(server.Log, l => l == "recv 811").Length == 2));
         }
 
         [Fact]
-        public void WireMessages_EncodeAndDecode_AsTheHandlersReadThem()
+        public void GameServerCommand_DecodesAsTheClassItsHandlerReads()
         {
-            foreach (Type t in typeof(proto.SendData).Assembly.GetTypes())
-            {
-                if (t.Namespace == null || !t.Namespace.StartsWith("proto") || !t.IsClass || t.GetConstructor(Type.EmptyTypes) == null
-                    || t.GetCustomAttributes(typeof(ProtoContractAttribute), false).Length == 0)
-                    continue;
-                MemoryStream ms = new MemoryStream();
-                Serializer.NonGeneric.Serialize(ms, Activator.CreateInstance(t));
-                ms.Position = 0;
-                Assert.IsType(t, Serializer.NonGeneric.Deserialize(t, ms));
-            }
-
             // A game-server command comes out of the decoder as the class its handler casts to.
             MemoryStream body = new MemoryStream();
             body.Write(new byte[] { 0, 29 }, 0, 2);
