@@ -14,7 +14,17 @@
 //   230 -> 231      {retcode=3, roleid=4}
 //   402             433 SendData{[0, 10] + SelfShow} and 272 PlayerConfDataNtf{cid}; the SelfShow
 //                   body holds the arguments of GNetDataFromLua.OnCmdSelfShowInfo as fields 2..25
-//                   in their order (playerid=2, posX..posZ=3..5 as floats, level=10, ...).
+//                   in their order (playerid=2, posX..posZ=3..5 as floats, level=10, ...); the
+//                   host's id is the role id with the player type bits (4 << 48).
+//                   Then its own small world near the host (at 0, 0, 0), each enter command's body
+//                   holding the arguments of its GNetDataFromLua function as fields 2.. in order:
+//                   20 PlayerEnterCell  another player, OtherPlayerId "bob", profession 1, at (3, 0, 3)
+//                   351 NpcEnterCell    a monster MonsterId (template 1, camp 2) at (6, 0, 0) and a
+//                                       service NPC ServiceNpcId (template 2, camp 1) at (-4, 0, 2)
+//                   371 MatterShowInfo  a mine MineId (mine 1) at (0, 0, 6), a drop item DropId at
+//                                       (1, 0, 1), a portal PortalId (transmit box 1) at (0, 0, -8)
+//                   The templates are the client's data rows (Lua Data/ConstConfig.lua). What they do
+//                   next (moves, casts, deaths, leaving) a test sends with SendGSCmd, as a server would.
 //   5               echoed
 //   433             the 2-byte big-endian command id is decoded and logged
 // Every received frame is logged ("recv <type>", "recv 433 cmd <id>") in Log and on the console.
@@ -54,6 +64,13 @@ namespace GameServer
     {
         public const int ERR_AUTH_ACCOUNT_NOT_EXIST = 1514;
         public const int ERR_AUTH_TOKEN = 1515;
+        // The small world's objects (type bits of their ids: player 4, NPC 8, matter 12, << 48).
+        public const long OtherPlayerId = (4L << 48) | 2;
+        public const long MonsterId = (8L << 48) | 1;
+        public const long ServiceNpcId = (8L << 48) | 2;
+        public const long MineId = (12L << 48) | 1;
+        public const long DropId = (12L << 48) | 2;
+        public const long PortalId = (12L << 48) | 3;
 
         public readonly ServerSettings Settings;
         private readonly List<string> log = new List<string>();
@@ -262,9 +279,10 @@ namespace GameServer
                         return;
                     case 402:
                         server.Write("recv 402");
-                        Pb show = new Pb().Varint(2, set.RoleId).Float(3, 0).Float(4, 0).Float(5, 0).Varint(7, 0).Varint(8, 1).Varint(10, 1).Varint(12, 1).Varint(13, 2);
+                        Pb show = new Pb().Varint(2, (4L << 48) | set.RoleId).Float(3, 0).Float(4, 0).Float(5, 0).Varint(7, 0).Varint(8, 1).Varint(10, 1).Varint(12, 1).Varint(13, 2);
                         SendGSCmd(10, show.ToArray());
                         Send(272, Serialize(new proto.PlayerConfDataNtf { cid = (int)set.RoleId }));
+                        SendSmallWorld();
                         return;
                 }
                 server.Write("recv " + type);
@@ -301,6 +319,17 @@ namespace GameServer
                 isec.SetParameter(key);
                 pendingKey = key;
                 online = true;
+            }
+
+            private void SendSmallWorld()
+            {
+                Pb other = new Pb().Varint(2, OtherPlayerId).Float(3, 3).Float(4, 0).Float(5, 3).Varint(8, 1).Varint(10, 1).Varint(11, 1).Varint(12, 2).Varint(16, 100);
+                SendGSCmd(20, other.Bytes(28, Encoding.UTF8.GetBytes("bob")).ToArray());
+                SendGSCmd(351, new Pb().Varint(2, MonsterId).Varint(3, 1).Float(4, 6).Float(5, 0).Float(6, 0).Varint(9, 1).Varint(10, 2).Varint(11, 1).Varint(13, 100).ToArray());
+                SendGSCmd(351, new Pb().Varint(2, ServiceNpcId).Varint(3, 2).Float(4, -4).Float(5, 0).Float(6, 2).Varint(9, 1).Varint(10, 1).Varint(13, 100).ToArray());
+                SendGSCmd(371, new Pb().Varint(2, MineId).Varint(3, 1).Float(4, 0).Float(5, 0).Float(6, 6).Varint(8, 4).ToArray());
+                SendGSCmd(371, new Pb().Varint(2, DropId).Varint(3, 601).Float(4, 1).Float(5, 0).Float(6, 1).Varint(8, 1).ToArray());
+                SendGSCmd(371, new Pb().Varint(2, PortalId).Varint(3, 1).Float(4, 0).Float(5, 0).Float(6, -8).Varint(8, 2).ToArray());
             }
 
             internal void SendGSCmd(ushort cmd, byte[] body)
@@ -342,9 +371,10 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Writes protobuf fields for the messages the client's Lua decodes, which have no C# class.
+        /// Writes protobuf fields for the messages the client's Lua decodes, which have no C# class
+        /// (tests send such commands with it too).
         /// </summary>
-        private sealed class Pb
+        public sealed class Pb
         {
             private readonly MemoryStream ms = new MemoryStream();
 

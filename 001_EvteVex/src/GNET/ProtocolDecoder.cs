@@ -284,6 +284,15 @@ namespace GNET
 				case 121:
 					gsMsg = Serializer.Deserialize<proto.S2CPROTO.PlayerProtectStateInfo>( sm );
                     return true;
+				case 520:
+					gsMsg = Serializer.Deserialize<proto.S2CPROTO.NotifyCruiseStart>( sm );
+                    return true;
+				case 521:
+					gsMsg = Serializer.Deserialize<proto.S2CPROTO.NotifyCruisePos>( sm );
+                    return true;
+				case 523:
+					gsMsg = Serializer.Deserialize<proto.S2CPROTO.NotifyCruiseEnd>( sm );
+                    return true;
                 }
                 return true;
             }

@@ -41,7 +41,7 @@ namespace Client.Tests.Login
                 // (402); the server's self-show makes the host player in the main state's world.
                 Assert.True(start.Frames(() => start.Host != null && Game.Instance.GameState == GAME_STATE.INGAME));
                 Assert.Equal(APP_STATE.MAIN, Bean<AppMananger>.Instance.StateMachine.StateType);
-                Assert.Equal(10001UL, start.Host.CID);
+                Assert.Equal((4UL << 48) | 10001, start.Host.CID);
                 Assert.Equal(1, Bean<DFSceneManager>.Instance.CurrentSceneId);
                 Assert.Contains("recv 230", server.Log);
                 Assert.Contains("recv 402", server.Log);

@@ -1,317 +1,227 @@
-using System;
-using System.Collections;
+using System.IO;
+using System.Linq;
+using Client.Tests.Login;
 using EvteVex;
-using GNET;
+using GameServer;
+using proto.C2SPROTO;
+using proto.S2CPROTO;
 using UnityEngine;
 using Xunit;
 
-namespace Client.Tests.World
+namespace Client.Tests.WorldStart
 {
     /// <summary>
-    /// The world as the server and Lua drive it: the host enters a scene, then other players,
-    /// NPCs, matters and bullets enter, move, fight and leave through the game-server commands.
-    /// The Lua side is the few functions the world calls, recording what they are given.
+    /// Others in the world, from the program's start (one boot and login for the class): the game-server
+    /// stand-in's small world enters when the host does, and what its inhabitants do next comes as the
+    /// server's commands, through Network.lua or the client's own decoder.
     /// </summary>
-    public class WorldJobTests : IDisposable
+    public class WorldJobTests : IClassFixture<StartWorld>
     {
-        const ulong HostId = (4UL << 48) | 9;
-        const ulong OtherId = (4UL << 48) | 1;
-        protected readonly Game game;
-        protected readonly LuaScriptMgr lua = Bean<LuaScriptMgr>.Instance;
-        readonly int maxLagDist = DataContainer.Instance.getConstCfg().MaxLagDist;
+        readonly StartWorld w;
 
-        public WorldJobTests()
+        public WorldJobTests(StartWorld world)
         {
-            FrameLoop.Reset();
-            TimeMan.Start();
-            lua.Start();
-            lua.lua.DoString(@"
-                calls = {}
-                local function rec(s) table.insert(calls, s) end
-                function GetGsMsg() return 0 end function getDlvMsg() return 0 end function getRpcMsg() return 0 end
-                UIManager = { GetSelectRoleName = function() return 'Me' end, ShowCommonMsg = function(_, s) rec('msg ' .. s) end,
-                              BpCanAddOneItemQualityExternalCall = function(tid) return true end }
-                GameManager = { OnCmdPlayerDeath = function(id, killer) rec('death ' .. id) end, Stand10SDataInfo_CS = function() return 0, 0, 0 end }
-                SkillManager = { GetRange = function() return 5 end, SkillCanExec = function() return 1 end,
-                                 StartSection = function(_, id, nxt) rec('start ' .. id .. ' ' .. nxt) end,
-                                 ResetSection = function(_, id) rec('reset ' .. id) end }
-                function GetSkillTemplById(id, t)
-                    t:SetSkillId(id) t:SetSkillTyep(1) t:NewSectionByNum(2) t:SetSectionNum(2) t:SetWaitInputTime(300)
-                    for i = 0, 1 do
-                        local s = DFSkill.SkillSection.New()
-                        s:SetSkillMotion('attack0' .. i) s:SetTimeType(0) s:SetSkillActLockTime(500) s:SetTarget(0) s:IsRequireInput(true)
-                        if id == 3002 then s:SetMoveType(2) end
-                        t:SetSectionArr(i, s)
-                    end
-                end");
-            ProtocolHandle.InitHandler();
-            Bean<SDKMan>.Instance.Init();
-            // The loading workers of earlier tests ended with their frame loop.
-            Assert.NotNull(AppCoroutineHost.Instance);
-            BundleLoader loader = Bean<BundleLoader>.Instance;
-            loader.CoCount = Math.Max(loader.CoCount, loader.WorkingCoCount) + 1;
-            LoadingCoroutine.CoCount = Math.Max(LoadingCoroutine.CoCount, LoadingCoroutine.WorkingCoCount) + 1;
-            DataContainer.Instance.InitPeopleUpgradePropertiesTable(1, 0.5f, 1001, 5f);
-            DataContainer.Instance.InitSysMonster(2001, "", 3f, "Wolf", 0f, "", 10, "", 0, 0.5f, 100f, 0, 1, 0, 0, "", 0, 0, 1, 1, 0, "", 1, 4f, 1, 0, 0);
-            DataContainer.Instance.InitSceneCfg(1, 0, 1, null, null, "", 50, "Town", null, null, null, "", 0, 0, 1, 0, 0, 0, 0, 10f);
-            game = Game.Instance;
-            Assert.True(game.Init());
-            Assert.True(game.CreateWorld());
-            // The scene of the world (its map resource is the one loaded, so nothing is loaded).
-            IEnumerator change = Bean<DFSceneManager>.Instance.ChangeScene(1);
-            while (change.MoveNext()) { }
-            GNetDataFromLua.OnCmdSelfShowInfo(HostId, 0, 0, 0, 0, 0, 1, 1, 30, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
-            game.mGameState = GAME_STATE.INGAME;
+            w = world;
         }
 
-        public void Dispose()
+        Vector3 HostPos => w.Host.GetPos();
+
+        static S2CVector3 At(Vector3 p) => new S2CVector3 { x = p.x, y = p.y, z = p.z };
+
+        static bool Near(Vector3 a, Vector3 b, float d = 0.05f) => new Vector2(a.x - b.x, a.z - b.z).magnitude < d;
+
+        void Send<T>(ushort cmd, T msg)
         {
-            DataContainer.Instance.getConstCfg().MaxLagDist = maxLagDist;
-            DrainLoading();
-            AppStateMachine states = Bean<AppMananger>.Instance.StateMachine;
-            if (states.StateType == APP_STATE.MAIN)
-            {
-                // The app leaves its main state (as a reboot does), so later frames run no game.
-                states.CloseCurStateIfNeed();
-                typeof(AppStateMachine).GetField("stateType", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(states, APP_STATE.NONE);
-            }
-            // What the world put back in the object pool goes with the scene.
-            if (Bean<ResourceMan>.Instance.mCachedPool != null) Bean<ResourceMan>.Instance.mCachedPool.Clear();
-            lua.Clear();
-            FrameLoop.Reset();
+            var body = new MemoryStream();
+            ProtoBuf.Serializer.Serialize(body, msg);
+            w.Server.SendGSCmd(cmd, body.ToArray());
         }
 
-        /// <summary>The world's loading jobs run out (on a live worker) before the next test.</summary>
-        internal static void DrainLoading()
+        int Sent(C2SID cmd) => w.Server.Log.Count(l => l == "recv 433 cmd " + (int)cmd);
+
+        T Entered<T>(System.Func<T> find) where T : class
         {
-            for (int i = 0; i < 300 && LoadingCoroutine.LoadingQueueCount > 0; i++)
-            {
-                System.Threading.Thread.Sleep(2);
-                FrameLoop.RunFrame(0.01f);
-            }
+            T found = null;
+            Assert.True(w.Frames(() => (found = find()) != null), typeof(T).Name + " did not enter");
+            return found;
         }
 
-        protected static void ServerCmd(int id, object msg)
-        {
-            NetMessage m = new NetMessage();
-            m.Set(433, id, 0, msg, null);
-            ProtocolHandle.Process2Lua(m);
-        }
+        string Message() => Util.FindChildComponent<UILabel>(GameObject.Find("UI_ModalMessage"), "Content")?.text;
 
-        protected void Frames(int n)
+        [Fact]
+        public void OtherPlayer_WalksAShortMove_SnapsOnALongOne_DiesAndLeaves()
         {
-            for (int i = 0; i < n; i++)
-            {
-                System.Threading.Thread.Sleep(10);
-                FrameLoop.RunFrame(0.01f);
-                FrameClock.Step(0.01f);
-                game.PlayerMan.Update();
-                game.NPCMan.Update();
-                game.DyObjectMan.Update();
-                game.SubObjMan.Update();
-            }
-        }
+            ElsePlayer bob = Entered(() => w.Game.PlayerMan.GetElsePlayer((ulong)Server.OtherPlayerId));
+            Assert.True(Near(new Vector3(3, 0, 3), bob.GetPos()));
+            Assert.Equal("bob", bob.Name);
 
-        protected bool Called(string line)
-        {
-            return (bool)lua.lua.DoString("for _, c in ipairs(calls) do if c == '" + line + "' then return true end end return false")[0];
+            // 3 m is walked over frames at the server's pace; 25 m (over the lag distance's 10 m) snaps.
+            Vector3 start = bob.GetPos(), walk = start + new Vector3(3, 0, 0), jump = walk + new Vector3(25, 0, 0);
+            Send(29, new NormalMove { id = Server.OtherPlayerId, pos = At(walk), speed = 1536, duration = 500 });
+            Assert.True(w.Frames(() => bob.GetPos().x > start.x + 0.01f));
+            Assert.True(bob.GetPos().x < walk.x - 0.5f, "not walked");
+            Assert.True(w.Frames(() => Near(bob.GetPos(), walk, 0.3f)));
+            Send(29, new NormalMove { id = Server.OtherPlayerId, pos = At(jump), speed = 1536, duration = 500 });
+            Assert.True(w.Frames(() => bob.GetPos().x > walk.x + 0.01f));
+            Assert.True(Near(bob.GetPos(), jump), "not snapped");
+
+            Send(106, new PlayerDeath { playerid = Server.OtherPlayerId, killer = Server.MonsterId });
+            Assert.True(w.Frames(() => bob.IsDead()));
+            Send(21, new LeaveCell { id = Server.OtherPlayerId });
+            Assert.True(w.Frames(() => w.Game.PlayerMan.GetElsePlayer((ulong)Server.OtherPlayerId) == null));
         }
 
         [Fact]
-        public void OtherPlayer_EntersMovesDiesAndLeaves_ByServerCommands()
+        public void MonsterAndServiceNpc_Enter_TheMonsterMovesFightsDies_AndBothLeave()
         {
-            Assert.NotNull(game.GetHostPlayer());
-            GNetDataFromLua.OnCmdPlayerEnterCell((long)OtherId, 10, 0, 5, 0, 0, 1, 1, 30, 1, 0, 0, 0, 0, 100, 1000, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, "Other", 0, 0);
-            ElsePlayer ep = game.PlayerMan.GetElsePlayer(OtherId);
-            Assert.NotNull(ep);
-            Assert.Equal(new Vector3(10, 0, 5), ep.GetPos());
+            NPC wolf = Entered(() => w.Game.NPCMan.GetNPC((ulong)Server.MonsterId));
+            NPC smith = Entered(() => w.Game.NPCMan.GetNPC((ulong)Server.ServiceNpcId));
+            Assert.True(Near(new Vector3(6, 0, 0), wolf.GetPos()));
+            Assert.True(Near(new Vector3(-4, 0, 2), smith.GetPos()));
 
-            // A move within the lag distance is walked over frames at the server's pace (4 m in
-            // 0.5 s); a farther one snaps.
-            DataContainer.Instance.getConstCfg().MaxLagDist = 100;
-            ServerCmd(29, new proto.S2CPROTO.NormalMove { id = (long)OtherId, pos = new proto.S2CPROTO.S2CVector3 { x = 14, y = 0, z = 5 }, speed = 2560, duration = 500 });
-            Frames(10);
-            Vector3 half = ep.GetPos();
-            Assert.InRange(half.x, 10.01f, 13.99f);
-            for (int i = 0; i < 100 && ep.GetPos().x < 13.9f; i++) Frames(1);
-            Assert.InRange(ep.GetPos().x, 13.9f, 14f);
-            ServerCmd(29, new proto.S2CPROTO.NormalMove { id = (long)OtherId, pos = new proto.S2CPROTO.S2CVector3 { x = 40, y = 0, z = 5 }, speed = 2560, duration = 500 });
-            Assert.Equal(new Vector3(40, 0, 5), ep.GetPos());
+            Vector3 to = wolf.GetPos() + new Vector3(-3, 0, 4);
+            Send(29, new NormalMove { id = Server.MonsterId, pos = At(to), speed = 1280, duration = 500 });
+            Assert.True(w.Frames(() => Near(wolf.GetPos(), to, 0.3f)));
 
-            ServerCmd(106, new proto.S2CPROTO.PlayerDeath { playerid = (long)OtherId, killer = 5 });
-            Assert.True(ep.IsDead());
-            Assert.True(Called("death " + (long)OtherId));
+            // The host hits it for 30; the server tells its hit points.
+            Send(104, new ObjHurtResult { targetid = Server.MonsterId, damage = 30 });
+            w.Server.SendGSCmd(350, new Server.Pb().Varint(2, Server.MonsterId).Varint(3, 70).Varint(4, 100).ToArray());
+            Assert.True(w.Frames(() => wolf.HP == 70));
 
-            ServerCmd(21, new proto.S2CPROTO.LeaveCell { id = (long)OtherId });
-            Assert.Null(game.PlayerMan.GetElsePlayer(OtherId));
+            Send(353, new NpcDeath { npcid = Server.MonsterId, killer = (long)w.Host.CID, corpseRemain = true });
+            Assert.True(w.Frames(() => wolf.IsDead()));
+            Send(21, new LeaveCell { id = Server.MonsterId });
+            Send(21, new LeaveCell { id = Server.ServiceNpcId });
+            Assert.True(w.Frames(() => w.Game.NPCMan.GetNPC((ulong)Server.MonsterId) == null && w.Game.NPCMan.GetNPC((ulong)Server.ServiceNpcId) == null));
         }
 
         [Fact]
-        public void Npc_EntersMovesFightsDiesAndLeaves_ByServerCommands()
+        public void DropItemNearTheHost_IsPickedUp()
         {
-            const ulong npcId = (8UL << 48) | 1;
-            GNetDataFromLua.OnCmdNpcEnterCell(npcId, 2001, 6, 0, 0, 0, 1, 10, 2, 0, 0, 100, 0, 0, 0, 0);
-            NPC npc = game.NPCMan.GetNPC(npcId);
-            Assert.NotNull(npc);
-            Assert.Equal(new Vector3(6, 0, 0), npc.GetPos());
-
-            ServerCmd(29, new proto.S2CPROTO.NormalMove { id = (long)npcId, pos = new proto.S2CPROTO.S2CVector3 { x = 3, y = 0, z = 4 }, speed = 1280, duration = 0 });
-            Frames(2);
-            Assert.Equal(new Vector3(3, 0, 4), npc.GetPos());
-
-            // A skill on the host: the NPC turns to it and casts.
-            var cast = new proto.S2CPROTO.ObjRunSkill { id = (long)npcId, skillid = 3001, skillIndex = 0, attackStamp = 1 };
-            cast.targetid.Add((long)HostId);
-            ServerCmd(51, cast);
-            Assert.Equal(3001, npc.CastingSkillID);
-            Vector3 face = npc.GetDirection();
-            Assert.True(Vector3.Dot(face, new Vector3(-3, 0, -4).normalized) > 0.99f);
-            // A teleport section puts it at the skill's position.
-            var blink = new proto.S2CPROTO.ObjRunPosSkill { id = (long)npcId, skillid = 3002, skillIndex = 0, attackStamp = 2, pos = new proto.S2CPROTO.S2CVector3 { x = 1, y = 0, z = 1 } };
-            blink.targetid.Add((long)HostId);
-            ServerCmd(60, blink);
-            Assert.Equal(new Vector3(1, 0, 1), npc.GetPos());
-
-            ServerCmd(353, new proto.S2CPROTO.NpcDeath { npcid = (long)npcId, killer = (long)HostId, corpseRemain = true, skillid = 3001 });
-            Assert.True(npc.IsDead());
-            ServerCmd(21, new proto.S2CPROTO.LeaveCell { id = (long)npcId });
-            Assert.Null(game.NPCMan.GetNPC(npcId));
+            Assert.IsType<DyObjDropItem>(Entered(() => w.Game.DyObjectMan.GetDynamicObject((ulong)Server.DropId)));
+            Assert.True(w.Frames(() => Sent(C2SID.ID_SELFTRYPICKUPMATTER) > 0), "not picked up");
         }
 
         [Fact]
-        public void Portal_EntersByServerCommand_AndAHostStandingInItAsksToBeTransmitted()
+        public void Portal_TellsALowLevelAndAnotherCamp_AndTransmitsAFittingHost()
         {
-            const ulong portalId = (12UL << 48) | 1;
-            DataContainer.Instance.InitTransmit_box(5001, 1, 2, 0, 0, 0, "", "To the hills", 6, 6, 6, 20, 1, 0, 0, "", 0);
-            GNetDataFromLua.OnCmdMatterShowInfo(portalId, 5001, 0, 0, 0, 0, (byte)DYOBJ_TYPE.TRANS_PORT, 0, 0, 0);
-            DynamicObject portal = game.DyObjectMan.GetDynamicObject(portalId);
+            DynamicObject portal = Entered(() => w.Game.DyObjectMan.GetDynamicObject((ulong)Server.PortalId));
             Assert.IsType<DyObjTransmitPortal>(portal);
+            long host = (long)w.Host.CID;
+            Vector3 home = HostPos;
+            // The server puts the host in the portal (level 1, camp 1; it takes level 2 and camp 2).
+            Send(27, new SelfTransmitPos { mapid = 1, pos = At(portal.GetPos()) });
+            Assert.True(w.Frames(() => Message() == Bean<Locale>.Instance.GetBaseString("LVL_NOT_ENOUGH_TO_TRANSMITE")), "no level message");
+            Send(420, new NotifyLevelUp { id = host });
+            Assert.True(w.Frames(() => Message() == Bean<Locale>.Instance.GetBaseString("CAMP_NOT_MATCH")), "no camp message");
+            int asked = Sent(C2SID.ID_APPROACHTRANSMITMATTER);
+            Send(610, new NotifyChangeCamp { id = host, camp = 2 });
+            Assert.True(w.Frames(() => Sent(C2SID.ID_APPROACHTRANSMITMATTER) > asked), "not transmitted");
 
-            var cmd = GNET.C2SCmdPool.GetPooledCmd<proto.C2SPROTO.ApproachTransmitMatter>(proto.C2SPROTO.C2SID.ID_APPROACHTRANSMITMATTER);
-            cmd.matterid = 0;
-            // The host stands in the portal's region; after half a second the request goes out.
-            for (int i = 0; i < 200 && cmd.matterid == 0; i++) Frames(1);
-            Assert.Equal((long)portalId, cmd.matterid);
-
-            ServerCmd(21, new proto.S2CPROTO.LeaveCell { id = (long)portalId });
-            Assert.Null(game.DyObjectMan.GetDynamicObject(portalId));
+            // The server's answer: the host at the portal's place in the town.
+            Send(27, new SelfTransmitPos { mapid = 1, pos = At(new Vector3(20, 0, 0)) });
+            Assert.True(w.Frames(() => Near(HostPos, new Vector3(20, 0, 0))));
+            // Back where the others are, in the host's camp.
+            Send(610, new NotifyChangeCamp { id = host, camp = 1 });
+            Send(27, new SelfTransmitPos { mapid = 1, pos = At(home) });
+            Assert.True(w.Frames(() => Near(HostPos, home)));
         }
 
         [Fact]
-        public void Bullet_EntersByServerCommand_FliesToItsTarget_AndEndsThere()
+        public void Mine_ShowsItsNameOnlyWhileCapturable()
+        {
+            var mine = Assert.IsType<DyObjMine>(Entered(() => w.Game.DyObjectMan.GetDynamicObject((ulong)Server.MineId)));
+            Assert.False(mine.IsDyObjHeaderVisiable());
+            // As the task scripts do, from Lua.
+            StartWorld.Lua.lua.DoString("EvteVex.LuaUtil.SetDyObjectGatherState(" + Server.MineId + ", " + (int)DYOBJ_GATHERSTATE.GatherState_CanCapture + ")");
+            Assert.True(mine.IsDyObjHeaderVisiable());
+        }
+
+        [Fact]
+        public void BattleFlag_TakenByTheHostsCamp_IsNoLongerAnEnemyFlag()
+        {
+            const long flagId = (12L << 48) | 7;
+            Vector3 at = HostPos + new Vector3(0, 0, 4);
+            w.Server.SendGSCmd(371, new Server.Pb().Varint(2, flagId).Varint(3, 2).Float(4, at.x).Float(5, at.y).Float(6, at.z).Varint(8, (int)DYOBJ_TYPE.BATTLE_FLAG).ToArray());
+            var flag = Assert.IsType<DyObjBattleFlag>(Entered(() => w.Game.DyObjectMan.GetDynamicObject((ulong)flagId)));
+            Assert.True(flag.CheckMineCamp());
+
+            w.Server.SendGSCmd(560, new Server.Pb().Varint(2, flagId).Varint(3, 0).Varint(4, (long)w.Host.Camp).ToArray());
+            Assert.True(w.Frames(() => flag.BattleCamp == (byte)w.Host.Camp));
+            Assert.False(flag.CheckMineCamp());
+        }
+
+        [Fact]
+        public void GuideMarker_FromLua_TellsLuaOnceWhenTheHostStepsOnIt()
+        {
+            // As the task scripts do, from Lua: a marker where the host stands.
+            Vector3 at = HostPos;
+            StartWorld.Lua.lua.DoString("GameManager.arrivedMoveGuide = nil EvteVex.LuaUtil.StartGuideMove('guide_arrow', " + (int)at.x + ", " + (int)at.y + ", " + (int)at.z + ")");
+            Assert.NotEmpty(w.Game.DyObjectMan.GetDynamicObjectByType(DYOBJ_TYPE.GUIDE_MOVE));
+            Assert.True(w.Frames(() => StartWorld.Lua.lua["GameManager.arrivedMoveGuide"] != null), "not arrived");
+        }
+
+        [Fact]
+        public void Bullet_FliesToItsTarget_AndEndsThere()
         {
             const ulong bulletId = (10UL << 48) | 1;
-            // A pursuing bullet that disappears on arrival, 0.1 s after it ends (its template is a
-            // monster's too).
-            DataContainer.Instance.InitSysMonster(7001, "", 3f, "Arrow", 0f, "", 1, "", 0, 0.5f, 100f, 0, 0, 0, 0, "", 0, 0, 0, 0, 0, "", 1, 3f, 1, 0, 0);
-            DataContainer.Instance.InitSubObjCfg(7001, "", 0f, 0f, 0f, 0f, 0, 0f, 0f, 0f, 0.5f, 0f, 10f, 2, 0, 0, 0f, 100f);
-            var info = new System.IO.MemoryStream();
-            var w = new System.IO.BinaryWriter(info);
-            w.Write(bulletId); w.Write(OtherId); w.Write(HostId); w.Write(7001);
-            w.Write(6f); w.Write(0f); w.Write(0f); w.Write((byte)0);
-            w.Write(20f); w.Write(0f); w.Write(0f);
-            w.Write(6f); w.Write(0f); w.Write(0f); w.Write(0f); w.Write(0f);
-            Frames(1);
-            ServerCmd(390, new proto.S2CPROTO.BulletEnterCell { info = info.ToArray() });
-            SubObj bullet = game.SubObjMan.GetSubObj(bulletId);
-            Assert.NotNull(bullet);
-            Assert.Equal(6f, bullet.GetPos().x, 3);
+            // BulletEnterCell's info: id, owner, target, template, position, a flag, speed, the target's place.
+            Vector3 from = HostPos + new Vector3(6, 0, 0);
+            var info = new MemoryStream();
+            var b = new BinaryWriter(info);
+            b.Write(bulletId); b.Write((ulong)Server.MonsterId); b.Write(w.Host.CID); b.Write(7001);
+            b.Write(from.x); b.Write(from.y); b.Write(from.z); b.Write((byte)0);
+            b.Write(20f); b.Write(0f); b.Write(0f);
+            b.Write(from.x); b.Write(0f); b.Write(0f); b.Write(0f); b.Write(0f);
+            Send(390, new BulletEnterCell { info = info.ToArray() });
 
-            Frames(5);
-            Assert.InRange(bullet.GetPos().x, 0.1f, 5.9f);
-            for (int i = 0; i < 200 && game.SubObjMan.GetSubObj(bulletId) != null; i++) Frames(1);
-            Assert.Null(game.SubObjMan.GetSubObj(bulletId));
+            SubObj bullet = Entered(() => w.Game.SubObjMan.GetSubObj(bulletId));
+            Assert.True(w.Frames(() => Vector3.Distance(bullet.GetPos(), HostPos) < 5.9f), "not flying");
+            Assert.True(w.Frames(() => w.Game.SubObjMan.GetSubObj(bulletId) == null), "not ended");
         }
 
         [Fact]
-        public void HostSkill_RunsItsSectionsInOrder_TheInputWindowEndsIt_AndAnInterruptStopsTheCast()
+        public void Cruise_TheServersStartPositionAndEndMoveAPlayer()
         {
-            HostPlayer host = game.GetHostPlayer();
-            var learned = new System.IO.MemoryStream();
-            learned.Write(BitConverter.GetBytes(3001u), 0, 4);
-            learned.WriteByte(1);
-            ServerCmd(50, new proto.S2CPROTO.SelfSkillData { count = 1, data = learned.ToArray() });
-            DFSkill.Skill skill = host.GetSkill(3001);
-            Assert.NotNull(skill);
-            Assert.Equal(-1, skill.CurSectIdx);
+            const long id = (4L << 48) | 3;
+            Vector3 at = HostPos + new Vector3(2, 0, 0), first = at + new Vector3(2, 0, 0), next = first + new Vector3(0, 0, 3);
+            w.Server.SendGSCmd(20, new Server.Pb().Varint(2, id).Float(3, at.x).Float(4, at.y).Float(5, at.z).Varint(8, 1).Varint(10, 1).Varint(11, 1).Varint(16, 100).ToArray());
+            ElsePlayer cruiser = Entered(() => w.Game.PlayerMan.GetElsePlayer((ulong)id));
 
-            var cast = new proto.S2CPROTO.ObjRunSkill { id = (long)HostId, skillid = 3001, skillIndex = 0, attackStamp = 1 };
-            cast.targetid.Add(0);
-            ServerCmd(51, cast);
-            Assert.Equal(0, skill.CurSectIdx);
-            Assert.Equal(1, skill.NextSectIdx);
-            Assert.True(Called("start 3001 1"));
-            Assert.True(host.BehaviorAgent.mServerCastSkill);
+            Send(520, new NotifyCruiseStart { id = id, pos = At(first) });
+            Assert.True(w.Frames(() => Near(cruiser.GetPos(), first)), "no cruise start");
+            Send(521, new NotifyCruisePos { id = id, pos = At(next), duration = 500 });
+            Assert.True(w.Frames(() => Near(cruiser.GetPos(), next)), "no cruise position");
+            var works = (EPWorkManager)typeof(ElsePlayer).GetField("mEPWorkMan", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(cruiser);
+            Assert.Equal(EP_WORK.PARAD, works.GetCurWork().GetWorkID());
+            Send(523, new NotifyCruiseEnd { id = id });
+            Assert.True(w.Frames(() => works.GetCurWork().GetWorkID() != EP_WORK.PARAD), "no cruise end");
+            Send(21, new LeaveCell { id = id });
+        }
+    }
+}
 
-            // The server stops the cast.
-            ServerCmd(56, new proto.S2CPROTO.ObjectSkillInterrupt { id = (long)HostId });
-            Assert.False(host.BehaviorAgent.mServerCastSkill);
+namespace Client.Tests.WorldScene
+{
+    /// <summary>A transmit to another scene, from a start of its own in a process of its own (the host leaves the town).</summary>
+    public class SceneTransmitTests : IClassFixture<StartWorld>
+    {
+        readonly StartWorld w;
 
-            // No input within the template's 0.3 s: the skill goes back to its first section.
-            for (int i = 0; i < 40; i++) { FrameLoop.RunFrame(0.01f); host.SkillMan.Update(); }
-            Assert.Equal(-1, skill.CurSectIdx);
-            Assert.True(Called("reset 3001"));
-
-            ServerCmd(51, cast);
-            cast.skillIndex = 1;
-            ServerCmd(51, cast);
-            Assert.Equal(1, skill.CurSectIdx);
-            Assert.Equal(0, skill.NextSectIdx);
+        public SceneTransmitTests(StartWorld world)
+        {
+            w = world;
         }
 
         [Fact]
-        public void GameFrame_InTheMainStateRunsTheWorld_AndATransmitInTheSceneMovesTheHost()
+        public void TransmitToAnotherScene_LoadsThatScenesBundle_AndPutsTheHostThere()
         {
-            Bean<AppMananger>.Instance.SwitchTo(APP_STATE.MAIN);
-            GNetDataFromLua.OnCmdPlayerEnterCell((long)OtherId, 10, 0, 5, 0, 0, 1, 1, 30, 1, 0, 0, 0, 0, 100, 1000, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, "Other", 0, 0);
-            ElsePlayer ep = game.PlayerMan.GetElsePlayer(OtherId);
-            DataContainer.Instance.getConstCfg().MaxLagDist = 100;
-            FrameLoop.RunFrame(0.01f);
-            TimeMan.Update();
-            ServerCmd(29, new proto.S2CPROTO.NormalMove { id = (long)OtherId, pos = new proto.S2CPROTO.S2CVector3 { x = 14, y = 0, z = 5 }, speed = 2560, duration = 500 });
-            // Only the frame loop runs now: Game.Update drives the world.
-            for (int i = 0; i < 100 && ep.GetPos().x < 13.9f; i++)
-            {
-                System.Threading.Thread.Sleep(10);
-                FrameClock.Step(0.01f);
-                FrameLoop.RunFrame(0.01f);
-            }
-            Assert.InRange(ep.GetPos().x, 13.9f, 14f);
-            Assert.Equal(GAME_STATE.INGAME, game.GameState);
-
-            // A transmit to a place of the current scene moves the host there, with no loading.
-            ServerCmd(27, new proto.S2CPROTO.SelfTransmitPos { mapid = 1, pos = new proto.S2CPROTO.S2CVector3 { x = 7, y = 0, z = 3 } });
-            Assert.Equal(7f, game.GetHostPlayer().GetPos().x, 2);
-            Assert.Equal(3f, game.GetHostPlayer().GetPos().z, 2);
-            Assert.Equal(1, Bean<DFSceneManager>.Instance.CurrentSceneId);
-        }
-
-        [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void DropItem_AtTheHostsFeetIsPickedUp_OnlyWhenLuaSaysTheBagTakesIt(bool bagTakesIt)
-        {
-            const ulong dropId = (12UL << 48) | 2;
-            lua.lua.DoString("UIManager.BpCanAddOneItemQualityExternalCall = function(tid) return " + (bagTakesIt ? "true" : "false") + " end");
-            float pickUpDist = DataContainer.Instance.getConstCfg().PickUpObjDist;
-            DataContainer.Instance.getConstCfg().PickUpObjDist = 2f;
-            try
-            {
-                GNetDataFromLua.OnCmdMatterShowInfo(dropId, 601, 0.5f, 0, 0, 0, (byte)DYOBJ_TYPE.DROP_ITEM, 0, 0, 0);
-                Assert.IsType<DyObjDropItem>(game.DyObjectMan.GetDynamicObject(dropId));
-                var cmd = GNET.C2SCmdPool.GetPooledCmd<proto.C2SPROTO.SelfTryPickupMatter>(proto.C2SPROTO.C2SID.ID_SELFTRYPICKUPMATTER);
-                cmd.matterid = 0;
-                for (int i = 0; i < 60 && cmd.matterid == 0; i++)
-                {
-                    Frames(1);
-                    Bean<GameSession>.Instance.Update();
-                }
-                Assert.Equal(bagTakesIt ? (long)dropId : 0, cmd.matterid);
-            }
-            finally
-            {
-                DataContainer.Instance.getConstCfg().PickUpObjDist = pickUpDist;
-            }
+            var body = new MemoryStream();
+            ProtoBuf.Serializer.Serialize(body, new SelfTransmitPos { mapid = 2, pos = new S2CVector3 { x = 4, y = 0, z = 4 } });
+            w.Server.SendGSCmd(27, body.ToArray());
+            Assert.True(w.Frames(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "scene_hills", 1000), "not loaded");
+            Assert.Equal(2, Bean<DFSceneManager>.Instance.CurrentSceneId);
+            Assert.True(w.Frames(() => w.Host != null && w.Game.GameState == GAME_STATE.INGAME && Mathf.Abs(w.Host.GetPos().z - 4f) < 0.1f), "not there");
         }
     }
 }

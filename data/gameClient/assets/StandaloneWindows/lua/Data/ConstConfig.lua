@@ -5,7 +5,7 @@ ConstConfig = {
     version = { "1", "1", "1" },
     -- InitConstConfig, in its argument order.
     const = {
-        5,      -- maxLagDist
+        100,    -- maxLagDist: a squared distance (10 m); a move lagging farther snaps
         100,    -- minMoveInter (ms)
         500,    -- maxMoveInter (ms)
         10,     -- maxTabCandNum
@@ -58,10 +58,41 @@ ConstConfig = {
     professions = {
         { 1, 0.5, 1001, 5.0 },
     },
+    -- Others in the world (the game server's small world):
+    -- InitSysMonster rows, in its argument order: 1 a monster (type 0), 2 a service NPC (type 1),
+    -- 7001 the arrow a sub-object of the same id flies as.
+    monsters = {
+        { 1, "mon_wolf", 3.0, "Wolf", 0, "", 1, "", 0, 0.5, 60.0, 0, 1, 0, 0, "", 0, 0, 1, 1, 0, "", 1, 4.0, 1000, 0, 0 },
+        { 2, "npc_smith", 3.0, "Smith", 0, "", 1, "", 0, 0.5, 60.0, 0, 1, 0, 1, "", 0, 0, 1, 1, 0, "", 1, 3.0, 1000, 0, 0 },
+        { 7001, "fx_arrow", 3.0, "Arrow", 0, "", 1, "", 0, 0.5, 100.0, 0, 0, 0, 0, "", 0, 0, 0, 0, 0, "", 1, 3.0, 1000, 0, 0 },
+    },
+    -- InitMine rows: id, collect time (ms), name, counter index and max, group, name hidden unless
+    -- capturable (1), no war state; 1 an ore, 2 a battle flag.
+    mines = {
+        { 1, 1000, "Iron ore", 0, 0, 0, 1, 0 },
+        { 2, 1000, "Battle flag", 0, 0, 0, 0, 0 },
+    },
+    -- InitMineDropModel rows: mine id, five models (a battle flag's by its camp).
+    mineDropModels = {
+        { 1, "kuang_tie001", "", "", "", "" },
+        { 2, "flag_red", "flag_blue", "", "", "" },
+    },
+    -- InitTransmit_box rows, in its argument order: a portal in the town (map 1) to (20, 0, 0),
+    -- its region 6 m wide, level 2 and camp 2 to pass.
+    transmitBoxes = {
+        { 1, 1, 1, 20, 0, 0, "fx_chuansongmen02", "To the east gate", 6, 6, 6, 2, 2, 0, 0, "", 3 },
+    },
+    -- InitSubObjCfg rows, in its argument order: 7001 an arrow that pursues its target (move type
+    -- 2) at the server's speed, for 10 s at most.
+    subObjs = {
+        { 7001, "fx_arrow", 0, 0, 0, 0, 0, 0, 0, 0, 0.5, 0, 10.0, 2, 0, 0, 0, 100 },
+    },
     -- InitSceneCfg rows, in its argument order: the town the roles enter (map resource
     -- scene_town, no map files: open ground; its music town).
     scenes = {
         { 1, 0, 1, "scene_town", "", "town", 50, "Town", "", "", "", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
+        -- Others in the world: the hills a transmit leads to (map resource scene_hills, open ground).
+        { 2, 0, 1, "scene_hills", "", "", 50, "Hills", "", "", "", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
     },
     -- InitCutsceneCfg rows: id, prefab, next cutscene, transmit box, aside row, boss-show row,
     -- no camera reset.

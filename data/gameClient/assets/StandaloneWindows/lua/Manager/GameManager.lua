@@ -50,6 +50,13 @@ function GameManager.InitDatasExcleDataToCS()
     for _, row in ipairs(ConstConfig.professions) do
         EvteVex.LuaDataUtil.InitPeopleUpgradePropertiesTable(table.unpack(row))
     end
+    -- Others in the world: monsters and NPCs, mines and their models, portals, sub-objects.
+    local d = EvteVex.LuaDataUtil
+    for _, row in ipairs(ConstConfig.monsters) do d.InitSysMonster(table.unpack(row)) end
+    for _, row in ipairs(ConstConfig.mines) do d.InitMine(table.unpack(row)) end
+    for _, row in ipairs(ConstConfig.mineDropModels) do d.InitMineDropModel(table.unpack(row)) end
+    for _, row in ipairs(ConstConfig.transmitBoxes) do d.InitTransmit_box(table.unpack(row)) end
+    for _, row in ipairs(ConstConfig.subObjs) do d.InitSubObjCfg(table.unpack(row)) end
     for _, row in ipairs(ConstConfig.scenes) do
         EvteVex.LuaDataUtil.InitSceneCfg(table.unpack(row))
     end
@@ -114,6 +121,26 @@ end
 function GameManager.ArriveMoveTrigger_CS(triggerId)
     GameManager.arrivedMoveTrigger = triggerId
 end
+
+-- Others in the world (players, NPCs, matters, from the server's commands): C# has done the
+-- work; these hear of it. A sneaking player is hidden from the host (0).
+function GameManager.OnCmdPlayerDeath(id, killer) end
+function GameManager.OnCmdPlayerRevive(id, type) end
+function GameManager.OnCmdPlayerPKValue(id, pkLevel) end
+function GameManager.OnCmdPlayerExit(id) end
+function GameManager.OnCmdObjectLeaveCell(id) end
+function GameManager.OnCmdObjectChangePos(id, x, y, z) end
+function GameManager.OnCmdObjectChangePosDir(id, x, y, z, dx, dy, dz) end
+function GameManager.OnCmdObjectDisappear(id) end
+function GameManager.OnCmdObjectInvalid(id) end
+function GameManager.OnCmdNotifyChangeCamp(id, camp) end
+function GameManager.OnCmdDamage(id, hpDelta) end
+function GameManager.OnCmdLevelUp(id) end
+function GameManager.NpcEnterGameWorldCheck_CS(templId) end
+function GameManager.NPCDeathTrigger_CS(templId) end
+function GameManager.IsPlayerSneakVisiable(id) return 0 end
+-- A guide marker (a task's, EvteVex.LuaUtil.StartGuideMove) the host stepped on.
+function GameManager.ArriveMoveGuide_CS() GameManager.arrivedMoveGuide = true end
 
 -- The host's idle stand check: min level, max level, stand time (0: none).
 function GameManager.Stand10SDataInfo_CS()

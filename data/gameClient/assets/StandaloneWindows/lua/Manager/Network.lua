@@ -113,6 +113,33 @@ Network.gsCmd[583] = function(bytes)
     GNET.GNetDataFromLua.OnCmdNotifySelfInstGateInfoLua(table.unpack(args, 1, 6))
 end
 
+-- Others in the world (players, NPCs, matters): each command's body holds the arguments of the
+-- GNET.GNetDataFromLua function of its name as fields 2.. in their order (floats for positions;
+-- text is the field of a string argument).
+local function world(name, last, text)
+    return function(bytes)
+        local f, args = Network.Decode(bytes), {}
+        for n = 2, last do args[n - 1] = field(f, n, n == text and "" or 0) end
+        GNET.GNetDataFromLua[name](table.unpack(args, 1, last - 1))
+    end
+end
+Network.gsCmd[20] = world("OnCmdPlayerEnterCell", 30, 28)
+Network.gsCmd[13] = world("OnCmdPlayerBriefMsgLua", 6)
+Network.gsCmd[257] = world("OnCmdPlayerEquipShowInfoLua", 3)
+Network.gsCmd[357] = world("OnCmdNotifyDummyPlayerInfoLua", 7, 3)
+Network.gsCmd[820] = world("OnCmdNotifyDoTransformLua", 3)
+Network.gsCmd[351] = world("OnCmdNpcEnterCell", 17)
+Network.gsCmd[350] = world("OnCmdNpcBriefMsgLua", 4)
+Network.gsCmd[371] = world("OnCmdMatterShowInfo", 11)
+Network.gsCmd[372] = world("OnCmdMatterBePickupLua", 3)
+Network.gsCmd[373] = world("OnCmdNotifyStartCollectLua", 4)
+Network.gsCmd[374] = world("OnCmdNotifyEndCollectLua", 3)
+Network.gsCmd[560] = world("OnCmdBattleFlagChangeCampForAroundLua", 4)
+-- NoSightList (22): the ids out of sight, field 2 repeated.
+Network.gsCmd[22] = function(bytes)
+    GNET.GNetDataFromLua.OnCmdNoSightListLua(Network.Decode(bytes)[2] or {})
+end
+
 function GetGsMsg() return ids(Network.gsCmd) end
 function getDlvMsg() return ids(Network.dlvMsg) end
 function getRpcMsg() return ids(Network.rpcMsg) end

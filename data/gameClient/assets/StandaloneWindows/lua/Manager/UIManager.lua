@@ -115,6 +115,16 @@ function UIManager.HideModalMessage()
     end
 end
 
+-- Others in the world: a message of the world's objects (a portal's level or camp check) is a
+-- short message; another player's name keeps its colour (false); the bag takes a drop (true); a
+-- gather's state and a treasure box are the UI's to show.
+function UIManager.ShowCommonMsg(obj, text) UIManager.ShowMessage(obj, text) end
+function UIManager.CleckElsePlayerNameColor(id) return false end
+function UIManager.BpCanAddOneItemExternalCall(templId) return true end
+function UIManager.BpCanAddOneItemQualityExternalCall(templId) return true end
+function UIManager.GatherDyObjExternalCall(gatherState, isMine) end
+function UIManager.OpenTreasureBox(obj, type) end
+
 UI_ModalMessage = UI_ModalMessage or {}
 
 function UI_ModalMessage.OnLoaded(go)
