@@ -14,8 +14,9 @@
 //   230 -> 231      {retcode=3, roleid=4}
 //   402             433 SendData{[0, 10] + SelfShow} and 272 PlayerConfDataNtf{cid}; the SelfShow
 //                   body holds the arguments of GNetDataFromLua.OnCmdSelfShowInfo as fields 2..25
-//                   in their order (playerid=2, posX..posZ=3..5 as floats, level=10, ...).
-//   5               echoed
+//                   in their order (playerid=2, posX..posZ=3..5 as floats, level=10, ...), 150 the host's
+//                   attributes and 50 its skills.
+//   5               echoed; the host's jobs' commands are answered (AnswerJob)
 //   433             the 2-byte big-endian command id is decoded and logged
 // Every received frame is logged ("recv <type>", "recv 433 cmd <id>") in Log and on the console.
 using System;
@@ -241,6 +242,7 @@ namespace GameServer
                     case 433:
                         proto.SendData sd = Serializer.Deserialize<proto.SendData>(new MemoryStream(body));
                         server.Write("recv 433 cmd " + ((sd.data[0] << 8) | sd.data[1]));
+                        AnswerJob((sd.data[0] << 8) | sd.data[1], new MemoryStream(sd.data, 2, sd.data.Length - 2));
                         return;
                     case 811:
                         server.Write("recv 811");
@@ -264,10 +266,79 @@ namespace GameServer
                         server.Write("recv 402");
                         Pb show = new Pb().Varint(2, set.RoleId).Float(3, 0).Float(4, 0).Float(5, 0).Varint(7, 0).Varint(8, 1).Varint(10, 1).Varint(12, 1).Varint(13, 2);
                         SendGSCmd(10, show.ToArray());
+                        // The host's skills (50): the normal attack 1001 and 2001, each a 4-byte id and a level.
+                        // The host's attributes (150): max hit points 1000, speed 6.
+                        SendGSCmd(150, new Pb().Varint(2, 1000).Float(3, 6f).ToArray());
+                        SendGSCmd(50, Serialize(new proto.S2CPROTO.SelfSkillData { count = 2, data = new byte[] { 0xE9, 0x03, 0, 0, 1, 0xD1, 0x07, 0, 0, 1 } }));
                         Send(272, Serialize(new proto.PlayerConfDataNtf { cid = (int)set.RoleId }));
                         return;
                 }
                 server.Write("recv " + type);
+            }
+
+            // The host's jobs, answered from what each command carries: a target is chosen (108), a skill runs (51) and hurts its
+            // targets, a simple attack (52) too (104 the damage, 350 the target's hit points left of
+            // 100); a pick-up takes the matter (372); a gather starts (373) and ends after its second
+            // (374); an NPC's service starts (355); a ride mounts the mount asked for, 0 dismounts (686);
+            // the entrust stops (851); a revive revives (107).
+            private readonly Dictionary<long, int> hitPoints = new Dictionary<long, int>();
+
+            private void AnswerJob(int cmd, MemoryStream body)
+            {
+                long host = server.Settings.RoleId;
+                switch ((proto.C2SPROTO.C2SID)cmd)
+                {
+                    case proto.C2SPROTO.C2SID.ID_CHOOSETARGET:
+                        SendGSCmd(108, Serialize(new proto.S2CPROTO.SelfChooseTarget { id = Serializer.Deserialize<proto.C2SPROTO.ChooseTarget>(body).id }));
+                        return;
+                    case proto.C2SPROTO.C2SID.ID_DOSKILL:
+                        proto.C2SPROTO.DoSkill skill = Serializer.Deserialize<proto.C2SPROTO.DoSkill>(body);
+                        proto.S2CPROTO.ObjRunSkill run = new proto.S2CPROTO.ObjRunSkill { id = host, skillid = skill.skillid, skillIndex = skill.index };
+                        run.targetid.AddRange(skill.target);
+                        SendGSCmd(51, Serialize(run));
+                        foreach (long target in skill.target)
+                            Hurt(target, 20);
+                        return;
+                    case proto.C2SPROTO.C2SID.ID_DOATTACK:
+                        proto.C2SPROTO.DoAttack attack = Serializer.Deserialize<proto.C2SPROTO.DoAttack>(body);
+                        SendGSCmd(52, Serialize(new proto.S2CPROTO.ObjRunNormalAttack { id = host, index = attack.index, targetid = attack.target }));
+                        Hurt(attack.target, 10);
+                        return;
+                    case proto.C2SPROTO.C2SID.ID_SELFTRYPICKUPMATTER:
+                        proto.C2SPROTO.SelfTryPickupMatter pick = Serializer.Deserialize<proto.C2SPROTO.SelfTryPickupMatter>(body);
+                        SendGSCmd(372, new Pb().Varint(2, pick.matterid).Varint(3, host).ToArray());
+                        return;
+                    case proto.C2SPROTO.C2SID.ID_DOCOLLECT:
+                        proto.C2SPROTO.DoCollect collect = Serializer.Deserialize<proto.C2SPROTO.DoCollect>(body);
+                        SendGSCmd(373, new Pb().Varint(2, host).Varint(3, collect.id).Varint(4, 1000).ToArray());
+                        System.Threading.Tasks.Task.Delay(1000).ContinueWith(t => SendGSCmd(374, new Pb().Varint(2, host).Varint(3, 1).ToArray()));
+                        return;
+                    case proto.C2SPROTO.C2SID.ID_SELFSTARTNPCSERV:
+                        SendGSCmd(355, new Pb().Varint(2, Serializer.Deserialize<proto.C2SPROTO.SelfStartNpcServ>(body).id).ToArray());
+                        return;
+                    case proto.C2SPROTO.C2SID.ID_SELFRIDEMOUNTOVERSEA:
+                        int mount = Serializer.Deserialize<proto.C2SPROTO.SelfRideMountOversea>(body).mountid;
+                        SendGSCmd(686, new Pb().Varint(2, host).Varint(3, mount).Varint(4, mount != 0 ? 1 : 0).Varint(5, 0).ToArray());
+                        return;
+                    case proto.C2SPROTO.C2SID.ID_SELFSTOPENTRUST:
+                        SendGSCmd(851, Serialize(new proto.S2CPROTO.StopEntrust { id = host }));
+                        return;
+                    case proto.C2SPROTO.C2SID.ID_NORMALREVIVE:
+                        int type = Serializer.Deserialize<proto.C2SPROTO.NormalRevive>(body).reviveType;
+                        SendGSCmd(107, Serialize(new proto.S2CPROTO.PlayerRevive { playerid = host, type = type }));
+                        return;
+                }
+            }
+
+            private void Hurt(long target, int damage)
+            {
+                int left;
+                lock (hitPoints)
+                {
+                    hitPoints[target] = left = Math.Max((hitPoints.TryGetValue(target, out left) ? left : 100) - damage, 0);
+                }
+                SendGSCmd(104, Serialize(new proto.S2CPROTO.ObjHurtResult { targetid = target, damage = damage }));
+                SendGSCmd(350, new Pb().Varint(2, target).Varint(3, left).Varint(4, 100).ToArray());
             }
 
             private void Login(proto.TryUserLoginReq req)
@@ -344,7 +415,7 @@ namespace GameServer
         /// <summary>
         /// Writes protobuf fields for the messages the client's Lua decodes, which have no C# class.
         /// </summary>
-        private sealed class Pb
+        public sealed class Pb
         {
             private readonly MemoryStream ms = new MemoryStream();
 

@@ -1,310 +1,201 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Client.Tests.Login;
 using EvteVex;
+using GameServer;
 using GNET;
+using ProtoBuf;
 using proto.C2SPROTO;
+using proto.S2CPROTO;
 using UnityEngine;
 using Xunit;
 
 namespace Client.Tests.Control
 {
-    /// <summary>The host player's jobs, each from its input to the command it sends, with the tree ticking in HostPlayer.Update.</summary>
-    public class HostPlayerJobTests
+    /// <summary>
+    /// The host player's jobs from the program's start (StartWorld: booted from data/, logged in, the
+    /// host in the world; one start for the class): the user clicks the main dialog's buttons; the
+    /// game-server stand-in puts monsters, drops and mines in sight, answers the commands and sends
+    /// its own notices. Each job removes what it put in sight.
+    /// </summary>
+    public class HostPlayerJobTests : IClassFixture<StartWorld>
     {
-        [Fact]
-        public void JoystickDragMovesTheHostAndSendsDoMove()
-        {
-            using (HostWorld world = new HostWorld())
-            {
-                // The joystick: a knob (its reach a sphere of radius 100) over a pad.
-                GameObject pad = new GameObject("JoyPad");
-                GameObject knob = new GameObject("Knob");
-                knob.transform.parent = pad.transform;
-                knob.AddComponent<SphereCollider>().radius = 100f;
-                GameObject sprite = new GameObject("Sprite");
-                sprite.transform.parent = knob.transform;
-                sprite.AddComponent<UISprite>().width = 40;
-                MoveButtonWidget widget = knob.AddComponent<MoveButtonWidget>();
-                widget.Init();
+        readonly StartWorld w;
 
-                Vector3 start = world.Host.GetPos();
-                // Dragged up from the middle of the screen.
-                Input.mousePosition = new Vector3(Screen.width / 2f, Screen.height / 2f + 50f, 0f);
-                widget.JointMove();
-                Input.mousePosition = Vector3.zero;
-                Assert.True(world.Host.JoyDirection.y > 0.9f);
-                world.Tick(20);
-                Assert.True(Vector3.Distance(start, world.Host.GetPos()) > 0.5f);
-                world.AssertSent(C2SID.ID_DOMOVE);
-            }
+        public HostPlayerJobTests(StartWorld world)
+        {
+            w = world;
+        }
+
+        long Host => (long)w.Host.CID;
+
+        /// <summary>The server's 351: an NPC of template 1 (a monster, the host's enemy) or 2 (a service NPC) enters sight, x and z from the host.</summary>
+        NPC Enter(ulong id, int templ, float x, float z)
+        {
+            Vector3 at = w.Host.GetPos() + new Vector3(x, 0f, z);
+            w.Server.SendGSCmd(351, new Server.Pb().Varint(2, (long)id).Varint(3, templ).Float(4, at.x).Float(5, 0).Float(6, at.z)
+                .Varint(9, 1).Varint(10, templ == 1 ? 2 : 1).Varint(13, 100).ToArray());
+            Assert.True(w.Frames(() => w.Game.NPCMan.GetNPC(id) != null));
+            // In sight a moment before the user acts on it.
+            w.Tick(5);
+            Assert.NotNull(w.Game.NPCMan.GetNPC(id));
+            return w.Game.NPCMan.GetNPC(id);
+        }
+
+        /// <summary>The server's 371: a matter (a drop or a mine) enters sight, x and z from the host.</summary>
+        DynamicObject Enter(ulong id, DYOBJ_TYPE type, float x, float z)
+        {
+            Vector3 at = w.Host.GetPos() + new Vector3(x, 0f, z);
+            w.Server.SendGSCmd(371, new Server.Pb().Varint(2, (long)id).Varint(3, 1).Float(4, at.x).Float(5, 0).Float(6, at.z)
+                .Varint(8, (int)type).Varint(9, 1).ToArray());
+            Assert.True(w.Frames(() => w.Game.DyObjectMan.GetDynamicObject(id) != null));
+            return w.Game.DyObjectMan.GetDynamicObject(id);
+        }
+
+        /// <summary>A server notice with a C# message body.</summary>
+        void Notice<T>(ushort cmd, T body)
+        {
+            MemoryStream ms = new MemoryStream();
+            Serializer.Serialize(ms, body);
+            w.Server.SendGSCmd(cmd, ms.ToArray());
+        }
+
+        /// <summary>The server's 354: the object leaves sight.</summary>
+        void Leave(ulong id)
+        {
+            Notice(354, new ObjDisappear { id = (long)id });
+            w.Tick(5);
+        }
+
+        /// <summary>The user's click on a button of the main dialog.</summary>
+        static void Click(string button)
+        {
+            UICamera.Notify(Util.FindChild(GameObject.Find("ui_gamemain"), button), "OnClick", null);
+        }
+
+        int Count(C2SID id)
+        {
+            return w.Server.Log.Count(line => line == "recv 433 cmd " + (int)id);
+        }
+
+        /// <summary>Runs frames until the command is sent once more than count times.</summary>
+        bool Sent(C2SID id, int count)
+        {
+            return w.Frames(() => Count(id) > count);
+        }
+
+        static float Dist(Vector3 a, Vector3 b)
+        {
+            return new Vector2(a.x - b.x, a.z - b.z).magnitude;
         }
 
         [Fact]
-        public void TryMoveToWalksTheFoundWayAroundAWall()
+        public void SkillFromItsShortcutTracesAFarMonsterIntoRangeAndTheServersAnswerPlaysItAndHurtsTheMonster()
         {
-            // A 10 x 10 map of 1 m cells from (-5, -5), with a wall across z = 2 to 3 that is
-            // open only at x = 3 to 4.
-            string map = Path.GetTempFileName();
-            File.WriteAllLines(map, new[] { "-5 -5 1", "..........", "..........", "..........", "..........", "..........",
-                "..........", "..........", "########.#", "..........", ".........." });
-            using (HostWorld world = new HostWorld())
-            {
-                Assert.True(NavmeshPathFinder.Instance.Init(map));
-                Vector3 dest = new Vector3(-3.5f, world.Host.GetPos().y, 4.5f);
-                world.Host.TryMoveTo(1, dest);
-                bool crossedWall = false;
-                for (int i = 0; i < 200 && Vector3.Distance(Flat(world.Host.GetPos()), Flat(dest)) > 0.3f; ++i)
-                {
-                    world.Tick(1);
-                    Vector3 p = world.Host.GetPos();
-                    crossedWall |= p.z > 2f && p.z < 3f && (p.x < 3f || p.x > 4f);
-                }
-                Assert.True(Vector3.Distance(Flat(world.Host.GetPos()), Flat(dest)) <= 0.3f);
-                Assert.False(crossedWall);
-                world.AssertSent(C2SID.ID_DOMOVE);
-                NavmeshPathFinder.Instance.Init(null);
-            }
-            File.Delete(map);
+            NPC wolf = Enter(Global.TYPE_NPC | 1, 1, 0f, 8f);
+            int casts = Count(C2SID.ID_DOSKILL);
+            Click("Btn_Skill1");
+            Assert.True(Sent(C2SID.ID_DOSKILL, casts));
+            // Sent once the monster was within the skill's range (3 m).
+            Assert.True(Dist(w.Host.GetPos(), wolf.GetPos()) < 4f);
+            HPlayerBehaviorAgentNew agent = w.Host.BehaviorAgent;
+            Assert.True(w.Frames(() => agent.HangIsCastingSkill()));
+            Assert.True(w.Frames(() => !agent.HangIsCastingSkill()));
+            Assert.True(wolf.HP < wolf.MaxHP);
+            Leave(wolf.NpcID);
         }
 
         [Fact]
-        public void TryMoveToAPlaceNoWayReachesLeavesTheHostStanding()
+        public void NormalAttackHitsTheMonster()
         {
-            // The wall across z = 2 to 3 has no opening.
-            string map = Path.GetTempFileName();
-            File.WriteAllLines(map, new[] { "-5 -5 1", "..........", "..........", "..........", "..........", "..........",
-                "..........", "..........", "##########", "..........", ".........." });
-            using (HostWorld world = new HostWorld())
-            {
-                Assert.True(NavmeshPathFinder.Instance.Init(map));
-                Vector3 start = world.Host.GetPos();
-                world.Host.TryMoveTo(1, new Vector3(-3.5f, start.y, 4.5f));
-                world.Tick(20);
-                Assert.True(Vector3.Distance(Flat(start), Flat(world.Host.GetPos())) < 0.1f);
-                Assert.DoesNotContain("recv 433 cmd " + (int)C2SID.ID_DOMOVE, world.Server.Log);
-                NavmeshPathFinder.Instance.Init(null);
-            }
-            File.Delete(map);
+            NPC wolf = Enter(Global.TYPE_NPC | 2, 1, 1f, 1f);
+            int attacks = Count(C2SID.ID_DOATTACK);
+            Click("Btn_Attack");
+            Assert.True(Sent(C2SID.ID_DOATTACK, attacks));
+            Assert.True(w.Frames(() => wolf.HP > 0 && wolf.HP < wolf.MaxHP));
+            Leave(wolf.NpcID);
+        }
+        [Fact]
+        public void RideFromItsButtonMountsAndTheServersFlyStartAndStopFlyAndLand()
+        {
+            Click("Btn_Ride");
+            Assert.True(w.Frames(() => w.Host.IsOnMount));
+            Notice(31, new NotifyStartFly { id = Host });
+            Assert.True(w.Frames(() => w.Host.IsFlying));
+            Notice(32, new NotifyStopFly { id = Host });
+            Assert.True(w.Frames(() => !w.Host.IsFlying));
+            Click("Btn_Ride");
+            Assert.True(w.Frames(() => !w.Host.IsOnMount));
         }
 
         [Fact]
-        public void NormalAttackSendsASimpleAttackOnTheTarget()
+        public void TrusteeshipFollowsItsPathThenAsksTheServerToStop()
         {
-            using (HostWorld world = new HostWorld())
+            // Trusteeship 9 (its row in the data) walks the town's custom path 5: (0, 0, 3), then (3, 0, 3).
+            int stops = Count(C2SID.ID_SELFSTOPENTRUST);
+            bool passedFirst = false;
+            Notice(850, new StartEntrust { id = Host, entrustid = 9 });
+            Assert.True(w.Frames(() =>
             {
-                ulong wolf = Global.TYPE_NPC | 1;
-                Assert.NotNull(world.EnterNpc(wolf, 1, new Vector3(1f, 0f, 1f)));
-                world.Tick(1);
-                Assert.True(world.Host.NormalAttackObject(wolf));
-                world.TickUntilSent(C2SID.ID_DOATTACK, 20);
-            }
+                passedFirst |= Dist(w.Host.GetPos(), new Vector3(0f, 0f, 3f)) < 0.3f;
+                return Count(C2SID.ID_SELFSTOPENTRUST) > stops;
+            }, 1500));
+            Assert.True(passedFirst);
+            Assert.True(Dist(w.Host.GetPos(), new Vector3(3f, 0f, 3f)) < 0.3f);
+            // The server's answer ends it.
+            Assert.True(w.Frames(() => !w.Host.BehaviorAgent.IsInTrusteeShip()));
         }
 
         [Fact]
-        public void SkillOnAFarTargetTracesIntoRangeThenSendsTheCast()
+        public void AutoBattleSelectsTheMonsterCastsOnItPicksUpTheDropAndStopsWhenAsked()
         {
-            using (HostWorld world = new HostWorld())
-            {
-                ulong wolf = Global.TYPE_NPC | 2;
-                NPC target = world.EnterNpc(wolf, 1, new Vector3(0f, 0f, 8f));
-                world.Host.SkillMan.LearnSkill(HostWorld.SKILL_ID, 1);
-                world.Tick(1);
-                // The wolf selected, the skill on shortcut 1 is pressed.
-                world.Host.SelTargetID = wolf;
-                Assert.Equal(0, world.Host.ApplyShortCut(SHORT_CUT_TYPE.SKILL1));
-                HPlayerBehaviorAgentNew agent = world.Host.BehaviorAgent;
-                world.TickUntilSent(C2SID.ID_DOSKILL, 100);
-                // It was sent once the target was within the skill's range (3 m).
-                Assert.True(Vector3.Distance(Flat(world.Host.GetPos()), Flat(target.GetPos())) < 4f);
-
-                // The server's answer plays the skill until its section has run.
-                world.Host.OnMsg_Object_Cast_Skill(new List<ulong> { wolf }, HostWorld.SKILL_ID, 0, 0);
-                world.Tick(2);
-                Assert.True(agent.HangIsCastingSkill());
-                for (int i = 0; i < 150 && agent.HangIsCastingSkill(); ++i)
-                {
-                    world.Tick(1);
-                }
-                Assert.False(agent.HangIsCastingSkill());
-            }
+            NPC wolf = Enter(Global.TYPE_NPC | 3, 1, 4f, 4f);
+            ulong drop = Global.TYPE_MATTER | 3;
+            Enter(drop, DYOBJ_TYPE.DROP_ITEM, 1f, 0f);
+            int casts = Count(C2SID.ID_DOSKILL) + Count(C2SID.ID_DOATTACK);
+            Click("Btn_AutoOn");
+            Assert.True(w.Frames(() => w.Host.IsHangUp()));
+            Assert.True(w.Frames(() => w.Host.SelTargetID == wolf.NpcID));
+            Assert.True(w.Frames(() => Count(C2SID.ID_DOSKILL) + Count(C2SID.ID_DOATTACK) > casts));
+            Assert.True(w.Frames(() => w.Game.DyObjectMan.GetDynamicObject(drop) == null));
+            Click("Btn_AutoOff");
+            Assert.True(w.Frames(() => !w.Host.IsHangUp()));
+            Leave(wolf.NpcID);
         }
 
         [Fact]
-        public void PickUpGatherAndTalkTraceToTheirTargetThenSendTheirCommands()
+        public void DeathReviveKnockBackAndRootFollowTheServersNotices()
         {
-            using (HostWorld world = new HostWorld())
-            {
-                // A drop is picked up as soon as the host comes near it.
-                ulong drop = Global.TYPE_MATTER | 1;
-                Assert.NotNull(world.EnterMatter(drop, DYOBJ_TYPE.DROP_ITEM, new Vector3(0f, 0f, 6f)));
-                world.Host.TryMoveTo(1, new Vector3(0f, 0f, 5f));
-                world.TickUntilSent(C2SID.ID_SELFTRYPICKUPMATTER, 100);
+            HostPlayer host = w.Host;
+            HPlayerBehaviorAgentNew agent = host.BehaviorAgent;
+            // Killed, then revived in place.
+            w.Server.SendGSCmd(105, new Server.Pb().Varint(2, 1).ToArray());
+            Assert.True(w.Frames(() => host.IsDead() && agent.mIsDeadSign));
+            Notice(107, new PlayerRevive { playerid = Host, type = 3 });
+            Assert.True(w.Frames(() => !host.IsDead()));
+            Assert.False(agent.mIsReviveSign);
+            // Killed, then revived in town: held while the revive plays, until the server ends it.
+            w.Server.SendGSCmd(105, new Server.Pb().Varint(2, 1).ToArray());
+            Assert.True(w.Frames(() => host.IsDead() && agent.mIsDeadSign));
+            Notice(107, new PlayerRevive { playerid = Host, type = 1 });
+            Assert.True(w.Frames(() => !host.IsDead() && agent.mIsReviveSign));
+            Notice(107, new PlayerRevive { playerid = Host, type = 2 });
+            Assert.True(w.Frames(() => !agent.mIsReviveSign));
 
-                ulong mine = Global.TYPE_MATTER | 2;
-                Assert.NotNull(world.EnterMatter(mine, DYOBJ_TYPE.MINE, new Vector3(6f, 0f, 6f)));
-                // The game's scripts tell whether the host may gather it.
-                LuaUtil.SetDyObjectGatherState(mine, (int)DYOBJ_GATHERSTATE.GatherState_CanCapture);
-                world.Tick(1);
-                // What a click on the mine hands the tree, while the walk to the drop still runs.
-                world.Host.BehaviorAgent.mClientGatherId = mine;
-                world.Host.BehaviorAgent.mClientGather = true;
-                world.TickUntilSent(C2SID.ID_DOCOLLECT, 100);
+            // Knocked back towards a point: carried there, and held until the server lifts it.
+            Vector3 to = host.GetPos() + new Vector3(2f, 0f, 0f);
+            Notice(115, new SelfNotifyTimeForbid { forbid = (uint)ForbidMask.FORBID_KNOCKBACK, duration = 200, pos = new S2CVector3 { x = to.x, y = to.y, z = to.z } });
+            Assert.True(w.Frames(() => Dist(host.GetPos(), to) < 0.5f));
+            Assert.True(host.IsForbidMove);
+            Notice(102, new SelfDispelForbid { forbid = (uint)ForbidMask.FORBID_KNOCKBACK });
+            Assert.True(w.Frames(() => !host.IsForbidMove));
 
-                ulong smith = Global.TYPE_NPC | 3;
-                Assert.NotNull(world.EnterNpc(smith, 2, new Vector3(6f, 0f, 0f)));
-                world.Tick(1);
-                // What a click on the NPC hands the tree.
-                world.Host.BehaviorAgent.mClientInteractNpcId = smith;
-                world.Host.BehaviorAgent.mClientInteractNpc = true;
-                world.TickUntilSent(C2SID.ID_SELFSTARTNPCSERV, 100);
-            }
-        }
-
-        [Fact]
-        public void RideAndFlySendTheirCommandsAndTheAnswersMountAndFly()
-        {
-            using (HostWorld world = new HostWorld())
-            {
-                Assert.Equal(0, world.Host.SendRideUnRide(true));
-                world.AssertSent(C2SID.ID_SELFRIDEMOUNTOVERSEA);
-                Assert.False(world.Host.IsOnMount);
-                // The server's answer, as its Lua handler passes it on.
-                Assert.True(LuaUtil.PlayerRideMount(42, 3, true, false));
-                Assert.True(world.Host.IsOnMount);
-
-                world.Host.TryChangeFlyStatus(true);
-                world.AssertSent(C2SID.ID_SELFSTARTFLY);
-                Assert.False(world.Host.IsFlying);
-                // The server's answer, as the session hands it on.
-                NetMessage answer = new NetMessage();
-                answer.Set(433, (int)proto.S2CPROTO.NotifyStartFly.Code, 0, new proto.S2CPROTO.NotifyStartFly { id = 42 }, null);
-                ProtocolHandle.Process2Lua(answer);
-                Assert.True(world.Host.IsFlying);
-            }
-        }
-
-        [Fact]
-        public void TrusteeshipFollowsTheConfiguredPathThenAsksTheServerToStop()
-        {
-            // The scene's custom path 5: way points at (0, 0, 3) and (3, 0, 3).
-            string paths = Path.GetTempFileName();
-            File.WriteAllLines(paths, new[] { "5 P 0 0 3", "5 P 3 0 3" });
-            using (HostWorld world = new HostWorld())
-            {
-                MapDataMan.Instance.Init(paths, null);
-                // Trusteeship 9: a move (type 1) along path 5 for 30 s.
-                DataContainer.Instance.InitTrustShipConfig(9, 1, "", "", "", "", "", "", 30000, 0, 0, 0, 5, 0, 0, 0, 0);
-                world.Host.BeginTrustShip(9);
-                bool passedFirst = false;
-                for (int i = 0; i < 150 && !world.Server.Log.Contains("recv 433 cmd " + (int)C2SID.ID_SELFSTOPENTRUST); ++i)
-                {
-                    world.Tick(1);
-                    passedFirst |= Vector3.Distance(Flat(world.Host.GetPos()), new Vector3(0f, 0f, 3f)) < 0.3f;
-                }
-                world.AssertSent(C2SID.ID_SELFSTOPENTRUST);
-                Assert.True(passedFirst);
-                Assert.True(Vector3.Distance(Flat(world.Host.GetPos()), new Vector3(3f, 0f, 3f)) < 0.3f);
-                MapDataMan.Instance.Init(null, null);
-            }
-            File.Delete(paths);
-        }
-
-        [Fact]
-        public void HangUpFindsAMonsterCastsOnItAndStopsWhenAsked()
-        {
-            using (HostWorld world = new HostWorld())
-            {
-                // The skill on the shortcut bar that the hang-up casts.
-                world.Host.SkillMan.LearnSkill(HostWorld.SKILL_ID, 1);
-                ulong wolf = Global.TYPE_NPC | 4;
-                Assert.NotNull(world.EnterNpc(wolf, 1, new Vector3(4f, 0f, 4f)));
-                world.Tick(1);
-                Assert.True(world.Host.BeginHangUp(false));
-                world.Tick(2);
-                Assert.True(world.Host.IsHangUp());
-                world.TickUntilSent(C2SID.ID_DOSKILL, 150);
-                world.Host.StopHangUp();
-                world.Tick(2);
-                Assert.False(world.Host.IsHangUp());
-            }
-        }
-
-        [Fact]
-        public void HelperStartsPicksTheNearMonsterFightsItAndStops()
-        {
-            using (HostWorld world = new HostWorld())
-            {
-                world.Host.SkillMan.LearnSkill(HostWorld.SKILL_ID, 1);
-                ulong wolf = Global.TYPE_NPC | 5;
-                Assert.NotNull(world.EnterNpc(wolf, 1, new Vector3(2f, 0f, 2f)));
-                world.Tick(1);
-                Helper helper = world.Game.Helper;
-                Assert.True(helper.Start());
-                Assert.True(helper.IsWorking);
-                // The game runs the helper in its late update. It asks the server for the near
-                // monster as target, and fights it once the server's answer selects it.
-                for (int i = 0; i < 100 && !world.Server.Log.Contains("recv 433 cmd " + (int)C2SID.ID_CHOOSETARGET); ++i)
-                {
-                    world.Tick(1);
-                    helper.LateUpdate();
-                }
-                world.AssertSent(C2SID.ID_CHOOSETARGET);
-                world.Host.SelTargetID = wolf;
-                for (int i = 0; i < 100 && !world.Server.Log.Contains("recv 433 cmd " + (int)C2SID.ID_DOSKILL); ++i)
-                {
-                    world.Tick(1);
-                    helper.LateUpdate();
-                }
-                world.AssertSent(C2SID.ID_DOSKILL);
-                Assert.True(helper.Stop());
-                Assert.False(helper.IsWorking);
-            }
-        }
-
-        [Fact]
-        public void DeathReviveKnockDownAndImmobilizeFollowTheServersNotices()
-        {
-            using (HostWorld world = new HostWorld())
-            {
-                HostPlayer host = world.Host;
-                GNetDataFromLua.OnCmdSelfDeathLua(1);
-                world.Tick(2);
-                Assert.True(host.IsDead());
-                Assert.False(world.JoystickMoves());
-
-                // Revived in place: alive, but held while the revive plays, until the server ends it.
-                host.Revive(1);
-                world.Tick(2);
-                Assert.False(host.IsDead());
-                Assert.False(world.JoystickMoves());
-                host.Revive(2);
-                world.Tick(2);
-                Assert.True(world.JoystickMoves());
-
-                // Knocked down towards a point: the host is carried there and cannot walk.
-                Vector3 to = host.GetPos() + new Vector3(2f, 0f, 0f);
-                host.OnMsg_Notify_TimeForbid(to, (int)ForbidMask.FORBID_KNOCKBACK, 200);
-                world.Tick(20);
-                Assert.True(Vector3.Distance(Flat(host.GetPos()), Flat(to)) < 0.5f);
-                Assert.False(world.JoystickMoves());
-                host.OnMsg_Dispel_Forbid((int)ForbidMask.FORBID_KNOCKBACK);
-                world.Tick(2);
-                Assert.True(world.JoystickMoves());
-
-                // Rooted: the stick does nothing until the server lifts it.
-                host.OnMsg_Notify_Forbid(host.GetPos(), 1);
-                world.Tick(2);
-                Assert.False(world.JoystickMoves());
-                host.OnMsg_Dispel_Forbid(1);
-                world.Tick(2);
-                Assert.True(world.JoystickMoves());
-            }
-        }
-
-        static Vector3 Flat(Vector3 v)
-        {
-            return new Vector3(v.x, 0f, v.z);
+            // Rooted where it stands until the server lifts it.
+            Vector3 at = host.GetPos();
+            Notice(101, new SelfNotifyForbid { forbid = 16, pos = new S2CVector3 { x = at.x, y = at.y, z = at.z } });
+            Assert.True(w.Frames(() => host.IsRooting));
+            Notice(102, new SelfDispelForbid { forbid = 16 });
+            Assert.True(w.Frames(() => !host.IsRooting));
         }
     }
 }

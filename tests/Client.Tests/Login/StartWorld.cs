@@ -38,6 +38,8 @@ namespace Client.Tests.Login
             ServerSettingManager.ClearServerList();
             Static(typeof(ServerSettingManager), "mCurrentServerData").SetValue(null, new ServerData());
             ((System.Collections.IList)Static(typeof(LoadingCoroutine), "mWorkingCoroutineLst").GetValue(null)).Clear();
+            // The network poller of the last run (or world) ends: the App starts its own, and two would read one socket.
+            GNET.Common.ThreadPool.ShutDown();
             Static(typeof(LoadingCoroutine), "mCoroutineQueue").FieldType.GetMethod("Clear").Invoke(Static(typeof(LoadingCoroutine), "mCoroutineQueue").GetValue(null), null);
             Server = new Server(settings);
             Server.Start();

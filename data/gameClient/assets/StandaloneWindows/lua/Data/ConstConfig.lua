@@ -59,9 +59,38 @@ ConstConfig = {
         { 1, 0.5, 1001, 5.0 },
     },
     -- InitSceneCfg rows, in its argument order: the town the roles enter (map resource
-    -- scene_town, no map files: open ground; its music town).
+    -- scene_town, no walk map: open ground; its custom paths in data/scene_town_client.txt; its
+    -- music town).
     scenes = {
-        { 1, 0, 1, "scene_town", "", "town", 50, "Town", "", "", "", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
+        { 1, 0, 1, "scene_town", "", "town", 50, "Town", "", "scene_town_client.txt", "", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
+    },
+    -- Host-player jobs. Skills (GetSkillTemplById, SkillManager): id, type (1 active), cool time (ms),
+    -- range (m), shortcut (0 the normal attack, 1..4 the skill bar), its one section's lock time (ms).
+    skills = {
+        { 1001, 1, 1000, 3, 0, 500 },
+        { 2001, 1, 5000, 3, 1, 800 },
+    },
+    -- InitSysMonster rows, in its argument order: 1 a wolf (a monster), 2 a smith (a service NPC).
+    monsters = {
+        { 1, "", 3.0, "Wolf", 0, "", 1, "", 0, 0.5, 60.0, 0, 1, 0, 0, "", 0, 0, 1, 1, 0, "", 1, 3.0, 100, 0, 0 },
+        { 2, "", 3.0, "Smith", 0, "", 1, "", 0, 0.5, 60.0, 0, 1, 0, 1, "", 0, 0, 1, 1, 0, "", 1, 3.0, 100, 0, 0 },
+    },
+    -- InitMine rows: id, collect time (ms), name, counter index and max, group, name shown, gather out of no-war;
+    -- InitMineDropModel rows: id, five model names.
+    mines = {
+        { 1, 1000, "Ore", 0, 0, 0, 1, 0 },
+    },
+    mineDropModels = {
+        { 1, "ore", "", "", "", "" },
+    },
+    -- InitMountConfig rows: id, mount position, flies, speed. The first is the host's equipped mount.
+    mounts = {
+        { 1, "", 1, 8.0 },
+    },
+    -- InitTrustShipConfig rows: id, type (1), params 0..5, time (ms), camera moves, transform, mount,
+    -- path (the scene's client_config path), skill template, path type, start and end skills.
+    trustShips = {
+        { 9, 1, "", "", "", "", "", "", 30000, 0, 0, 0, 5, 0, 0, 0, 0 },
     },
     -- InitCutsceneCfg rows: id, prefab, next cutscene, transmit box, aside row, boss-show row,
     -- no camera reset.

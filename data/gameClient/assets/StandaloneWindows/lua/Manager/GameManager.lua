@@ -2,6 +2,7 @@
 require "Manager/UIManager"
 require "Manager/Network"
 require "Data/ConstConfig"
+require "Manager/SkillManager"
 
 GameManager = GameManager or {}
 GameManager.isDebug = false
@@ -52,6 +53,21 @@ function GameManager.InitDatasExcleDataToCS()
     end
     for _, row in ipairs(ConstConfig.scenes) do
         EvteVex.LuaDataUtil.InitSceneCfg(table.unpack(row))
+    end
+    for _, row in ipairs(ConstConfig.monsters) do
+        EvteVex.LuaDataUtil.InitSysMonster(table.unpack(row))
+    end
+    for _, row in ipairs(ConstConfig.mines) do
+        EvteVex.LuaDataUtil.InitMine(table.unpack(row))
+    end
+    for _, row in ipairs(ConstConfig.mineDropModels) do
+        EvteVex.LuaDataUtil.InitMineDropModel(table.unpack(row))
+    end
+    for _, row in ipairs(ConstConfig.mounts) do
+        EvteVex.LuaDataUtil.InitMountConfig(table.unpack(row))
+    end
+    for _, row in ipairs(ConstConfig.trustShips) do
+        EvteVex.LuaDataUtil.InitTrustShipConfig(table.unpack(row))
     end
     for _, row in ipairs(ConstConfig.cutscenes) do
         EvteVex.LuaDataUtil.InitCutsceneCfg(table.unpack(row))
@@ -118,6 +134,42 @@ end
 -- The host's idle stand check: min level, max level, stand time (0: none).
 function GameManager.Stand10SDataInfo_CS()
     return 0, 0, 0
+end
+
+-- Host-player jobs: a skill the server taught unlocks on the bar; the equipped mount (the first
+-- mount row) and the one ridden (from the server's answer, Network 686); a long walk mounts; the
+-- hang-up's state; the idle guide; an NPC's service stops when
+-- the game's behaviour stops; a caught NPC died.
+function GameManager.LearnUnLockSkill_CS(id)
+    GameManager.unlockedSkill = id
+end
+
+function GameManager.GetEquiptMount_CS()
+    return ConstConfig.mounts[1][1]
+end
+
+function GameManager.GetRideMount_CS()
+    return GameManager.rideMount or 0
+end
+
+function GameManager.RideMount_CS()
+    EvteVex.LuaUtil.SendRideUnRide(true)
+end
+
+function GameManager.OnHangStateChange(hang)
+    GameManager.hanging = hang
+end
+
+function GameManager.Stand10SGuideCheck_CS()
+    GameManager.standGuide = true
+end
+
+function GameManager.StopNpcServ_CS()
+    EvteVex.LuaUtil.Host_EndNPCServ()
+end
+
+function GameManager.ShowCatchButton(npcId)
+    GameManager.catchNpc = npcId
 end
 
 -- The login goes through the version check (no automatic entry into the game).

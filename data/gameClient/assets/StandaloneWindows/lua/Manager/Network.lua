@@ -113,6 +113,55 @@ Network.gsCmd[583] = function(bytes)
     GNET.GNetDataFromLua.OnCmdNotifySelfInstGateInfoLua(table.unpack(args, 1, 6))
 end
 
+-- The world and the host's jobs: the server's notices whose bodies carry the arguments of their
+-- GNetDataFromLua (or LuaUtil) call as fields 2.. in order (ids and positions as varints and floats).
+local function args(bytes, count)
+    local f, list = Network.Decode(bytes), {}
+    for n = 2, count + 1 do list[n - 1] = field(f, n, 0) end
+    return table.unpack(list, 1, count)
+end
+
+-- The host's attributes (150 ClientAttr: maxhp, speed as a float).
+Network.gsCmd[150] = function(bytes) GNET.GNetDataFromLua.OnCmdClientAttr(args(bytes, 2)) end
+
+-- An NPC enters sight (351 NpcEnterCell: OnCmdNpcEnterCell's 16 arguments).
+Network.gsCmd[351] = function(bytes)
+    GNET.GNetDataFromLua.OnCmdNpcEnterCell(args(bytes, 16))
+end
+
+-- An NPC's hit points (350 NpcBriefMsg: npcid, hp, maxhp).
+Network.gsCmd[350] = function(bytes) GNET.GNetDataFromLua.OnCmdNpcBriefMsgLua(args(bytes, 3)) end
+
+-- A matter enters sight (371 MatterEnterCell: OnCmdMatterShowInfo's 10 arguments); a mine (type 4)
+-- can be gathered.
+Network.gsCmd[371] = function(bytes)
+    GNET.GNetDataFromLua.OnCmdMatterShowInfo(args(bytes, 10))
+    local id, _, _, _, _, _, matterType = args(bytes, 10)
+    if matterType == 4 then EvteVex.LuaUtil.SetDyObjectGatherState(id, 1) end
+end
+
+-- A matter is picked up (372: matterid, picker), a gather starts (373: playerid, mineid, duration
+-- in ms) and ends (374: playerid, normal end 1).
+Network.gsCmd[372] = function(bytes) GNET.GNetDataFromLua.OnCmdMatterBePickupLua(args(bytes, 2)) end
+Network.gsCmd[373] = function(bytes) GNET.GNetDataFromLua.OnCmdNotifyStartCollectLua(args(bytes, 3)) end
+Network.gsCmd[374] = function(bytes) GNET.GNetDataFromLua.OnCmdNotifyEndCollectLua(args(bytes, 2)) end
+
+-- The host died (105 SelfDeath: killer).
+Network.gsCmd[105] = function(bytes) GNET.GNetDataFromLua.OnCmdSelfDeathLua(args(bytes, 1)) end
+
+-- An NPC's service starts for the host (355 NotifyStartNpcServ: npcid).
+Network.gsCmd[355] = function(bytes) EvteVex.LuaUtil.Host_BeginNPCServ(args(bytes, 1)) end
+
+-- A player mounts or dismounts (686 NotifyRideMount: playerid, mountid, ride 1/0, effect 1/0);
+-- the host's mount is kept for GameManager.GetRideMount_CS.
+Network.gsCmd[686] = function(bytes)
+    local player, mount, ride, effect = args(bytes, 4)
+    if player == UIManager.selectRoleId then
+        GameManager.rideMount = ride == 1 and mount or 0
+    end
+    EvteVex.LuaUtil.PlayerRideMount(player, mount, ride == 1, effect == 1)
+end
+
 function GetGsMsg() return ids(Network.gsCmd) end
 function getDlvMsg() return ids(Network.dlvMsg) end
 function getRpcMsg() return ids(Network.rpcMsg) end

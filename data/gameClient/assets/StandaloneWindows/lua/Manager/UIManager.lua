@@ -203,6 +203,31 @@ function ui_login.OnLoginClick()
     EvteVex.LuaUtil.GetGameSessionOpen()
 end
 
+-- The main dialog in the world: its buttons start the host's jobs (the normal attack, the skill on
+-- shortcut 1, riding on and off, the hang-up's auto-battle on and off).
+ui_gamemain = ui_gamemain or {}
+
+function ui_gamemain.OnLoaded(go)
+    local behaviour, util, lua = go:GetComponent("LuaBehaviour"), EvteVex.Util, EvteVex.LuaUtil
+    behaviour:AddClick(util.FindChild(go, "Btn_Attack"), function() lua.ApplyShortCut(0) end)
+    behaviour:AddClick(util.FindChild(go, "Btn_Skill1"), function() lua.ApplyShortCut(1) end)
+    behaviour:AddClick(util.FindChild(go, "Btn_Ride"), function() lua.SendRideUnRide(GameManager.GetRideMount_CS() == 0) end)
+    behaviour:AddClick(util.FindChild(go, "Btn_AutoOn"), function() lua.Game_StartHelper(0, 0) end)
+    behaviour:AddClick(util.FindChild(go, "Btn_AutoOff"), function() lua.Game_StopHelper() end)
+end
+
+-- Host-player jobs: the bag takes the item picked up (by its template, and by its quality in the
+-- hang-up's pick-up); the gather state of a mine or battle flag the host tried.
+function UIManager.BpCanAddOneItemExternalCall(tid)
+    return true
+end
+
+UIManager.BpCanAddOneItemQualityExternalCall = UIManager.BpCanAddOneItemExternalCall
+
+function UIManager.GatherDyObjExternalCall(state, isMine)
+    UIManager.gatherState = state
+end
+
 -- The reconnection dialog, shown when the relogin in the world found no server
 -- (GameSession.ReloginFailed): its button tries the relogin again with the kept name and password.
 ui_reconnection = ui_reconnection or {}
