@@ -172,6 +172,24 @@ function GameManager.ShowCatchButton(npcId)
     GameManager.catchNpc = npcId
 end
 
+-- The selected target, the hit points it lost (or, negative, gained), the host's return to town
+-- that any action but standing interrupts, and a player's revive (the host's closes its death).
+function GameManager.Host_SetSelTargetID(id)
+    GameManager.selTargetId = id
+end
+
+function GameManager.OnCmdDamage(id, hpDelta)
+    GameManager.targetDamage = hpDelta
+end
+
+function GameManager.InterruptReturnCity()
+    GameManager.returningCity = false
+end
+
+function GameManager.OnCmdPlayerRevive(playerId, reviveType)
+    GameManager.reviveType = reviveType
+end
+
 -- The login goes through the version check (no automatic entry into the game).
 function GameManager.GetIsOpenAutoEnterGame()
     return false
