@@ -266,8 +266,8 @@ namespace GameServer
                         server.Write("recv 402");
                         Pb show = new Pb().Varint(2, set.RoleId).Float(3, 0).Float(4, 0).Float(5, 0).Varint(7, 0).Varint(8, 1).Varint(10, 1).Varint(12, 1).Varint(13, 2);
                         SendGSCmd(10, show.ToArray());
-                        // The host's skills (50): the normal attack 1001 and 2001, each a 4-byte id and a level.
-                        // The host's attributes (150): max hit points 1000, speed 6.
+                        // The host's attributes (150): max hit points 1000, speed 6; its skills (50): the normal
+                        // attack 1001 and 2001, each a 4-byte id and a level.
                         SendGSCmd(150, new Pb().Varint(2, 1000).Float(3, 6f).ToArray());
                         SendGSCmd(50, Serialize(new proto.S2CPROTO.SelfSkillData { count = 2, data = new byte[] { 0xE9, 0x03, 0, 0, 1, 0xD1, 0x07, 0, 0, 1 } }));
                         Send(272, Serialize(new proto.PlayerConfDataNtf { cid = (int)set.RoleId }));
@@ -276,11 +276,11 @@ namespace GameServer
                 server.Write("recv " + type);
             }
 
-            // The host's jobs, answered from what each command carries: a target is chosen (108), a skill runs (51) and hurts its
-            // targets, a simple attack (52) too (104 the damage, 350 the target's hit points left of
-            // 100); a pick-up takes the matter (372); a gather starts (373) and ends after its second
-            // (374); an NPC's service starts (355); a ride mounts the mount asked for, 0 dismounts (686);
-            // the entrust stops (851); a revive revives (107).
+            // The host's jobs, answered from what each command carries: a target is chosen (108); a skill
+            // runs (51) and hurts its targets, a simple attack (52) too (104 the damage, 350 the target's
+            // hit points left of 100); a pick-up takes the matter (372); a gather starts (373) and ends
+            // after its second (374); an NPC's service starts (355); a ride mounts the mount asked for,
+            // 0 dismounts (686); the entrust stops (851); a revive revives (107).
             private readonly Dictionary<long, int> hitPoints = new Dictionary<long, int>();
 
             private void AnswerJob(int cmd, MemoryStream body)
