@@ -198,4 +198,89 @@ namespace Client.Tests.Control
             Assert.True(w.Frames(() => !host.IsRooting));
         }
     }
+
+    /// <summary>The host's walks, from its input to the command it sends, on HostWorld (the world set up as the program does it).</summary>
+    public class HostPlayerMoveTests
+    {
+        [Fact]
+        public void JoystickDragMovesTheHostAndSendsDoMove()
+        {
+            using (HostWorld world = new HostWorld())
+            {
+                // The joystick: a knob (its reach a sphere of radius 100) over a pad.
+                GameObject pad = new GameObject("JoyPad");
+                GameObject knob = new GameObject("Knob");
+                knob.transform.parent = pad.transform;
+                knob.AddComponent<SphereCollider>().radius = 100f;
+                GameObject sprite = new GameObject("Sprite");
+                sprite.transform.parent = knob.transform;
+                sprite.AddComponent<UISprite>().width = 40;
+                MoveButtonWidget widget = knob.AddComponent<MoveButtonWidget>();
+                widget.Init();
+
+                Vector3 start = world.Host.GetPos();
+                // Dragged up from the middle of the screen.
+                Input.mousePosition = new Vector3(Screen.width / 2f, Screen.height / 2f + 50f, 0f);
+                widget.JointMove();
+                Input.mousePosition = Vector3.zero;
+                Assert.True(world.Host.JoyDirection.y > 0.9f);
+                world.Tick(20);
+                Assert.True(Vector3.Distance(start, world.Host.GetPos()) > 0.5f);
+                world.AssertSent(C2SID.ID_DOMOVE);
+            }
+        }
+
+        [Fact]
+        public void TryMoveToWalksTheFoundWayAroundAWall()
+        {
+            // A 10 x 10 map of 1 m cells from (-5, -5), with a wall across z = 2 to 3 that is
+            // open only at x = 3 to 4.
+            string map = Path.GetTempFileName();
+            File.WriteAllLines(map, new[] { "-5 -5 1", "..........", "..........", "..........", "..........", "..........",
+                "..........", "..........", "########.#", "..........", ".........." });
+            using (HostWorld world = new HostWorld())
+            {
+                Assert.True(NavmeshPathFinder.Instance.Init(map));
+                Vector3 dest = new Vector3(-3.5f, world.Host.GetPos().y, 4.5f);
+                world.Host.TryMoveTo(1, dest);
+                bool crossedWall = false;
+                for (int i = 0; i < 200 && Vector3.Distance(Flat(world.Host.GetPos()), Flat(dest)) > 0.3f; ++i)
+                {
+                    world.Tick(1);
+                    Vector3 p = world.Host.GetPos();
+                    crossedWall |= p.z > 2f && p.z < 3f && (p.x < 3f || p.x > 4f);
+                }
+                Assert.True(Vector3.Distance(Flat(world.Host.GetPos()), Flat(dest)) <= 0.3f);
+                Assert.False(crossedWall);
+                world.AssertSent(C2SID.ID_DOMOVE);
+                NavmeshPathFinder.Instance.Init(null);
+            }
+            File.Delete(map);
+        }
+
+        [Fact]
+        public void TryMoveToAPlaceNoWayReachesLeavesTheHostStanding()
+        {
+            // The wall across z = 2 to 3 has no opening.
+            string map = Path.GetTempFileName();
+            File.WriteAllLines(map, new[] { "-5 -5 1", "..........", "..........", "..........", "..........", "..........",
+                "..........", "..........", "##########", "..........", ".........." });
+            using (HostWorld world = new HostWorld())
+            {
+                Assert.True(NavmeshPathFinder.Instance.Init(map));
+                Vector3 start = world.Host.GetPos();
+                world.Host.TryMoveTo(1, new Vector3(-3.5f, start.y, 4.5f));
+                world.Tick(20);
+                Assert.True(Vector3.Distance(Flat(start), Flat(world.Host.GetPos())) < 0.1f);
+                Assert.DoesNotContain("recv 433 cmd " + (int)C2SID.ID_DOMOVE, world.Server.Log);
+                NavmeshPathFinder.Instance.Init(null);
+            }
+            File.Delete(map);
+        }
+
+        static Vector3 Flat(Vector3 v)
+        {
+            return new Vector3(v.x, 0f, v.z);
+        }
+    }
 }
