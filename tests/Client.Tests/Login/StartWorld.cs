@@ -36,6 +36,8 @@ namespace Client.Tests.Login
         internal StartWorld(ServerSettings settings, bool login, string run)
         {
             Env = new ResourceEnv(run);
+            // The network poller of the last run (or world) ends: the App starts its own, and two would read one socket.
+            GNET.Common.ThreadPool.ShutDown();
             Server = new Server(settings);
             Server.Start();
             string list = Path.Combine(Env.Packaged, "locale/EN/serverlist.xml");

@@ -98,8 +98,9 @@ namespace Client.Tests.WorldStart
         [Fact]
         public void DropItemNearTheHost_IsPickedUp()
         {
-            Assert.IsType<DyObjDropItem>(Entered(() => w.Game.DyObjectMan.GetDynamicObject((ulong)Server.DropId)));
             Assert.True(w.Frames(() => Sent(C2SID.ID_SELFTRYPICKUPMATTER) > 0), "not picked up");
+            // The server's answer (372) takes it out of the world.
+            Assert.True(w.Frames(() => w.Game.DyObjectMan.GetDynamicObject((ulong)Server.DropId) == null), "still there");
         }
 
         [Fact]

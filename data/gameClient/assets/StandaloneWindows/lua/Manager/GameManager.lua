@@ -2,6 +2,7 @@
 require "Manager/UIManager"
 require "Manager/Network"
 require "Data/ConstConfig"
+require "Manager/SkillManager"
 
 GameManager = GameManager or {}
 GameManager.isDebug = false
@@ -59,6 +60,12 @@ function GameManager.InitDatasExcleDataToCS()
     for _, row in ipairs(ConstConfig.subObjs) do d.InitSubObjCfg(table.unpack(row)) end
     for _, row in ipairs(ConstConfig.scenes) do
         EvteVex.LuaDataUtil.InitSceneCfg(table.unpack(row))
+    end
+    for _, row in ipairs(ConstConfig.mounts) do
+        EvteVex.LuaDataUtil.InitMountConfig(table.unpack(row))
+    end
+    for _, row in ipairs(ConstConfig.trustShips) do
+        EvteVex.LuaDataUtil.InitTrustShipConfig(table.unpack(row))
     end
     for _, row in ipairs(ConstConfig.cutscenes) do
         EvteVex.LuaDataUtil.InitCutsceneCfg(table.unpack(row))
@@ -128,7 +135,6 @@ end
 -- Others in the world (players, NPCs, matters, from the server's commands): C# has done the
 -- work; these hear of it. A sneaking player is hidden from the host (0).
 function GameManager.OnCmdPlayerDeath(id, killer) end
-function GameManager.OnCmdPlayerRevive(id, type) end
 function GameManager.OnCmdPlayerPKValue(id, pkLevel) end
 function GameManager.OnCmdPlayerExit(id) end
 function GameManager.OnCmdObjectLeaveCell(id) end
@@ -137,7 +143,6 @@ function GameManager.OnCmdObjectChangePosDir(id, x, y, z, dx, dy, dz) end
 function GameManager.OnCmdObjectDisappear(id) end
 function GameManager.OnCmdObjectInvalid(id) end
 function GameManager.OnCmdNotifyChangeCamp(id, camp) end
-function GameManager.OnCmdDamage(id, hpDelta) end
 function GameManager.OnCmdLevelUp(id) end
 function GameManager.NpcEnterGameWorldCheck_CS(templId) end
 function GameManager.NPCDeathTrigger_CS(templId) end
@@ -154,6 +159,60 @@ end
 function GameManager.AutoTryRegister()
     EvteVex.LuaUtil.SetGameSessionIsRegister(true)
     EvteVex.LuaUtil.GetGameSessionOpen()
+end
+
+-- Host-player jobs: a skill the server taught unlocks on the bar; the equipped mount (the first
+-- mount row) and the one ridden (from the server's answer, Network 686); a long walk mounts; the
+-- hang-up's state; the idle guide; an NPC's service stops when
+-- the game's behaviour stops; a caught NPC died.
+function GameManager.LearnUnLockSkill_CS(id)
+    GameManager.unlockedSkill = id
+end
+
+function GameManager.GetEquiptMount_CS()
+    return ConstConfig.mounts[1][1]
+end
+
+function GameManager.GetRideMount_CS()
+    return GameManager.rideMount or 0
+end
+
+function GameManager.RideMount_CS()
+    EvteVex.LuaUtil.SendRideUnRide(true)
+end
+
+function GameManager.OnHangStateChange(hang)
+    GameManager.hanging = hang
+end
+
+function GameManager.Stand10SGuideCheck_CS()
+    GameManager.standGuide = true
+end
+
+function GameManager.StopNpcServ_CS()
+    EvteVex.LuaUtil.Host_EndNPCServ()
+end
+
+function GameManager.ShowCatchButton(npcId)
+    GameManager.catchNpc = npcId
+end
+
+-- The selected target, the hit points it lost (or, negative, gained), the host's return to town
+-- that any action but standing interrupts, and a player's revive (the host's closes its death).
+function GameManager.Host_SetSelTargetID(id)
+    GameManager.selTargetId = id
+end
+
+function GameManager.OnCmdDamage(id, hpDelta)
+    GameManager.targetDamage = hpDelta
+end
+
+function GameManager.InterruptReturnCity()
+    GameManager.returningCity = false
+end
+
+function GameManager.OnCmdPlayerRevive(playerId, reviveType)
+    GameManager.reviveType = reviveType
 end
 
 -- The login goes through the version check (no automatic entry into the game).

@@ -100,6 +100,7 @@ end
 Network.gsCmd[10] = function(bytes)
     local f, args = Network.Decode(bytes), {}
     for n = 2, 25 do args[n - 1] = field(f, n, 0) end
+    Network.hostId = args[1]
     GNET.GNetDataFromLua.OnCmdSelfShowInfo(table.unpack(args, 1, 24))
     EvteVex.LuaUtil.OnAllInitDataReady()
 end
@@ -138,6 +139,33 @@ Network.gsCmd[560] = world("OnCmdBattleFlagChangeCampForAroundLua", 4)
 -- NoSightList (22): the ids out of sight, field 2 repeated.
 Network.gsCmd[22] = function(bytes)
     GNET.GNetDataFromLua.OnCmdNoSightListLua(Network.Decode(bytes)[2] or {})
+end
+
+-- The world and the host's jobs: the server's notices whose bodies carry the arguments of their
+-- GNetDataFromLua (or LuaUtil) call as fields 2.. in order (ids and positions as varints and floats).
+local function args(bytes, count)
+    local f, list = Network.Decode(bytes), {}
+    for n = 2, count + 1 do list[n - 1] = field(f, n, 0) end
+    return table.unpack(list, 1, count)
+end
+
+-- The host's attributes (150 ClientAttr: maxhp, speed as a float).
+Network.gsCmd[150] = function(bytes) GNET.GNetDataFromLua.OnCmdClientAttr(args(bytes, 2)) end
+
+-- The host died (105 SelfDeath: killer).
+Network.gsCmd[105] = function(bytes) GNET.GNetDataFromLua.OnCmdSelfDeathLua(args(bytes, 1)) end
+
+-- An NPC's service starts for the host (355 NotifyStartNpcServ: npcid).
+Network.gsCmd[355] = function(bytes) EvteVex.LuaUtil.Host_BeginNPCServ(args(bytes, 1)) end
+
+-- A player mounts or dismounts (686 NotifyRideMount: playerid, mountid, ride 1/0, effect 1/0);
+-- the host's mount is kept for GameManager.GetRideMount_CS.
+Network.gsCmd[686] = function(bytes)
+    local player, mount, ride, effect = args(bytes, 4)
+    if player == Network.hostId then
+        GameManager.rideMount = ride == 1 and mount or 0
+    end
+    EvteVex.LuaUtil.PlayerRideMount(player, mount, ride == 1, effect == 1)
 end
 
 function GetGsMsg() return ids(Network.gsCmd) end

@@ -65,11 +65,19 @@ function UIManager.CloseAllDialog()
     UIManager.dialogs = {}
 end
 
--- The main dialog of the world (C# shows it on entering): its settings button opens ui_install.
+-- The main dialog of the world (C# shows it on entering): its settings button opens ui_install;
+-- its other buttons start the host's jobs (the normal attack, the skill on shortcut 1, riding on and
+-- off, the hang-up's auto-battle on and off).
 ui_gamemain = ui_gamemain or {}
 
 function ui_gamemain.OnLoaded(go)
-    go:GetComponent("LuaBehaviour"):AddClick(EvteVex.Util.FindChild(go, "Btn_Install"), function() UIManager.ShowDialog(nil, "ui_install") end)
+    local behaviour, util, lua = go:GetComponent("LuaBehaviour"), EvteVex.Util, EvteVex.LuaUtil
+    behaviour:AddClick(util.FindChild(go, "Btn_Install"), function() UIManager.ShowDialog(nil, "ui_install") end)
+    behaviour:AddClick(util.FindChild(go, "Btn_Attack"), function() lua.ApplyShortCut(0) end)
+    behaviour:AddClick(util.FindChild(go, "Btn_Skill1"), function() lua.ApplyShortCut(1) end)
+    behaviour:AddClick(util.FindChild(go, "Btn_Ride"), function() lua.SendRideUnRide(GameManager.GetRideMount_CS() == 0) end)
+    behaviour:AddClick(util.FindChild(go, "Btn_AutoOn"), function() lua.Game_StartHelper(0, 0) end)
+    behaviour:AddClick(util.FindChild(go, "Btn_AutoOff"), function() lua.Game_StopHelper() end)
 end
 
 -- The settings dialog: the music volume and hidden titles are kept on this machine (GAME_SETTING
@@ -156,7 +164,6 @@ function UIManager.ShowCommonMsg(obj, text) UIManager.ShowMessage(obj, text) end
 function UIManager.CleckElsePlayerNameColor(id) return false end
 function UIManager.BpCanAddOneItemExternalCall(templId) return true end
 function UIManager.BpCanAddOneItemQualityExternalCall(templId) return true end
-function UIManager.GatherDyObjExternalCall(gatherState, isMine) end
 function UIManager.OpenTreasureBox(obj, type) end
 
 UI_ModalMessage = UI_ModalMessage or {}
@@ -245,6 +252,12 @@ function ui_login.OnLoginClick()
     EvteVex.LuaUtil.SetGameSessionUserName(name)
     EvteVex.LuaUtil.SetGameSessionPwd(password)
     EvteVex.LuaUtil.GetGameSessionOpen()
+end
+
+-- Host-player jobs: the bag takes the item picked up (by its template, and by its quality in the
+-- hang-up's pick-up); the gather state of a mine or battle flag the host tried.
+function UIManager.GatherDyObjExternalCall(state, isMine)
+    UIManager.gatherState = state
 end
 
 -- The reconnection dialog, shown when the relogin in the world found no server
