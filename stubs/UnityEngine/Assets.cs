@@ -484,7 +484,7 @@ namespace UnityEngine
         public static AssetBundleCreateRequest LoadFromFileAsync(string path, uint crc) => LoadFromFileAsync(path);
         public static AssetBundleCreateRequest LoadFromFileAsync(string path, uint crc, ulong offset) => LoadFromFileAsync(path);
         public static AssetBundle LoadFromMemory(byte[] binary) => LoadFromMemory(binary, "bundle");
-        static AssetBundle LoadFromMemory(byte[] binary, string name)
+        internal static AssetBundle LoadFromMemory(byte[] binary, string name)
         {
             var b = new AssetBundle { name = name, bytes = binary ?? new byte[0] };
             s_loaded.Add(b);
@@ -583,7 +583,8 @@ namespace UnityEngine
         public Texture2D texture { get { byte[] b = bytes; var t = new Texture2D(2, 2); return error == null && t.LoadImage(b) ? t : null; } }
         public Texture2D textureNonReadable => texture;
         public AudioClip audioClip => GetAudioClip(false);
-        public AssetBundle assetBundle { get { Wait(); return m_bytes == null ? null : AssetBundle.LoadFromMemory(m_bytes); } }
+        /// <summary>The bundle, named after its file as the stand-in's bundles are.</summary>
+        public AssetBundle assetBundle { get { Wait(); return m_bytes == null ? null : AssetBundle.LoadFromMemory(m_bytes, Path.GetFileNameWithoutExtension(url)); } }
         public AudioClip GetAudioClip(bool threeD) => AudioClip.FromFileBytes(url, bytes);
         public AudioClip GetAudioClip(bool threeD, bool stream) => GetAudioClip(threeD);
         public AudioClip GetAudioClip(bool threeD, bool stream, AudioType audioType) => GetAudioClip(threeD);

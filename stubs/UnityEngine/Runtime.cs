@@ -343,6 +343,7 @@ namespace UnityEngine.SceneManagement
                 s_active = new Scene { m_name = name };
                 activeSceneChanged?.Invoke(old, s_active);
             }
+            AssetBundle.LayScene(name);
             sceneLoaded?.Invoke(new Scene { m_name = name }, mode);
         }
         public static void LoadScene(int index) => LoadScene("Scene" + index);

@@ -62,6 +62,14 @@ ConstConfig = {
     -- scene_town, no map files: open ground; its music town).
     scenes = {
         { 1, 0, 1, "scene_town", "", "town", 50, "Town", "", "", "", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
+        -- The field beyond the town (map resource scene_field, open ground, no music).
+        { 2, 0, 1, "scene_field", "", "", 50, "Field", "", "", "", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
+    },
+    -- InitCameraFollowArameter rows, in its argument order: the game camera's (id 1) target
+    -- height, distance (max, min), turn speeds (PC, Android, others), pitch limits, zoom rate,
+    -- start angles, default distance and pitch, and the frame-rate sampling.
+    cameraFollow = {
+        { 1, 1.5, 6.5, 15.0, 2.2, 200, 200, 60, 60, 20, 20, -40, 80, 5, 0, 30, 0, 8, 30, false, 0, 30, 0, 40 },
     },
     -- InitCutsceneCfg rows: id, prefab, next cutscene, transmit box, aside row, boss-show row,
     -- no camera reset.

@@ -53,6 +53,9 @@ function GameManager.InitDatasExcleDataToCS()
     for _, row in ipairs(ConstConfig.scenes) do
         EvteVex.LuaDataUtil.InitSceneCfg(table.unpack(row))
     end
+    for _, row in ipairs(ConstConfig.cameraFollow) do
+        EvteVex.LuaDataUtil.InitCameraFollowArameter(table.unpack(row))
+    end
     for _, row in ipairs(ConstConfig.cutscenes) do
         EvteVex.LuaDataUtil.InitCutsceneCfg(table.unpack(row))
     end
@@ -99,6 +102,34 @@ end
 
 function GameManager.IsEnterMapCutscenes_CS()
     return -1
+end
+
+-- Entering and leaving the world (Game): the scene the host is in, its selected target and its
+-- no-combat protection are kept for the dialogs; a return to the city (none here) is not
+-- interrupted; a memory warning collects Lua's garbage.
+function GameManager.OnEnterGameWorld(id)
+    GameManager.worldSceneId = id
+end
+
+function GameManager.ReleaseWorld()
+    GameManager.worldSceneId = nil
+end
+
+GameManager.OnEndInGameState = GameManager.ReleaseWorld
+
+function GameManager.Host_SetSelTargetID(id)
+    GameManager.selTargetId = id
+end
+
+function GameManager.OnExemptCombatStateChange(on)
+    GameManager.exemptCombat = on
+end
+
+function GameManager.InterruptReturnCity()
+end
+
+function GameManager.ReceiveMemoryWarning(system)
+    collectgarbage()
 end
 
 -- Cutscenes (media): the game's state while one plays, the game camera's lock after it, and the
@@ -150,6 +181,7 @@ function GameManager.OnVoice(...)
 end
 
 function Update(deltaTime)
+    ui_gamemain.Update()
     if GameManager.voice then
         GameManager.voice:Poll()
     end

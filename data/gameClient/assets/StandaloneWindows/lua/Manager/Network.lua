@@ -104,6 +104,12 @@ Network.gsCmd[10] = function(bytes)
     EvteVex.LuaUtil.OnAllInitDataReady()
 end
 
+-- The host's attributes (game-server command 150, SelfAttribute): maxhp=1, speed=2 (a float).
+Network.gsCmd[150] = function(bytes)
+    local f = Network.Decode(bytes)
+    GNET.GNetDataFromLua.OnCmdClientAttr(field(f, 1, 0), field(f, 2, 0))
+end
+
 -- The host's instance gate (game-server command 583, NotifySelfInstGateInfo): the arguments of
 -- GNetDataFromLua.OnCmdNotifySelfInstGateInfoLua as fields 2..7 (instMapId, instEndTime,
 -- instCheckMapId, posX..posZ as floats).

@@ -58,7 +58,41 @@ function UIManager.GetSelectRoleName()
 end
 
 function UIManager.CloseAllDialog()
+    for _, dlg in pairs(UIManager.dialogs or {}) do
+        if dlg.go then dlg.go:SetActive(false) end
+    end
     UIManager.dialogs = {}
+end
+
+-- The world's calls (Game, HostPlayer): the shown dialogs hidden and shown again around a cutscene
+-- or a parade, the path of a navigation move (no dialog draws it yet), and a short message.
+function UIManager.HideAllDialog()
+    UIManager.hidden = {}
+    for name, dlg in pairs(UIManager.dialogs) do
+        if dlg.show then
+            UIManager.hidden[#UIManager.hidden + 1] = name
+            UIManager.ShowDialog(nil, name, false)
+        end
+    end
+end
+
+function UIManager.ReShowAllDialog()
+    for _, name in ipairs(UIManager.hidden or {}) do
+        UIManager.ShowDialog(nil, name, true)
+    end
+    UIManager.hidden = nil
+end
+
+function UIManager.BeginNavmeshMove(paths)
+    UIManager.navmeshPath = paths
+end
+
+function UIManager.EndNavmeshMove()
+    UIManager.navmeshPath = nil
+end
+
+function UIManager.ShowCommonMsg(obj, msg)
+    UIManager.ShowMessage(obj, msg)
 end
 
 -- The login's steps that C# reports (GNET.LoginAction): 0 the account is accepted (its name and
@@ -201,6 +235,22 @@ function ui_login.OnLoginClick()
     EvteVex.LuaUtil.SetGameSessionUserName(name)
     EvteVex.LuaUtil.SetGameSessionPwd(password)
     EvteVex.LuaUtil.GetGameSessionOpen()
+end
+
+-- The main dialog of the world (Game shows it when the host enters): its joystick (MoveButtonWidget)
+-- follows a drag on it and, while it is not held, the keys' axes (Horizontal, Vertical) each frame.
+ui_gamemain = ui_gamemain or {}
+
+function ui_gamemain.OnLoaded(go)
+    ui_gamemain.joystick = EvteVex.Util.FindChildComponent(go, "Joystick", "MoveButtonWidget")
+    ui_gamemain.joystick:Init()
+end
+
+function ui_gamemain.Update()
+    local dlg = UIManager.dialogs and UIManager.dialogs.ui_gamemain
+    if dlg and dlg.show and ui_gamemain.joystick and ui_gamemain.joystick.mFingerId == -1 then
+        ui_gamemain.joystick:Move()
+    end
 end
 
 -- The reconnection dialog, shown when the relogin in the world found no server
