@@ -15,7 +15,9 @@
 //   402             433 SendData{[0, 10] + SelfShow} and 272 PlayerConfDataNtf{cid}; the SelfShow
 //                   body holds the arguments of GNetDataFromLua.OnCmdSelfShowInfo as fields 2..25
 //                   in their order (playerid=2, posX..posZ=3..5 as floats, level=10, ...).
-//                   Then 433 cmd 150 (SelfAttribute: the host's attributes, maxhp=1 1000, speed=2 6 m/s as a float).
+//                   Then 433 cmd 150 (SelfAttribute: the host's attributes, maxhp=1 5000, speed=2 6 m/s as a
+//                   float) and 433 cmd 11 (SelfBriefInfo: level=1 1, hp=2 and maxhp=3 5000, fightState=4,
+//                   fightValue=5, tiredValue=6 as a float).
 //   5               echoed
 //   433             the 2-byte big-endian command id is decoded and logged
 // Every received frame is logged ("recv <type>", "recv 433 cmd <id>") in Log and on the console.
@@ -265,7 +267,8 @@ namespace GameServer
                         server.Write("recv 402");
                         Pb show = new Pb().Varint(2, set.RoleId).Float(3, 0).Float(4, 0).Float(5, 0).Varint(7, 0).Varint(8, 1).Varint(10, 1).Varint(12, 1).Varint(13, 2);
                         SendGSCmd(10, show.ToArray());
-                        SendGSCmd(150, new Pb().Varint(1, 1000).Float(2, 6f).ToArray());
+                        SendGSCmd(150, new Pb().Varint(1, 5000).Float(2, 6f).ToArray());
+                        SendGSCmd(11, new Pb().Varint(1, 1).Varint(2, 5000).Varint(3, 5000).ToArray());
                         Send(272, Serialize(new proto.PlayerConfDataNtf { cid = (int)set.RoleId }));
                         return;
                 }

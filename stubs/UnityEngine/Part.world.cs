@@ -1,6 +1,6 @@
 // Engine stand-in, world part: a scene's placeholder bundle describes the scene's objects in the
-// ui part's "#prefab" text (its art, terrain heights among it, is not here), and a terrain's
-// collider stands for flat ground.
+// ui part's "#prefab" text (its art, terrain heights among it, is not here), a terrain's collider
+// stands for flat ground, and a "#shaders" bundle names the shaders it holds.
 namespace UnityEngine
 {
     public partial class AssetBundle
@@ -11,6 +11,14 @@ namespace UnityEngine
             AssetBundle b = s_loaded.Find(x => x.name == name);
             if (b == null || b.bytes.Length < 7 || System.Text.Encoding.ASCII.GetString(b.bytes, 0, 7) != "#prefab") return;
             Object.Instantiate(b.LoadAsset(name, typeof(GameObject))).name = name;
+        }
+
+        /// <summary>A bundle that starts with "#shaders" also holds the shaders named on its other lines (their code is art).</summary>
+        void AddListedShaders()
+        {
+            if (bytes.Length < 8 || System.Text.Encoding.ASCII.GetString(bytes, 0, 8) != "#shaders") return;
+            foreach (string line in System.Text.Encoding.UTF8.GetString(bytes).Split('\n'))
+                if (line.Trim().Length > 0 && line[0] != '#') m_assets[typeof(Shader).FullName + ":" + line.Trim()] = Shader.Find(line.Trim());
         }
     }
 

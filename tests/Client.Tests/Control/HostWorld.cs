@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Client.Tests.Login;
 using EvteVex;
 using GameServer;
@@ -63,8 +64,16 @@ namespace Client.Tests.Control
 
         public HostWorld()
         {
-            mStart = new StartWorld(new ServerSettings { User = "alice", Password = "secret", RoleId = 42 }, true);
-            StartWorld.Lua.lua.DoString(Script);
+            // The supplied Lua is in the boot's scripts, as the data will hold it (the host's skills are made at its entry).
+            StartWorld.Prepare = env => File.AppendAllText(Path.Combine(env.Packaged, "StandaloneWindows/lua/Manager/GameManager.lua"), Script);
+            try
+            {
+                mStart = new StartWorld(new ServerSettings { User = "alice", Password = "secret", RoleId = 42 }, true);
+            }
+            finally
+            {
+                StartWorld.Prepare = null;
+            }
             SupplyRows();
             // The server's attributes (its speed) have come with the host.
             Xunit.Assert.True(mStart.Frames(() => Host.Speed > 0f), "no speed");
@@ -72,6 +81,9 @@ namespace Client.Tests.Control
 
         /// <summary>Runs frames of dt seconds, each lasting dt, as the host program does.</summary>
         public void Tick(int frames, float dt = 0.02f) => mStart.Tick(frames, dt);
+
+        /// <summary>Runs frames until done or max frames; tells whether it is done.</summary>
+        public bool Frames(Func<bool> done, int max = 600) => mStart.Frames(done, max);
 
         /// <summary>An NPC of template 1 (a monster) or 2 (a service NPC) entering the host's sight, as the server tells it.</summary>
         public NPC EnterNpc(ulong id, int templ, Vector3 pos)

@@ -105,6 +105,15 @@ namespace Client.Tests.Login
             {
                 Thread.Sleep(10);
             }
+            // The network's poll thread goes as at the app's quit; the next boot starts its own.
+            GNET.IO.PollIO.CloseIO();
+            // The boot attached the log file and closed the memory log (GameLogMan); a new process has neither.
+            LogMan.EventReceiveLog -= (Action<LogLine>)Delegate.CreateDelegate(typeof(Action<LogLine>), typeof(LogToFile).GetMethod("OnLog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static));
+            ((StreamWriter)Static(typeof(LogToFile), "stream").GetValue(null))?.Dispose();
+            Static(typeof(LogToFile), "stream").SetValue(null, null);
+            Static(typeof(LogMan), "memoryLog").SetValue(null, new MemoryLog());
+            System.Reflection.FieldInfo logState = typeof(GameLogMan).GetField("state", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            logState.SetValue(Singleton<GameLogMan>.Instance, Enum.ToObject(logState.FieldType, 0));
             Server.Dispose();
             Icons.Dispose();
             AndroidDevice.Device.Unplug();

@@ -1,36 +1,35 @@
+using System.IO;
+using Client.Tests.Control;
 using EvteVex;
+using GNET;
 using UnityEngine;
 using Xunit;
 
 namespace Client.Tests.Media
 {
-    /// <summary>Job 3: DFImageEffect turns its effects on and off as the image-effect setting says.</summary>
-    public class ImageEffectTests
+    /// <summary>Job 5 from the start: the main camera's effects (DFImageEffect) follow the image-effect setting; combat numbers rise over a character and expire.</summary>
+    public class ImageEffectTests : IClassFixture<HostWorld>
     {
+        readonly HostWorld world;
+
+        public ImageEffectTests(HostWorld world) { this.world = world; }
+
         [Fact]
         public void BloomRendersOnlyWhileTheSettingAllowsIt()
         {
-            Folders.NewFrameLoop();
-            TimeMan.Start();
-            DFSystemInfo.Init();
             GAME_SETTING settings = Bean<Config>.Instance.GameSetting;
-            settings.Default();
+            DFImageEffect effect = world.Game.ImageEffect;
+            Assert.Same(Camera.main.gameObject, effect.gameObject);
             settings.EnableImageEffect = false;
-            // The shaders the boot takes from the global shader bundle.
-            Bean<ResourceMan>.Instance.DicShaders["Hidden/DFBloom"] = Shader.Find("Hidden/DFBloom");
-
-            var camera = new GameObject("MainCamera");
-            camera.AddComponent<Camera>();
-            DFImageEffect effect = camera.AddComponent<DFImageEffect>();
-            FrameLoop.RunFrame(0.1f);
+            world.Tick(1);
 
             settings.EnableImageEffect = true;
             Assert.True(effect.SetBloomEffect(true, Color.white, 0.6f, 1.2f));
-            FrameLoop.RunFrame(0.1f);
+            world.Tick(1);
             Assert.True(effect.enabled);
 
             settings.EnableImageEffect = false;
-            FrameLoop.RunFrame(0.1f);
+            world.Tick(1);
             Assert.False(effect.enabled);
             Assert.True(effect.IsBloom);
 
@@ -38,8 +37,38 @@ namespace Client.Tests.Media
             Assert.True(effect.enabled);
             Assert.False(effect.SetBloomEffect(true, Color.white, 0.6f, 1.2f));
             Assert.True(effect.SetBloomEffect(false, Color.white, 0.6f, 1.2f));
-            FrameLoop.RunFrame(0.1f);
+            world.Tick(1);
             Assert.False(effect.enabled);
+        }
+
+        [Fact]
+        public void TheHostsDamageRisesOverTheMonsterFacingTheCameraAndExpires()
+        {
+            ulong wolf = Global.TYPE_NPC | 7;
+            NPC npc = world.EnterNpc(wolf, 1, world.Host.GetPos() + new Vector3(0f, 0f, 4f));
+            world.Tick(2);
+            // The server's result of the host's hit (command 104, ObjHurtResult).
+            var body = new MemoryStream();
+            ProtoBuf.Serializer.Serialize(body, new proto.S2CPROTO.ObjHurtResult { targetid = (long)wolf, damage = 1234 });
+            world.Server.SendGSCmd(104, body.ToArray());
+            UILabel label = null;
+            for (int i = 0; i < 100 && label == null; i++)
+            {
+                world.Tick(1);
+                label = System.Array.Find(GUIHudObject.HudContainer.GetComponentsInChildren<UILabel>(), l => l.text == "-1234");
+            }
+            Assert.NotNull(label);
+            Transform number = label.transform.parent;
+            Assert.True(Vector3.Distance(new Vector3(number.position.x, 0f, number.position.z), new Vector3(npc.GetPos().x, 0f, npc.GetPos().z)) < 0.5f);
+            Assert.True(number.position.y > npc.GetPos().y);
+            Assert.Equal(world.Game.GameCamera.MainCamera.transform.rotation, number.rotation);
+
+            // Its 1.3 s over, the number goes back to the pool: the next hit's number is the same one.
+            world.Tick(100);
+            body = new MemoryStream();
+            ProtoBuf.Serializer.Serialize(body, new proto.S2CPROTO.ObjHurtResult { targetid = (long)wolf, damage = 99 });
+            world.Server.SendGSCmd(104, body.ToArray());
+            Assert.True(world.Frames(() => label.text == "-99"));
         }
     }
 }

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Client.Tests.UI
 {
-    /// <summary>UI over the world: combat numbers and head panels, from the templates the boot reads.</summary>
+    /// <summary>UI over the world: head panels, from the templates the boot reads (combat numbers: Media's ImageEffectTests, from the start).</summary>
     public class WorldUITests : IDisposable
     {
         readonly ThirdPersonViewCamera camera;
@@ -42,36 +42,6 @@ namespace Client.Tests.UI
                 typeof(Game).GetField("mHostPlayer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Singleton<Game>.Instance, null);
             }
             UIRun.Stop();
-        }
-
-        [Fact]
-        public void CombatNumbersRiseOverTheCharacterAndGoBackToTheirPool()
-        {
-            var actor = new GameObject("monster");
-            actor.transform.position = new Vector3(0f, 0f, 50f);
-            var hit = (GUIHudLabel)GUIHudObject.CreateGUIHudObject(GUIHudObject.EHudType.EHT_CRIT, actor, 2f, true);
-            hit.SetString("1234");
-            UIRun.Frames(1);
-            Assert.True(hit.Update());
-            UILabel label = GUIHudObject.HudContainer.GetComponentInChildren<UILabel>();
-            Assert.Equal("1234", label.text);
-            Transform number = label.transform.parent;
-            // At the character, sized for its distance from the camera: 50 ahead gives 5 * 0.03.
-            Assert.Equal(50f, number.position.z, 3);
-            Assert.Equal(0.15f, number.localScale.x, 3);
-
-            for (int i = 0; i < 60 && !hit.IsFinished(); i++) { UIRun.Frames(1); hit.Update(); }
-            Assert.True(hit.IsFinished());
-            // The next crit comes back out of the pool; so do damage, heal and effect numbers.
-            Assert.Same(hit, GUIHudObject.CreateGUIHudObject(GUIHudObject.EHudType.EHT_CRIT, actor, 2f, true));
-            foreach (var type in new[] { GUIHudObject.EHudType.EHT_ATTACK, GUIHudObject.EHudType.EHT_CURE, GUIHudObject.EHudType.EHT_EFFECT })
-            {
-                GUIHudObject other = GUIHudObject.CreateGUIHudObject(type, actor, 2f, false);
-                Assert.True(other.IsShow());
-                for (int i = 0; i < 100 && !other.IsFinished(); i++) { UIRun.Frames(1); other.Update(); }
-                Assert.True(other.IsFinished());
-                Assert.Same(other, GUIHudObject.CreateGUIHudObject(type, actor, 2f, false));
-            }
         }
 
         [Fact]

@@ -10,8 +10,8 @@ namespace Client.Tests.World
 {
     /// <summary>
     /// World objects the server and Lua make (an instance gate, a battle flag, a guide marker) and
-    /// a jump to another scene, in the control part's host world, whose game-server stand-in logs
-    /// each command sent.
+    /// a jump to another scene, in the control part's host world from the program's start, whose
+    /// game-server stand-in logs each command sent.
     /// </summary>
     public class WorldObjectTests : IDisposable
     {
@@ -19,8 +19,6 @@ namespace Client.Tests.World
 
         public WorldObjectTests()
         {
-            // The boot's folders and texts (the UI's), then the world.
-            Client.Tests.UI.UIRun.Start();
             world = new HostWorld();
         }
 
@@ -28,7 +26,6 @@ namespace Client.Tests.World
         {
             Bean<UIManager>.Instance.ChangeUIDlgManager(UI_TYPE.NONE);
             world.Dispose();
-            Client.Tests.UI.UIRun.Stop();
         }
 
         /// <summary>A mine template (its name hidden unless capturable) and a matter of it entering, as the server tells it.</summary>
@@ -90,33 +87,19 @@ namespace Client.Tests.World
         }
 
         [Fact]
-        public void TransmitToAnotherScene_LoadsThatScenesBundle()
+        public void TransmitToAnotherScene_LoadsItAndTheGameIsInTheWorldThere()
         {
-            // Scene 2's level "hills": a bundle file (its content is art, so any will do) and its row.
-            string bundle = System.IO.Path.Combine(AppConfig.path.GetDataFile(""), "..", "StandaloneWindows", "scene", "hills.unity3d");
-            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(bundle));
-            System.IO.File.WriteAllText(bundle, "scene bundle");
-            try
-            {
-                Client.Tests.Media.Folders.StartLoaders();
-                Bean<SDKMan>.Instance.Init();
-                Bean<LuaScriptMgr>.Instance.lua.DoString(@"function GameManager.RandomShowLoad() return 1, '', '', '' end
-                    function UIManager.GetDlgLoadState() return 3 end function UIManager.GetSelectRoleProf() return 0 end");
-                DataContainer.Instance.InitSceneCfg(2, 0, 1, "hills", "", "", 100, "hills", "", "", "", "", 1, 0, 0, 0, 0, 30, 0, 20f);
-                var msg = new NetMessage();
-                msg.Set(433, 27, 0, new proto.S2CPROTO.SelfTransmitPos { mapid = 2, pos = new proto.S2CPROTO.S2CVector3 { x = 4, y = 0, z = 4 } }, null);
-                ProtocolHandle.Process2Lua(msg);
-                for (int i = 0; i < 300 && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "hills"; i++) world.Tick(1);
-                Assert.Equal(2, Bean<DFSceneManager>.Instance.CurrentSceneId);
-                Assert.Equal("hills", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
-                // The host is put where the server said, in the new world.
-                for (int i = 0; i < 100 && world.Game.GetHostPlayer().GetPos().x < 3.9f; i++) world.Tick(1);
-                Assert.Equal(4f, world.Game.GetHostPlayer().GetPos().z, 1);
-            }
-            finally
-            {
-                System.IO.File.Delete(bundle);
-            }
+            // The server's transmit (command 27) to scene 2, the field, at (4, 0, 4).
+            var body = new System.IO.MemoryStream();
+            ProtoBuf.Serializer.Serialize(body, new proto.S2CPROTO.SelfTransmitPos { mapid = 2, pos = new proto.S2CPROTO.S2CVector3 { x = 4, y = 0, z = 4 } });
+            world.Server.SendGSCmd(27, body.ToArray());
+            for (int i = 0; i < 600 && !(Bean<DFSceneManager>.Instance.CurrentSceneId == 2 && world.Game.GameState == GAME_STATE.INGAME); i++) world.Tick(1);
+            Assert.Equal(GAME_STATE.INGAME, world.Game.GameState);
+            Assert.Equal("scene_field", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+            // The host is where the server said, on the new scene's ground, and walks there.
+            Assert.Equal(4f, world.Host.GetPos().z, 1);
+            Assert.True(world.JoystickMoves());
+            Assert.Equal(0f, world.Host.GetPos().y, 1);
         }
     }
 }

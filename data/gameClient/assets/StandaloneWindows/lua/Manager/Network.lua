@@ -110,6 +110,15 @@ Network.gsCmd[150] = function(bytes)
     GNET.GNetDataFromLua.OnCmdClientAttr(field(f, 1, 0), field(f, 2, 0))
 end
 
+-- The host's brief info (game-server command 11, SelfBriefInfo): the arguments of
+-- GNetDataFromLua.OnCmdSelfBriefInfoLua as fields 1..6 (level, hp, maxhp, fightState, fightValue,
+-- tiredValue as a float).
+Network.gsCmd[11] = function(bytes)
+    local f, args = Network.Decode(bytes), {}
+    for n = 1, 6 do args[n] = field(f, n, 0) end
+    GNET.GNetDataFromLua.OnCmdSelfBriefInfoLua(table.unpack(args, 1, 6))
+end
+
 -- The host's instance gate (game-server command 583, NotifySelfInstGateInfo): the arguments of
 -- GNetDataFromLua.OnCmdNotifySelfInstGateInfoLua as fields 2..7 (instMapId, instEndTime,
 -- instCheckMapId, posX..posZ as floats).
