@@ -3,7 +3,7 @@ using EvteVex;
 using UnityEngine;
 using Xunit;
 
-namespace Client.Tests.Media
+namespace Client.Tests.MediaWorld
 {
     /// <summary>Job 1 from the start: the game camera (util_main_cam) follows the host player, zooms and turns by the mouse, and shakes.</summary>
     public class CameraTests : IClassFixture<HostWorld>

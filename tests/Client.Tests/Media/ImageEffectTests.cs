@@ -5,7 +5,7 @@ using GNET;
 using UnityEngine;
 using Xunit;
 
-namespace Client.Tests.Media
+namespace Client.Tests.MediaWorld
 {
     /// <summary>Job 5 from the start: the main camera's effects (DFImageEffect) follow the image-effect setting; combat numbers rise over a character and expire.</summary>
     public class ImageEffectTests : IClassFixture<HostWorld>
