@@ -18,8 +18,9 @@
 //   402             433 SendData{[0, 10] + SelfShow} and 272 PlayerConfDataNtf{cid, data=the kept blob}; the SelfShow
 //                   body holds the arguments of GNetDataFromLua.OnCmdSelfShowInfo as fields 2..25
 //                   in their order (playerid=2, posX..posZ=3..5 as floats, level=10, ...); the
-//                   host's id is the role id with the player type bits (4 << 48); 150 the host's
-//                   attributes and 50 its skills.
+//                   host's id is the role id with the player type bits (4 << 48); then 150
+//                   (SelfAttribute: maxhp=2, speed=3 as a float), 11 (SelfBriefInfo: level=2, hp=3,
+//                   maxhp=4, the arguments of OnCmdSelfBriefInfoLua from field 2) and 50 its skills.
 //                   Then its own small world near the host (at 0, 0, 0), each enter command's body
 //                   holding the arguments of its GNetDataFromLua function as fields 2.. in order:
 //                   20 PlayerEnterCell  another player, OtherPlayerId "bob", profession 1, at (3, 0, 3)
@@ -301,9 +302,11 @@ namespace GameServer
                         server.Write("recv 402");
                         Pb show = new Pb().Varint(2, (4L << 48) | set.RoleId).Float(3, 0).Float(4, 0).Float(5, 0).Varint(7, 0).Varint(8, 1).Varint(10, 1).Varint(12, 1).Varint(13, 2);
                         SendGSCmd(10, show.ToArray());
-                        // The host's attributes (150): max hit points 1000, speed 6; its skills (50): the normal
-                        // attack 1001 and 2001, each a 4-byte id and a level.
-                        SendGSCmd(150, new Pb().Varint(2, 1000).Float(3, 6f).ToArray());
+                        // The host's attributes (150): max hit points 5000, speed 6; its brief info (11): level 1,
+                        // hit points 5000 of 5000; its skills (50): the normal attack 1001 and 2001, each a 4-byte
+                        // id and a level.
+                        SendGSCmd(150, new Pb().Varint(2, 5000).Float(3, 6f).ToArray());
+                        SendGSCmd(11, new Pb().Varint(2, 1).Varint(3, 5000).Varint(4, 5000).ToArray());
                         SendGSCmd(50, Serialize(new proto.S2CPROTO.SelfSkillData { count = 2, data = new byte[] { 0xE9, 0x03, 0, 0, 1, 0xD1, 0x07, 0, 0, 1 } }));
                         Send(272, Serialize(new proto.PlayerConfDataNtf { cid = (int)set.RoleId, data = server.confData }));
                         SendSmallWorld();

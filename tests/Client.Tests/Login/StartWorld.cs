@@ -61,6 +61,9 @@ namespace Client.Tests.Login
             }
         }
 
+        static System.Reflection.FieldInfo Static(Type type, string name) =>
+            type.GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+
         public static LuaScriptMgr Lua => Bean<LuaScriptMgr>.Instance;
         public Game Game => Game.Instance;
         public HostPlayer Host => Game.Instance == null ? null : Game.Instance.GetHostPlayer();
@@ -104,7 +107,16 @@ namespace Client.Tests.Login
             {
                 Thread.Sleep(10);
             }
+            // The network's poll thread goes as at the app's quit; the next boot starts its own.
+            GNET.IO.PollIO.CloseIO();
+            // The boot attached the log file and closed the memory log (GameLogMan); a new process has neither.
+            LogMan.EventReceiveLog -= (Action<LogLine>)Delegate.CreateDelegate(typeof(Action<LogLine>), typeof(LogToFile).GetMethod("OnLog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static));
+            ((StreamWriter)Static(typeof(LogToFile), "stream").GetValue(null))?.Dispose();
+            Static(typeof(LogToFile), "stream").SetValue(null, null);
+            System.Reflection.FieldInfo logState = typeof(GameLogMan).GetField("state", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            logState.SetValue(Singleton<GameLogMan>.Instance, Enum.ToObject(logState.FieldType, 0));
             FrameLoop.Quit();
+            Static(typeof(LogMan), "memoryLog").SetValue(null, new MemoryLog());
             Server.Dispose();
             Icons.Dispose();
             AndroidDevice.Device.Unplug();

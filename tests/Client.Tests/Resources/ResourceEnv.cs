@@ -23,10 +23,7 @@ namespace Client.Tests.Resources
         public ResourceEnv(string run = null)
         {
             FrameLoop.Reset();
-            // A run after one that quit is a new process: no singleton is quitting.
-            foreach (Type t in typeof(Game).Assembly.GetTypes())
-                if (t.BaseType != null && t.BaseType.IsGenericType && t.BaseType.GetGenericTypeDefinition() == typeof(Singleton<>))
-                    t.BaseType.GetField("applicationIsQuitting").SetValue(null, false);
+            NoSingletonQuitting();
             // ... and LoadingCoroutine has no workers (they died with the engine) and no queued jobs.
             foreach (string list in new[] { "mWorkingCoroutineLst", "mCoroutineQueue", "mPausedList" })
             {
@@ -79,9 +76,18 @@ namespace Client.Tests.Resources
             }
         }
 
+        /// <summary>A run after one that quit is a new process: no singleton is quitting.</summary>
+        static void NoSingletonQuitting()
+        {
+            foreach (Type t in typeof(Game).Assembly.GetTypes())
+                if (t.BaseType != null && t.BaseType.IsGenericType && t.BaseType.GetGenericTypeDefinition() == typeof(Singleton<>))
+                    t.BaseType.GetField("applicationIsQuitting").SetValue(null, false);
+        }
+
         public void Dispose()
         {
             FrameLoop.Reset();
+            NoSingletonQuitting();
             Environment.CurrentDirectory = mOldDir;
             Directory.Delete(Root, true);
         }

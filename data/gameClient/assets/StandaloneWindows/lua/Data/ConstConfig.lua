@@ -110,6 +110,12 @@ ConstConfig = {
     trustShips = {
         { 9, 1, "", "", "", "", "", "", 30000, 0, 0, 0, 5, 0, 0, 0, 0 },
     },
+    -- InitCameraFollowArameter rows, in its argument order: the game camera's (id 1) target
+    -- height, distance (max, min), turn speeds (PC, Android, others), pitch limits, zoom rate,
+    -- start angles, default distance and pitch, and the frame-rate sampling.
+    cameraFollow = {
+        { 1, 1.5, 6.5, 15.0, 2.2, 200, 200, 60, 60, 20, 20, -40, 80, 5, 0, 30, 0, 8, 30, false, 0, 30, 0, 40 },
+    },
     -- InitCutsceneCfg rows: id, prefab, next cutscene, transmit box, aside row, boss-show row,
     -- no camera reset.
     cutscenes = {
@@ -128,11 +134,5 @@ ConstConfig = {
         CUTSCENE_TOWN_ASIDE = "The gates of the town open at dawn.",
         CUTSCENE_TOWN_BOSS = "Warden of the Gate",
         CUTSCENE_TOWN_BOSS_INFO = "He lets no stranger pass at night.",
-    },
-    -- InitCameraFollowArameter rows, in its argument order: id, target height, distance, max and min
-    -- distance, x/y speeds (PC, Android, else), y limits, zoom rate, offset x y z, default distance
-    -- and y, first target, interval, fps time, frame count, fps.
-    cameraFollow = {
-        { 1, 1.5, 10, 20, 5, 1, 1, 1, 1, 1, 1, 0, 80, 1, 0, 0, 0, 10, 0, false, 1, 1, 30, 30 },
     },
 }

@@ -67,6 +67,9 @@ function GameManager.InitDatasExcleDataToCS()
     for _, row in ipairs(ConstConfig.trustShips) do
         EvteVex.LuaDataUtil.InitTrustShipConfig(table.unpack(row))
     end
+    for _, row in ipairs(ConstConfig.cameraFollow) do
+        EvteVex.LuaDataUtil.InitCameraFollowArameter(table.unpack(row))
+    end
     for _, row in ipairs(ConstConfig.cutscenes) do
         EvteVex.LuaDataUtil.InitCutsceneCfg(table.unpack(row))
     end
@@ -75,9 +78,6 @@ function GameManager.InitDatasExcleDataToCS()
     end
     for _, row in ipairs(ConstConfig.cutsceneBossShows) do
         EvteVex.LuaDataUtil.InitCutsceneBossShowCfg(table.unpack(row))
-    end
-    for _, row in ipairs(ConstConfig.cameraFollow) do
-        EvteVex.LuaDataUtil.InitCameraFollowArameter(table.unpack(row))
     end
 end
 
@@ -116,6 +116,31 @@ end
 
 function GameManager.IsEnterMapCutscenes_CS()
     return -1
+end
+
+-- Entering and leaving the world (Game): the scene the host is in, its selected target and its
+-- no-combat protection are kept for the dialogs; a return to the city (none here) is not
+-- interrupted; a memory warning collects Lua's garbage.
+function GameManager.OnEnterGameWorld(id)
+    GameManager.worldSceneId = id
+end
+
+function GameManager.ReleaseWorld()
+    GameManager.worldSceneId = nil
+end
+
+GameManager.OnEndInGameState = GameManager.ReleaseWorld
+
+function GameManager.Host_SetSelTargetID(id)
+    GameManager.selTargetId = id
+end
+
+function GameManager.OnExemptCombatStateChange(on)
+    GameManager.exemptCombat = on
+end
+
+function GameManager.ReceiveMemoryWarning(system)
+    collectgarbage()
 end
 
 -- Cutscenes (media): the game's state while one plays, the game camera's lock after it, and the
@@ -197,12 +222,8 @@ function GameManager.ShowCatchButton(npcId)
     GameManager.catchNpc = npcId
 end
 
--- The selected target, the hit points it lost (or, negative, gained), the host's return to town
--- that any action but standing interrupts, and a player's revive (the host's closes its death).
-function GameManager.Host_SetSelTargetID(id)
-    GameManager.selTargetId = id
-end
-
+-- The hit points a target lost (or, negative, gained), the host's return to town that any action
+-- but standing interrupts, and a player's revive (the host's closes its death).
 function GameManager.OnCmdDamage(id, hpDelta)
     GameManager.targetDamage = hpDelta
 end
@@ -245,6 +266,7 @@ function GameManager.OnVoice(...)
 end
 
 function Update(deltaTime)
+    ui_gamemain.Update()
     if GameManager.voice then
         GameManager.voice:Poll()
     end

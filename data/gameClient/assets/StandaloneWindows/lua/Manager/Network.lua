@@ -105,6 +105,15 @@ Network.gsCmd[10] = function(bytes)
     EvteVex.LuaUtil.OnAllInitDataReady()
 end
 
+-- The host's brief info (game-server command 11, SelfBriefInfo): the arguments of
+-- GNetDataFromLua.OnCmdSelfBriefInfoLua as fields 2..7 (level, hp, maxhp, fightState, fightValue,
+-- tiredValue as a float).
+Network.gsCmd[11] = function(bytes)
+    local f, args = Network.Decode(bytes), {}
+    for n = 2, 7 do args[n - 1] = field(f, n, 0) end
+    GNET.GNetDataFromLua.OnCmdSelfBriefInfoLua(table.unpack(args, 1, 6))
+end
+
 -- The host's instance gate (game-server command 583, NotifySelfInstGateInfo): the arguments of
 -- GNetDataFromLua.OnCmdNotifySelfInstGateInfoLua as fields 2..7 (instMapId, instEndTime,
 -- instCheckMapId, posX..posZ as floats).

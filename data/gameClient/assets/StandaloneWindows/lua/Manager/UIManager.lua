@@ -65,13 +65,16 @@ function UIManager.CloseAllDialog()
     UIManager.dialogs = {}
 end
 
--- The main dialog of the world (C# shows it on entering): its settings button opens ui_install;
--- its other buttons start the host's jobs (the normal attack, the skill on shortcut 1, riding on and
--- off, the hang-up's auto-battle on and off).
+-- The main dialog of the world (Game shows it when the host enters): its joystick (MoveButtonWidget)
+-- follows a drag on it and, while it is not held, the keys' axes (Horizontal, Vertical) each frame;
+-- its settings button opens ui_install; its other buttons start the host's jobs (the normal attack,
+-- the skill on shortcut 1, riding on and off, the hang-up's auto-battle on and off).
 ui_gamemain = ui_gamemain or {}
 
 function ui_gamemain.OnLoaded(go)
     local behaviour, util, lua = go:GetComponent("LuaBehaviour"), EvteVex.Util, EvteVex.LuaUtil
+    ui_gamemain.joystick = util.FindChildComponent(go, "Joystick", "MoveButtonWidget")
+    ui_gamemain.joystick:Init()
     behaviour:AddClick(util.FindChild(go, "Btn_Install"), function() UIManager.ShowDialog(nil, "ui_install") end)
     behaviour:AddClick(util.FindChild(go, "Btn_Attack"), function() lua.ApplyShortCut(0) end)
     behaviour:AddClick(util.FindChild(go, "Btn_Skill1"), function() lua.ApplyShortCut(1) end)
@@ -95,6 +98,33 @@ function ui_install.OnLoaded(go)
     click("Btn_HideTitle", function() config.GameSetting.HideTitle = not config.GameSetting.HideTitle end)
     click("Btn_AutoRevive", function() config.HelperSetting.AutoRevive = not config.HelperSetting.AutoRevive end)
     click("Btn_Close", function() UIManager.ShowDialog(nil, "ui_install", false) end)
+end
+
+-- The world's calls (Game, HostPlayer): the shown dialogs hidden and shown again around a cutscene
+-- or a parade, and the path of a navigation move (no dialog draws it yet).
+function UIManager.HideAllDialog()
+    UIManager.hidden = {}
+    for name, dlg in pairs(UIManager.dialogs) do
+        if dlg.show then
+            UIManager.hidden[#UIManager.hidden + 1] = name
+            UIManager.ShowDialog(nil, name, false)
+        end
+    end
+end
+
+function UIManager.ReShowAllDialog()
+    for _, name in ipairs(UIManager.hidden or {}) do
+        UIManager.ShowDialog(nil, name, true)
+    end
+    UIManager.hidden = nil
+end
+
+function UIManager.BeginNavmeshMove(paths)
+    UIManager.navmeshPath = paths
+end
+
+function UIManager.EndNavmeshMove()
+    UIManager.navmeshPath = nil
 end
 
 -- The login's steps that C# reports (GNET.LoginAction): 0 the account is accepted (its name and
@@ -258,6 +288,13 @@ end
 -- hang-up's pick-up); the gather state of a mine or battle flag the host tried.
 function UIManager.GatherDyObjExternalCall(state, isMine)
     UIManager.gatherState = state
+end
+
+function ui_gamemain.Update()
+    local dlg = UIManager.dialogs and UIManager.dialogs.ui_gamemain
+    if dlg and dlg.show and ui_gamemain.joystick and ui_gamemain.joystick.mFingerId == -1 then
+        ui_gamemain.joystick:Move()
+    end
 end
 
 -- The reconnection dialog, shown when the relogin in the world found no server
