@@ -15,7 +15,7 @@ namespace Client.Tests.WorldStart
     /// stand-in's small world enters when the host does, and what its inhabitants do next comes as the
     /// server's commands, through Network.lua or the client's own decoder.
     /// </summary>
-    public class WorldJobTests : IClassFixture<StartWorld>
+    public partial class WorldJobTests : IClassFixture<StartWorld>
     {
         readonly StartWorld w;
 
@@ -46,10 +46,25 @@ namespace Client.Tests.WorldStart
             return found;
         }
 
+        /// <summary>The server's 51: the object casts skill 1001 (ConstConfig.skills) at the target.</summary>
+        void Cast(long id, long target)
+        {
+            var run = new ObjRunSkill { id = id, skillid = 1001, skillIndex = 0, attackStamp = 1 };
+            run.targetid.Add(target);
+            Send(51, run);
+        }
+
+        /// <summary>The skill's motion (attack01) is the state of the model's skill layer.</summary>
+        static bool Plays(Character model, int profession) => model.Animator.GetCurrentAnimatorStateInfo((int)ANIMATOR_LAYER.SKILL_0 + profession).IsName("attack01");
+
+        static EPWorkManager Works(ElsePlayer p) => (EPWorkManager)typeof(ElsePlayer).GetField("mEPWorkMan", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(p);
+
+        static NPC_WORK Work(NPC npc) => ((NPCWorkManager)typeof(NPC).GetField("mWorkMan", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(npc)).GetCurWorkID();
+
         string Message() => Util.FindChildComponent<UILabel>(GameObject.Find("UI_ModalMessage"), "Content")?.text;
 
         [Fact]
-        public void OtherPlayer_WalksAShortMove_SnapsOnALongOne_DiesAndLeaves()
+        public void OtherPlayer_WalksAShortMove_SnapsOnALongOne_CastsIsInterruptedDiesAndLeaves()
         {
             ElsePlayer bob = Entered(() => w.Game.PlayerMan.GetElsePlayer((ulong)Server.OtherPlayerId));
             Assert.True(Near(new Vector3(3, 0, 3), bob.GetPos()));
@@ -64,6 +79,15 @@ namespace Client.Tests.WorldStart
             Send(29, new NormalMove { id = Server.OtherPlayerId, pos = At(jump), speed = 1536, duration = 500 });
             Assert.True(w.Frames(() => bob.GetPos().x > walk.x + 0.01f));
             Assert.True(Near(bob.GetPos(), jump), "not snapped");
+
+            // The server's cast: bob draws his weapon and plays the skill's section.
+            Cast(Server.OtherPlayerId, Server.MonsterId);
+            Assert.True(w.Frames(() => Works(bob).GetCurWorkID() == EP_WORK.CASTSKILL), "not casting");
+            Assert.True(bob.IsWeaponReady);
+            Assert.True(Plays(bob.ActiveCharacter, bob.Profession));
+            // The server stops it: the cast ends long before its lock time.
+            Send(56, new ObjectSkillInterrupt { id = Server.OtherPlayerId });
+            Assert.True(w.Frames(() => Works(bob).GetCurWorkID() != EP_WORK.CASTSKILL, 20), "not interrupted");
 
             Send(106, new PlayerDeath { playerid = Server.OtherPlayerId, killer = Server.MonsterId });
             Assert.True(w.Frames(() => bob.IsDead()));
@@ -82,6 +106,13 @@ namespace Client.Tests.WorldStart
             Vector3 to = wolf.GetPos() + new Vector3(-3, 0, 4);
             Send(29, new NormalMove { id = Server.MonsterId, pos = At(to), speed = 1280, duration = 500 });
             Assert.True(w.Frames(() => Near(wolf.GetPos(), to, 0.3f)));
+
+            // It casts at the host: weapon drawn, the skill's section played.
+            Cast(Server.MonsterId, (long)w.Host.CID);
+            Assert.True(w.Frames(() => Work(wolf) == NPC_WORK.CASTSKILL), "not casting");
+            Assert.Equal(1001, wolf.CastingSkillID);
+            Assert.True(wolf.IsWeaponReady);
+            Assert.True(Plays(wolf.ActiveCharacter, wolf.Profession));
 
             // The host hits it for 30; the server tells its hit points.
             Send(104, new ObjHurtResult { targetid = Server.MonsterId, damage = 30 });
@@ -193,7 +224,7 @@ namespace Client.Tests.WorldStart
             Assert.True(w.Frames(() => Near(cruiser.GetPos(), first)), "no cruise start");
             Send(521, new NotifyCruisePos { id = id, pos = At(next), duration = 500 });
             Assert.True(w.Frames(() => Near(cruiser.GetPos(), next)), "no cruise position");
-            var works = (EPWorkManager)typeof(ElsePlayer).GetField("mEPWorkMan", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(cruiser);
+            EPWorkManager works = Works(cruiser);
             Assert.Equal(EP_WORK.PARAD, works.GetCurWork().GetWorkID());
             Send(523, new NotifyCruiseEnd { id = id });
             Assert.True(w.Frames(() => works.GetCurWork().GetWorkID() != EP_WORK.PARAD), "no cruise end");

@@ -96,10 +96,11 @@ ConstConfig = {
         { 2, 0, 1, "scene_hills", "", "", 50, "Hills", "", "", "", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
     },
     -- Host-player jobs. Skills (GetSkillTemplById, SkillManager): id, type (1 active), cool time (ms),
-    -- range (m), shortcut (0 the normal attack, 1..4 the skill bar), its one section's lock time (ms).
+    -- range (m), shortcut (0 the normal attack, 1..4 the skill bar), its one section's lock time (ms)
+    -- and motion (the model's animator state it plays).
     skills = {
-        { 1001, 1, 1000, 3, 0, 500 },
-        { 2001, 1, 5000, 3, 1, 800 },
+        { 1001, 1, 1000, 3, 0, 500, "attack01" },
+        { 2001, 1, 5000, 3, 1, 800, "skill01" },
     },
     -- InitMountConfig rows: id, mount position, flies, speed. The first is the host's equipped mount.
     mounts = {

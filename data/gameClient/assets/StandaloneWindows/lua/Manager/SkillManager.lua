@@ -28,6 +28,7 @@ function GetSkillTemplById(id, templ)
     section:SetTarget(0)
     section:SetRange(row[4])
     section:SetSkillActLockTime(row[6])
+    section:SetSkillMotion(row[7])
     templ:SetSectionArr(0, section)
 end
 
