@@ -51,33 +51,20 @@ function GameManager.InitDatasExcleDataToCS()
     for _, row in ipairs(ConstConfig.professions) do
         EvteVex.LuaDataUtil.InitPeopleUpgradePropertiesTable(table.unpack(row))
     end
-    -- Others in the world: monsters and NPCs, mines and their models, portals, sub-objects.
-    local d = EvteVex.LuaDataUtil
-    for _, row in ipairs(ConstConfig.monsters) do d.InitSysMonster(table.unpack(row)) end
-    for _, row in ipairs(ConstConfig.mines) do d.InitMine(table.unpack(row)) end
-    for _, row in ipairs(ConstConfig.mineDropModels) do d.InitMineDropModel(table.unpack(row)) end
-    for _, row in ipairs(ConstConfig.transmitBoxes) do d.InitTransmit_box(table.unpack(row)) end
-    for _, row in ipairs(ConstConfig.subObjs) do d.InitSubObjCfg(table.unpack(row)) end
-    for _, row in ipairs(ConstConfig.scenes) do
-        EvteVex.LuaDataUtil.InitSceneCfg(table.unpack(row))
-    end
-    for _, row in ipairs(ConstConfig.mounts) do
-        EvteVex.LuaDataUtil.InitMountConfig(table.unpack(row))
-    end
-    for _, row in ipairs(ConstConfig.trustShips) do
-        EvteVex.LuaDataUtil.InitTrustShipConfig(table.unpack(row))
-    end
-    for _, row in ipairs(ConstConfig.cameraFollow) do
-        EvteVex.LuaDataUtil.InitCameraFollowArameter(table.unpack(row))
-    end
-    for _, row in ipairs(ConstConfig.cutscenes) do
-        EvteVex.LuaDataUtil.InitCutsceneCfg(table.unpack(row))
-    end
-    for _, row in ipairs(ConstConfig.cutsceneAsides) do
-        EvteVex.LuaDataUtil.InitCutsceneAsideCfg(table.unpack(row))
-    end
-    for _, row in ipairs(ConstConfig.cutsceneBossShows) do
-        EvteVex.LuaDataUtil.InitCutsceneBossShowCfg(table.unpack(row))
+    -- The data tables, each with the LuaDataUtil function that takes its rows in argument order:
+    -- the world's (monsters and NPCs, mines and their models, portals, sub-objects, scenes), the
+    -- host's (mounts, trusteeships), the camera's and the cutscenes'.
+    local tables = {
+        { "monsters", "InitSysMonster" }, { "mines", "InitMine" }, { "mineDropModels", "InitMineDropModel" },
+        { "transmitBoxes", "InitTransmit_box" }, { "subObjs", "InitSubObjCfg" }, { "scenes", "InitSceneCfg" },
+        { "mounts", "InitMountConfig" }, { "trustShips", "InitTrustShipConfig" },
+        { "cameraFollow", "InitCameraFollowArameter" }, { "cutscenes", "InitCutsceneCfg" },
+        { "cutsceneAsides", "InitCutsceneAsideCfg" }, { "cutsceneBossShows", "InitCutsceneBossShowCfg" },
+    }
+    for _, t in ipairs(tables) do
+        for _, row in ipairs(ConstConfig[t[1]]) do
+            EvteVex.LuaDataUtil[t[2]](table.unpack(row))
+        end
     end
 end
 
