@@ -733,7 +733,7 @@ namespace EvteVex
                 var skillWork = mEPWorkMan.TryTransferTo(EP_WORK.CASTSKILL, EP_WORK_PRI.PRIORITY_1) as EPWorkCastSkill;
                 if (skillWork != null)
                 {
-                    skillWork.SetSkill(idSkill, sectIdx, idTargets[0], sectInfo.act_lock_time);
+                    skillWork.SetSkill(idSkill, sectIdx, idTargets[0], sectInfo.act_lock_time * 0.001f);
                 }
             }
         }

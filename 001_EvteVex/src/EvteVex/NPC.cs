@@ -1610,7 +1610,7 @@ namespace EvteVex
                     NPCWorkCastSkill work = mWorkMan.TryTransferTo(NPC_WORK.CASTSKILL, NPC_WORK_PRI.PRIORITY_1) as NPCWorkCastSkill;
                     if (work != null)
                     {
-                        work.SetSkill(idSkill, sectIdx, idTargets[0], section.act_lock_time);
+                        work.SetSkill(idSkill, sectIdx, idTargets[0], section.act_lock_time * 0.001f);
                     }
                 }
             }

@@ -87,7 +87,7 @@ namespace Client.Tests.WorldStart
             Assert.True(Plays(bob.ActiveCharacter, bob.Profession));
             // The server stops it: the cast ends long before its lock time.
             Send(56, new ObjectSkillInterrupt { id = Server.OtherPlayerId });
-            Assert.True(w.Frames(() => Works(bob).GetCurWorkID() != EP_WORK.CASTSKILL, 20), "not interrupted");
+            Assert.True(w.Frames(() => Works(bob).GetCurWorkID() != EP_WORK.CASTSKILL, 5), "not interrupted");
 
             Send(106, new PlayerDeath { playerid = Server.OtherPlayerId, killer = Server.MonsterId });
             Assert.True(w.Frames(() => bob.IsDead()));
