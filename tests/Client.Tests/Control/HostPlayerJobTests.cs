@@ -115,6 +115,44 @@ namespace Client.Tests.Control
             Assert.True(w.Frames(() => wolf.HP > 0 && wolf.HP < wolf.MaxHP));
             Leave(wolf.NpcID);
         }
+
+        /// <summary>The user's click on the object at this point of the world, as the game camera shows it.</summary>
+        void ClickOn(Vector3 at)
+        {
+            // Aimed once the host, and the camera that follows it, stands still.
+            Vector3 last = new Vector3(float.MaxValue, 0f, 0f);
+            Assert.True(w.Frames(() => { bool still = Dist(last, w.Host.GetPos()) < 0.001f; last = w.Host.GetPos(); return still; }));
+            Input.mousePosition = w.Game.GameCamera.MainCamera.WorldToScreenPoint(at);
+            Input.SetKey(KeyCode.Mouse0, true);
+            w.Tick(1);
+            Input.SetKey(KeyCode.Mouse0, false);
+            w.Tick(1);
+        }
+
+        [Fact]
+        public void ClicksPickUpADropGatherTheMineAndTalkToTheServiceNpc()
+        {
+            // A drop further off than the host picks up by itself.
+            ulong drop = Global.TYPE_MATTER | 4;
+            int picks = Count(C2SID.ID_SELFTRYPICKUPMATTER);
+            ClickOn(Enter(drop, DYOBJ_TYPE.DROP_ITEM, -3f, -3f).GetPos());
+            Assert.True(Sent(C2SID.ID_SELFTRYPICKUPMATTER, picks));
+            Assert.True(w.Frames(() => w.Game.DyObjectMan.GetDynamicObject(drop) == null));
+
+            HPlayerBehaviorAgentNew agent = w.Host.BehaviorAgent;
+            int collects = Count(C2SID.ID_DOCOLLECT);
+            ClickOn(w.Game.DyObjectMan.GetDynamicObject((ulong)Server.MineId).GetPos());
+            Assert.True(Sent(C2SID.ID_DOCOLLECT, collects));
+            Assert.True(w.Frames(() => agent.mServerGatherSign));
+            Assert.True(w.Frames(() => !agent.HangIsGathering()));
+
+            ClickOn(w.Game.NPCMan.GetNPC((ulong)Server.ServiceNpcId).GetPos());
+            Assert.True(w.Frames(() => w.Host.IDServNPC == (ulong)Server.ServiceNpcId));
+            // The service ends as the program's Lua ends it (its dialog closed), so the host acts again.
+            StartWorld.Lua.lua.DoString("GameManager.StopNpcServ_CS()");
+            Assert.Equal(0UL, w.Host.IDServNPC);
+        }
+
         [Fact]
         public void RideFromItsButtonMountsAndTheServersFlyStartAndStopFlyAndLand()
         {

@@ -162,9 +162,12 @@ namespace Client.Tests.WorldStart
         [Fact]
         public void Mine_ShowsItsNameOnlyWhileCapturable()
         {
+            // It enters sight capturable (Network.lua: its row asks nothing of the host).
             var mine = Assert.IsType<DyObjMine>(Entered(() => w.Game.DyObjectMan.GetDynamicObject((ulong)Server.MineId)));
-            Assert.False(mine.IsDyObjHeaderVisiable());
+            Assert.True(mine.IsDyObjHeaderVisiable());
             // As the task scripts do, from Lua.
+            StartWorld.Lua.lua.DoString("EvteVex.LuaUtil.SetDyObjectGatherState(" + Server.MineId + ", " + (int)DYOBJ_GATHERSTATE.GatherState_NotHaveTask + ")");
+            Assert.False(mine.IsDyObjHeaderVisiable());
             StartWorld.Lua.lua.DoString("EvteVex.LuaUtil.SetDyObjectGatherState(" + Server.MineId + ", " + (int)DYOBJ_GATHERSTATE.GatherState_CanCapture + ")");
             Assert.True(mine.IsDyObjHeaderVisiable());
         }

@@ -144,6 +144,14 @@ Network.gsCmd[371] = world("OnCmdMatterShowInfo", 11)
 Network.gsCmd[372] = world("OnCmdMatterBePickupLua", 3)
 Network.gsCmd[373] = world("OnCmdNotifyStartCollectLua", 4)
 Network.gsCmd[374] = world("OnCmdNotifyEndCollectLua", 3)
+-- Host-player jobs (gather): a mine (matter type 4) enters sight capturable, as the mine rows ask
+-- nothing of the host (no level, camp, item, task, count or tool).
+local matterShowInfo = Network.gsCmd[371]
+Network.gsCmd[371] = function(bytes)
+    matterShowInfo(bytes)
+    local f = Network.Decode(bytes)
+    if field(f, 8, 0) == 4 then EvteVex.LuaUtil.SetDyObjectGatherState(field(f, 2, 0), 1) end
+end
 Network.gsCmd[560] = world("OnCmdBattleFlagChangeCampForAroundLua", 4)
 -- NoSightList (22): the ids out of sight, field 2 repeated.
 Network.gsCmd[22] = function(bytes)
