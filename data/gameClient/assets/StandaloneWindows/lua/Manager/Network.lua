@@ -74,6 +74,20 @@ end
 
 local function field(f, n, default) return f[n] and f[n][1] or default end
 
+-- The game-server commands Lua hands on carry the arguments of their call as fields 2.. in order
+-- (ids and positions as varints and floats; text is the field of a string argument): the first
+-- count of them.
+local function args(bytes, count, text)
+    local f, list = Network.Decode(bytes), {}
+    for n = 2, count + 1 do list[n - 1] = field(f, n, n == text and "" or 0) end
+    return table.unpack(list, 1, count)
+end
+
+-- A command handed whole to the GNET.GNetDataFromLua function of its name.
+local function world(name, count, text)
+    return function(bytes) GNET.GNetDataFromLua[name](args(bytes, count, text)) end
+end
+
 -- The role list (QueryPlayerListRsp {retcode=3, roles=4 {roleid=1, name=2, occupation=3,
 -- gender=4, level=5}}) that the login asked for: the first role is selected (230).
 Network.dlvMsg[201] = function(bytes)
@@ -98,79 +112,51 @@ end
 -- SelfShow (game-server command 10): the host player, with the arguments of
 -- GNetDataFromLua.OnCmdSelfShowInfo as fields 2..25; the server's data for it is all there.
 Network.gsCmd[10] = function(bytes)
-    local f, args = Network.Decode(bytes), {}
-    for n = 2, 25 do args[n - 1] = field(f, n, 0) end
-    Network.hostId = args[1]
-    GNET.GNetDataFromLua.OnCmdSelfShowInfo(table.unpack(args, 1, 24))
+    local show = { args(bytes, 24) }
+    Network.hostId = show[1]
+    GNET.GNetDataFromLua.OnCmdSelfShowInfo(table.unpack(show, 1, 24))
     EvteVex.LuaUtil.OnAllInitDataReady()
 end
 
 -- The host's brief info (game-server command 11, SelfBriefInfo): the arguments of
 -- GNetDataFromLua.OnCmdSelfBriefInfoLua as fields 2..7 (level, hp, maxhp, fightState, fightValue,
 -- tiredValue as a float).
-Network.gsCmd[11] = function(bytes)
-    local f, args = Network.Decode(bytes), {}
-    for n = 2, 7 do args[n - 1] = field(f, n, 0) end
-    GNET.GNetDataFromLua.OnCmdSelfBriefInfoLua(table.unpack(args, 1, 6))
-end
+Network.gsCmd[11] = world("OnCmdSelfBriefInfoLua", 6)
 
 -- The host's instance gate (game-server command 583, NotifySelfInstGateInfo): the arguments of
 -- GNetDataFromLua.OnCmdNotifySelfInstGateInfoLua as fields 2..7 (instMapId, instEndTime,
 -- instCheckMapId, posX..posZ as floats).
-Network.gsCmd[583] = function(bytes)
-    local f, args = Network.Decode(bytes), {}
-    for n = 2, 7 do args[n - 1] = field(f, n, 0) end
-    GNET.GNetDataFromLua.OnCmdNotifySelfInstGateInfoLua(table.unpack(args, 1, 6))
-end
+Network.gsCmd[583] = world("OnCmdNotifySelfInstGateInfoLua", 6)
 
--- Others in the world (players, NPCs, matters): each command's body holds the arguments of the
--- GNET.GNetDataFromLua function of its name as fields 2.. in their order (floats for positions;
--- text is the field of a string argument).
-local function world(name, last, text)
-    return function(bytes)
-        local f, args = Network.Decode(bytes), {}
-        for n = 2, last do args[n - 1] = field(f, n, n == text and "" or 0) end
-        GNET.GNetDataFromLua[name](table.unpack(args, 1, last - 1))
-    end
-end
-Network.gsCmd[20] = world("OnCmdPlayerEnterCell", 30, 28)
-Network.gsCmd[13] = world("OnCmdPlayerBriefMsgLua", 6)
-Network.gsCmd[257] = world("OnCmdPlayerEquipShowInfoLua", 3)
-Network.gsCmd[357] = world("OnCmdNotifyDummyPlayerInfoLua", 7, 3)
-Network.gsCmd[820] = world("OnCmdNotifyDoTransformLua", 3)
-Network.gsCmd[351] = world("OnCmdNpcEnterCell", 17)
-Network.gsCmd[350] = world("OnCmdNpcBriefMsgLua", 4)
-Network.gsCmd[371] = world("OnCmdMatterShowInfo", 11)
-Network.gsCmd[372] = world("OnCmdMatterBePickupLua", 3)
-Network.gsCmd[373] = world("OnCmdNotifyStartCollectLua", 4)
-Network.gsCmd[374] = world("OnCmdNotifyEndCollectLua", 3)
+-- Others in the world (players, NPCs, matters).
+Network.gsCmd[20] = world("OnCmdPlayerEnterCell", 29, 28)
+Network.gsCmd[13] = world("OnCmdPlayerBriefMsgLua", 5)
+Network.gsCmd[257] = world("OnCmdPlayerEquipShowInfoLua", 2)
+Network.gsCmd[357] = world("OnCmdNotifyDummyPlayerInfoLua", 6, 3)
+Network.gsCmd[820] = world("OnCmdNotifyDoTransformLua", 2)
+Network.gsCmd[351] = world("OnCmdNpcEnterCell", 16)
+Network.gsCmd[350] = world("OnCmdNpcBriefMsgLua", 3)
+Network.gsCmd[372] = world("OnCmdMatterBePickupLua", 2)
+Network.gsCmd[373] = world("OnCmdNotifyStartCollectLua", 3)
+Network.gsCmd[374] = world("OnCmdNotifyEndCollectLua", 2)
 -- Host-player jobs (gather): a mine (matter type 4) enters sight capturable, as the mine rows ask
 -- nothing of the host (no level, camp, item, task, count or tool).
-local matterShowInfo = Network.gsCmd[371]
 Network.gsCmd[371] = function(bytes)
-    matterShowInfo(bytes)
-    local f = Network.Decode(bytes)
-    if field(f, 8, 0) == 4 then EvteVex.LuaUtil.SetDyObjectGatherState(field(f, 2, 0), 1) end
+    local matter = { args(bytes, 10) }
+    GNET.GNetDataFromLua.OnCmdMatterShowInfo(table.unpack(matter, 1, 10))
+    if matter[7] == 4 then EvteVex.LuaUtil.SetDyObjectGatherState(matter[1], 1) end
 end
-Network.gsCmd[560] = world("OnCmdBattleFlagChangeCampForAroundLua", 4)
+Network.gsCmd[560] = world("OnCmdBattleFlagChangeCampForAroundLua", 3)
 -- NoSightList (22): the ids out of sight, field 2 repeated.
 Network.gsCmd[22] = function(bytes)
     GNET.GNetDataFromLua.OnCmdNoSightListLua(Network.Decode(bytes)[2] or {})
 end
 
--- The world and the host's jobs: the server's notices whose bodies carry the arguments of their
--- GNetDataFromLua (or LuaUtil) call as fields 2.. in order (ids and positions as varints and floats).
-local function args(bytes, count)
-    local f, list = Network.Decode(bytes), {}
-    for n = 2, count + 1 do list[n - 1] = field(f, n, 0) end
-    return table.unpack(list, 1, count)
-end
-
--- The host's attributes (150 ClientAttr: maxhp, speed as a float).
-Network.gsCmd[150] = function(bytes) GNET.GNetDataFromLua.OnCmdClientAttr(args(bytes, 2)) end
+-- The host's jobs. Its attributes (150 ClientAttr: maxhp, speed as a float).
+Network.gsCmd[150] = world("OnCmdClientAttr", 2)
 
 -- The host died (105 SelfDeath: killer).
-Network.gsCmd[105] = function(bytes) GNET.GNetDataFromLua.OnCmdSelfDeathLua(args(bytes, 1)) end
+Network.gsCmd[105] = world("OnCmdSelfDeathLua", 1)
 
 -- An NPC's service starts for the host (355 NotifyStartNpcServ: npcid).
 Network.gsCmd[355] = function(bytes) EvteVex.LuaUtil.Host_BeginNPCServ(args(bytes, 1)) end
