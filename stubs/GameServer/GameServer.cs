@@ -61,6 +61,8 @@ namespace GameServer
         public int ZeusId = 1;
         public long RoleId = 10001;
         public string RoleName = "tester";
+        /// <summary>The host's id in the world: the role id with the player type bits.</summary>
+        public long HostId { get { return (4L << 48) | RoleId; } }
         /// <summary>How long the answer to a login (811) is held, as a busy server's is.</summary>
         public int LoginDelayMs;
         /// <summary>Not 0: the game server is unreachable, and the link answers each connect with this error.</summary>
@@ -300,7 +302,7 @@ namespace GameServer
                         return;
                     case 402:
                         server.Write("recv 402");
-                        Pb show = new Pb().Varint(2, (4L << 48) | set.RoleId).Float(3, 0).Float(4, 0).Float(5, 0).Varint(7, 0).Varint(8, 1).Varint(10, 1).Varint(12, 1).Varint(13, 2);
+                        Pb show = new Pb().Varint(2, set.HostId).Float(3, 0).Float(4, 0).Float(5, 0).Varint(7, 0).Varint(8, 1).Varint(10, 1).Varint(12, 1).Varint(13, 2);
                         SendGSCmd(10, show.ToArray());
                         // The host's attributes (150): max hit points 5000, speed 6; its brief info (11): level 1,
                         // hit points 5000 of 5000; its skills (50): the normal attack 1001 and 2001, each a 4-byte
@@ -324,7 +326,7 @@ namespace GameServer
 
             private void AnswerJob(int cmd, MemoryStream body)
             {
-                long host = (4L << 48) | server.Settings.RoleId;
+                long host = server.Settings.HostId;
                 switch ((proto.C2SPROTO.C2SID)cmd)
                 {
                     case proto.C2SPROTO.C2SID.ID_CHOOSETARGET:
