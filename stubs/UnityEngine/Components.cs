@@ -583,6 +583,7 @@ namespace UnityEngine
             int l = Math.Max(0, layer);
             m_layerState[l] = stateNameHash;
             m_layerStart[l] = Time.time - (float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime);
+            FrameLoop.AddAnimationEvents(this, l, stateNameHash, m_layerStart[l]);
         }
         public void PlayInFixedTime(string stateName, int layer = -1, float fixedTime = 0f) => Play(stateName, layer, 0f);
         public void CrossFade(string stateName, float transitionDuration) => Play(stateName);

@@ -105,11 +105,13 @@ namespace UnityEngine
     {
         sealed class InvokeEntry { public MonoBehaviour target; public string method; public float at; public float repeat; }
         sealed class DestroyEntry { public Object target; public float at; }
+        sealed class AnimationEventEntry { public Animator animator; public int layer; public float start, at; public AnimationEvent evt; }
 
         static readonly List<MonoBehaviour> s_behaviours = new List<MonoBehaviour>();
         static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
         static readonly List<InvokeEntry> s_invokes = new List<InvokeEntry>();
         static readonly List<DestroyEntry> s_destroys = new List<DestroyEntry>();
+        static readonly List<AnimationEventEntry> s_animationEvents = new List<AnimationEventEntry>();
         static readonly Dictionary<(Type, string, int), MethodInfo> s_methods = new Dictionary<(Type, string, int), MethodInfo>();
         static readonly System.Diagnostics.Stopwatch s_clock = System.Diagnostics.Stopwatch.StartNew();
         public static bool QuitRequested { get; internal set; }
@@ -124,6 +126,7 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in s_behaviours.ToArray()) if (mb.isActiveAndEnabled) Invoke(mb, "Update", null);
             StepCoroutines(false);
             RunInvokes();
+            RunAnimationEvents();
             foreach (MonoBehaviour mb in s_behaviours.ToArray()) if (mb.isActiveAndEnabled) Invoke(mb, "LateUpdate", null);
             Event.current = new Event { type = EventType.Repaint };
             foreach (MonoBehaviour mb in s_behaviours.ToArray()) if (mb.isActiveAndEnabled) Invoke(mb, "OnGUI", null);
@@ -151,7 +154,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject go in GameObject.s_all.ToArray()) go.DestroyNow();
-            s_behaviours.Clear(); s_coroutines.Clear(); s_invokes.Clear(); s_destroys.Clear();
+            s_behaviours.Clear(); s_coroutines.Clear(); s_invokes.Clear(); s_destroys.Clear(); s_animationEvents.Clear();
             QuitRequested = false;
             Time.Reset();
             Input.ResetInputAxes();
@@ -349,6 +352,27 @@ namespace UnityEngine
 
         internal static bool IsInvoking(MonoBehaviour mb, string method)
             => s_invokes.Any(i => i.target == (object)mb && (method == null || i.method == method));
+
+        /// <summary>The events of the clip named after the state an Animator starts, each due at its time (a stopped Animator sends none).</summary>
+        internal static void AddAnimationEvents(Animator animator, int layer, int stateNameHash, float start)
+        {
+            AnimationClip clip = animator.runtimeAnimatorController?.animationClips.FirstOrDefault(c => Animator.StringToHash(c.name) == stateNameHash);
+            if (clip == null || animator.speed <= 0f) return;
+            foreach (AnimationEvent e in clip.events)
+                s_animationEvents.Add(new AnimationEventEntry { animator = animator, layer = layer, start = start, at = start + e.time / animator.speed, evt = e });
+        }
+
+        /// <summary>Sends the due events whose Animator still plays the state they came with, with their string or else their int.</summary>
+        static void RunAnimationEvents()
+        {
+            foreach (AnimationEventEntry e in s_animationEvents.ToArray())
+            {
+                if (e.at > Time.time) continue;
+                s_animationEvents.Remove(e);
+                if (Object.IsAlive(e.animator) && e.animator.isActiveAndEnabled && e.animator.PlaysSince(e.layer, e.start))
+                    e.animator.gameObject.SendMessage(e.evt.functionName, e.evt.stringParameter != "" ? e.evt.stringParameter : (object)e.evt.intParameter, SendMessageOptions.DontRequireReceiver);
+            }
+        }
 
         static void RunInvokes()
         {

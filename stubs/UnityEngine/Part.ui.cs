@@ -3,8 +3,9 @@
 // text, one object a line: its path under the root ("." for the root itself, "/" between names),
 // the names of the components it carries, and "field=path" words that point a field of the
 // component named before them at the object (or its component of the field's type) at that path;
-// a list field gets the object added; a "layer=n" word puts the object on layer n. Nothing else of
-// a prefab is described.
+// a list field gets the object added; a "layer=n" word puts the object on layer n; "clip=" and
+// "event=" words give the Animator before them its clips (Part.world.cs). Nothing else of a prefab
+// is described.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,6 +33,7 @@ namespace UnityEngine
                 for (int i = 1; i < words.Length; i++)
                 {
                     if (words[i].StartsWith("layer=")) { t.gameObject.layer = int.Parse(words[i].Substring(6)); continue; }
+                    if (words[i].StartsWith("clip=") || words[i].StartsWith("event=")) { AddClipWord(last as Animator, words[i]); continue; }
                     if (words[i].Contains("=")) { links.Add(new KeyValuePair<Component, string>(last, words[i])); continue; }
                     Type type = ComponentType(words[i]);
                     if (type == null) { Debug.LogError("Prefab " + root.name + ": no component type " + words[i]); continue; }

@@ -1,6 +1,9 @@
 // Engine stand-in, world part: a scene's placeholder bundle describes the scene's objects in the
 // ui part's "#prefab" text (its art, terrain heights among it, is not here), a terrain's collider
-// stands for flat ground, and a "#shaders" bundle names the shaders it holds.
+// stands for flat ground, a "#shaders" bundle names the shaders it holds, and a model's Animator
+// gets the clips and animation events named in its line.
+using System.Linq;
+
 namespace UnityEngine
 {
     public partial class AssetBundle
@@ -11,6 +14,24 @@ namespace UnityEngine
             AssetBundle b = s_loaded.Find(x => x.name == name);
             if (b == null || b.bytes.Length < 7 || System.Text.Encoding.ASCII.GetString(b.bytes, 0, 7) != "#prefab") return;
             Object.Instantiate(b.LoadAsset(name, typeof(GameObject))).name = name;
+        }
+
+        /// <summary>
+        /// "clip=name:length" gives the Animator a clip of its state's name; "event=clip:time:function:parameter"
+        /// gives that clip an animation event (the parameter, the rest of the word, is its int if a number, else its string).
+        /// </summary>
+        static void AddClipWord(Animator animator, string word)
+        {
+            string[] parts = word.Substring(word.IndexOf('=') + 1).Split(new[] { ':' }, 4);
+            RuntimeAnimatorController controller = animator.runtimeAnimatorController ?? (animator.runtimeAnimatorController = new RuntimeAnimatorController());
+            if (word.StartsWith("clip="))
+            {
+                controller.animationClips = controller.animationClips.Append(new AnimationClip { name = parts[0], length = float.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture) }).ToArray();
+                return;
+            }
+            var evt = new AnimationEvent { time = float.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture), functionName = parts[2] };
+            if (int.TryParse(parts.Length > 3 ? parts[3] : "", out int i)) evt.intParameter = i; else evt.stringParameter = parts.Length > 3 ? parts[3] : "";
+            System.Array.Find(controller.animationClips, c => c.name == parts[0]).AddEvent(evt);
         }
 
         /// <summary>A bundle that starts with "#shaders" also holds the shaders named on its other lines (their code is art).</summary>
@@ -26,5 +47,11 @@ namespace UnityEngine
     public partial class TerrainCollider
     {
         public override Bounds bounds => new Bounds(transform.position - new Vector3(0f, 0.5f, 0f), new Vector3(10000f, 1f, 10000f));
+    }
+
+    /// <summary>The clips' events are sent to the Animator's object at their times while it plays their state.</summary>
+    public partial class Animator
+    {
+        internal bool PlaysSince(int layer, float start) => m_layerStart.TryGetValue(layer, out float s) && s == start;
     }
 }

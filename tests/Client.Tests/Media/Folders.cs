@@ -37,12 +37,6 @@ namespace Client.Tests.Media
             Bean<BundleLoader>.Instance.CoCount = Bean<BundleLoader>.Instance.WorkingCoCount + 4;
         }
 
-        /// <summary>A prefab bundle in the packaged data: "#prefab" and one line per object (see Part.ui.cs).</summary>
-        public static void WritePrefab(Client.Tests.Resources.ResourceEnv env, string name, string objects)
-        {
-            Client.Tests.Resources.UpdateData.Write(Path.Combine(env.Packaged, "StandaloneWindows", "prefab", name + ".unity3d"), "#prefab\n" + objects);
-        }
-
         /// <summary>Sets the game's external folder (logs, voice, icons) to root, as AppContext does at boot.</summary>
         public static void UseExternalFolder(string root)
         {

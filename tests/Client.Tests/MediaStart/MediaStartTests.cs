@@ -125,5 +125,23 @@ namespace Client.Tests.MediaStart
             Assert.Equal(false, StartWorld.Lua.lua["GameManager.cutscenePlaying"]);
             Assert.True(mStart.Game.GameCamera.enabled);
         }
+
+        /// <summary>Job 6: the user's skill (Btn_Skill1, on the monster in sight) plays the knight's skill01, whose clip's event spawns the slash a metre above the host; it expires, and the next cast takes it from the pool again.</summary>
+        [Fact]
+        public void ASkillsEffectSpawnsFromItsAnimationEventExpiresAndIsReusedFromThePool()
+        {
+            GameObject slash = CastSkill();
+            Assert.Equal(mStart.Host.GetPos() + Vector3.up, slash.transform.position);
+            Assert.True(mStart.Frames(() => !slash.activeInHierarchy), "not expired");
+            Assert.Same(slash, CastSkill());
+        }
+
+        GameObject CastSkill()
+        {
+            UICamera.Notify(Util.FindChild(GameObject.Find("ui_gamemain"), "Btn_Skill1"), "OnClick", null);
+            GameObject slash = null;
+            Assert.True(mStart.Frames(() => (slash = GameObject.Find("fx_slash(Clone)")) != null), "no effect");
+            return slash;
+        }
     }
 }
