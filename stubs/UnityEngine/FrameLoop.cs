@@ -394,6 +394,8 @@ namespace UnityEngine
                 {
                     if (f.Name == "m_awoken" || f.Name == "m_started" || f.Name == "m_onEnableCalled") continue;
                     object v = f.GetValue(from);
+                    // A dictionary is not serialized: the clone keeps its own (an Animator's states and parameters).
+                    if (v is System.Collections.IDictionary) continue;
                     if (v != null && map.TryGetValue(v, out object mapped)) v = mapped;
                     else if (v is System.Collections.IList list && (v is Array || v.GetType().IsGenericType) && !v.GetType().IsValueType)
                     {
