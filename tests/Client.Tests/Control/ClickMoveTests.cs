@@ -25,8 +25,7 @@ namespace Client.Tests.Control
             using (HostWorld world = new HostWorld())
             {
                 Vector3 start = world.Host.GetPos();
-                // A point of open ground, away from the stand-in's small world (its drop lies at (1, 0, 1)).
-                Vector3 target = start + new Vector3(-2f, 0f, 4f);
+                Vector3 target = start + new Vector3(2f, 0f, 4f);
                 // The point under the pointer, as the game camera shows it.
                 Input.mousePosition = world.Game.GameCamera.MainCamera.WorldToScreenPoint(target);
 
