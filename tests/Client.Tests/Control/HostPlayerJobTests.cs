@@ -68,9 +68,9 @@ namespace Client.Tests.Control
         }
 
         /// <summary>The user's click on a button of the main dialog.</summary>
-        static void Click(string button)
+        void Click(string button)
         {
-            UICamera.Notify(Util.FindChild(GameObject.Find("ui_gamemain"), button), "OnClick", null);
+            w.Click("ui_gamemain", button);
         }
 
         int Count(C2SID id)

@@ -19,7 +19,7 @@ namespace Client.Tests.Login
         static void Click(StartWorld world, string dialog, string button)
         {
             Assert.True(world.Frames(() => Util.FindChild(GameObject.Find(dialog), button) != null), dialog + " not shown");
-            UICamera.Notify(Util.FindChild(GameObject.Find(dialog), button), "OnClick", null);
+            world.Click(dialog, button);
             world.Tick(2);
         }
 

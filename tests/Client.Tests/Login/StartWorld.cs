@@ -78,6 +78,12 @@ namespace Client.Tests.Login
             UICamera.Notify(LoginButton(), "OnClick", null);
         }
 
+        /// <summary>The user's click on a button of a shown dialog.</summary>
+        public void Click(string dialog, string button)
+        {
+            UICamera.Notify(Util.FindChild(GameObject.Find(dialog), button), "OnClick", null);
+        }
+
         /// <summary>Runs frames of dt seconds, each lasting dt, as the host does.</summary>
         public void Tick(int frames, float dt = 0.02f)
         {

@@ -138,7 +138,7 @@ namespace Client.Tests.MediaStart
 
         GameObject CastSkill()
         {
-            UICamera.Notify(Util.FindChild(GameObject.Find("ui_gamemain"), "Btn_Skill1"), "OnClick", null);
+            mStart.Click("ui_gamemain", "Btn_Skill1");
             GameObject slash = null;
             Assert.True(mStart.Frames(() => (slash = GameObject.Find("fx_slash(Clone)")) != null), "no effect");
             return slash;
