@@ -126,6 +126,23 @@ namespace Client.Tests.WorldStart
             Assert.True(w.Frames(() => w.Game.NPCMan.GetNPC((ulong)Server.MonsterId) == null && w.Game.NPCMan.GetNPC((ulong)Server.ServiceNpcId) == null));
         }
 
+        /// <summary>The server's 20: a player of this profession (male) enters at (2, 0, -2), its equipment (slot 0 the weapon) shown as given.</summary>
+        ElsePlayer EnterPlayer(long id, int profession, long equipShowInfo = 0)
+        {
+            w.Server.SendGSCmd(20, new Server.Pb().Varint(2, id).Float(3, 2).Float(4, 0).Float(5, -2).Varint(8, profession).Varint(10, 1)
+                .Varint(15, equipShowInfo).Varint(16, 100).Bytes(28, System.Text.Encoding.UTF8.GetBytes("p" + id)).ToArray());
+            return Entered(() => w.Game.PlayerMan.GetElsePlayer((ulong)id));
+        }
+
+        [Fact]
+        public void APlayerOfAnotherProfession_EntersWithItsProfessionsModel()
+        {
+            ElsePlayer archer = EnterPlayer(Server.OtherPlayerId + 20, 3);
+            Assert.True(w.Frames(() => archer.ActiveCharacter?.gameObject != null), "no model");
+            Assert.Equal("elf_arc_m", archer.ActiveCharacter.gameObject.name.Replace("(Clone)", ""));
+            Send(21, new LeaveCell { id = Server.OtherPlayerId + 20 });
+        }
+
         [Fact]
         public void DropItemNearTheHost_IsPickedUp()
         {

@@ -54,9 +54,15 @@ ConstConfig = {
     loadingTips = {
         { 1, "loading_bg1", "1", "Entering the world" },
     },
-    -- InitPeopleUpgradePropertiesTable rows: profession, model radius, attack skill, speed.
+    -- InitPeopleUpgradePropertiesTable rows: profession, model radius, attack skill, speed; one for
+    -- each of PROFESSION (0 the dwarf, 1 the knight, 2 the assassin, 3 the archer, 4 the mage, 5 the barman).
     professions = {
+        { 0, 0.5, 1001, 5.0 },
         { 1, 0.5, 1001, 5.0 },
+        { 2, 0.5, 1001, 5.0 },
+        { 3, 0.5, 1001, 5.0 },
+        { 4, 0.5, 1001, 5.0 },
+        { 5, 0.5, 1001, 5.0 },
     },
     -- Others in the world (the game server's small world):
     -- InitSysMonster rows, in its argument order: 1 a monster (type 0), 2 a service NPC (type 1),
