@@ -144,6 +144,19 @@ namespace Client.Tests.WorldStart
         }
 
         [Fact]
+        public void APlayersEquipment_PutsItsItemsWeaponInTheModelsHand()
+        {
+            long id = Server.OtherPlayerId + 21;
+            ElsePlayer knight = EnterPlayer(id, 1);
+            Assert.True(w.Frames(() => knight.ActiveCharacter?.gameObject != null), "no model");
+            GameObject hand = Util.FindChild(knight.ActiveCharacter.gameObject, "HH_w_R");
+            // Its equipment (257): item 5 in slot 0, the weapon (bits 4..13 of the show info).
+            w.Server.SendGSCmd(257, new Server.Pb().Varint(2, id).Varint(3, 5 << 4).ToArray());
+            Assert.True(w.Frames(() => hand.transform.childCount == 1 && hand.transform.GetChild(0).name.StartsWith("cw_hum_war005")), "no weapon");
+            Send(21, new LeaveCell { id = id });
+        }
+
+        [Fact]
         public void DropItemNearTheHost_IsPickedUp()
         {
             Assert.True(w.Frames(() => Sent(C2SID.ID_SELFTRYPICKUPMATTER) > 0), "not picked up");

@@ -108,6 +108,12 @@ ConstConfig = {
         { 1001, 1, 1000, 3, 0, 500, "attack01" },
         { 2001, 1, 5000, 3, 1, 800, "skill01" },
     },
+    -- InitIllusion rows: an item's looks when worn: id, the man's and the woman's model (a weapon's
+    -- may name one for each hand, comma-separated), the refine effects' attach point and effects.
+    -- 5 a knight's sword.
+    illusions = {
+        { 5, "cw_hum_war005", "cw_hum_war005", "", "", "", "", "" },
+    },
     -- InitMountConfig rows: id, mount position, flies, speed. The first is the host's equipped mount.
     mounts = {
         { 1, "", 1, 8.0 },

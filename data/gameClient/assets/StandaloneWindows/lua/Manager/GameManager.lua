@@ -53,11 +53,11 @@ function GameManager.InitDatasExcleDataToCS()
     end
     -- The data tables, each with the LuaDataUtil function that takes its rows in argument order:
     -- the world's (monsters and NPCs, mines and their models, portals, sub-objects, scenes), the
-    -- host's (mounts, trusteeships), the camera's and the cutscenes'.
+    -- host's (mounts, trusteeships, items' looks), the camera's and the cutscenes'.
     local tables = {
         { "monsters", "InitSysMonster" }, { "mines", "InitMine" }, { "mineDropModels", "InitMineDropModel" },
         { "transmitBoxes", "InitTransmit_box" }, { "subObjs", "InitSubObjCfg" }, { "scenes", "InitSceneCfg" },
-        { "mounts", "InitMountConfig" }, { "trustShips", "InitTrustShipConfig" },
+        { "mounts", "InitMountConfig" }, { "trustShips", "InitTrustShipConfig" }, { "illusions", "InitIllusion" },
         { "cameraFollow", "InitCameraFollowArameter" }, { "cutscenes", "InitCutsceneCfg" },
         { "cutsceneAsides", "InitCutsceneAsideCfg" }, { "cutsceneBossShows", "InitCutsceneBossShowCfg" },
     }
@@ -221,6 +221,15 @@ end
 
 function GameManager.OnCmdPlayerRevive(playerId, reviveType)
     GameManager.reviveType = reviveType
+end
+
+-- The host's shown equipment in a slot (0 the weapon, 1 and 2 the skins): the item id of the last
+-- 257 for the host, unpacked as PlayerUtil.AnalysisIllusionServerData does (the weapon's illusion
+-- above its 10 bits).
+function GameManager.GetPlayerIllusionData_CS(slot)
+    local info = GameManager.hostEquipShow or 0
+    local id = (info >> (4 + slot * 10)) & 0x3FF
+    return slot == 0 and (id | (((info >> 34) & 0x3F) << 10)) or id
 end
 
 -- The login goes through the version check (no automatic entry into the game).

@@ -131,7 +131,12 @@ Network.gsCmd[583] = world("OnCmdNotifySelfInstGateInfoLua", 6)
 -- Others in the world (players, NPCs, matters).
 Network.gsCmd[20] = world("OnCmdPlayerEnterCell", 29, 28)
 Network.gsCmd[13] = world("OnCmdPlayerBriefMsgLua", 5)
-Network.gsCmd[257] = world("OnCmdPlayerEquipShowInfoLua", 2)
+-- A player's equipment (257: id, its packed show info); the host's is kept for GameManager.GetPlayerIllusionData_CS.
+Network.gsCmd[257] = function(bytes)
+    local id, info = args(bytes, 2)
+    if id == Network.hostId then GameManager.hostEquipShow = info end
+    GNET.GNetDataFromLua.OnCmdPlayerEquipShowInfoLua(id, info)
+end
 Network.gsCmd[357] = world("OnCmdNotifyDummyPlayerInfoLua", 6, 3)
 Network.gsCmd[820] = world("OnCmdNotifyDoTransformLua", 2)
 Network.gsCmd[351] = world("OnCmdNpcEnterCell", 16)
