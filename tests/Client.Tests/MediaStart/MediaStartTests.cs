@@ -17,19 +17,31 @@ namespace Client.Tests.MediaStart
         readonly StartWorld mStart;
         public MediaStartTests(StartWorld start) { mStart = start; }
 
-        /// <summary>Job 1: an area warning shows its marker where it is put, and the world's frames end it at its time.</summary>
+        /// <summary>Job 1: a monster's cast of a skill with an area warning (the server's 51) shows the marker at its target, which ends at the warning's time; an unknown skill shows none.</summary>
         [Fact]
-        public void AnAreaWarningShowsWhereItIsPutAndEndsAtItsTime()
+        public void AMonstersCastShowsItsAreaWarningAtTheTargetUntilItsTime()
         {
-            WarningRenderBase warning = WarningRenderBase.CreateWarningRender(WarningRenderBase.EWarningType.EWT_RECT);
-            Assert.True(warning.SetParams(1.5f, 4f));
-            warning.SetPosition(new Vector3(5f, 0f, 2f));
-            warning.DisappearTime = Time.realtimeSinceStartup + 0.5f;
-            GlobalWarningRenderManager.Instance.AddWarningRender(warning);
+            void Cast(int skill)
+            {
+                var run = new proto.S2CPROTO.ObjRunSkill { id = GameServer.Server.MonsterId, skillid = skill, attackStamp = 1 };
+                run.targetid.Add((long)mStart.Host.CID);
+                var body = new MemoryStream();
+                ProtoBuf.Serializer.Serialize(body, run);
+                mStart.Server.SendGSCmd(51, body.ToArray());
+            }
+            Assert.True(mStart.Frames(() => mStart.Game.NPCMan.GetNPC((ulong)GameServer.Server.MonsterId) != null));
+            // Skill 3001 (ConstConfig.skills): a circle at the target, warned for 800 ms.
+            Cast(3001);
             GameObject shown = null;
             Assert.True(mStart.Frames(() => (shown = GameObject.Find("sectorrender(Clone)")) != null));
-            Assert.Equal(new Vector3(5f, 0f, 2f), shown.transform.position);
+            Vector3 at = mStart.Host.GetPos() + Vector3.up * 0.3f;
+            Assert.True(Vector3.Distance(at, shown.transform.position) < 0.01f, shown.transform.position + " is not " + at);
+            float start = Time.realtimeSinceStartup;
             Assert.True(mStart.Frames(() => !shown, 100));
+            Assert.InRange(Time.realtimeSinceStartup - start, 0.5f, 1.2f);
+            Cast(9999);
+            mStart.Tick(10);
+            Assert.Null(GameObject.Find("sectorrender(Clone)"));
         }
 
         /// <summary>Job 5: the chat's voice calls through Lua (the user's part) join a room, record, upload, download, play and turn speech to text; each event reaches GameManager.OnVoice.</summary>

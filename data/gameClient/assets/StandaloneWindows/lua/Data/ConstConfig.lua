@@ -102,11 +102,14 @@ ConstConfig = {
         { 2, 0, 1, "scene_hills", "", "", 50, "Hills", "", "", "", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
     },
     -- Host-player jobs. Skills (GetSkillTemplById, SkillManager): id, type (1 active), cool time (ms),
-    -- range (m), shortcut (0 the normal attack, 1..4 the skill bar), its one section's lock time (ms)
-    -- and motion (the model's animator state it plays).
+    -- range (m), shortcut (0 the normal attack, 1..4 the skill bar, -1 none), its one section's lock
+    -- time (ms), motion (the model's animator state it plays), target type (SKILL_TARGET_TYPE), and its
+    -- area warning: shown or not, for how long (ms) and its size (m). 3001 is a monster's: a circle of
+    -- 3 m at its target, warned for 800 ms.
     skills = {
-        { 1001, 1, 1000, 3, 0, 500, "attack01" },
-        { 2001, 1, 5000, 3, 1, 800, "skill01" },
+        { 1001, 1, 1000, 3, 0, 500, "attack01", 0, false, 0, 0 },
+        { 2001, 1, 5000, 3, 1, 800, "skill01", 0, false, 0, 0 },
+        { 3001, 1, 3000, 5, -1, 800, "attack01", 2, true, 800, 3 },
     },
     -- InitIllusion rows: an item's looks when worn: id, the man's and the woman's model (a weapon's
     -- may name one for each hand, comma-separated), the refine effects' attach point and effects.

@@ -13,7 +13,8 @@ function SkillManager.Row(id)
     end
 end
 
--- Fills C#'s template of skill id: one section that waits for input, in the row's range.
+-- Fills C#'s template of skill id: one section that waits for input, in the row's range, with the
+-- row's target type and area warning.
 function GetSkillTemplById(id, templ)
     local row = SkillManager.Row(id)
     if row == nil then return end
@@ -25,10 +26,13 @@ function GetSkillTemplById(id, templ)
     local section = DFSkill.SkillSection.New()
     section:SetTimeType(2)
     section:IsRequireInput(true)
-    section:SetTarget(0)
+    section:SetTarget(row[8])
     section:SetRange(row[4])
     section:SetSkillActLockTime(row[6])
     section:SetSkillMotion(row[7])
+    section:SetHaveWarning(row[9])
+    section:SetSkillAttackTiime(row[10])
+    section:SetParameter(row[11])
     templ:SetSectionArr(0, section)
 end
 
