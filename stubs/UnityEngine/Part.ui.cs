@@ -3,7 +3,9 @@
 // text, one object a line: its path under the root ("." for the root itself, "/" between names),
 // the names of the components it carries, and "field=path" words that point a field of the
 // component named before them at the object (or its component of the field's type) at that path;
-// a list field gets the object added; a "layer=n" word puts the object on layer n; "clip=" and
+// a list field gets the object added; a "layer=n" word puts the object on layer n; "pos=x,y,z" and
+// "scale=x,y,z" words give it its local position and scale (the UI camera shows 2 units of height
+// across the screen's height, so a dialog's unit is 360 px of a 720 px screen); "clip=" and
 // "event=" words give the Animator before them its clips (Part.world.cs). Nothing else of a prefab
 // is described.
 using System;
@@ -33,6 +35,8 @@ namespace UnityEngine
                 for (int i = 1; i < words.Length; i++)
                 {
                     if (words[i].StartsWith("layer=")) { t.gameObject.layer = int.Parse(words[i].Substring(6)); continue; }
+                    if (words[i].StartsWith("pos=")) { t.localPosition = PrefabVector(words[i].Substring(4)); continue; }
+                    if (words[i].StartsWith("scale=")) { t.localScale = PrefabVector(words[i].Substring(6)); continue; }
                     if (words[i].StartsWith("clip=") || words[i].StartsWith("event=")) { AddClipWord(last as Animator, words[i]); continue; }
                     if (words[i].Contains("=")) { links.Add(new KeyValuePair<Component, string>(last, words[i])); continue; }
                     Type type = ComponentType(words[i]);
@@ -54,6 +58,12 @@ namespace UnityEngine
                 }
                 else f.SetValue(link.Key, f.FieldType == typeof(GameObject) ? (object)target : target.GetComponent(f.FieldType));
             }
+        }
+
+        static Vector3 PrefabVector(string text)
+        {
+            float[] v = text.Split(',').Select(x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            return new Vector3(v[0], v[1], v[2]);
         }
 
         static Transform PrefabPath(GameObject root, string path)

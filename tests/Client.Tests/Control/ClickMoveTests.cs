@@ -24,6 +24,8 @@ namespace Client.Tests.Control
         {
             using (HostWorld world = new HostWorld())
             {
+                // The main dialog is up: its joystick and buttons are drawn around the world's middle.
+                Assert.True(world.Frames(() => EvteVex.Util.FindChild(GameObject.Find("ui_gamemain"), "Joystick") != null));
                 Vector3 start = world.Host.GetPos();
                 Vector3 target = start + new Vector3(2f, 0f, 4f);
                 // The point under the pointer, as the game camera shows it.

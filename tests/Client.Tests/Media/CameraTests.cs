@@ -47,7 +47,7 @@ namespace Client.Tests.MediaWorld
         public void TheWheelZoomsADragTurnsAndAShakeMovesTheCamera()
         {
             float away = Vector3.Distance(cam.position, world.Host.GetPos());
-            Input.mousePosition = new Vector3(100f, 100f, 0f);
+            Input.mousePosition = new Vector3(900f, 600f, 0f);
             Input.mouseScrollDelta = new Vector2(0f, 1f);
             world.Tick(1);
             Input.mouseScrollDelta = Vector2.zero;
@@ -57,7 +57,7 @@ namespace Client.Tests.MediaWorld
             float yaw = cam.eulerAngles.y;
             Input.SetKey(KeyCode.Mouse0, true);
             world.Tick(1);
-            Input.mousePosition = new Vector3(160f, 100f, 0f);
+            Input.mousePosition = new Vector3(960f, 600f, 0f);
             world.Tick(2);
             Input.SetKey(KeyCode.Mouse0, false);
             world.Tick(1);
