@@ -268,52 +268,48 @@ namespace Client.Tests.Control
             }
         }
 
-        [Fact]
-        public void TryMoveToWalksTheFoundWayAroundAWall()
+        /// <summary>The user's click on the ground at this point, as the game camera shows it, once the main dialog is up.</summary>
+        static void ClickGround(HostWorld world, Vector3 at)
         {
-            // A 10 x 10 map of 1 m cells from (-5, -5), with a wall across z = 2 to 3 that is
-            // open only at x = 3 to 4.
-            string map = Path.GetTempFileName();
-            File.WriteAllLines(map, new[] { "-5 -5 1", "..........", "..........", "..........", "..........", "..........",
-                "..........", "..........", "########.#", "..........", ".........." });
-            using (HostWorld world = new HostWorld())
-            {
-                Assert.True(NavmeshPathFinder.Instance.Init(map));
-                Vector3 dest = new Vector3(-3.5f, world.Host.GetPos().y, 4.5f);
-                world.Host.TryMoveTo(1, dest);
-                bool crossedWall = false;
-                for (int i = 0; i < 200 && Vector3.Distance(Flat(world.Host.GetPos()), Flat(dest)) > 0.3f; ++i)
-                {
-                    world.Tick(1);
-                    Vector3 p = world.Host.GetPos();
-                    crossedWall |= p.z > 2f && p.z < 3f && (p.x < 3f || p.x > 4f);
-                }
-                Assert.True(Vector3.Distance(Flat(world.Host.GetPos()), Flat(dest)) <= 0.3f);
-                Assert.False(crossedWall);
-                world.AssertSent(C2SID.ID_DOMOVE);
-                NavmeshPathFinder.Instance.Init(null);
-            }
-            File.Delete(map);
+            Assert.True(world.Frames(() => GameObject.Find("ui_gamemain") != null));
+            Input.mousePosition = world.Game.GameCamera.MainCamera.WorldToScreenPoint(at);
+            Input.SetKey(KeyCode.Mouse0, true);
+            world.Tick(1);
+            Input.SetKey(KeyCode.Mouse0, false);
         }
 
         [Fact]
-        public void TryMoveToAPlaceNoWayReachesLeavesTheHostStanding()
+        public void AClickBeyondTheTownsWallWalksTheWayAroundIt()
         {
-            // The wall across z = 2 to 3 has no opening.
-            string map = Path.GetTempFileName();
-            File.WriteAllLines(map, new[] { "-5 -5 1", "..........", "..........", "..........", "..........", "..........",
-                "..........", "..........", "##########", "..........", ".........." });
             using (HostWorld world = new HostWorld())
             {
-                Assert.True(NavmeshPathFinder.Instance.Init(map));
+                // The town's walk map (data/scene_town_walk.txt): a wall at x -6 to -5 from z 0 to 8.
+                Vector3 dest = new Vector3(-8f, world.Host.GetPos().y, 5f);
+                ClickGround(world, dest);
+                bool crossedWall = false;
+                for (int i = 0; i < 300 && Vector3.Distance(Flat(world.Host.GetPos()), Flat(dest)) > 0.3f; ++i)
+                {
+                    world.Tick(1);
+                    Vector3 p = world.Host.GetPos();
+                    crossedWall |= p.x > -6f && p.x < -5f && p.z > 0f && p.z < 8f;
+                }
+                Assert.True(Vector3.Distance(Flat(world.Host.GetPos()), Flat(dest)) <= 0.3f, world.Host.GetPos() + " is not " + dest);
+                Assert.False(crossedWall);
+                world.AssertSent(C2SID.ID_DOMOVE);
+            }
+        }
+
+        [Fact]
+        public void AClickOnTheWallLeavesTheHostStanding()
+        {
+            using (HostWorld world = new HostWorld())
+            {
                 Vector3 start = world.Host.GetPos();
-                world.Host.TryMoveTo(1, new Vector3(-3.5f, start.y, 4.5f));
+                ClickGround(world, new Vector3(-5.5f, start.y, 5f));
                 world.Tick(20);
                 Assert.True(Vector3.Distance(Flat(start), Flat(world.Host.GetPos())) < 0.1f);
                 Assert.DoesNotContain("recv 433 cmd " + (int)C2SID.ID_DOMOVE, world.Server.Log);
-                NavmeshPathFinder.Instance.Init(null);
             }
-            File.Delete(map);
         }
 
         static Vector3 Flat(Vector3 v)

@@ -94,12 +94,14 @@ ConstConfig = {
         { 7001, "fx_arrow", 0, 0, 0, 0, 0, 0, 0, 0, 0.5, 0, 10.0, 2, 0, 0, 0, 100 },
     },
     -- InitSceneCfg rows, in its argument order: the town the roles enter (map resource
-    -- scene_town, no walk map: open ground; its custom paths in data/scene_town_client.txt; its
-    -- music town).
+    -- scene_town; its walk map, for ways and for reach, data/scene_town_walk.txt: open ground from
+    -- (-40, -40) to (40, 40) with one wall at x -6..-5, z 0..8; its custom paths in
+    -- data/scene_town_client.txt; its music town).
     scenes = {
-        { 1, 0, 1, "scene_town", "", "town", 50, "Town", "", "scene_town_client.txt", "", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
-        -- Others in the world: the hills a transmit leads to (map resource scene_hills, open ground).
-        { 2, 0, 1, "scene_hills", "", "", 50, "Hills", "", "", "", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
+        { 1, 0, 1, "scene_town", "scene_town_walk.txt", "town", 50, "Town", "", "scene_town_client.txt", "scene_town_walk.txt", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
+        -- Others in the world: the hills a transmit leads to (map resource scene_hills; its walk map
+        -- data/scene_hills_walk.txt: open ground as the town's, one wall at z 10..11, x -5..5).
+        { 2, 0, 1, "scene_hills", "scene_hills_walk.txt", "", 50, "Hills", "", "", "scene_hills_walk.txt", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
     },
     -- Host-player jobs. Skills (GetSkillTemplById, SkillManager): id, type (1 active), cool time (ms),
     -- range (m), shortcut (0 the normal attack, 1..4 the skill bar, -1 none), its one section's lock
