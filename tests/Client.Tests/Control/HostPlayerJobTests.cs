@@ -148,9 +148,12 @@ namespace Client.Tests.Control
 
             ClickOn(w.Game.NPCMan.GetNPC((ulong)Server.ServiceNpcId).GetPos());
             Assert.True(w.Frames(() => w.Host.IDServNPC == (ulong)Server.ServiceNpcId));
-            // The service ends as the program's Lua ends it (its dialog closed), so the host acts again.
-            StartWorld.Lua.lua.DoString("GameManager.StopNpcServ_CS()");
+            // The service's dialog shows; the user closes it, which ends the service, so the host acts again.
+            GameObject service = null;
+            Assert.True(w.Frames(() => (service = GameObject.Find("ui_npcservice")) != null && service.activeSelf));
+            w.Click("ui_npcservice", "Btn_Close");
             Assert.Equal(0UL, w.Host.IDServNPC);
+            Assert.False(service.activeSelf);
         }
 
         [Fact]
@@ -212,11 +215,16 @@ namespace Client.Tests.Control
             Notice(107, new PlayerRevive { playerid = Host, type = 3 });
             Assert.True(w.Frames(() => !host.IsDead()));
             Assert.False(agent.mIsReviveSign);
-            // Killed, then revived in town: held while the revive plays, until the server ends it.
+            // Killed, then revived in town as the user asks with the revive button the death shows (the
+            // server answers the ask): held while the revive plays, until the server ends it.
+            GameObject revive = Util.FindChild(GameObject.Find("ui_gamemain"), "Btn_Revive");
+            Assert.False(revive.activeSelf);
             w.Server.SendGSCmd(105, new Server.Pb().Varint(2, 1).ToArray());
             Assert.True(w.Frames(() => host.IsDead() && agent.mIsDeadSign));
-            Notice(107, new PlayerRevive { playerid = Host, type = 1 });
+            Assert.True(revive.activeSelf);
+            Click("Btn_Revive");
             Assert.True(w.Frames(() => !host.IsDead() && agent.mIsReviveSign));
+            Assert.False(revive.activeSelf);
             Notice(107, new PlayerRevive { playerid = Host, type = 2 });
             Assert.True(w.Frames(() => !agent.mIsReviveSign));
 

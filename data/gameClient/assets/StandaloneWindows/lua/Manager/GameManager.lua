@@ -221,6 +221,7 @@ end
 
 function GameManager.OnCmdPlayerRevive(playerId, reviveType)
     GameManager.reviveType = reviveType
+    if playerId == Network.hostId then ui_gamemain.ShowRevive(false) end
 end
 
 -- The host's shown equipment in a slot (0 the weapon, 1 and 2 the skins): the item id of the last

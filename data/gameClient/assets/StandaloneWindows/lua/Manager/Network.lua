@@ -160,11 +160,17 @@ end
 -- The host's jobs. Its attributes (150 ClientAttr: maxhp, speed as a float).
 Network.gsCmd[150] = world("OnCmdClientAttr", 2)
 
--- The host died (105 SelfDeath: killer).
-Network.gsCmd[105] = world("OnCmdSelfDeathLua", 1)
+-- The host died (105 SelfDeath: killer): the main dialog shows its revive button.
+Network.gsCmd[105] = function(bytes)
+    GNET.GNetDataFromLua.OnCmdSelfDeathLua(args(bytes, 1))
+    ui_gamemain.ShowRevive(true)
+end
 
--- An NPC's service starts for the host (355 NotifyStartNpcServ: npcid).
-Network.gsCmd[355] = function(bytes) EvteVex.LuaUtil.Host_BeginNPCServ(args(bytes, 1)) end
+-- An NPC's service starts for the host (355 NotifyStartNpcServ: npcid): its dialog shows.
+Network.gsCmd[355] = function(bytes)
+    EvteVex.LuaUtil.Host_BeginNPCServ(args(bytes, 1))
+    UIManager.ShowDialog(nil, "ui_npcservice")
+end
 
 -- A player mounts or dismounts (686 NotifyRideMount: playerid, mountid, ride 1/0, effect 1/0);
 -- the host's mount is kept for GameManager.GetRideMount_CS.

@@ -68,7 +68,9 @@ end
 -- The main dialog of the world (Game shows it when the host enters): its joystick (MoveButtonWidget)
 -- follows a drag on it and, while it is not held, the keys' axes (Horizontal, Vertical) each frame;
 -- its settings button opens ui_install; its other buttons start the host's jobs (the normal attack,
--- the skill on shortcut 1, riding on and off, the hang-up's auto-battle on and off).
+-- the skill on shortcut 1, riding on and off, the hang-up's auto-battle on and off); its revive
+-- button, shown while the host is dead, asks the server to revive it (C2S NormalRevive 41
+-- {reviveType=2}: 1, not in place, as C2S.CmdRevive sends for the debug console).
 ui_gamemain = ui_gamemain or {}
 
 function ui_gamemain.OnLoaded(go)
@@ -81,6 +83,14 @@ function ui_gamemain.OnLoaded(go)
     behaviour:AddClick(util.FindChild(go, "Btn_Ride"), function() lua.SendRideUnRide(GameManager.GetRideMount_CS() == 0) end)
     behaviour:AddClick(util.FindChild(go, "Btn_AutoOn"), function() lua.Game_StartHelper(0, 0) end)
     behaviour:AddClick(util.FindChild(go, "Btn_AutoOff"), function() lua.Game_StopHelper() end)
+    ui_gamemain.revive = util.FindChild(go, "Btn_Revive")
+    ui_gamemain.revive:SetActive(false)
+    behaviour:AddClick(ui_gamemain.revive, function() EvteVex.NetManager.SendGSMsg(41, Network.Encode(2, 1)) end)
+end
+
+-- The host's death (Network 105) shows the revive button, its revive (GameManager.OnCmdPlayerRevive) hides it.
+function ui_gamemain.ShowRevive(show)
+    if ui_gamemain.revive then ui_gamemain.revive:SetActive(show) end
 end
 
 -- The settings dialog: the music volume and hidden titles are kept on this machine (GAME_SETTING
@@ -295,6 +305,19 @@ function ui_gamemain.Update()
     if dlg and dlg.show and ui_gamemain.joystick and ui_gamemain.joystick.mFingerId == -1 then
         ui_gamemain.joystick:Move()
     end
+end
+
+-- An NPC's service dialog, shown when the server starts the host's service with the NPC (Network
+-- 355): its close button ends the service (LuaUtil.Host_EndNPCServ), so the host acts again.
+ui_npcservice = ui_npcservice or {}
+
+function ui_npcservice.OnLoaded(go)
+    go:GetComponent("LuaBehaviour"):AddClick(EvteVex.Util.FindChild(go, "Btn_Close"), ui_npcservice.OnCloseClick)
+end
+
+function ui_npcservice.OnCloseClick()
+    UIManager.ShowDialog(nil, "ui_npcservice", false)
+    EvteVex.LuaUtil.Host_EndNPCServ()
 end
 
 -- The reconnection dialog, shown when the relogin in the world found no server
