@@ -157,6 +157,23 @@ namespace Client.Tests.WorldStart
         }
 
         [Fact]
+        public void AMonstersHitPoints_ReachItsHeadPanel_WhichTheTownHides()
+        {
+            long id = Server.MonsterId + 10;
+            w.Server.SendGSCmd(351, new Server.Pb().Varint(2, id).Varint(3, 1).Float(4, 5).Float(5, 0).Float(6, 5).Varint(9, 1).Varint(10, 2).Varint(13, 100).ToArray());
+            NPC wolf = Entered(() => w.Game.NPCMan.GetNPC((ulong)id));
+            GameObject hp = null;
+            Assert.True(w.Frames(() => wolf.HeaderPanel != null && (hp = Util.FindChild(wolf.HeaderPanel.gameObject, "Hp")) != null), "no head panel");
+            // No bar shows that the code has not set.
+            Assert.All(new[] { "Enemy", "Me", "State" }, bar => Assert.False(hp.transform.Find(bar).gameObject.activeSelf));
+            // The server's 350: 40 of 100. The town is a big world (its scene row's map type 1), where the panel hides them.
+            w.Server.SendGSCmd(350, new Server.Pb().Varint(2, id).Varint(3, 40).Varint(4, 100).ToArray());
+            Assert.True(w.Frames(() => wolf.HP == 40));
+            Assert.True(w.Frames(() => !hp.activeSelf, 5), "hit points shown");
+            Send(21, new LeaveCell { id = id });
+        }
+
+        [Fact]
         public void DropItemNearTheHost_IsPickedUp()
         {
             Assert.True(w.Frames(() => Sent(C2SID.ID_SELFTRYPICKUPMATTER) > 0), "not picked up");

@@ -130,7 +130,17 @@ Network.gsCmd[583] = world("OnCmdNotifySelfInstGateInfoLua", 6)
 
 -- Others in the world (players, NPCs, matters).
 Network.gsCmd[20] = world("OnCmdPlayerEnterCell", 29, 28)
-Network.gsCmd[13] = world("OnCmdPlayerBriefMsgLua", 5)
+-- The hit points of a player (13 PlayerBriefMsg: playerid, level, hp, maxhp, fightState) and of an
+-- NPC (350 NpcBriefMsg: npcid, hp, maxhp) go to its head panel too (LuaUtil.SetPlayerHp: thousandths
+-- of the bar; the host's own is the friend's bar, others' the enemy's), which shows or hides them.
+local function headHp(id, hp, maxhp)
+    if maxhp > 0 then EvteVex.LuaUtil.SetPlayerHp(id, hp * 1000 // maxhp, id == Network.hostId and 1 or 0) end
+end
+Network.gsCmd[13] = function(bytes)
+    local id, level, hp, maxhp, fightState = args(bytes, 5)
+    GNET.GNetDataFromLua.OnCmdPlayerBriefMsgLua(id, level, hp, maxhp, fightState)
+    headHp(id, hp, maxhp)
+end
 -- A player's equipment (257: id, its packed show info); the host's is kept for GameManager.GetPlayerIllusionData_CS.
 Network.gsCmd[257] = function(bytes)
     local id, info = args(bytes, 2)
@@ -140,7 +150,11 @@ end
 Network.gsCmd[357] = world("OnCmdNotifyDummyPlayerInfoLua", 6, 3)
 Network.gsCmd[820] = world("OnCmdNotifyDoTransformLua", 2)
 Network.gsCmd[351] = world("OnCmdNpcEnterCell", 16)
-Network.gsCmd[350] = world("OnCmdNpcBriefMsgLua", 3)
+Network.gsCmd[350] = function(bytes)
+    local id, hp, maxhp = args(bytes, 3)
+    GNET.GNetDataFromLua.OnCmdNpcBriefMsgLua(id, hp, maxhp)
+    headHp(id, hp, maxhp)
+end
 Network.gsCmd[372] = world("OnCmdMatterBePickupLua", 2)
 Network.gsCmd[373] = world("OnCmdNotifyStartCollectLua", 3)
 Network.gsCmd[374] = world("OnCmdNotifyEndCollectLua", 2)
