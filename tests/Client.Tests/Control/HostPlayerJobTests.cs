@@ -108,7 +108,7 @@ namespace Client.Tests.Control
         [Fact]
         public void NormalAttackHitsTheMonster()
         {
-            NPC wolf = Enter(Global.TYPE_NPC | 2, 1, 1f, 1f);
+            NPC wolf = Enter(Global.TYPE_NPC | 5, 1, 1f, 1f);
             int attacks = Count(C2SID.ID_DOATTACK);
             Click("Btn_Attack");
             Assert.True(Sent(C2SID.ID_DOATTACK, attacks));
@@ -119,7 +119,8 @@ namespace Client.Tests.Control
         /// <summary>The user's click on the object at this point of the world, as the game camera shows it.</summary>
         void ClickOn(Vector3 at)
         {
-            // Aimed once the host, and the camera that follows it, stands still.
+            // Aimed once the main dialog is up (its joystick and buttons drawn) and the host, and the camera that follows it, stands still.
+            Assert.True(w.Frames(() => Util.FindChild(GameObject.Find("ui_gamemain"), "Joystick") != null));
             Vector3 last = new Vector3(float.MaxValue, 0f, 0f);
             Assert.True(w.Frames(() => { bool still = Dist(last, w.Host.GetPos()) < 0.001f; last = w.Host.GetPos(); return still; }));
             Input.mousePosition = w.Game.GameCamera.MainCamera.WorldToScreenPoint(at);
@@ -130,8 +131,11 @@ namespace Client.Tests.Control
         }
 
         [Fact]
-        public void ClicksPickUpADropGatherTheMineAndTalkToTheServiceNpc()
+        public void ClicksSelectBobPickUpADropGatherTheMineAndTalkToTheServiceNpc()
         {
+            ClickOn(w.Game.PlayerMan.GetElsePlayer((ulong)Server.OtherPlayerId).GetPos() + Vector3.up);
+            Assert.True(w.Frames(() => w.Host.SelTargetID == (ulong)Server.OtherPlayerId));
+
             // A drop further off than the host picks up by itself.
             ulong drop = Global.TYPE_MATTER | 4;
             int picks = Count(C2SID.ID_SELFTRYPICKUPMATTER);
