@@ -81,6 +81,8 @@ namespace EvteVex
         {
             HostPlayer tPlayer = Singleton<Game>.Instance.GetHostPlayer();
             if (tPlayer == null) return;
+            // While the knob is held (the mouse is touch -1, as no finger), its drag steers.
+            if (Bean<ProcessingInputInterface>.Instance.HoldSteering) return;
 
             // Any non-zero keyboard axis drives the player directly; otherwise the direction is
             // cleared.
@@ -180,7 +182,7 @@ namespace EvteVex
 
         /// <summary>
         /// HoldSteering mirrors the press state. A finger id of -1 means no finger is being
-        /// tracked.
+        /// tracked. A release recentres the knob.
         /// </summary>
         private void OnBtnPress(GameObject sender, bool isPressed)
         {
@@ -192,6 +194,7 @@ namespace EvteVex
             else
             {
                 mFingerId = -1;
+                ResetJoint();
             }
         }
     }

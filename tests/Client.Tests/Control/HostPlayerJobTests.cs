@@ -245,30 +245,30 @@ namespace Client.Tests.Control
     public class HostPlayerMoveTests
     {
         [Fact]
-        public void JoystickDragMovesTheHostAndSendsDoMove()
+        public void TheMainDialogsJoystickDraggedWithTheMouseWalksTheHostAndReleasingStopsIt()
         {
             using (HostWorld world = new HostWorld())
             {
-                // The joystick: a knob (its reach a sphere of radius 100) over a pad.
-                GameObject pad = new GameObject("JoyPad");
-                GameObject knob = new GameObject("Knob");
-                knob.transform.parent = pad.transform;
-                knob.AddComponent<SphereCollider>().radius = 100f;
-                GameObject sprite = new GameObject("Sprite");
-                sprite.transform.parent = knob.transform;
-                sprite.AddComponent<UISprite>().width = 40;
-                MoveButtonWidget widget = knob.AddComponent<MoveButtonWidget>();
-                widget.Init();
-
+                Assert.True(world.Frames(() => Util.FindChild(GameObject.Find("ui_gamemain"), "Joystick") != null));
+                Transform knob = Util.FindChild(GameObject.Find("ui_gamemain"), "Joystick").transform;
+                // Pressed where the UI camera draws the knob, dragged up and held there.
+                Vector3 at = world.Game.uiCamera.cachedCamera.WorldToScreenPoint(knob.position);
                 Vector3 start = world.Host.GetPos();
-                // Dragged up from the middle of the screen.
-                Input.mousePosition = new Vector3(Screen.width / 2f, Screen.height / 2f + 50f, 0f);
-                widget.JointMove();
-                Input.mousePosition = Vector3.zero;
-                Assert.True(world.Host.JoyDirection.y > 0.9f);
+                Input.mousePosition = at;
+                Input.SetKey(KeyCode.Mouse0, true);
+                world.Tick(1);
+                Input.mousePosition = at + new Vector3(0f, 60f, 0f);
                 world.Tick(20);
-                Assert.True(Vector3.Distance(start, world.Host.GetPos()) > 0.5f);
+                Assert.True(Vector3.Distance(start, world.Host.GetPos()) > 1f, world.Host.GetPos().ToString());
+                Assert.NotEqual(Vector3.zero, knob.localPosition);
                 world.AssertSent(C2SID.ID_DOMOVE);
+
+                Input.SetKey(KeyCode.Mouse0, false);
+                world.Tick(5);
+                Vector3 stopped = world.Host.GetPos();
+                world.Tick(10);
+                Assert.True(Vector3.Distance(stopped, world.Host.GetPos()) < 0.01f);
+                Assert.Equal(Vector3.zero, knob.localPosition);
             }
         }
 
