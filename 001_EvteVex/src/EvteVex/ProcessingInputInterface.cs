@@ -23,13 +23,15 @@ namespace EvteVex
             public bool bUIAction;
             // Screen position of the action.
             public Vector2 vVec;
-            // Screen movement since the last frame, for rotate.
+            // Movement since the last frame in the mouse axis's units, for rotate.
             public Vector2 vDelta;
             // Zoom amount, positive to come closer.
             public float fZoom;
         }
 
         private const float CLICK_MOVE_LIMIT = 10f;
+        // The camera turns by the mouse axis's units: Unity's Mouse X is the pixel delta times its sensitivity.
+        private const float AXIS_PER_PIXEL = 0.1f;
 
         private ActionData mCurrentAction;
         private bool mPressed;
@@ -139,7 +141,7 @@ namespace EvteVex
                 if (mDragging && !HoldSteering && !mPressOnUI)
                 {
                     SetAction(EAction.EACTION_ROTATE, pos);
-                    mCurrentAction.vDelta = pos - mLastPos;
+                    mCurrentAction.vDelta = (pos - mLastPos) * AXIS_PER_PIXEL;
                 }
                 mLastPos = pos;
                 return;

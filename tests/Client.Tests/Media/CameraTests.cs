@@ -61,7 +61,8 @@ namespace Client.Tests.MediaWorld
             world.Tick(2);
             Input.SetKey(KeyCode.Mouse0, false);
             world.Tick(1);
-            Assert.True(Mathf.Abs(Mathf.DeltaAngle(yaw, cam.eulerAngles.y)) > 10f);
+            // 60 px of the mouse turn it a few tens of degrees.
+            Assert.InRange(Mathf.Abs(Mathf.DeltaAngle(yaw, cam.eulerAngles.y)), 10f, 60f);
 
             Vector3 still = cam.position;
             Bean<CameraShakeHandler>.Instance.Shake(0.05f, 0.3f, 0.5f, false, 1f, (int)EShakeType.EST_TOP_BOTTOM, false, 0.05f);
