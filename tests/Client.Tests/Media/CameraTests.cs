@@ -1,3 +1,4 @@
+using System.Linq;
 using Client.Tests.Control;
 using EvteVex;
 using UnityEngine;
@@ -44,7 +45,7 @@ namespace Client.Tests.MediaWorld
         }
 
         [Fact]
-        public void TheWheelZoomsADragTurnsAndAShakeMovesTheCamera()
+        public void TheWheelZoomsADragTurnsAndTheSkillsSlashShakesTheCamera()
         {
             float away = Vector3.Distance(cam.position, world.Host.GetPos());
             Input.mousePosition = new Vector3(900f, 600f, 0f);
@@ -64,15 +65,23 @@ namespace Client.Tests.MediaWorld
             // 60 px of the mouse turn it a few tens of degrees.
             Assert.InRange(Mathf.Abs(Mathf.DeltaAngle(yaw, cam.eulerAngles.y)), 10f, 60f);
 
-            Vector3 still = cam.position;
-            Bean<CameraShakeHandler>.Instance.Shake(0.05f, 0.3f, 0.5f, false, 1f, (int)EShakeType.EST_TOP_BOTTOM, false, 0.05f);
-            float most = 0f;
-            for (int i = 0; i < 10; i++)
+            // The skill's button clicked where the UI camera draws it: the cast on the monster in sight
+            // spawns the slash, whose CameraShakeController shakes the camera about where it follows the host.
+            Transform button = Util.FindChild(GameObject.Find("ui_gamemain"), "Btn_Skill1").transform;
+            Input.mousePosition = world.Game.uiCamera.cachedCamera.WorldToScreenPoint(button.position);
+            Input.SetKey(KeyCode.Mouse0, true);
+            world.Tick(1);
+            Input.SetKey(KeyCode.Mouse0, false);
+            Assert.True(world.Frames(() => GameObject.Find("fx_slash(Clone)") != null), "no slash");
+            Vector3[] offsets = new Vector3[10];
+            for (int i = 0; i < offsets.Length; i++)
             {
                 world.Tick(1);
-                most = Mathf.Max(most, Vector3.Distance(cam.position, still));
+                offsets[i] = cam.position - world.Host.GetPos();
             }
-            Assert.True(most > 0.2f);
+            world.Tick(50);
+            Vector3 rest = cam.position - world.Host.GetPos();
+            Assert.True(offsets.Max(o => Vector3.Distance(o, rest)) > 0.05f);
         }
     }
 }
