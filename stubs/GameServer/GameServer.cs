@@ -30,6 +30,7 @@
 //                                       (1, 0, 1), a portal PortalId (transmit box 1) at (0, 0, -8)
 //                   The templates are the client's data rows (Lua Data/ConstConfig.lua). What they do
 //                   next (moves, casts, deaths, leaving) a test sends with SendGSCmd, as a server would.
+//                   A message of its own type (251 PlayerLogout ...) a test sends with Send.
 //   5               echoed; the host's jobs' commands are answered (AnswerJob)
 //   433             the 2-byte big-endian command id is decoded and logged
 // Every received frame is logged ("recv <type>", "recv 433 cmd <id>") in Log and on the console.
@@ -137,6 +138,17 @@ namespace GameServer
             foreach (Connection c in Connections())
                 if (c.online)
                     c.SendGSCmd(cmd, body);
+        }
+
+        /// <summary>
+        /// Sends a message of its own type (not a game-server command: 251 PlayerLogout ...) to every
+        /// client that is online.
+        /// </summary>
+        public void Send(ushort type, byte[] body)
+        {
+            foreach (Connection c in Connections())
+                if (c.online)
+                    c.Send(type, body);
         }
 
         /// <summary>
@@ -445,7 +457,7 @@ namespace GameServer
                 Send(433, Serialize(new proto.SendData { data = data }));
             }
 
-            private void Send(int type, byte[] body)
+            internal void Send(int type, byte[] body)
             {
                 OctetsStream frame = new OctetsStream();
                 frame.marshal((ushort)type).marshal(body.Length);

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Client.Tests.Control
 {
-    /// <summary>Jobs 2 and 3 from the start: the keys' axes (ui_gamemain's joystick) and a click on the ground walk the host.</summary>
+    /// <summary>Jobs 2 and 3 from the start: the keys' axes (ui_gamemain's joystick) and a click on the ground walk the host; a click outside the settings dialog closes it.</summary>
     public class ClickMoveTests
     {
         [Fact]
@@ -37,6 +37,26 @@ namespace Client.Tests.Control
 
                 Assert.True(Vector3.Distance(world.Host.GetPos(), target) <= 0.5f, world.Host.GetPos() + " is not " + target);
                 world.AssertSent(C2SID.ID_DOMOVE);
+            }
+        }
+
+        /// <summary>A click outside the settings dialog (a corner of the screen) closes it (its PanelRayCast, Lua's DlgBase.CloseCastGameObject).</summary>
+        [Fact]
+        public void AClickOutsideTheSettingsDialogClosesIt()
+        {
+            using (HostWorld world = new HostWorld())
+            {
+                GameObject install = null;
+                Assert.True(world.Frames(() => (install = EvteVex.Util.FindChild(GameObject.Find("ui_gamemain"), "Btn_Install")) != null), "no main dialog");
+                UICamera.Notify(install, "OnClick", null);
+                Assert.True(world.Frames(() => GameObject.Find("ui_install")), "no settings");
+                world.Tick(10);
+                Assert.True(GameObject.Find("ui_install"));
+                Input.mousePosition = new Vector3(10f, 10f, 0f);
+                Input.SetKey(KeyCode.Mouse0, true);
+                world.Tick(1);
+                Input.SetKey(KeyCode.Mouse0, false);
+                Assert.True(world.Frames(() => !GameObject.Find("ui_install"), 10), "not closed");
             }
         }
     }

@@ -52,6 +52,8 @@ namespace Client.Tests.Login
                 Serializer.Serialize(ms, new proto.S2CPROTO.NotifyPosition { id = 10001, pos = new proto.S2CPROTO.S2CVector3 { x = 5f, y = 0f, z = 7f } });
                 server.SendGSCmd((ushort)proto.S2CPROTO.NotifyPosition.Code, ms.ToArray());
                 Assert.True(start.Frames(() => start.Host.GetPos().x == 5f && start.Host.GetPos().z == 7f));
+                // No Lua function that the C# calls by name was missing on the way.
+                Assert.Empty(start.LuaMissing);
             }
         }
     }

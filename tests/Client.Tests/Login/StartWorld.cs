@@ -24,6 +24,9 @@ namespace Client.Tests.Login
         /// <summary>The head-icon server stand-in, on a free port that the copy's ConfUpdate.xml names.</summary>
         public readonly HeadIconServer.HeadIconServer Icons;
         readonly Action<Scene, LoadSceneMode> mBootScene;
+        /// <summary>The Lua functions that the C# called by name since the start and the scripts lack.</summary>
+        public readonly System.Collections.Generic.List<string> LuaMissing = new System.Collections.Generic.List<string>();
+        readonly Application.LogCallback mLuaMissing;
 
         /// <summary>What a class's run changes in the copied data before the boot (its stand-ins' settings).</summary>
         internal static Action<ResourceEnv> Prepare;
@@ -36,6 +39,8 @@ namespace Client.Tests.Login
         internal StartWorld(ServerSettings settings, bool login, string run)
         {
             Env = new ResourceEnv(run);
+            mLuaMissing = (text, stack, type) => { if (text.StartsWith("Lua function")) lock (LuaMissing) LuaMissing.Add(text); };
+            Application.logMessageReceived += mLuaMissing;
             // The network poller of the last run (or world) ends: the App starts its own, and two would read one socket.
             GNET.Common.ThreadPool.ShutDown();
             Server = new Server(settings);
@@ -107,6 +112,7 @@ namespace Client.Tests.Login
         public void Dispose()
         {
             SceneManager.sceneLoaded -= mBootScene;
+            Application.logMessageReceived -= mLuaMissing;
             // The link is closed on the IO thread; the next start waits for none to be left. Then the user quits.
             Bean<GameSession>.Instance.Close();
             for (int i = 0; i < 200 && GNET.GLinkClient.GetInstance().GetSession() != null; ++i)

@@ -1,5 +1,6 @@
 using System.Linq;
 using AndroidDevice;
+using Client.Tests.Login;
 using EvteVex;
 using UnityEngine;
 using Xunit;
@@ -46,22 +47,53 @@ namespace Client.Tests.Media
             Assert.Equal(Device.ChannelAppId, session.ChannelAppId);
             Assert.Equal(SDKMan.OS_ANDROID, session.Platform);
         }
-    
+    }
+}
+
+namespace Client.Tests.SdkStart
+{
+    /// <summary>
+    /// Job 7 from the program's start, on the program's Lua (one App booted from data/ and logged in):
+    /// the platform Android on the device stand-in and the channel SDK set up. A recharge the user asks
+    /// for (the debug console's d_recharge) is answered unpaid; a payment the SDK reports paid (the
+    /// test's own call) is told; the SDK's logout returns to the login; a phone's login names its SDK type.
+    /// </summary>
+    public class ChannelSdkStartTests : IClassFixture<StartWorld>
+    {
+        readonly StartWorld w;
+        public ChannelSdkStartTests(StartWorld start) { w = start; }
+
+        static string Message() => Util.FindChildComponent<UILabel>(GameObject.Find("UI_ModalMessage"), "Content")?.text;
+
         [Fact]
-        public void PaymentIsAnsweredUnpaidAndLogoutReturnsToLogin()
+        public void ARechargeIsToldUnpaid_APaymentPaid_TheLogoutReturnsToTheLogin_AndAPhonesLoginNamesItsSdk()
         {
-            LuaScriptMgr lua = Bean<LuaScriptMgr>.Instance;
-            lua.Start();
-            lua.lua.DoString(@"GameManager = {} heard = {}
-                function GameManager.MMCallBackSuccess(price) heard[#heard + 1] = 'paid ' .. price end
-                function GameManager.MMCallBackError(price) heard[#heard + 1] = 'unpaid ' .. price end
-                function GameManager.ReturnSelectOrLoginUI(obj, kind) heard[#heard + 1] = 'login ui ' .. kind end");
-            Bean<SDKMan>.Instance.MonyMM(600, "gem60", "60 gems", "game", "7", "player", "", "10", "1");
-            Bean<SDKMan>.Instance.MonyMMInfo("{\"order\":\"42\"}");
-            Bean<SDKMan>.Instance.LogOut();
-            Frames(2);
-            Assert.Equal("unpaid 6,unpaid 0,login ui 0", lua.lua.DoString("return table.concat(heard, ',')")[0]);
-            lua.Clear();
+            // The console's bundle is loaded while the platform's is the data's (StandaloneWindows).
+            ConsoleStart.ConsoleStartTests.Open(w);
+            try
+            {
+                Application.platform = RuntimePlatform.Android;
+                Co.Start(Bean<SDKMan>.Instance.SetupSDK());
+                Assert.True(w.Frames(() => Device.Sent.Contains("ExternCallback:init:success")), "no SDK");
+                ConsoleStart.ConsoleStartTests.Type(w, "d_recharge 60");
+                Assert.True(w.Frames(() => Message() == "The payment failed."), Message());
+                Assert.Contains(Device.Calls, c => c.StartsWith("Pay("));
+                Device.Send("sdkpay:paysuccess:60:42:USD");
+                Assert.True(w.Frames(() => Message() == "The payment is done."), Message());
+
+                Device.Send("logout:success");
+                Application.platform = RuntimePlatform.WindowsPlayer;
+                Assert.True(w.Frames(() => w.LoginDialog != null && w.LoginDialog.activeInHierarchy && w.Game.GameState == GAME_STATE.LOGIN), "not back at the login");
+                int logins = w.Server.Log.Count(l => l == "recv 811");
+                Application.platform = RuntimePlatform.Android;
+                w.LogIn("alice", "secret");
+                Assert.True(w.Frames(() => w.Server.Log.Count(l => l == "recv 811") > logins), "no phone login");
+            }
+            finally
+            {
+                Application.platform = RuntimePlatform.WindowsPlayer;
+            }
+            Assert.Empty(w.LuaMissing);
         }
     }
 }

@@ -54,6 +54,9 @@ ConstConfig = {
     loadingTips = {
         { 1, "loading_bg1", "1", "Entering the world" },
     },
+    -- UIManager.GetSelectRolePos: the camera's place on role select, before the knight's anchor
+    -- (human_war_m_position, at the origin of scene_rolelist_02).
+    selectRolePos = { 0, 1.5, 6 },
     -- InitPeopleUpgradePropertiesTable rows: profession, model radius, attack skill, speed.
     professions = {
         { 1, 0.5, 1001, 5.0 },
@@ -65,6 +68,9 @@ ConstConfig = {
         { 1, "mon_wolf", 3.0, "Wolf", 0, "", 1, "", 0, 0.5, 60.0, 0, 1, 0, 0, "", 0, 0, 1, 1, 0, "", 1, 4.0, 1000, 0, 0 },
         { 2, "npc_smith", 3.0, "Smith", 0, "", 1, "", 0, 0.5, 60.0, 0, 1, 0, 1, "", 0, 0, 1, 1, 0, "", 1, 3.0, 1000, 0, 0 },
         { 7001, "fx_arrow", 3.0, "Arrow", 0, "", 1, "", 0, 0.5, 100.0, 0, 0, 0, 0, "", 0, 0, 0, 0, 0, "", 1, 3.0, 1000, 0, 0 },
+        -- The country war's: 3 a crystal (country war monster type 3), 4 a guard (type 2).
+        { 3, "mon_wolf", 3.0, "War crystal", 0, "", 1, "", 0, 0.5, 60.0, 0, 1, 0, 0, "", 0, 3, 1, 1, 0, "", 1, 4.0, 1000, 0, 0 },
+        { 4, "mon_wolf", 3.0, "Fort guard", 0, "", 1, "", 0, 0.5, 60.0, 0, 1, 0, 0, "", 0, 2, 1, 1, 0, "", 1, 4.0, 1000, 0, 0 },
     },
     -- InitMine rows: id, collect time (ms), name, counter index and max, group, name hidden unless
     -- capturable (1), no war state; 1 an ore, 2 a battle flag.
@@ -94,6 +100,12 @@ ConstConfig = {
         { 1, 0, 1, "scene_town", "", "town", 50, "Town", "", "scene_town_client.txt", "", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
         -- Others in the world: the hills a transmit leads to (map resource scene_hills, open ground).
         { 2, 0, 1, "scene_hills", "", "", 50, "Hills", "", "", "", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
+        -- The country war: the fort (instance 1, type 15), on the hills' map resource.
+        { 3, 0, 1, "scene_hills", "", "", 50, "Border fort", "", "", "", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
+    },
+    -- InitInstance rows: id, slow-motion boss, type (15 the country war), scene, auto war.
+    instances = {
+        { 1, 0, 15, 3, 0 },
     },
     -- Host-player jobs. Skills (GetSkillTemplById, SkillManager): id, type (1 active), cool time (ms),
     -- range (m), shortcut (0 the normal attack, 1..4 the skill bar), its one section's lock time (ms)

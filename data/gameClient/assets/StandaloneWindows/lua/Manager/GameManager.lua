@@ -21,10 +21,14 @@ function GameManager.OnInitOK(obj, isEditor)
     UIManager.Init()
 end
 
--- 1 = the dialogs of the boot (hints and tips), 2 = login and role select, 3 = the game.
+-- 1 = the dialogs of the boot (hints and tips), 2 = login and role select (the login dialog is
+-- loaded, shown when asked), 3 = the game.
 function GameManager.ChangeDlgManager(obj, managerType)
     if GameManager.dlgManagerType ~= managerType then
         UIManager.CloseAllDialog()
+    end
+    if managerType == 2 then
+        UIManager.ShowDialog(nil, "ui_login", false)
     end
     GameManager.dlgManagerType = managerType
 end
@@ -56,6 +60,8 @@ function GameManager.InitDatasExcleDataToCS()
     -- host's (mounts, trusteeships), the camera's and the cutscenes'.
     local tables = {
         { "monsters", "InitSysMonster" }, { "mines", "InitMine" }, { "mineDropModels", "InitMineDropModel" },
+        -- the instances before the scenes, whose instance type they give
+        { "instances", "InitInstance" },
         { "transmitBoxes", "InitTransmit_box" }, { "subObjs", "InitSubObjCfg" }, { "scenes", "InitSceneCfg" },
         { "mounts", "InitMountConfig" }, { "trustShips", "InitTrustShipConfig" },
         { "cameraFollow", "InitCameraFollowArameter" }, { "cutscenes", "InitCutsceneCfg" },
@@ -226,6 +232,55 @@ end
 -- The login goes through the version check (no automatic entry into the game).
 function GameManager.GetIsOpenAutoEnterGame()
     return false
+end
+
+-- The channel SDK's answers (SDKMan, on a phone): a payment the SDK reports paid or failed is told
+-- to the user; the channel's account logged out (logout:success) ends the link, and the game goes
+-- back to the login as at the server's Logout 0 (GameSession.LINK_BROKEN_ACT.ACT_GOTO_LOGIN, 6).
+function GameManager.MMCallBackSuccess(price, orderId, currency)
+    UIManager.ShowMessage(nil, "PAY_SUCCESS")
+end
+
+function GameManager.MMCallBackError(price)
+    UIManager.ShowMessage(nil, "PAY_ERROR")
+end
+
+function GameManager.ReturnSelectOrLoginUI(obj, kind)
+    local session = EvteVex.GameSession.Instance
+    session.LinkBrokenAct = 6
+    session:Disconnect()
+end
+
+-- The SDK type a phone's login names (GNET.SDKType): GAMEAPP (0), the one the client knows.
+ChannelManager = ChannelManager or {}
+
+function ChannelManager.GetSDKType()
+    return 0
+end
+
+-- The debug console's recharge (d_recharge <amount>): the amount is asked of the channel's payment
+-- as a buy would be; the SDK answers it (the device stand-in never pays).
+function GameManager.TestRecharge(amount)
+    EvteVex.LuaUtil.RequestMM(amount, "recharge" .. amount, "Recharge " .. amount, "")
+end
+
+-- The country war's notices (HostPlayer, in an instance of type 15 or on the host's war map): a
+-- crystal (its monster row's name) taken, the host's kills in a row, and a death: 0 the host's
+-- (PLAYER_DEAD, by the killer id), 1 an enemy the host killed.
+function GameManager.FBCountryWarBroadcast(templId)
+    for _, row in ipairs(ConstConfig.monsters) do
+        if row[1] == templId then
+            UIManager.ShowCommonMsg(nil, string.format(UIManager.GetText("COUNTRYWAR_CRYSTAL"), row[4]))
+        end
+    end
+end
+
+function GameManager.CountryWarConnectKillBroadcast(combo)
+    UIManager.ShowCommonMsg(nil, string.format(UIManager.GetText("COUNTRYWAR_COMBO"), combo))
+end
+
+function GameManager.CountryPlayerDeadBroadcast(kind, id)
+    UIManager.ShowCommonMsg(nil, UIManager.GetText(kind == 0 and "COUNTRYWAR_DEAD" or "COUNTRYWAR_KILL"))
 end
 
 -- The turn table has stopped on its award (TurnTableControl): the user is told of the prize.

@@ -26,6 +26,8 @@ function UIManager.ShowDialog(obj, name, show)
         end)
     end
     dlg.show = show ~= false
+    if dlg.show and UIManager.GetFirstLevel()[name] then UIManager.curFirstLevel = name end
+    DebugUIProfiler.Count(name)
     if dlg.state == UIManager.DlgLoadState.LOADED then dlg.go:SetActive(dlg.show) end
     return dlg.go
 end
@@ -84,12 +86,14 @@ function ui_gamemain.OnLoaded(go)
 end
 
 -- The settings dialog: the music volume and hidden titles are kept on this machine (GAME_SETTING
--- saves them to PlayerPrefs), auto revive by the server (HELPER_SETTING saves it with 270).
+-- saves them to PlayerPrefs), auto revive by the server (HELPER_SETTING saves it with 270); a click
+-- outside it closes it.
 ui_install = ui_install or {}
 
 function ui_install.OnLoaded(go)
     local behaviour, config = go:GetComponent("LuaBehaviour"), EvteVex.LuaUtil.GetConfigInstance()
     local function click(name, f) behaviour:AddClick(EvteVex.Util.FindChild(go, name), f) end
+    EvteVex.LuaUtil.AddPanelRayCastScript(go, 1)
     local function music(step)
         config.GameSetting.MusicVolume = math.max(0, math.min(100, config.GameSetting.MusicVolume + step))
     end
@@ -128,7 +132,8 @@ function UIManager.EndNavmeshMove()
 end
 
 -- The login's steps that C# reports (GNET.LoginAction): 0 the account is accepted (its name and
--- password are kept for this server), 1 online: the role list is asked for, 2 the world's scene
+-- password are kept for this server), 1 online or back to role select: the role list is asked for
+-- (role select's dialog shown), 2 the world's scene
 -- is in: the selected role enters the game (402).
 function UIManager.LoginExternalCall(action)
     UIManager.loginAction = action
@@ -137,6 +142,7 @@ function UIManager.LoginExternalCall(action)
         EvteVex.LoginUtil.SaveTempUserNamePassword()
         EvteVex.ServerSettingManager.SetLastServer(EvteVex.ServerSettingManager.GetCurrentServer().mID)
     elseif action == 1 then
+        UIManager.ShowDialog(nil, "ui_selectrole")
         EvteVex.NetManager.SendDLMsg(200, "")
     elseif action == 2 then
         EvteVex.NetManager.SendDLMsg(402, Network.Encode(1, UIManager.selectRoleId))
@@ -151,17 +157,32 @@ function UIManager.AddDeliverError(obj, retcode)
     ui_login.ShowTip(EvteVex.LoginUtil.GetErrorDesc(UIManager.loginErrors[retcode] or tostring(retcode)))
 end
 
+-- The "KEY text" lines of a locale file (as C#'s Locale reads them) as a table.
+function UIManager.ReadLocaleStrings(file)
+    local strings = {}
+    for line in io.lines(EvteVex.Util.GetLocalFilePath(file)) do
+        local k, v = line:match("^(%S+)[ \t](.*)$")
+        if k then strings[k] = v end
+    end
+    return strings
+end
+
 -- The text of a base string key (the locale's base_string.txt, "KEY text" lines, as C#'s
 -- Locale reads it); a text that is no key is itself.
 function UIManager.GetText(key)
-    if UIManager.texts == nil then
-        UIManager.texts = {}
-        for line in io.lines(EvteVex.Util.GetLocalFilePath("base_string.txt")) do
-            local k, v = line:match("^(%S+)[ \t](.*)$")
-            if k then UIManager.texts[k] = v end
-        end
-    end
+    UIManager.texts = UIManager.texts or UIManager.ReadLocaleStrings("base_string.txt")
     return UIManager.texts[key] or key
+end
+
+-- The first-level dialogs (the locale's ui_first_level.txt), and the language's texts read again
+-- when the language changes (OConsole's Language button).
+function UIManager.GetFirstLevel()
+    UIManager.firstLevel = UIManager.firstLevel or UIManager.ReadLocaleStrings("ui_first_level.txt")
+    return UIManager.firstLevel
+end
+
+function UIManager.InitLocale()
+    UIManager.texts, UIManager.firstLevel = nil, nil
 end
 
 -- The server ends the link with an error (ConnError, its number as text): it shows as the login's
@@ -216,6 +237,118 @@ function UIManager.ExChangeSoul(obj, dragEquip, targetEquip)
     local function slot(name) return tonumber(name:match("(%d+)$")) or 0 end
     EvteVex.NetManager.SendGSMsg(483, Network.Encode(1, slot(dragEquip), 2, slot(targetEquip)))
 end
+
+-- Role select (Game.StartLogin(true), the server's Logout 1 and the cross-server switch): the
+-- camera's place before the role-select scene's model anchor, and its dialog, shown while the role
+-- list is asked for (LoginExternalCall 1).
+function UIManager.GetSelectRolePos()
+    return Vector3.New(table.unpack(ConstConfig.selectRolePos))
+end
+
+ui_selectrole = ui_selectrole or {}
+
+-- The host in its no-war protection tried what ends it (1 the hang-up, 3 a shortcut,
+-- CLOSENOWARWARNING_TYPE's gathers): the user is warned, and nothing is done.
+function UIManager.CloseNoWarWarning(kind, id, arg)
+    UIManager.ShowCommonMsg(nil, "NOWAR_WARNING")
+    return 0
+end
+
+-- A dialog with a PanelRayCast (ui_install) is closed by a click outside it, when it is one that
+-- such a click closes (isTopPanel 1).
+DlgBase = DlgBase or {}
+
+function DlgBase.CloseCastGameObject(obj, go, isTopPanel)
+    for name, dlg in pairs(UIManager.dialogs) do
+        if dlg.go == go and isTopPanel == 1 then UIManager.ShowDialog(nil, name, false) end
+    end
+end
+
+-- The consoles. The debug console's d_setdialog <name> 2|3 shows or hides a loaded dialog; OConsole
+-- reads a dialog's shown and hidden state (1 or 0), the first-level dialog last shown, the
+-- dialogs' log (UIStat) and the profiler's count of dialogs shown since LoopShowDlg turned it on.
+function UIManager.SetHide(obj, name, hide)
+    local dlg = UIManager.dialogs[name]
+    if dlg then
+        dlg.hide = hide
+        if dlg.state == UIManager.DlgLoadState.LOADED then dlg.go:SetActive(dlg.show and not hide) end
+    end
+end
+
+function UIManager.GetDlgShowState(obj, name)
+    local dlg = UIManager.dialogs[name] or {}
+    return dlg.show and 1 or 0, dlg.hide and 1 or 0
+end
+
+function UIManager.GetCurShowDlg_FirstLevel()
+    local dlg = UIManager.dialogs[UIManager.curFirstLevel or ""]
+    return dlg and dlg.show and dlg.name or ""
+end
+
+function UIManager.LogDlg()
+    for name, dlg in pairs(UIManager.dialogs) do
+        EvteVex.LogMan.Logout(EvteVex.LogMan.Tag.Info, "dialog " .. name .. " state " .. dlg.state .. " show " .. tostring(dlg.show))
+    end
+end
+
+DebugUIProfiler = DebugUIProfiler or { state = 0, shown = {} }
+
+function DebugUIProfiler.SetUIDebugState(state)
+    DebugUIProfiler.state, DebugUIProfiler.shown = state, {}
+end
+
+function DebugUIProfiler.Count(name)
+    if DebugUIProfiler.state == 1 then DebugUIProfiler.shown[name] = (DebugUIProfiler.shown[name] or 0) + 1 end
+end
+
+function DebugUIProfiler.DlgStatistics()
+    for name, count in pairs(DebugUIProfiler.shown) do
+        EvteVex.LogMan.Logout(EvteVex.LogMan.Tag.Info, "dialog " .. name .. " shown " .. count)
+    end
+end
+
+-- OConsole's Snapshot: Lua's memory in use.
+function dump()
+    EvteVex.LogMan.Logout(EvteVex.LogMan.Tag.Info, string.format("lua memory %d KB", collectgarbage("count")))
+end
+
+-- The debug console's task checks (d_taskiscandeliver, d_taskiscanfin <task>): the scripts hold no
+-- tasks, so none can be delivered or finished.
+function DebugTaskIsCanDeliver(taskId)
+    UIManager.ShowMessage(nil, string.format("task %d can deliver: false", taskId))
+end
+
+function DebugTaskIsCanFin(taskId)
+    UIManager.ShowMessage(nil, string.format("task %d can finish: false", taskId))
+end
+
+-- The debug console's d_zeuscmd 8 (enter the elite PK): the time it was entered, for its dialog.
+ElitepkManager = ElitepkManager or {}
+
+function ElitepkManager.SetDebugTime()
+    ElitepkManager.debugTime = os.time()
+end
+
+-- The art check (ArtCheckMan, OConsole's ArtRes tab): the model names that the rows held give, as
+-- results; the scripts hold no trends items, career changes or illusions.
+local function models(rows, ...)
+    local names = {}
+    for _, row in ipairs(rows) do
+        for _, i in ipairs({ ... }) do
+            if row[i] ~= "" then names[#names + 1] = row[i] end
+        end
+    end
+    return table.unpack(names)
+end
+
+function UIManager.Getsys_monsterName() return models(ConstConfig.monsters, 2) end
+function UIManager.GetMountName() return models(ConstConfig.mounts, 2) end
+function UIManager.GetTransmit_Box() return models(ConstConfig.transmitBoxes, 7) end
+function UIManager.GetTrends_item() end
+function UIManager.GetMine() return models(ConstConfig.mineDropModels, 2, 3, 4, 5, 6) end
+function UIManager.GetCareer_Change() end
+function UIManager.GetPerfabillusionName() end
+function UIManager.GetSkinillusionName() end
 
 -- The server list: serverlist.xml of the locale folder (updated at boot when ConfBoot says so),
 -- its servers and then its regions handed to ServerSettingManager.

@@ -1,0 +1,67 @@
+using System.IO;
+using System.Linq;
+using Client.Tests.Login;
+using EvteVex;
+using GameServer;
+using proto.S2CPROTO;
+using UnityEngine;
+using Xunit;
+
+namespace Client.Tests.CountryWarStart
+{
+    /// <summary>
+    /// The country war's notices and the no-war warning from the program's start (a start of its
+    /// own in a process of its own: the host goes to the border fort, instance type 15).
+    /// </summary>
+    public class CountryWarTests : IClassFixture<StartWorld>
+    {
+        readonly StartWorld w;
+        public CountryWarTests(StartWorld start) { w = start; }
+
+        void Send<T>(ushort cmd, T msg)
+        {
+            var body = new MemoryStream();
+            ProtoBuf.Serializer.Serialize(body, msg);
+            w.Server.SendGSCmd(cmd, body.ToArray());
+        }
+
+        static string Message() => Util.FindChildComponent<UILabel>(GameObject.Find("UI_ModalMessage"), "Content")?.text;
+
+        /// <summary>In the fort the deaths the server tells bring the notices: a crystal taken, a guard killed (a kill in a row), the host's fall.</summary>
+        [Fact]
+        public void DeathsInTheCountryWarsInstanceBringItsNotices()
+        {
+            Send(27, new SelfTransmitPos { mapid = 3, pos = new S2CVector3 { x = 0, y = 0, z = 0 } });
+            Assert.True(w.Frames(() => Bean<DFSceneManager>.Instance.CurrentSceneId == 3 && w.Game.GameState == GAME_STATE.INGAME && w.Host != null, 1000), "not in the fort");
+            Assert.True(w.Host.IsFBCountryWar());
+
+            // A crystal (monster row 3) and a guard (row 4) enter, of the other camp; the host kills them.
+            long crystal = (8L << 48) | 31, guard = (8L << 48) | 41;
+            w.Server.SendGSCmd(351, new Server.Pb().Varint(2, crystal).Varint(3, 3).Float(4, 3).Float(5, 0).Float(6, 0).Varint(9, 1).Varint(10, 2).Varint(11, 1).Varint(13, 100).ToArray());
+            w.Server.SendGSCmd(351, new Server.Pb().Varint(2, guard).Varint(3, 4).Float(4, -3).Float(5, 0).Float(6, 0).Varint(9, 1).Varint(10, 2).Varint(11, 1).Varint(13, 100).ToArray());
+            Assert.True(w.Frames(() => w.Game.NPCMan.GetNPC((ulong)crystal) != null && w.Game.NPCMan.GetNPC((ulong)guard) != null), "not entered");
+            Send(353, new NpcDeath { npcid = crystal, killer = (long)w.Host.CID, corpseRemain = true });
+            Assert.True(w.Frames(() => Message() == "War crystal has been taken!"), Message());
+            Send(353, new NpcDeath { npcid = guard, killer = (long)w.Host.CID, corpseRemain = true });
+            Assert.True(w.Frames(() => Message() == "You defeated an enemy of the country."), Message());
+
+            // Another player kills the host.
+            w.Server.SendGSCmd(105, new Server.Pb().Varint(2, Server.OtherPlayerId).ToArray());
+            Assert.True(w.Frames(() => Message() == "You fell in the country war."), Message());
+            Assert.Empty(w.LuaMissing);
+        }
+
+        /// <summary>Under the server's protection the host's attack button (a shortcut) warns of its end (UIManager.CloseNoWarWarning).</summary>
+        [Fact]
+        public void UnderProtectionTheAttackButtonWarns()
+        {
+            Send(121, new PlayerProtectStateInfo { id = (long)w.Host.CID, protectEndTime = TimeMan.CurrentTime + 60 });
+            Assert.True(w.Frames(() => w.Host.IsNoWar), "not protected");
+            w.Click("ui_gamemain", "Btn_Attack");
+            Assert.True(w.Frames(() => Message() == "You are under protection: attacking or gathering would end it."), Message());
+            Send(121, new PlayerProtectStateInfo { id = (long)w.Host.CID, protectEndTime = 0 });
+            Assert.True(w.Frames(() => !w.Host.IsNoWar));
+            Assert.Empty(w.LuaMissing);
+        }
+    }
+}
