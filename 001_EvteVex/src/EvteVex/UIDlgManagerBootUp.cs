@@ -90,6 +90,9 @@ namespace EvteVex
                 case "ui_dbgconsole":
                     dlg = uiRoot.AddComponent<DlgDbgConsole>();
                     break;
+                case DlgModalMessage.NAME:
+                    dlg = uiRoot.AddComponent<DlgModalMessage>();
+                    break;
             }
             return dlg;
         }

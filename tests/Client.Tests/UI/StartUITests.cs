@@ -33,7 +33,7 @@ namespace Client.Tests.UIStart
         int Sent(int cmd) => Count("recv 433 cmd " + cmd);
 
         [Fact]
-        public void TurnTable_StoppedOnItsAward_TellsTheUser()
+        public void TurnTable_StoppedOnItsAward_TellsTheUserForAShortTime()
         {
             // The wheel's art: a pointer and eight slots.
             var wheel = new GameObject("wheel");
@@ -55,6 +55,8 @@ namespace Client.Tests.UIStart
             Assert.True(w.Frames(() => GameObject.Find("UI_ModalMessage") is GameObject msg && msg.activeSelf, 300), "not told");
             Assert.Equal(Bean<Locale>.Instance.GetBaseString("TURNTABLE_GET_ITEM"),
                 Util.FindChildComponent<UILabel>(GameObject.Find("UI_ModalMessage"), "Content").text);
+            // A short message: it hides by itself after its time.
+            Assert.True(w.Frames(() => GameObject.Find("UI_ModalMessage") == null, 250), "still shown");
         }
 
         [Fact]

@@ -171,19 +171,28 @@ function UIManager.ConnectErr(obj, errnum)
 end
 
 -- A waiting message (a base string key) while the server answers, and a short message (a key or
--- a text): the top message dialog UI_ModalMessage shows its text until it is hidden or replaced.
-function UIManager.ShowModalMessage(obj, key)
-    UIManager.modalMessage = UIManager.GetText(key)
-    UIManager.ShowDialog(obj, "UI_ModalMessage")
-    UI_ModalMessage.Refresh()
+-- a text): the top message dialog DlgModalMessage (C#, "UI_ModalMessage") shows the waiting one
+-- until it is hidden, the short one for UIManager.messageSeconds.
+UIManager.messageSeconds = 3
+
+function UIManager.ModalMessageDialog()
+    return EvteVex.Bean_UIManager.Instance.CurUIDlgMan:GetDialog("UI_ModalMessage")
 end
 
-UIManager.ShowMessage = UIManager.ShowModalMessage
+function UIManager.ShowModalMessage(obj, key)
+    UIManager.modalMessage = true
+    UIManager.ModalMessageDialog():ShowMessage(UIManager.GetText(key))
+end
+
+function UIManager.ShowMessage(obj, key)
+    UIManager.modalMessage = nil
+    UIManager.ModalMessageDialog():ShowMessage(UIManager.GetText(key), UIManager.messageSeconds)
+end
 
 function UIManager.HideModalMessage()
-    UIManager.modalMessage = nil
-    if UIManager.dialogs and UIManager.dialogs.UI_ModalMessage then
-        UIManager.ShowDialog(nil, "UI_ModalMessage", false)
+    if UIManager.modalMessage then
+        UIManager.modalMessage = nil
+        UIManager.ModalMessageDialog():HideModalMessage()
     end
 end
 
@@ -195,19 +204,6 @@ function UIManager.CleckElsePlayerNameColor(id) return false end
 function UIManager.BpCanAddOneItemExternalCall(templId) return true end
 function UIManager.BpCanAddOneItemQualityExternalCall(templId) return true end
 function UIManager.OpenTreasureBox(obj, type) end
-
-UI_ModalMessage = UI_ModalMessage or {}
-
-function UI_ModalMessage.OnLoaded(go)
-    UI_ModalMessage.content = EvteVex.Util.FindChildComponent(go, "Content", "UILabel")
-    UI_ModalMessage.Refresh()
-end
-
-function UI_ModalMessage.Refresh()
-    if UI_ModalMessage.content and UIManager.modalMessage then
-        UI_ModalMessage.content.text = UIManager.modalMessage
-    end
-end
 
 -- An equipment dragged onto another slot (EquipDragDropItem): the swap is asked of the server
 -- (game-server command 483, SelfExchangeSoulItem {from=1, to=2}), the slots numbered at the end
