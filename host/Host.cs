@@ -12,7 +12,8 @@
 // --frames (or CLIENT_FRAMES): stop after this many frames; without it the host runs until the
 //   app calls Application.Quit or Ctrl+C is pressed.
 // --login (or CLIENT_LOGIN) <user>:<password>: the user's keyboard and mouse, which a run here
-//   lacks: once the login dialog shows, they are typed into its inputs and its button is clicked.
+//   lacks: once the login dialog shows, they are typed into its inputs and its button is clicked
+//   (again when the app shows a new one, as after a restart).
 using System;
 using System.IO;
 using System.Threading;
@@ -56,11 +57,12 @@ public static class Host
         Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stop = true; };
 
         int frame = 0;
+        GameObject typed = null;
         while (!stop && !FrameLoop.QuitRequested && frame < frameLimit)
         {
             FrameLoop.RunFrame(FrameTime);
             frame++;
-            if (login != null && TypeLogin(login)) login = null;
+            if (login != null) typed = TypeLogin(login, typed);
             Thread.Sleep((int)(FrameTime * 1000));
         }
         FrameLoop.Quit();
@@ -82,17 +84,18 @@ public static class Host
         bundle.Unload(false);
     }
 
-    // Types "user:password" into the shown login dialog and clicks its login button.
-    static bool TypeLogin(string login)
+    // Types "user:password" into a login dialog shown anew (the first, or the one after a restart)
+    // and clicks its login button; returns the dialog typed into.
+    static GameObject TypeLogin(string login, GameObject typed)
     {
         GameObject dialog = GameObject.Find("ui_login");
         GameObject button = EvteVex.Util.FindChild(dialog, "Btn_Login");
-        if (button == null || !button.activeInHierarchy) return false;
+        if (dialog == typed || button == null || !button.activeInHierarchy) return typed;
         int colon = login.IndexOf(':');
         EvteVex.Util.FindChild(dialog, "Input_Account").GetComponent<UIInput>().value = login.Substring(0, colon);
         EvteVex.Util.FindChild(dialog, "Input_Password").GetComponent<UIInput>().value = login.Substring(colon + 1);
         UICamera.Notify(button, "OnClick", null);
-        return true;
+        return dialog;
     }
 
     static string Option(string[] args, string name, string environment)

@@ -4,6 +4,7 @@
 // Values are answered at once; the SDK's results go back, as on a device, as "command:status:..."
 // strings sent a frame later to the object and method given to InitCallBackFuncInfo (by default
 // GardaTra.App.ExternCallback). Payment never pays: "Pay" and "PayByOrderInfo" answer payerror.
+// "RestartApp" starts the app again from its boot a frame later.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,6 +38,7 @@ namespace AndroidDevice
         static string sCallbackMethod = "ExternCallback";
         static readonly Queue<KeyValuePair<string, string>> sOutbox = new Queue<KeyValuePair<string, string>>();
         static GameObject sPump;
+        static bool sRestart;
 
         static Device()
         {
@@ -52,6 +54,7 @@ namespace AndroidDevice
             Answers["InitGAEAConfig"] = (o, a) => { Send("initgameserverconfig:success"); return null; };
             Answers["EnterUserCenter"] = (o, a) => { Send("enterUserCenter:success"); return null; };
             Answers["SelectHeadPictureFromFile"] = (o, a) => { SelectHeadPicture(); return null; };
+            Answers["RestartApp"] = (o, a) => { sRestart = true; Pump(); return null; };
             Answers["GetChannel"] = (o, a) => ChannelName;
             Answers["getChannelByGaea"] = (o, a) => ChannelName;
             Answers["getAppIdByGaea"] = (o, a) => ChannelAppId;
@@ -85,6 +88,7 @@ namespace AndroidDevice
             Calls.Clear();
             Sent.Clear();
             sOutbox.Clear();
+            sRestart = false;
             sCallbackObject = "PatcherMain";
             sCallbackMethod = "ExternCallback";
         }
@@ -117,6 +121,11 @@ namespace AndroidDevice
         public static void Send(string method, string msg)
         {
             sOutbox.Enqueue(new KeyValuePair<string, string>(method, msg));
+            Pump();
+        }
+
+        static void Pump()
+        {
             if (sPump == null)
             {
                 sPump = new GameObject("AndroidDevice");
@@ -127,6 +136,13 @@ namespace AndroidDevice
 
         internal static void Deliver()
         {
+            // A restart asked for (RestartApp): the app starts again from its boot, as the device
+            // relaunches it; in this one process that is the app's own reboot.
+            if (sRestart)
+            {
+                sRestart = false;
+                EvteVex.Bean<EvteVex.AppMananger>.Instance.Reboot();
+            }
             while (sOutbox.Count > 0)
             {
                 var message = sOutbox.Dequeue();

@@ -88,13 +88,24 @@ function GameManager.RandomShowLoad(isBootUp)
     return tip[1], tip[2], tip[3], tip[4]
 end
 
--- The world: the scene entered, no role-creation film (0) and no cutscene (-1).
+-- The world: the scene entered and no cutscene (-1).
 function GameManager.SetCurrentSceneId(obj, id)
     GameManager.currentSceneId = id
 end
 
+-- The role-creation film (1) on a role's first entry into the world: the client keeps the ids of
+-- the roles it has entered with among its settings (PlayerGameSetting's NEWCREATEDROLE list).
 function GameManager.GetIsNewPlayer()
-    return 0
+    local setting = EvteVex.PlayerGameSetting.Instance
+    local key = EvteVex.PlayerGameSetting.SETTING_KEY.NEWCREATEDROLE
+    local roles = setting:GetPlayerPrefDict(key)
+    local id = tostring(UIManager.selectRoleId)
+    for _, role in ipairs(roles) do
+        if role == id then return 0 end
+    end
+    roles[#roles + 1] = id
+    setting:SetPlayerPrefDict(key, roles)
+    return 1
 end
 
 function GameManager.PlayLoginCutscenes_CS()
