@@ -397,6 +397,7 @@ namespace UnityEngine
                     // A dictionary is not serialized: the clone keeps its own (an Animator's states and parameters).
                     if (v is System.Collections.IDictionary) continue;
                     if (v != null && map.TryGetValue(v, out object mapped)) v = mapped;
+                    else if (v != null && SerializedClass(f)) v = s_memberwiseClone.Invoke(v, null);
                     else if (v is System.Collections.IList list && (v is Array || v.GetType().IsGenericType) && !v.GetType().IsValueType)
                     {
                         // A serialized list or array of references gets its own copy, pointing into the copy too.
@@ -407,6 +408,25 @@ namespace UnityEngine
                     f.SetValue(to, v);
                 }
             }
+        }
+
+        static readonly MethodInfo s_memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        /// <summary>A field Unity's serializer makes: public or [SerializeField], of a [Serializable] class of the game's own.</summary>
+        static bool SerializedClass(FieldInfo f)
+        {
+            Type t = f.FieldType;
+            return (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsNotSerialized && t.IsClass && !t.IsAbstract
+                && t.IsDefined(typeof(SerializableAttribute), false) && t.Assembly != typeof(object).Assembly && !typeof(Object).IsAssignableFrom(t)
+                && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
+        }
+
+        /// <summary>A new component's serialized class fields that nothing set are made, as Unity's serializer makes them (a copy gets its own in CopyFields).</summary>
+        internal static void FillSerialized(Component c)
+        {
+            for (Type t = c.GetType(); t != null && t != typeof(Component); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (SerializedClass(f) && f.GetValue(c) == null) f.SetValue(c, Activator.CreateInstance(f.FieldType, true));
         }
     }
 }

@@ -167,6 +167,7 @@ namespace UnityEngine
                 foreach (Type t in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
                     if (t != null && GetComponent(t) == null) AddComponent(t);
             Component c = (Component)Activator.CreateInstance(componentType, true);
+            FrameLoop.FillSerialized(c);
             AttachComponent(c);
             FrameLoop.ComponentAdded(c);
             return c;

@@ -126,6 +126,34 @@ namespace Client.Tests.MediaStart
             Assert.True(mStart.Game.GameCamera.enabled);
         }
 
+        /// <summary>Issue 25, job 5: the user's mouse click on the cutscene's skip button (on the layer of the UI camera that a cutscene leaves on) ends the cutscene.</summary>
+        [Fact]
+        public void TheMouseClickOnTheSkipButtonEndsTheCutscene()
+        {
+            Vector3 at = mStart.Host.GetPos();
+            StartWorld.Lua.lua.DoString("EvteVex.LuaUtil.StartMoveTrigger(6, 1, " + (int)at.x + ", 0, " + (int)at.z + ", 3)");
+            CutsceneMan man = mStart.Game.CutsceneMan;
+            GameObject skip = null;
+            Assert.True(mStart.Frames(() => man.IsPlaying && (skip = GameObject.Find("cutscene_town/SkipBtn")) != null), "no skip button");
+            Input.mousePosition = mStart.Game.uiCameraNgui2.cachedCamera.WorldToScreenPoint(skip.transform.position);
+            Input.SetKey(KeyCode.Mouse0, true);
+            mStart.Tick(1);
+            Input.SetKey(KeyCode.Mouse0, false);
+            Assert.True(mStart.Frames(() => !man.IsPlaying, 20), "not skipped");
+        }
+
+        /// <summary>Issue 25, job 6: the host's target ring (fx_xuanzhong, with its art scripts) under the monster the user attacks has its texture scroll's serialized settings, as Unity's serializer makes them.</summary>
+        [Fact]
+        public void TheTargetRingsArtScriptsHaveTheirSerializedSettings()
+        {
+            mStart.Click("ui_gamemain", "Btn_Attack");
+            GameObject ring = null;
+            Assert.True(mStart.Frames(() => (ring = GameObject.Find("fx_xuanzhong(Clone)")) != null), "no ring");
+            UVANI settings = ring.GetComponent<tp_UVanimatior>().uvOffsetAnimation;
+            Assert.NotNull(settings);
+            Assert.False(settings.useXAnimation || settings.useYAnimation);
+        }
+
         /// <summary>Job 6: the user's skill (Btn_Skill1, on the monster in sight) plays the knight's skill01, whose clip's event spawns the slash a metre above the host; it expires, and the next cast takes it from the pool again.</summary>
         [Fact]
         public void ASkillsEffectSpawnsFromItsAnimationEventExpiresAndIsReusedFromThePool()
