@@ -2,6 +2,8 @@
 // only and keeps the icons in a folder: GET {DownloadAddress}<name> sends an icon, POST
 // {UploadAddress} (multipart, field "IconUpload" with the file name) stores one, POST
 // {DeleteAddress} (form field "FileName") deletes one; both answer "0" on success, "1" otherwise.
+// It also takes the client's log upload (ConfDebug.xml's log_server_path): POST {LogAddress}
+// (multipart, field "fileUpload" with the log file's path) keeps the log in {Folder}/logs.
 using System;
 using System.IO;
 using System.Linq;
@@ -21,6 +23,8 @@ namespace HeadIconServer
         public string DownloadAddress => "http://127.0.0.1:" + Port + "/icons/";
         public string UploadAddress => "http://127.0.0.1:" + Port + "/upload";
         public string DeleteAddress => "http://127.0.0.1:" + Port + "/delete";
+        public string LogAddress => "http://127.0.0.1:" + Port + "/log";
+        public string LogFolder => Path.Combine(Folder, "logs");
 
         /// <summary>Serves folder on 127.0.0.1:port; port 0 takes a free one.</summary>
         public HeadIconServer(string folder, int port = 0)
@@ -71,7 +75,8 @@ namespace HeadIconServer
             byte[] body;
             using (var ms = new MemoryStream()) { ctx.Request.InputStream.CopyTo(ms); body = ms.ToArray(); }
             bool ok = false;
-            if (path == "/upload") ok = StoreUpload(ctx.Request.ContentType, body);
+            if (path == "/upload") ok = StoreUpload(ctx.Request.ContentType, body, "IconUpload", Folder);
+            else if (path == "/log") ok = StoreUpload(ctx.Request.ContentType, body, "fileUpload", Directory.CreateDirectory(LogFolder).FullName);
             else if (path == "/delete")
             {
                 string name = Encoding.UTF8.GetString(body).Split('&').Select(p => p.Split('='))
@@ -84,8 +89,8 @@ namespace HeadIconServer
             ctx.Response.OutputStream.Write(answer, 0, answer.Length);
         }
 
-        /// <summary>Saves the "IconUpload" part of a multipart body under its file name.</summary>
-        bool StoreUpload(string contentType, byte[] body)
+        /// <summary>Saves the field's part of a multipart body in folder under its file name.</summary>
+        bool StoreUpload(string contentType, byte[] body, string field, string folder)
         {
             int at = contentType == null ? -1 : contentType.IndexOf("boundary=", StringComparison.Ordinal);
             if (at < 0) return false;
@@ -96,13 +101,13 @@ namespace HeadIconServer
                 int headEnd = part.IndexOf("\r\n\r\n", StringComparison.Ordinal);
                 if (headEnd < 0) continue;
                 string head = part.Substring(0, headEnd);
-                if (!head.Contains("name=\"IconUpload\"")) continue;
+                if (!head.Contains("name=\"" + field + "\"")) continue;
                 int f = head.IndexOf("filename=\"", StringComparison.Ordinal);
                 if (f < 0) return false;
                 string fileName = Path.GetFileName(head.Substring(f + 10, head.IndexOf('"', f + 10) - f - 10));
                 string content = part.Substring(headEnd + 4);
                 if (content.EndsWith("\r\n")) content = content.Substring(0, content.Length - 2);
-                File.WriteAllBytes(Path.Combine(Folder, fileName), Encoding.Latin1.GetBytes(content));
+                File.WriteAllBytes(Path.Combine(folder, fileName), Encoding.Latin1.GetBytes(content));
                 return true;
             }
             return false;

@@ -1,7 +1,8 @@
 #if HEADICONSERVER_PROGRAM
 // The command line of the head-icon server stand-in (HeadIconServer.csproj):
 //   dotnet run --project stubs/HeadIconServer -- --port 8790 --folder run/headicons
-// It serves 127.0.0.1 only until it is stopped (the port that ConfUpdate.xml's head_icon_* name).
+// It serves 127.0.0.1 only until it is stopped (the port that ConfUpdate.xml's head_icon_* and
+// ConfDebug.xml's log_server_path name).
 using System;
 using System.Threading;
 

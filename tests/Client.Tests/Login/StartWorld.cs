@@ -21,7 +21,7 @@ namespace Client.Tests.Login
     {
         internal readonly ResourceEnv Env;
         public readonly Server Server;
-        /// <summary>The head-icon server stand-in, on a free port that the copy's ConfUpdate.xml names.</summary>
+        /// <summary>The head-icon server stand-in (also the log upload's receiver), on a free port that the copy's ConfUpdate.xml and ConfDebug.xml name.</summary>
         public readonly HeadIconServer.HeadIconServer Icons;
         readonly Action<Scene, LoadSceneMode> mBootScene;
 
@@ -44,6 +44,8 @@ namespace Client.Tests.Login
             File.WriteAllText(list, File.ReadAllText(list).Replace("ports=\"29000\"", "ports=\"" + Server.Port + "\""));
             Icons = new HeadIconServer.HeadIconServer(Path.Combine(Env.Root, "headicons"));
             string conf = Path.Combine(Env.Packaged, "bootconfig/ConfUpdate.xml");
+            File.WriteAllText(conf, File.ReadAllText(conf).Replace("127.0.0.1:8790/", "127.0.0.1:" + Icons.Port + "/"));
+            conf = Path.Combine(Env.Packaged, "bootconfig/ConfDebug.xml");
             File.WriteAllText(conf, File.ReadAllText(conf).Replace("127.0.0.1:8790/", "127.0.0.1:" + Icons.Port + "/"));
             AndroidDevice.Device.Plug();
             Prepare?.Invoke(Env);

@@ -15,7 +15,8 @@ namespace Client.Tests.Media
             go.AddComponent<MeshRenderer>().sharedMaterial = material;
             var anim = go.AddComponent<tp_UVanimatior>();
             anim.firstinterval = 0.2f;
-            anim.uvOffsetAnimation = new UVANI { useXAnimation = true, xScrollSpeed = 0.5f };
+            anim.uvOffsetAnimation.useXAnimation = true;
+            anim.uvOffsetAnimation.xScrollSpeed = 0.5f;
             FrameLoop.RunFrame(0.1f);
             Assert.Equal(Vector2.zero, material.mainTextureOffset);
             for (int i = 0; i < 4; i++) FrameLoop.RunFrame(0.1f);

@@ -62,7 +62,7 @@ namespace Client.Tests.Start
                 server.Prefixes.Add(url);
                 server.Start();
                 string conf = boot.Packaged("bootconfig/ConfDebug.xml");
-                File.WriteAllText(conf, File.ReadAllText(conf).Replace("http://127.0.0.1:8790/upload", url));
+                File.WriteAllText(conf, File.ReadAllText(conf).Replace("http://127.0.0.1:8790/log", url));
                 AppConfig.debug.Init();
                 Directory.CreateDirectory(boot.External("log"));
                 File.WriteAllText(boot.External("log/log_7.txt"), "Info 1:02:03.0000000[1] uploaded line\r\n");

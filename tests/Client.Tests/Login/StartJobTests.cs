@@ -7,15 +7,14 @@ using Xunit;
 
 namespace Client.Tests.Login
 {
-    /// <summary>From the start: the game's restart (the console's Space key) and the role-creation film on a role's first entry.</summary>
-    public class RestartTests
+    /// <summary>From the start: the game's restart (the console's Space key), the role-creation film on a role's first entry and the console's log upload.</summary>
+    public class StartJobTests
     {
         static bool InTheWorld(StartWorld world) => world.Host != null && Game.Instance.GameState == GAME_STATE.INGAME;
 
-        [Fact]
-        public void SpaceWithTheConsoleOnRestartsTheAppAtItsLoginAndASecondLoginEntersTheWorld()
+        /// <summary>A start whose run's debug settings turn the console on.</summary>
+        static StartWorld WithTheConsoleOn()
         {
-            // The run's debug settings turn the console on.
             StartWorld.Prepare = env =>
             {
                 string conf = Path.Combine(env.Packaged, "bootconfig/ConfDebug.xml");
@@ -23,20 +22,39 @@ namespace Client.Tests.Login
             };
             try
             {
-                using (var world = new StartWorld())
-                {
-                    Input.SetKey(KeyCode.Space, true);
-                    world.Tick(1);
-                    Input.SetKey(KeyCode.Space, false);
-                    Assert.True(world.Frames(() => Game.Instance.GameState == GAME_STATE.LOGIN && world.LoginDialog != null), "no login after the restart");
-                    world.LogIn("alice", "secret");
-                    Assert.True(world.Frames(() => InTheWorld(world)), "not in the world again");
-                    Assert.Equal(2, world.Server.Log.Count(l => l == "recv 402"));
-                }
+                return new StartWorld();
             }
             finally
             {
                 StartWorld.Prepare = null;
+            }
+        }
+
+        [Fact]
+        public void SpaceWithTheConsoleOnRestartsTheAppAtItsLoginAndASecondLoginEntersTheWorld()
+        {
+            using (var world = WithTheConsoleOn())
+            {
+                Input.SetKey(KeyCode.Space, true);
+                world.Tick(1);
+                Input.SetKey(KeyCode.Space, false);
+                Assert.True(world.Frames(() => Game.Instance.GameState == GAME_STATE.LOGIN && world.LoginDialog != null), "no login after the restart");
+                world.LogIn("alice", "secret");
+                Assert.True(world.Frames(() => InTheWorld(world)), "not in the world again");
+                Assert.Equal(2, world.Server.Log.Count(l => l == "recv 402"));
+            }
+        }
+
+        [Fact]
+        public void TheConsolesUploadButtonPutsTheLogOnTheServerConfDebugNames()
+        {
+            using (var world = WithTheConsoleOn())
+            {
+                GUI.Press("上传log");
+                string kept = Path.Combine(world.Icons.LogFolder, "log_0.txt");
+                Assert.True(world.Frames(() => File.Exists(kept)), "no log kept");
+                world.Tick(5);
+                Assert.Contains(LogToFile.ReadLogFile(kept), l => l.msg == "Start state MAIN");
             }
         }
 
