@@ -1,153 +1,54 @@
-using System;
-using System.IO;
-using System.Threading;
+using System.Linq;
+using Client.Tests.Login;
 using EvteVex;
 using GameServer;
-using GNET;
-using GNET.IO;
-using ProtoBuf;
 using UnityEngine;
 using Xunit;
 
 namespace Client.Tests.Network
 {
     /// <summary>
-    /// The session's paths that the login from the start (Login.LoginTests) does not take, as
-    /// GameSession drives them against the game-server stand-in: the version gate, keep-alive, and
-    /// the decoding of game-server commands. The Lua side is a few functions that record what the
-    /// client hands them.
+    /// The session's paths that the login from the start (Login.LoginTests) does not take, from the
+    /// program's start with its own Lua: the version gate and the keep-alive probe. (A game-server
+    /// command's decoding is the world tests' from the start.)
     /// </summary>
-    public class SessionTests : IDisposable
+    public class SessionTests
     {
-        readonly Server server;
-        readonly GameSession gs;
-        readonly short maxMsgPerFrame = DataContainer.Instance.getConstCfg().MaxMsgPerFrame;
-        readonly int overTimeLogin = DataContainer.Instance.getConstCfg().OverTimeLogin;
-
-        public SessionTests()
-        {
-            FrameLoop.Reset();
-            server = new Server(new ServerSettings { User = "alice", Password = "secret" });
-            server.Start();
-            Bean<LuaScriptMgr>.Instance.Start();
-            Bean<LuaScriptMgr>.Instance.lua.DoString(@"
-                calls = {}
-                local function rec(s) table.insert(calls, s) end
-                UIManager = { LoginExternalCall = function(a) rec('login ' .. a) end,
-                              ShowModalMessage = function() end, HideModalMessage = function() end,
-                              AddDeliverError = function(_, code) rec('error ' .. code) end }
-                GameManager = { GetIsOpenAutoEnterGame = function() return autoEnter end }
-                Network = { OnDlvMsg = function(_, id, buf) rec('dlv ' .. id) end,
-                            OnGSCmd = function(_, id, buf)
-                                rec('gs ' .. id .. (type(buf) == 'string' and #buf > 0 and ' data' or ''))
-                                if id == 10 then GNET.GNetDataFromLua.OnCmdSelfShowInfo(10001, 0, 0, 0, 0, 0, 1, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0) end
-                            end,
-                            OnRpcMsg = function(_, id, rpc, buf) rec('rpc ' .. id) end }
-                autoEnter = true
-                function GetGsMsg() return 10 end
-                function getDlvMsg() return 201, 231 end
-                function getRpcMsg() return 0 end
-                function GetAllRpcID() return 0 end");
-            Loom.Initialize();
-            Bean<SDKMan>.Instance.Init();
-            DataContainer.Instance.getConstCfg().MaxMsgPerFrame = 50;
-            DataContainer.Instance.getConstCfg().OverTimeLogin = 10000;
-            Singleton<Game>.Instance.mGameState = GAME_STATE.LOGIN;
-            ServerData data = new ServerData { mIp = "127.0.0.1" };
-            data.mPorts.Add(server.Port.ToString());
-            ServerSettingManager.SetCurrentServer(data);
-            gs = Bean<GameSession>.Instance;
-            gs.GetLuaMessage();
-            PollIO.Init();
-        }
-
-        public void Dispose()
-        {
-            // The link's close event is awaited, so it cannot reach the next test's session.
-            gs.Close();
-            for (int i = 0; i < 200 && GNET.GLinkClient.GetInstance().GetSession() != null; i++)
-                Thread.Sleep(10);
-            gs.Update();
-            PollIO.CloseIO();
-            server.Dispose();
-            Singleton<Game>.Instance.mGameState = GAME_STATE.LOGIN;
-            DataContainer.Instance.getConstCfg().MaxMsgPerFrame = maxMsgPerFrame;
-            DataContainer.Instance.getConstCfg().OverTimeLogin = overTimeLogin;
-            Bean<LuaScriptMgr>.Instance.Clear();
-            FrameLoop.Reset();
-        }
-
-        bool Pump(Func<bool> done, int frames = 300)
-        {
-            for (int i = 0; i < frames && !done(); i++)
-            {
-                FrameLoop.RunFrame(0.02f);
-                gs.Update();
-                Thread.Sleep(10);
-            }
-            return done();
-        }
-
-        void LogIn(string password)
-        {
-            gs.UserName = "alice";
-            gs.Password = password;
-            Assert.True(gs.Open());
-        }
-
         [Fact]
-        public void VersionCheck_StopsLoginWhenTheServersTemplateVersionDiffers()
+        public void VersionCheck_AServerOfAnotherTemplateVersionGetsTheBoxAndNoLogin()
         {
-            Bean<LuaScriptMgr>.Instance.lua.DoString("autoEnter = false");
-            bool check = AppConfig.debug.versionCheck;
-            AppConfig.debug.versionCheck = true;
-            try
+            using (var world = new StartWorld(new ServerSettings { User = "alice", Password = "secret", Version = "other-1-1" }, false))
             {
-                server.Settings.Version = "other-1-1";
-                LogIn("secret");
-                Assert.True(Pump(() => Singleton<Game>.Instance.TmplVersion == "other"));
-                Pump(() => false, 30);
-                Assert.DoesNotContain("recv 811", server.Log);
-            }
-            finally
-            {
-                AppConfig.debug.versionCheck = check;
+                world.LogIn("alice", "secret");
+                DlgConfirm box = null;
+                Assert.True(world.Frames(() => (box = Bean<UIManager>.Instance.CurUIDlgMan.GetDialogWithoutCreate(DlgConfirm.NAME) as DlgConfirm) != null
+                    && box.DlgStatus == Status.Loaded && box.IsShow()), "no box");
+                Assert.True(world.Frames(() => box.transform.GetChild(0).Find("Select/Info_Label1").GetComponent<UILabel>().text == "The template version does not match the server."));
+                world.Tick(30);
+                Assert.DoesNotContain("recv 811", world.Server.Log);
             }
         }
 
         [Fact]
-        public void KeepAlive_IsAnswered()
+        public void KeepAlive_WithTheDeviceOfflineTheProbeIsAnsweredAndTheLinkStays()
         {
-            LogIn("secret");
-            Assert.True(Pump(() => gs.HasEncryptProtocol));
-            Singleton<Game>.Instance.mGameState = GAME_STATE.INGAME;
-            gs.HasSentEnterGame = true;
-            gs.CheckAliveSignal = true;
-            MemoryStream ms = new MemoryStream();
-            Serializer.Serialize(ms, new proto.KeepAlive());
-            gs.SendNetData(5, ms);
-            Assert.True(Pump(() => !gs.CheckAliveSignal));
-        }
-
-        [Fact]
-        public void GameServerCommand_DecodesAsTheClassItsHandlerReads()
-        {
-            // A game-server command comes out of the decoder as the class its handler casts to.
-            MemoryStream body = new MemoryStream();
-            body.Write(new byte[] { 0, 29 }, 0, 2);
-            Serializer.Serialize(body, new proto.S2CPROTO.NormalMove { id = 7, pos = new proto.S2CPROTO.S2CVector3 { x = 1.5f, y = 2f, z = -3f }, dir = 64, speed = 5, duration = 200 });
-            MemoryStream frame = new MemoryStream();
-            Serializer.Serialize(frame, new proto.SendData { data = body.ToArray() });
-            int idGS, idRpc;
-            object msg;
-            byte[] luaData;
-            Assert.True(ProtocolDecoder.Deserialize(433, frame.ToArray(), out idGS, out idRpc, out msg, out luaData));
-            Assert.Equal((int)proto.S2CPROTO.NormalMove.Code, idGS);
-            proto.S2CPROTO.NormalMove move = Assert.IsType<proto.S2CPROTO.NormalMove>(msg);
-            def.VECTOR3 pos = move.pos;
-            Assert.Equal(-3f, pos.z);
-            Assert.Equal(200u, move.duration);
-            Assert.Null(luaData);
+            using (var world = new StartWorld())
+            {
+                int logins = world.Server.Log.Count(l => l == "recv 811");
+                Application.internetReachability = NetworkReachability.NotReachable;
+                try
+                {
+                    Assert.True(world.Frames(() => world.Server.Log.Contains("recv 5")), "no keep-alive");
+                    // Past the probe's 5 seconds: answered, the link is not dropped.
+                    world.Tick(7, 1f);
+                    Assert.Equal(logins, world.Server.Log.Count(l => l == "recv 811"));
+                    Assert.False(world.Server.Log.Contains("closed"));
+                }
+                finally
+                {
+                    Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+                }
+            }
         }
     }
 }

@@ -32,6 +32,14 @@ namespace Client.Tests.UIStart
 
         int Sent(int cmd) => Count("recv 433 cmd " + cmd);
 
+        /// <summary>Whether a coroutine of the behaviour still runs on the engine stand-in's frame loop.</summary>
+        static bool Running(MonoBehaviour owner)
+        {
+            const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+            var running = (System.Collections.IEnumerable)typeof(FrameLoop).GetField("s_coroutines", flags).GetValue(null);
+            return running.Cast<object>().Any(c => ReferenceEquals(typeof(Coroutine).GetField("m_owner", flags).GetValue(c), owner));
+        }
+
         [Fact]
         public void TurnTable_StoppedOnItsAward_TellsTheUserForAShortTime()
         {
@@ -107,7 +115,8 @@ namespace Client.Tests.UIStart
                 Assert.Equal(png, ((Texture2D)logo.mainTexture).EncodeToPNG());
                 Assert.Equal(64, logo.width);
                 Assert.Equal(32, logo.height);
-                w.Tick(20);
+                // The missing one's download ends (its Start coroutine has run out) with no texture.
+                Assert.True(w.Frames(() => !Running(missing.GetComponent<DownloadTexture>())), "still downloading");
                 Assert.Null(missing.mainTexture);
             }
             Directory.Delete(root, true);
