@@ -2,7 +2,7 @@
 // only and keeps the icons in a folder: GET {DownloadAddress}<name> sends an icon, POST
 // {UploadAddress} (multipart, field "IconUpload" with the file name) stores one, POST
 // {DeleteAddress} (form field "FileName") deletes one; both answer "0" on success, "1" otherwise.
-// It also takes the client's log upload (ConfDebug.xml's log_server_path): POST {LogAddress}
+// It also takes the client's log upload (ConfDebug.xml's log_server_path): POST /log
 // (multipart, field "fileUpload" with the log file's path) keeps the log in {Folder}/logs.
 using System;
 using System.IO;
@@ -23,7 +23,6 @@ namespace HeadIconServer
         public string DownloadAddress => "http://127.0.0.1:" + Port + "/icons/";
         public string UploadAddress => "http://127.0.0.1:" + Port + "/upload";
         public string DeleteAddress => "http://127.0.0.1:" + Port + "/delete";
-        public string LogAddress => "http://127.0.0.1:" + Port + "/log";
         public string LogFolder => Path.Combine(Folder, "logs");
 
         /// <summary>Serves folder on 127.0.0.1:port; port 0 takes a free one.</summary>

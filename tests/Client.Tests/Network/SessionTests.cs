@@ -42,7 +42,7 @@ namespace Client.Tests.Network
                     // Past the probe's 5 seconds: answered, the link is not dropped.
                     world.Tick(7, 1f);
                     Assert.Equal(logins, world.Server.Log.Count(l => l == "recv 811"));
-                    Assert.False(world.Server.Log.Contains("closed"));
+                    Assert.DoesNotContain("closed", world.Server.Log);
                 }
                 finally
                 {
