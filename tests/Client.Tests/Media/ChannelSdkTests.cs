@@ -68,8 +68,9 @@ namespace Client.Tests.SdkStart
         [Fact]
         public void ARechargeIsToldUnpaid_APaymentPaid_TheLogoutReturnsToTheLogin_AndAPhonesLoginNamesItsSdk()
         {
-            // The console's bundle is loaded while the platform's is the data's (StandaloneWindows).
-            ConsoleStart.ConsoleStartTests.Open(w);
+            // The console's and the message's bundles are loaded while the platform's is the data's (StandaloneWindows).
+            ConsoleStart.ConsoleStartTests.Type(w, "d_taskiscandeliver 7");
+            Assert.True(w.Frames(() => Message() != null));
             try
             {
                 Application.platform = RuntimePlatform.Android;

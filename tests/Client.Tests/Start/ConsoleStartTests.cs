@@ -64,9 +64,9 @@ namespace Client.Tests.ConsoleStart
             Assert.True(GameObject.Find("ui_gamemain"));
 
             Type(w, "d_taskiscandeliver 7");
-            Assert.Equal("task 7 can deliver: false", Message());
+            Assert.True(w.Frames(() => Message() == "task 7 can deliver: false"), Message());
             Type(w, "d_taskiscanfin 7");
-            Assert.Equal("task 7 can finish: false", Message());
+            Assert.True(w.Frames(() => Message() == "task 7 can finish: false"), Message());
 
             Type(w, "d_zeuscmd 8 1");
             Assert.NotNull(Lua["ElitepkManager.debugTime"]);
