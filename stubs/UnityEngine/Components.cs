@@ -303,13 +303,11 @@ namespace UnityEngine
             if (motion.magnitude < minMoveDistance) return collisionFlags = CollisionFlags.None;
             Vector3 from = transform.position;
             transform.position += motion;
-            // Another collider under the feet stops a move downwards there, as the ground does; one on
-            // the controller's own layer does not (the game's collision matrix keeps its layer from
-            // itself: the host's layer is also its UI's).
+            // Another collider under the feet stops a move downwards there, as the ground does.
             // A move that finds nothing under the feet is not grounded (walking off a step, it falls).
             Vector3 to = transform.position;
             isGrounded = false;
-            foreach (RaycastHit h in Physics.RaycastAll(new Vector3(to.x, from.y + stepOffset, to.z), Vector3.down, stepOffset - Mathf.Min(motion.y, 0f), Physics.AllLayers & ~(1 << gameObject.layer)))
+            foreach (RaycastHit h in Physics.RaycastAll(new Vector3(to.x, from.y + stepOffset, to.z), Vector3.down, stepOffset - Mathf.Min(motion.y, 0f), Physics.AllLayers))
                 if (!h.collider.transform.IsChildOf(transform) && !h.collider.isTrigger) { transform.position = new Vector3(to.x, Mathf.Max(to.y, h.point.y), to.z); isGrounded = motion.y <= 0f; break; }
             velocity = Time.deltaTime > 0f ? (transform.position - from) / Time.deltaTime : Vector3.zero;
             return collisionFlags = isGrounded ? CollisionFlags.Below : CollisionFlags.None;

@@ -1,12 +1,14 @@
 namespace EvteVex
 {
 	/// <summary>
-	/// Unity layers of the world's actors (the scene's layer table): 9 host player, 10 other
-	/// players, 12 NPCs, 13 drops and matters, 15 selection colliders, 22/23 scene and terrain.
+	/// Unity layers of the world's actors (the scene's layer table): 27 host player, 16 other
+	/// players, 12 NPCs, 13 drops and matters, 15 selection colliders, 22/23 scene and terrain
+	/// (9 and 10 are the UI cameras'). The game camera draws 27 and 16, the ground casts
+	/// (Util.IgnoreLayer) skip both, and clicks (Util.ClickCastLayer) pass through the host's 27.
 	/// </summary>
 	public enum GameLayer
 	{
-		LM_HOSTPLAYER = 9,
+		LM_HOSTPLAYER = 27,
 		LM_COLLIDER = 22,
 		LM_STATIC = 23,
 		LM_CHARACTER_COLLIDE = 28,
@@ -19,7 +21,7 @@ namespace EvteVex
 
 	public enum PhysicsLayers
 	{
-		OTHERPLAYER = 10,
+		OTHERPLAYER = 16,
 		SELECTION = 15,
 	}
 

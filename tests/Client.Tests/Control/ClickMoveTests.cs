@@ -27,7 +27,9 @@ namespace Client.Tests.Control
                 // The main dialog is up: its joystick and buttons are drawn around the world's middle.
                 Assert.True(world.Frames(() => EvteVex.Util.FindChild(GameObject.Find("ui_gamemain"), "Joystick") != null));
                 Vector3 start = world.Host.GetPos();
-                Vector3 target = start + new Vector3(2f, 0f, 4f);
+                // The ground just ahead, drawn above the host's head, where the UI camera would see the host's
+                // capsule (at the UI's world origin, screen y 360 up): the host is on no layer a UI camera takes.
+                Vector3 target = start + new Vector3(0f, 0f, 5f);
                 // The point under the pointer, as the game camera shows it.
                 Input.mousePosition = world.Game.GameCamera.MainCamera.WorldToScreenPoint(target);
 
