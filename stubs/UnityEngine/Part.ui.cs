@@ -6,7 +6,8 @@
 // a list field gets the object added; a "layer=n" word puts the object on layer n; "pos=x,y,z" and
 // "scale=x,y,z" words give it its local position and scale (the UI camera shows 2 units of height
 // across the screen's height, so a dialog's unit is 360 px of a 720 px screen); "active=0" leaves
-// the object inactive (its copies too) until the code shows it; "clip=" and
+// the object inactive (its copies too) until the code shows it; "trigger" makes the collider before
+// it a trigger (NGUI's widget colliders are: a character controller walks through them); "clip=" and
 // "event=" words give the Animator before them its clips (Part.world.cs). Nothing else of a prefab
 // is described.
 using System;
@@ -38,6 +39,7 @@ namespace UnityEngine
                     if (words[i].StartsWith("layer=")) { t.gameObject.layer = int.Parse(words[i].Substring(6)); continue; }
                     if (words[i].StartsWith("pos=")) { t.localPosition = PrefabVector(words[i].Substring(4)); continue; }
                     if (words[i].StartsWith("scale=")) { t.localScale = PrefabVector(words[i].Substring(6)); continue; }
+                    if (words[i] == "trigger") { ((Collider)last).isTrigger = true; continue; }
                     if (words[i].StartsWith("active=")) { t.gameObject.SetActive(words[i] != "active=0"); continue; }
                     if (words[i].StartsWith("clip=") || words[i].StartsWith("event=")) { AddClipWord(last as Animator, words[i]); continue; }
                     if (words[i].Contains("=")) { links.Add(new KeyValuePair<Component, string>(last, words[i])); continue; }
