@@ -91,6 +91,9 @@ namespace Client.Tests.Login
             UICamera.Notify(Util.FindChild(GameObject.Find(dialog), button), "OnClick", null);
         }
 
+        /// <summary>The text of the shown message (DlgModalMessage's Content), or null.</summary>
+        public static string Message() => Util.FindChildComponent<UILabel>(GameObject.Find("UI_ModalMessage"), "Content")?.text;
+
         /// <summary>Runs frames of dt seconds, each lasting dt, as the host does.</summary>
         public void Tick(int frames, float dt = 0.02f)
         {

@@ -63,24 +63,22 @@ namespace Client.Tests.SdkStart
         readonly StartWorld w;
         public ChannelSdkStartTests(StartWorld start) { w = start; }
 
-        static string Message() => Util.FindChildComponent<UILabel>(GameObject.Find("UI_ModalMessage"), "Content")?.text;
-
         [Fact]
         public void ARechargeIsToldUnpaid_APaymentPaid_TheLogoutReturnsToTheLogin_AndAPhonesLoginNamesItsSdk()
         {
             // The console's and the message's bundles are loaded while the platform's is the data's (StandaloneWindows).
             ConsoleStart.ConsoleStartTests.Type(w, "d_taskiscandeliver 7");
-            Assert.True(w.Frames(() => Message() != null));
+            Assert.True(w.Frames(() => StartWorld.Message() != null));
             try
             {
                 Application.platform = RuntimePlatform.Android;
                 Co.Start(Bean<SDKMan>.Instance.SetupSDK());
                 Assert.True(w.Frames(() => Device.Sent.Contains("ExternCallback:init:success")), "no SDK");
                 ConsoleStart.ConsoleStartTests.Type(w, "d_recharge 60");
-                Assert.True(w.Frames(() => Message() == "The payment failed."), Message());
+                Assert.True(w.Frames(() => StartWorld.Message() == "The payment failed."), StartWorld.Message());
                 Assert.Contains(Device.Calls, c => c.StartsWith("Pay("));
                 Device.Send("sdkpay:paysuccess:60:42:USD");
-                Assert.True(w.Frames(() => Message() == "The payment is done."), Message());
+                Assert.True(w.Frames(() => StartWorld.Message() == "The payment is done."), StartWorld.Message());
 
                 Device.Send("logout:success");
                 Application.platform = RuntimePlatform.WindowsPlayer;

@@ -18,8 +18,6 @@ namespace Client.Tests.ConsoleStart
 
         static LuaInterface.LuaState Lua => StartWorld.Lua.lua;
 
-        static string Message() => Util.FindChildComponent<UILabel>(GameObject.Find("UI_ModalMessage"), "Content")?.text;
-
         /// <summary>The debug console, as the boot's dialog manager shows it.</summary>
         internal static DlgDbgConsole Open(StartWorld w)
         {
@@ -64,9 +62,9 @@ namespace Client.Tests.ConsoleStart
             Assert.True(GameObject.Find("ui_gamemain"));
 
             Type(w, "d_taskiscandeliver 7");
-            Assert.True(w.Frames(() => Message() == "task 7 can deliver: false"), Message());
+            Assert.True(w.Frames(() => StartWorld.Message() == "task 7 can deliver: false"), StartWorld.Message());
             Type(w, "d_taskiscanfin 7");
-            Assert.True(w.Frames(() => Message() == "task 7 can finish: false"), Message());
+            Assert.True(w.Frames(() => StartWorld.Message() == "task 7 can finish: false"), StartWorld.Message());
 
             Type(w, "d_zeuscmd 8 1");
             Assert.NotNull(Lua["ElitepkManager.debugTime"]);

@@ -61,8 +61,7 @@ namespace Client.Tests.UIStart
             Assert.Equal(247.5f, pointer.transform.eulerAngles.z, 2);
 
             Assert.True(w.Frames(() => GameObject.Find("UI_ModalMessage") is GameObject msg && msg.activeSelf, 300), "not told");
-            Assert.Equal(Bean<Locale>.Instance.GetBaseString("TURNTABLE_GET_ITEM"),
-                Util.FindChildComponent<UILabel>(GameObject.Find("UI_ModalMessage"), "Content").text);
+            Assert.Equal(Bean<Locale>.Instance.GetBaseString("TURNTABLE_GET_ITEM"), StartWorld.Message());
             // A short message: it hides by itself after its time.
             Assert.True(w.Frames(() => GameObject.Find("UI_ModalMessage") == null, 250), "still shown");
         }

@@ -25,8 +25,6 @@ namespace Client.Tests.CountryWarStart
             w.Server.SendGSCmd(cmd, body.ToArray());
         }
 
-        static string Message() => Util.FindChildComponent<UILabel>(GameObject.Find("UI_ModalMessage"), "Content")?.text;
-
         /// <summary>In the fort the deaths the server tells bring the notices: a crystal taken, a guard killed (a kill in a row), the host's fall.</summary>
         [Fact]
         public void DeathsInTheCountryWarsInstanceBringItsNotices()
@@ -41,13 +39,13 @@ namespace Client.Tests.CountryWarStart
             w.Server.SendGSCmd(351, new Server.Pb().Varint(2, guard).Varint(3, 4).Float(4, -3).Float(5, 0).Float(6, 0).Varint(9, 1).Varint(10, 2).Varint(11, 1).Varint(13, 100).ToArray());
             Assert.True(w.Frames(() => w.Game.NPCMan.GetNPC((ulong)crystal) != null && w.Game.NPCMan.GetNPC((ulong)guard) != null), "not entered");
             Send(353, new NpcDeath { npcid = crystal, killer = (long)w.Host.CID, corpseRemain = true });
-            Assert.True(w.Frames(() => Message() == "War crystal has been taken!"), Message());
+            Assert.True(w.Frames(() => StartWorld.Message() == "War crystal has been taken!"), StartWorld.Message());
             Send(353, new NpcDeath { npcid = guard, killer = (long)w.Host.CID, corpseRemain = true });
-            Assert.True(w.Frames(() => Message() == "You defeated an enemy of the country."), Message());
+            Assert.True(w.Frames(() => StartWorld.Message() == "You defeated an enemy of the country."), StartWorld.Message());
 
             // Another player kills the host.
             w.Server.SendGSCmd(105, new Server.Pb().Varint(2, Server.OtherPlayerId).ToArray());
-            Assert.True(w.Frames(() => Message() == "You fell in the country war."), Message());
+            Assert.True(w.Frames(() => StartWorld.Message() == "You fell in the country war."), StartWorld.Message());
             Assert.Empty(w.LuaMissing);
         }
 
@@ -58,7 +56,7 @@ namespace Client.Tests.CountryWarStart
             Send(121, new PlayerProtectStateInfo { id = (long)w.Host.CID, protectEndTime = TimeMan.CurrentTime + 60 });
             Assert.True(w.Frames(() => w.Host.IsNoWar), "not protected");
             w.Click("ui_gamemain", "Btn_Attack");
-            Assert.True(w.Frames(() => Message() == "You are under protection: attacking or gathering would end it."), Message());
+            Assert.True(w.Frames(() => StartWorld.Message() == "You are under protection: attacking or gathering would end it."), StartWorld.Message());
             Send(121, new PlayerProtectStateInfo { id = (long)w.Host.CID, protectEndTime = 0 });
             Assert.True(w.Frames(() => !w.Host.IsNoWar));
             Assert.Empty(w.LuaMissing);

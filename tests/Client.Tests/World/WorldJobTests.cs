@@ -61,8 +61,6 @@ namespace Client.Tests.WorldStart
 
         static NPC_WORK Work(NPC npc) => ((NPCWorkManager)typeof(NPC).GetField("mWorkMan", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(npc)).GetCurWorkID();
 
-        string Message() => Util.FindChildComponent<UILabel>(GameObject.Find("UI_ModalMessage"), "Content")?.text;
-
         [Fact]
         public void OtherPlayer_WalksAShortMove_SnapsOnALongOne_CastsIsInterruptedDiesAndLeaves()
         {
@@ -190,9 +188,9 @@ namespace Client.Tests.WorldStart
             Vector3 home = HostPos;
             // The server puts the host in the portal (level 1, camp 1; it takes level 2 and camp 2).
             Send(27, new SelfTransmitPos { mapid = 1, pos = At(portal.GetPos()) });
-            Assert.True(w.Frames(() => Message() == Bean<Locale>.Instance.GetBaseString("LVL_NOT_ENOUGH_TO_TRANSMITE")), "no level message");
+            Assert.True(w.Frames(() => StartWorld.Message() == Bean<Locale>.Instance.GetBaseString("LVL_NOT_ENOUGH_TO_TRANSMITE")), "no level message");
             Send(420, new NotifyLevelUp { id = host });
-            Assert.True(w.Frames(() => Message() == Bean<Locale>.Instance.GetBaseString("CAMP_NOT_MATCH")), "no camp message");
+            Assert.True(w.Frames(() => StartWorld.Message() == Bean<Locale>.Instance.GetBaseString("CAMP_NOT_MATCH")), "no camp message");
             int asked = Sent(C2SID.ID_APPROACHTRANSMITMATTER);
             Send(610, new NotifyChangeCamp { id = host, camp = 2 });
             Assert.True(w.Frames(() => Sent(C2SID.ID_APPROACHTRANSMITMATTER) > asked), "not transmitted");
