@@ -74,9 +74,13 @@ namespace Client.Tests.WorldStart
             Assert.True(w.Frames(() => bob.GetPos().x > start.x + 0.01f));
             Assert.True(bob.GetPos().x < walk.x - 0.5f, "not walked");
             Assert.True(w.Frames(() => Near(bob.GetPos(), walk, 0.3f)));
+            // The walk's last steps end first: a snap leaves a walk that is still under way going
+            // on along its way (EPWorkMove), so the jump is sent once bob stands.
+            Vector3 last = bob.GetPos() + Vector3.one;
+            Assert.True(w.Frames(() => { bool stands = bob.GetPos() == last; last = bob.GetPos(); return stands; }), "still walking");
             Send(29, new NormalMove { id = Server.OtherPlayerId, pos = At(jump), speed = 1536, duration = 500 });
             Assert.True(w.Frames(() => bob.GetPos().x > walk.x + 0.01f));
-            Assert.True(Near(bob.GetPos(), jump), "not snapped");
+            Assert.True(Near(bob.GetPos(), jump), "not snapped: " + bob.GetPos());
 
             // The server's cast: bob draws his weapon and plays the skill's section.
             Cast(Server.OtherPlayerId, Server.MonsterId);
