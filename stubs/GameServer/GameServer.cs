@@ -10,6 +10,9 @@
 //                   switches when the first encrypted client frame comes, as the client expects.
 //                   An unknown account gets 1514 (ERR_AUTH_ACCOUNT_NOT_EXIST), a wrong password
 //                   1515 (ERR_AUTH_TOKEN); with isRegister an unknown account is registered first.
+//                   A phone's login (with a platform) is the channel SDK's: any account with a
+//                   session key is taken (no sign-in service to ask), one with none gets 1515; its
+//                   key has "" for no channel code, as the client's phone path keys it.
 //   With LinkError set, the game server behind the link is unreachable: on connect the link sends
 //                   3 ConnError{errnum=LinkError} in place of 810 (the client then disconnects).
 //   200 -> 201      {retcode=3, roles=4 {roleid=1, name=2, occupation=3, gender=4, level=5}}
@@ -409,7 +412,10 @@ namespace GameServer
                     }
                     server.accounts.TryGetValue(account, out password);
                 }
-                int retcode = password == null ? ERR_AUTH_ACCOUNT_NOT_EXIST : token != password ? ERR_AUTH_TOKEN : 0;
+                // A phone's login (c2s_Login_MobileDevice names its platform) carries the channel SDK's
+                // session as its token: taken as the SDK's word for the account, refused when empty.
+                bool phone = req.platform != null;
+                int retcode = phone ? (token == "" ? ERR_AUTH_TOKEN : 0) : password == null ? ERR_AUTH_ACCOUNT_NOT_EXIST : token != password ? ERR_AUTH_TOKEN : 0;
                 proto.TryUserLoginRsp rsp = new proto.TryUserLoginRsp { retcode = retcode };
                 if (retcode != 0)
                 {
@@ -424,7 +430,7 @@ namespace GameServer
                 Send(812, Serialize(rsp));
                 Send(256, Serialize(new proto.NotifyOnline { userid = set.UserId, zeusid = set.ZeusId, cid = (int)set.RoleId }));
 
-                string channel = req.gameChannelStr == null ? "null" : Encoding.UTF8.GetString(req.gameChannelStr);
+                string channel = req.gameChannelStr == null ? (phone ? "" : "null") : Encoding.UTF8.GetString(req.gameChannelStr);
                 string text = account + token + channel + set.Version;
                 byte[] all = new byte[text.Length + nonce.Length];
                 for (int i = 0; i < text.Length; i++)

@@ -13,7 +13,7 @@ namespace Client.Tests.Login
         static bool InTheWorld(StartWorld world) => world.Host != null && Game.Instance.GameState == GAME_STATE.INGAME;
 
         /// <summary>A start whose run's debug settings turn the console on.</summary>
-        static StartWorld WithTheConsoleOn()
+        internal static StartWorld WithTheConsoleOn()
         {
             StartWorld.Prepare = env =>
             {

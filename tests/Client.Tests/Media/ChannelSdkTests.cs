@@ -55,16 +55,17 @@ namespace Client.Tests.SdkStart
     /// <summary>
     /// Job 7 from the program's start, on the program's Lua (one App booted from data/ and logged in):
     /// the platform Android on the device stand-in and the channel SDK set up. A recharge the user asks
-    /// for (the debug console's d_recharge) is answered unpaid; a payment the SDK reports paid (the
-    /// test's own call) is told; the SDK's logout returns to the login; a phone's login names its SDK type.
+    /// for (the debug console's d_recharge, the console on) is answered unpaid; a payment the SDK reports
+    /// paid (the test's own call) is told; the SDK's logout returns to the login; the login button's click
+    /// logs a phone in through the SDK (its key, its SDK type) and enters the world.
     /// </summary>
-    public class ChannelSdkStartTests : IClassFixture<StartWorld>
+    public class ChannelSdkStartTests : IClassFixture<ConsoleStart.ConsoleWorld>
     {
         readonly StartWorld w;
-        public ChannelSdkStartTests(StartWorld start) { w = start; }
+        public ChannelSdkStartTests(ConsoleStart.ConsoleWorld start) { w = start.World; }
 
         [Fact]
-        public void ARechargeIsToldUnpaid_APaymentPaid_TheLogoutReturnsToTheLogin_AndAPhonesLoginNamesItsSdk()
+        public void ARechargeIsToldUnpaid_APaymentPaid_TheLogoutReturnsToTheLogin_AndAPhoneLogsInThroughTheSdk()
         {
             // The console's and the message's bundles are loaded while the platform's is the data's (StandaloneWindows).
             ConsoleStart.ConsoleStartTests.Type(w, "d_taskiscandeliver 7");
@@ -83,10 +84,11 @@ namespace Client.Tests.SdkStart
                 Device.Send("logout:success");
                 Application.platform = RuntimePlatform.WindowsPlayer;
                 Assert.True(w.Frames(() => w.LoginDialog != null && w.LoginDialog.activeInHierarchy && w.Game.GameState == GAME_STATE.LOGIN), "not back at the login");
-                int logins = w.Server.Log.Count(l => l == "recv 811");
+                int entries = w.Server.Log.Count(l => l == "recv 402");
                 Application.platform = RuntimePlatform.Android;
-                w.LogIn("alice", "secret");
-                Assert.True(w.Frames(() => w.Server.Log.Count(l => l == "recv 811") > logins), "no phone login");
+                w.Click("ui_login", "Btn_Login");
+                Assert.True(w.Frames(() => w.Server.Log.Count(l => l == "recv 402") > entries && w.Host != null && w.Game.GameState == GAME_STATE.INGAME), "the phone is not in the world");
+                Assert.Equal(Device.Account, Bean<GameSession>.Instance.UserName);
             }
             finally
             {

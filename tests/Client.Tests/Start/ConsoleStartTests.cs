@@ -6,25 +6,36 @@ using Xunit;
 
 namespace Client.Tests.ConsoleStart
 {
+    /// <summary>The start for a class, its run's debug settings turning the console on (ConfDebug.xml's showConsole).</summary>
+    public sealed class ConsoleWorld : System.IDisposable
+    {
+        public readonly StartWorld World = StartJobTests.WithTheConsoleOn();
+        public void Dispose() { World.Dispose(); }
+    }
+
     /// <summary>
-    /// The consoles from the program's start (one App booted from data/ and logged in for the class):
-    /// the debug console's commands typed by the user, and OConsole (its d_visualconsole) with its
-    /// buttons; each reaches the program's Lua.
+    /// The consoles from the program's start (one App booted from data/ with the console on and logged
+    /// in for the class): the debug console opened by the main dialog's console button and its commands
+    /// typed by the user, and OConsole (its d_visualconsole) with its buttons; each reaches the program's Lua.
     /// </summary>
-    public class ConsoleStartTests : IClassFixture<StartWorld>
+    public class ConsoleStartTests : IClassFixture<ConsoleWorld>
     {
         readonly StartWorld w;
-        public ConsoleStartTests(StartWorld start) { w = start; }
+        public ConsoleStartTests(ConsoleWorld start) { w = start.World; }
 
         static LuaInterface.LuaState Lua => StartWorld.Lua.lua;
 
-        /// <summary>The debug console, as the boot's dialog manager shows it.</summary>
+        /// <summary>The debug console, opened (unless it is shown) by the user's click on the main dialog's console button.</summary>
         internal static DlgDbgConsole Open(StartWorld w)
         {
             UIDlgManager man = Bean<UIManager>.Instance.CurUIDlgMan;
-            man.ShowDialog("ui_dbgconsole");
+            if (!man.IsDialogShow("ui_dbgconsole"))
+            {
+                Assert.True(w.Frames(() => Util.FindChild(GameObject.Find("ui_gamemain"), "Btn_Console")?.activeInHierarchy == true), "no console button");
+                w.Click("ui_gamemain", "Btn_Console");
+            }
             DlgDbgConsole dlg = null;
-            Assert.True(w.Frames(() => (dlg = man.GetDialog("ui_dbgconsole") as DlgDbgConsole) != null && dlg.DlgStatus == Status.Loaded), "no debug console");
+            Assert.True(w.Frames(() => (dlg = man.GetDialogWithoutCreate("ui_dbgconsole") as DlgDbgConsole) != null && dlg.DlgStatus == Status.Loaded), "no debug console");
             return dlg;
         }
 
@@ -76,7 +87,12 @@ namespace Client.Tests.ConsoleStart
         public void OConsolesUiLuaButtonsWalkTheFirstLevelDialogsAndCountThem()
         {
             Tab("UI&LUA");
+            var lines = new List<string>();
+            System.Action<LogLine> seen = l => lines.Add(l.msg);
+            LogMan.EventReceiveLog += seen;
             Press("Snapshot");
+            LogMan.EventReceiveLog -= seen;
+            Assert.Contains(lines, l => System.Text.RegularExpressions.Regex.IsMatch(l, "^lua memory [0-9]+ KB$"));
             Press("UIStat");
             Press("LoopShowDlg");
             Assert.True(w.Frames(() => Lua["DebugUIProfiler.shown.ui_gamemain"] != null), "not walked");
@@ -93,7 +109,7 @@ namespace Client.Tests.ConsoleStart
             Assert.Empty(w.LuaMissing);
         }
 
-        /// <summary>The art check (OConsole's ArtRes tab) lists the models that the scripts' rows name, by their table.</summary>
+        /// <summary>The art check (OConsole's ArtRes tab) lists the models that the scripts' rows name, by their table (the illusions' too).</summary>
         [Fact]
         public void TheArtCheckListsTheModelsOfTheScriptsRows()
         {
@@ -102,6 +118,7 @@ namespace Client.Tests.ConsoleStart
             Assert.Equal("sys_monster", names["mon_wolf"]);
             Assert.Equal("transmit_box", names["fx_chuansongmen02"]);
             Assert.Equal("mine", names["flag_blue"]);
+            Assert.Equal("illusion", names["cw_hum_war005"]);
             Assert.Empty(w.LuaMissing);
         }
     }

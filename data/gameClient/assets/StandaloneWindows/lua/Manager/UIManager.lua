@@ -72,7 +72,8 @@ end
 -- its settings button opens ui_install; its other buttons start the host's jobs (the normal attack,
 -- the skill on shortcut 1, riding on and off, the hang-up's auto-battle on and off); its revive
 -- button, shown while the host is dead, asks the server to revive it (C2S NormalRevive 41
--- {reviveType=2}: 1, not in place, as C2S.CmdRevive sends for the debug console).
+-- {reviveType=2}: 1, not in place, as C2S.CmdRevive sends for the debug console); its console
+-- button, shown while the debug settings show the console (ConfDebug.xml's showConsole), opens it.
 ui_gamemain = ui_gamemain or {}
 
 function ui_gamemain.OnLoaded(go)
@@ -88,6 +89,9 @@ function ui_gamemain.OnLoaded(go)
     ui_gamemain.revive = util.FindChild(go, "Btn_Revive")
     ui_gamemain.revive:SetActive(false)
     behaviour:AddClick(ui_gamemain.revive, function() EvteVex.NetManager.SendGSMsg(41, Network.Encode(2, 1)) end)
+    local console = util.FindChild(go, "Btn_Console")
+    console:SetActive(lua.GetShowConsole())
+    behaviour:AddClick(console, function() lua.ShowConsole() end)
 end
 
 -- The host's death (Network 105) shows the revive button, its revive (GameManager.OnCmdPlayerRevive) hides it.
@@ -315,7 +319,7 @@ end
 
 -- OConsole's Snapshot: Lua's memory in use.
 function dump()
-    EvteVex.LogMan.Logout(EvteVex.LogMan.Tag.Info, string.format("lua memory %d KB", collectgarbage("count")))
+    EvteVex.LogMan.Logout(EvteVex.LogMan.Tag.Info, string.format("lua memory %.0f KB", collectgarbage("count")))
 end
 
 -- The debug console's task checks (d_taskiscandeliver, d_taskiscanfin <task>): the scripts hold no
@@ -336,7 +340,8 @@ function ElitepkManager.SetDebugTime()
 end
 
 -- The art check (ArtCheckMan, OConsole's ArtRes tab): the model names that the rows held give, as
--- results; the scripts hold no trends items, career changes or illusions.
+-- results (the illusions' models as their rows hold them, comma-separated, and one by one); the
+-- scripts hold no trends items or career changes.
 local function models(rows, ...)
     local names = {}
     for _, row in ipairs(rows) do
@@ -353,8 +358,14 @@ function UIManager.GetTransmit_Box() return models(ConstConfig.transmitBoxes, 7)
 function UIManager.GetTrends_item() end
 function UIManager.GetMine() return models(ConstConfig.mineDropModels, 2, 3, 4, 5, 6) end
 function UIManager.GetCareer_Change() end
-function UIManager.GetPerfabillusionName() end
-function UIManager.GetSkinillusionName() end
+function UIManager.GetPerfabillusionName() return models(ConstConfig.illusions, 2, 3) end
+function UIManager.GetSkinillusionName()
+    local names = {}
+    for _, text in ipairs({ UIManager.GetPerfabillusionName() }) do
+        for name in text:gmatch("[^,]+") do names[#names + 1] = name end
+    end
+    return table.unpack(names)
+end
 
 -- The server list: serverlist.xml of the locale folder (updated at boot when ConfBoot says so),
 -- its servers and then its regions handed to ServerSettingManager.
@@ -389,7 +400,8 @@ function UIManager.ResetServerSettingMgr()
 end
 
 -- The login dialog: the account and password typed into its inputs log in to the current server
--- (the last one used, else the list's default) when its login button is clicked.
+-- (the last one used, else the list's default) when its login button is clicked; where the channel
+-- SDK logs in (a phone), the click starts the SDK's login, whose answer opens the session.
 ui_login = ui_login or {}
 
 function ui_login.OnLoaded(go)
@@ -411,6 +423,9 @@ function ui_login.ShowTip(text)
 end
 
 function ui_login.OnLoginClick()
+    if EvteVex.LuaUtil.Login() == 1 then
+        return
+    end
     local name, password = ui_login.account.value, ui_login.password.value
     if name == "" or password == "" then
         ui_login.ShowTip(EvteVex.LoginUtil.GetErrorDesc("ArgErr"))
