@@ -333,7 +333,8 @@ namespace GameServer
             // runs (51) and hurts its targets, a simple attack (52) too (104 the damage, 350 the target's
             // hit points left of 100); a pick-up takes the matter (372); a gather starts (373) and ends
             // after its second (374); an NPC's service starts (355); a ride mounts the mount asked for,
-            // 0 dismounts (686); the entrust stops (851); a revive revives (107).
+            // 0 dismounts (686); the entrust stops (851); a revive revives (107) and ends two seconds later
+            // (107 type 2, which ends the host's revive).
             private readonly Dictionary<long, int> hitPoints = new Dictionary<long, int>();
 
             private void AnswerJob(int cmd, MemoryStream body)
@@ -379,6 +380,7 @@ namespace GameServer
                     case proto.C2SPROTO.C2SID.ID_NORMALREVIVE:
                         int type = Serializer.Deserialize<proto.C2SPROTO.NormalRevive>(body).reviveType;
                         SendGSCmd(107, Serialize(new proto.S2CPROTO.PlayerRevive { playerid = host, type = type }));
+                        System.Threading.Tasks.Task.Delay(2000).ContinueWith(t => SendGSCmd(107, Serialize(new proto.S2CPROTO.PlayerRevive { playerid = host, type = 2 })));
                         return;
                 }
             }

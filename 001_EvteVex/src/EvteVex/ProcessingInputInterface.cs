@@ -7,7 +7,8 @@ namespace EvteVex
     /// the host player, the camera and the dialogs read during the next frame. A press that
     /// moves less than CLICK_MOVE_LIMIT pixels before its release is a click; one that moves
     /// further turns the camera, unless it began on the UI or the joystick is held; the wheel or
-    /// a two-finger pinch zooms. bUIAction tells whether the action's point is on the UI.
+    /// a two-finger pinch zooms. bUIAction tells whether the action's point is on the UI; a click
+    /// whose press was on the UI stays the UI's, though its release finds the dialog it closed gone.
     /// </summary>
     public class ProcessingInputInterface : Bean<ProcessingInputInterface>
     {
@@ -150,6 +151,7 @@ namespace EvteVex
             if (mPressed && !mDragging)
             {
                 SetAction(EAction.EACTION_CLICK, pos);
+                mCurrentAction.bUIAction |= mPressOnUI;
             }
             mPressed = false;
             mDragging = false;

@@ -31,12 +31,7 @@ namespace Client.Tests.Control
                 // capsule (at the UI's world origin, screen y 360 up): the host is on no layer a UI camera takes.
                 Vector3 target = start + new Vector3(0f, 0f, 5f);
                 // The point under the pointer, as the game camera shows it.
-                Input.mousePosition = world.Game.GameCamera.MainCamera.WorldToScreenPoint(target);
-
-                Input.SetKey(KeyCode.Mouse0, true);
-                world.Tick(1);
-                Input.SetKey(KeyCode.Mouse0, false);
-                world.Tick(1);
+                world.Mouse(world.Game.GameCamera.MainCamera.WorldToScreenPoint(target));
                 for (int i = 0; i < 150 && Vector3.Distance(world.Host.GetPos(), target) > 0.5f; i++) world.Tick(1);
 
                 Assert.True(Vector3.Distance(world.Host.GetPos(), target) <= 0.5f, world.Host.GetPos() + " is not " + target);
@@ -56,10 +51,7 @@ namespace Client.Tests.Control
                 Assert.True(world.Frames(() => GameObject.Find("ui_install")), "no settings");
                 world.Tick(10);
                 Assert.True(GameObject.Find("ui_install"));
-                Input.mousePosition = new Vector3(10f, 10f, 0f);
-                Input.SetKey(KeyCode.Mouse0, true);
-                world.Tick(1);
-                Input.SetKey(KeyCode.Mouse0, false);
+                world.Mouse(new Vector3(10f, 10f, 0f));
                 Assert.True(world.Frames(() => !GameObject.Find("ui_install"), 10), "not closed");
             }
         }

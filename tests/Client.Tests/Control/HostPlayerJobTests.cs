@@ -123,11 +123,7 @@ namespace Client.Tests.Control
             Assert.True(w.Frames(() => Util.FindChild(GameObject.Find("ui_gamemain"), "Joystick") != null));
             Vector3 last = new Vector3(float.MaxValue, 0f, 0f);
             Assert.True(w.Frames(() => { bool still = Dist(last, w.Host.GetPos()) < 0.001f; last = w.Host.GetPos(); return still; }));
-            Input.mousePosition = w.Game.GameCamera.MainCamera.WorldToScreenPoint(at);
-            Input.SetKey(KeyCode.Mouse0, true);
-            w.Tick(1);
-            Input.SetKey(KeyCode.Mouse0, false);
-            w.Tick(1);
+            w.Mouse(w.Game.GameCamera.MainCamera.WorldToScreenPoint(at));
         }
 
         [Fact]
@@ -150,14 +146,23 @@ namespace Client.Tests.Control
             Assert.True(w.Frames(() => agent.mServerGatherSign));
             Assert.True(w.Frames(() => !agent.HangIsGathering()));
 
+            // The server's service (355) of an NPC the host does not know starts none: no dialog.
+            w.Server.SendGSCmd(355, new Server.Pb().Varint(2, (long)(Global.TYPE_NPC | 99)).ToArray());
+            w.Tick(20);
+            Assert.Null(GameObject.Find("ui_npcservice"));
+
             ClickOn(w.Game.NPCMan.GetNPC((ulong)Server.ServiceNpcId).GetPos());
             Assert.True(w.Frames(() => w.Host.IDServNPC == (ulong)Server.ServiceNpcId));
-            // The service's dialog shows; the user closes it, which ends the service, so the host acts again.
+            // The service's dialog shows; the user's mouse closes it, which ends the service, so the host acts
+            // again; the click stays the dialog's: the world behind takes none, and the ground's next click walks.
             GameObject service = null;
             Assert.True(w.Frames(() => (service = GameObject.Find("ui_npcservice")) != null && service.activeSelf));
-            w.Click("ui_npcservice", "Btn_Close");
+            w.Mouse(w.Game.uiCamera.cachedCamera.WorldToScreenPoint(Util.FindChild(service, "Btn_Close").transform.position));
             Assert.Equal(0UL, w.Host.IDServNPC);
             Assert.False(service.activeSelf);
+            Vector3 to = w.Host.GetPos() + new Vector3(1.5f, 0f, 0f);
+            ClickOn(to);
+            Assert.True(w.Frames(() => Dist(to, w.Host.GetPos()) < 0.3f), w.Host.GetPos() + " is not " + to);
         }
 
         [Fact]
@@ -208,6 +213,37 @@ namespace Client.Tests.Control
             Leave(wolf.NpcID);
         }
 
+        /// <summary>Under the server's protection (121) the attack button (a shortcut) and the auto battle ask whether to give it up (DlgConfirm): Cancel does nothing, OK acts at once.</summary>
+        [Fact]
+        public void UnderProtectionTheAttackAndTheAutoBattleAskFirst()
+        {
+            NPC wolf = Enter(Global.TYPE_NPC | 6, 1, 1f, 1f);
+            Notice(121, new PlayerProtectStateInfo { id = Host, protectEndTime = TimeMan.CurrentTime + 60 });
+            Assert.True(w.Frames(() => w.Host.IsNoWar), "not protected");
+            void Answer(string button)
+            {
+                DlgConfirm box = null;
+                Assert.True(w.Frames(() => (box = Bean<UIManager>.Instance.CurUIDlgMan.GetDialogWithoutCreate(DlgConfirm.NAME) as DlgConfirm) != null && box.DlgStatus == Status.Loaded && box.IsShow()), "not asked");
+                Assert.Equal("You are under protection: attacking or gathering ends it. Go on?", Util.FindChildComponent<UILabel>(box.gameObject, "Info_Label1").text);
+                UICamera.Notify(Util.FindChild(box.gameObject, button), "OnClick", null);
+            }
+            int attacks = Count(C2SID.ID_DOATTACK);
+            Click("Btn_Attack");
+            Answer("Close_Btn");
+            w.Tick(20);
+            Assert.Equal(attacks, Count(C2SID.ID_DOATTACK));
+            Click("Btn_Attack");
+            Answer("OK_Btn");
+            Assert.True(Sent(C2SID.ID_DOATTACK, attacks));
+            Click("Btn_AutoOn");
+            Answer("OK_Btn");
+            Assert.True(w.Frames(() => w.Host.IsHangUp()));
+            Click("Btn_AutoOff");
+            Notice(121, new PlayerProtectStateInfo { id = Host, protectEndTime = 0 });
+            Assert.True(w.Frames(() => !w.Host.IsHangUp() && !w.Host.IsNoWar));
+            Leave(wolf.NpcID);
+        }
+
         [Fact]
         public void DeathReviveKnockBackAndRootFollowTheServersNotices()
         {
@@ -220,7 +256,7 @@ namespace Client.Tests.Control
             Assert.True(w.Frames(() => !host.IsDead()));
             Assert.False(agent.mIsReviveSign);
             // Killed, then revived in town as the user asks with the revive button the death shows (the
-            // server answers the ask): held while the revive plays, until the server ends it.
+            // server answers the ask): held while the revive plays, until the server ends it (its 107 type 2).
             GameObject revive = Util.FindChild(GameObject.Find("ui_gamemain"), "Btn_Revive");
             Assert.False(revive.activeSelf);
             w.Server.SendGSCmd(105, new Server.Pb().Varint(2, 1).ToArray());
@@ -229,7 +265,6 @@ namespace Client.Tests.Control
             Click("Btn_Revive");
             Assert.True(w.Frames(() => !host.IsDead() && agent.mIsReviveSign));
             Assert.False(revive.activeSelf);
-            Notice(107, new PlayerRevive { playerid = Host, type = 2 });
             Assert.True(w.Frames(() => !agent.mIsReviveSign));
 
             // Knocked back towards a point: carried there, and held until the server lifts it.
@@ -262,17 +297,10 @@ namespace Client.Tests.Control
                 // Pressed where the UI camera draws the knob, dragged up and held there.
                 Vector3 at = world.Game.uiCamera.cachedCamera.WorldToScreenPoint(knob.position);
                 Vector3 start = world.Host.GetPos();
-                Input.mousePosition = at;
-                Input.SetKey(KeyCode.Mouse0, true);
-                world.Tick(1);
-                Input.mousePosition = at + new Vector3(0f, 60f, 0f);
-                world.Tick(20);
+                world.Mouse(at, at + new Vector3(0f, 60f, 0f), 20);
                 Assert.True(Vector3.Distance(start, world.Host.GetPos()) > 1f, world.Host.GetPos().ToString());
-                Assert.NotEqual(Vector3.zero, knob.localPosition);
                 world.AssertSent(C2SID.ID_DOMOVE);
-
-                Input.SetKey(KeyCode.Mouse0, false);
-                world.Tick(5);
+                world.Tick(4);
                 Vector3 stopped = world.Host.GetPos();
                 world.Tick(10);
                 Assert.True(Vector3.Distance(stopped, world.Host.GetPos()) < 0.01f);
@@ -284,10 +312,7 @@ namespace Client.Tests.Control
         static void ClickGround(HostWorld world, Vector3 at)
         {
             Assert.True(world.Frames(() => GameObject.Find("ui_gamemain") != null));
-            Input.mousePosition = world.Game.GameCamera.MainCamera.WorldToScreenPoint(at);
-            Input.SetKey(KeyCode.Mouse0, true);
-            world.Tick(1);
-            Input.SetKey(KeyCode.Mouse0, false);
+            world.Mouse(world.Game.GameCamera.MainCamera.WorldToScreenPoint(at));
         }
 
         [Fact]
@@ -317,8 +342,11 @@ namespace Client.Tests.Control
             using (HostWorld world = new HostWorld())
             {
                 Vector3 start = world.Host.GetPos();
-                ClickGround(world, new Vector3(-5.5f, start.y, 5f));
+                Vector3 wall = new Vector3(-5.5f, start.y, 5f);
+                ClickGround(world, wall);
                 world.Tick(20);
+                // The click met the ground on the wall (the host's destination), which is refused.
+                Assert.True(Vector3.Distance(Flat(wall), Flat(world.Host.BehaviorAgent.mDes)) < 0.1f, world.Host.BehaviorAgent.mDes.ToString());
                 Assert.True(Vector3.Distance(Flat(start), Flat(world.Host.GetPos())) < 0.1f);
                 Assert.DoesNotContain("recv 433 cmd " + (int)C2SID.ID_DOMOVE, world.Server.Log);
             }

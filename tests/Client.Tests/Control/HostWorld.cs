@@ -34,6 +34,9 @@ namespace Client.Tests.Control
         /// <summary>Runs frames until done or max frames; tells whether it is done.</summary>
         public bool Frames(Func<bool> done, int max = 600) => mStart.Frames(done, max);
 
+        /// <summary>The user's mouse: pressed at a point of the screen, moved to another (or kept there) for frames more, released.</summary>
+        public void Mouse(Vector3 at, Vector3? to = null, int frames = 0) => mStart.Mouse(at, to, frames);
+
         /// <summary>Whether the Vertical axis (the key or stick that ui_gamemain's joystick reads) held for a few frames moves the host; it is let go after.</summary>
         public bool JoystickMoves()
         {

@@ -91,6 +91,18 @@ namespace Client.Tests.Login
             UICamera.Notify(Util.FindChild(GameObject.Find(dialog), button), "OnClick", null);
         }
 
+        /// <summary>The user's mouse: pressed at a point of the screen, moved to another (or kept there) for frames more, released.</summary>
+        public void Mouse(Vector3 at, Vector3? to = null, int frames = 0)
+        {
+            Input.mousePosition = at;
+            Input.SetKey(KeyCode.Mouse0, true);
+            Tick(1);
+            Input.mousePosition = to ?? at;
+            Tick(frames);
+            Input.SetKey(KeyCode.Mouse0, false);
+            Tick(1);
+        }
+
         /// <summary>The text of the shown message (DlgModalMessage's Content), or null.</summary>
         public static string Message() => Util.FindChildComponent<UILabel>(GameObject.Find("UI_ModalMessage"), "Content")?.text;
 

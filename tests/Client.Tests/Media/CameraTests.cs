@@ -1,4 +1,3 @@
-using System.Linq;
 using Client.Tests.Control;
 using EvteVex;
 using UnityEngine;
@@ -56,32 +55,20 @@ namespace Client.Tests.MediaWorld
             Assert.True(Vector3.Distance(cam.position, world.Host.GetPos()) < away - 0.3f);
 
             float yaw = cam.eulerAngles.y;
-            Input.SetKey(KeyCode.Mouse0, true);
-            world.Tick(1);
-            Input.mousePosition = new Vector3(960f, 600f, 0f);
-            world.Tick(2);
-            Input.SetKey(KeyCode.Mouse0, false);
-            world.Tick(1);
+            world.Mouse(new Vector3(900f, 600f, 0f), new Vector3(960f, 600f, 0f), 2);
             // 60 px of the mouse turn it a few tens of degrees.
             Assert.InRange(Mathf.Abs(Mathf.DeltaAngle(yaw, cam.eulerAngles.y)), 10f, 60f);
 
-            // The skill's button clicked where the UI camera draws it: the cast on the monster in sight
-            // spawns the slash, whose CameraShakeController shakes the camera about where it follows the host.
-            Transform button = Util.FindChild(GameObject.Find("ui_gamemain"), "Btn_Skill1").transform;
-            Input.mousePosition = world.Game.uiCamera.cachedCamera.WorldToScreenPoint(button.position);
-            Input.SetKey(KeyCode.Mouse0, true);
-            world.Tick(1);
-            Input.SetKey(KeyCode.Mouse0, false);
-            Assert.True(world.Frames(() => GameObject.Find("fx_slash(Clone)") != null), "no slash");
-            Vector3[] offsets = new Vector3[10];
-            for (int i = 0; i < offsets.Length; i++)
-            {
-                world.Tick(1);
-                offsets[i] = cam.position - world.Host.GetPos();
-            }
-            world.Tick(50);
-            Vector3 rest = cam.position - world.Host.GetPos();
-            Assert.True(offsets.Max(o => Vector3.Distance(o, rest)) > 0.05f);
+            // The skill's button clicked where the UI camera draws it: its cast (20) on the monster in sight
+            // spawns the slash, whose CameraShakeController shakes the camera (its ShakerActions) for a while.
+            world.Mouse(world.Game.uiCamera.cachedCamera.WorldToScreenPoint(Util.FindChild(GameObject.Find("ui_gamemain"), "Btn_Skill1").transform.position));
+            world.TickUntilSent(proto.C2SPROTO.C2SID.ID_DOSKILL, 300);
+            GameObject slash = null;
+            Assert.True(world.Frames(() => (slash = GameObject.Find("fx_slash(Clone)")) != null), "no slash");
+            Assert.NotNull(slash.GetComponent<CameraShakeController>());
+            var shaker = (ShakerActions)typeof(ThirdPersonViewCamera).GetField("mSaInst", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(world.Game.GameCamera);
+            Assert.True(world.Frames(() => shaker.IsShake(), 10), "no shake");
+            Assert.True(world.Frames(() => !shaker.IsShake(), 100), "no end");
         }
     }
 }

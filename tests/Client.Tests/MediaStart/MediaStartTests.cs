@@ -147,10 +147,7 @@ namespace Client.Tests.MediaStart
             CutsceneMan man = mStart.Game.CutsceneMan;
             GameObject skip = null;
             Assert.True(mStart.Frames(() => man.IsPlaying && (skip = GameObject.Find("cutscene_town/SkipBtn")) != null), "no skip button");
-            Input.mousePosition = mStart.Game.uiCameraNgui2.cachedCamera.WorldToScreenPoint(skip.transform.position);
-            Input.SetKey(KeyCode.Mouse0, true);
-            mStart.Tick(1);
-            Input.SetKey(KeyCode.Mouse0, false);
+            mStart.Mouse(mStart.Game.uiCameraNgui2.cachedCamera.WorldToScreenPoint(skip.transform.position));
             Assert.True(mStart.Frames(() => !man.IsPlaying, 20), "not skipped");
         }
 

@@ -10,7 +10,7 @@ using Xunit;
 namespace Client.Tests.CountryWarStart
 {
     /// <summary>
-    /// The country war's notices and the no-war warning from the program's start (a start of its
+    /// The country war's notices from the program's start (a start of its
     /// own in a process of its own: the host goes to the border fort, instance type 15).
     /// </summary>
     public class CountryWarTests : IClassFixture<StartWorld>
@@ -46,19 +46,6 @@ namespace Client.Tests.CountryWarStart
             // Another player kills the host.
             w.Server.SendGSCmd(105, new Server.Pb().Varint(2, Server.OtherPlayerId).ToArray());
             Assert.True(w.Frames(() => StartWorld.Message() == "You fell in the country war."), StartWorld.Message());
-            Assert.Empty(w.LuaMissing);
-        }
-
-        /// <summary>Under the server's protection the host's attack button (a shortcut) warns of its end (UIManager.CloseNoWarWarning).</summary>
-        [Fact]
-        public void UnderProtectionTheAttackButtonWarns()
-        {
-            Send(121, new PlayerProtectStateInfo { id = (long)w.Host.CID, protectEndTime = TimeMan.CurrentTime + 60 });
-            Assert.True(w.Frames(() => w.Host.IsNoWar), "not protected");
-            w.Click("ui_gamemain", "Btn_Attack");
-            Assert.True(w.Frames(() => StartWorld.Message() == "You are under protection: attacking or gathering would end it."), StartWorld.Message());
-            Send(121, new PlayerProtectStateInfo { id = (long)w.Host.CID, protectEndTime = 0 });
-            Assert.True(w.Frames(() => !w.Host.IsNoWar));
             Assert.Empty(w.LuaMissing);
         }
     }

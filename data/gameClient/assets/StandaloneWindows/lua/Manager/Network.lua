@@ -180,10 +180,11 @@ Network.gsCmd[105] = function(bytes)
     ui_gamemain.ShowRevive(true)
 end
 
--- An NPC's service starts for the host (355 NotifyStartNpcServ: npcid): its dialog shows.
+-- An NPC's service starts for the host (355 NotifyStartNpcServ: npcid): its dialog shows once the
+-- host is in the service (not for an NPC it does not know or cannot reach).
 Network.gsCmd[355] = function(bytes)
     EvteVex.LuaUtil.Host_BeginNPCServ(args(bytes, 1))
-    UIManager.ShowDialog(nil, "ui_npcservice")
+    if EvteVex.Game.Instance:GetHostPlayer().IDServNPC ~= 0 then UIManager.ShowDialog(nil, "ui_npcservice") end
 end
 
 -- A player mounts or dismounts (686 NotifyRideMount: playerid, mountid, ride 1/0, effect 1/0);

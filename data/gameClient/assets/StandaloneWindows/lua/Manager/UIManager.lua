@@ -253,10 +253,19 @@ end
 
 ui_selectrole = ui_selectrole or {}
 
--- The host in its no-war protection tried what ends it (1 the hang-up, 3 a shortcut,
--- CLOSENOWARWARNING_TYPE's gathers): the user is warned, and nothing is done.
+-- The host in its no-war protection tried what ends it (1 the hang-up: its reason in arg, 3 a
+-- shortcut in arg, CLOSENOWARWARNING_TYPE's gathers 4 of a mine and 5 of an NPC): the user is asked
+-- whether to give the protection up (DlgConfirm, ui_hint); OK does the act at once, Cancel nothing.
+UIManager.noWarActs = {
+    [1] = function(id, arg) EvteVex.LuaUtil.Game_StartHelperImediatelly(arg, id) end,
+    [3] = function(id, arg) EvteVex.LuaUtil.ApplyShortCutImediatelly(arg) end,
+    [4] = function(id) EvteVex.LuaUtil.HostPlayer_GatherImediatelly(id) end,
+    [5] = function(id) EvteVex.LuaUtil.BeginCaptchNPC_Imediatelly(id) end,
+}
+
 function UIManager.CloseNoWarWarning(kind, id, arg)
-    UIManager.ShowCommonMsg(nil, "NOWAR_WARNING")
+    local ok = DelegateFactory.Action(function() UIManager.noWarActs[kind](id, arg) end)
+    EvteVex.Bean_UIManager.Instance.CurUIDlgMan:MessageBox(UIManager.GetText("NOWAR_WARNING"), ok, nil, 0, nil)
     return 0
 end
 
