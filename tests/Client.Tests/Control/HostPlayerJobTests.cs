@@ -213,9 +213,9 @@ namespace Client.Tests.Control
             Leave(wolf.NpcID);
         }
 
-        /// <summary>Under the server's protection (121) the attack button (a shortcut) and the auto battle ask whether to give it up (DlgConfirm): Cancel does nothing, OK acts at once.</summary>
+        /// <summary>Under the server's protection (121) the attack button (a shortcut), a click on the ore and the auto battle ask whether to give it up (DlgConfirm): Cancel does nothing, OK acts at once.</summary>
         [Fact]
-        public void UnderProtectionTheAttackAndTheAutoBattleAskFirst()
+        public void UnderProtectionTheAttackTheGatherAndTheAutoBattleAskFirst()
         {
             NPC wolf = Enter(Global.TYPE_NPC | 6, 1, 1f, 1f);
             Notice(121, new PlayerProtectStateInfo { id = Host, protectEndTime = TimeMan.CurrentTime + 60 });
@@ -235,6 +235,11 @@ namespace Client.Tests.Control
             Click("Btn_Attack");
             Answer("OK_Btn");
             Assert.True(Sent(C2SID.ID_DOATTACK, attacks));
+            int collects = Count(C2SID.ID_DOCOLLECT);
+            ClickOn(w.Game.DyObjectMan.GetDynamicObject((ulong)Server.MineId).GetPos());
+            Answer("OK_Btn");
+            Assert.True(Sent(C2SID.ID_DOCOLLECT, collects));
+            Assert.True(w.Frames(() => !w.Host.BehaviorAgent.HangIsGathering()));
             Click("Btn_AutoOn");
             Answer("OK_Btn");
             Assert.True(w.Frames(() => w.Host.IsHangUp()));

@@ -79,9 +79,10 @@ ConstConfig = {
         { 4, "mon_wolf", 3.0, "Fort guard", 0, "", 1, "", 0, 0.5, 60.0, 0, 1, 0, 0, "", 0, 2, 1, 1, 0, "", 1, 4.0, 1000, 0, 0 },
     },
     -- InitMine rows: id, collect time (ms), name, counter index and max, group, name hidden unless
-    -- capturable (1), no war state; 1 an ore, 2 a battle flag.
+    -- capturable (1), no war state (1: its gather ends the host's protection, so it asks first); 1 an
+    -- ore, 2 a battle flag.
     mines = {
-        { 1, 1000, "Iron ore", 0, 0, 0, 1, 0 },
+        { 1, 1000, "Iron ore", 0, 0, 0, 1, 1 },
         { 2, 1000, "Battle flag", 0, 0, 0, 0, 0 },
     },
     -- InitMineDropModel rows: mine id, five models (a battle flag's by its camp).
