@@ -165,6 +165,8 @@ namespace Client.Tests.Control
         {
             Click("Btn_Ride");
             Assert.True(w.Frames(() => w.Host.IsOnMount));
+            // The mount row's model, the rider on its saddle.
+            Assert.True(w.Frames(() => w.Host.ActiveCharacter.gameObject.transform.parent?.name == "HH_ride01"), "not on the mount's model");
             Notice(31, new NotifyStartFly { id = Host });
             Assert.True(w.Frames(() => w.Host.IsFlying));
             Notice(32, new NotifyStopFly { id = Host });

@@ -91,6 +91,14 @@ namespace Client.Tests.Login
             UICamera.Notify(Util.FindChild(GameObject.Find(dialog), button), "OnClick", null);
         }
 
+        /// <summary>What the game server sends: its command with a message body.</summary>
+        public void Send<T>(ushort cmd, T msg)
+        {
+            var body = new MemoryStream();
+            ProtoBuf.Serializer.Serialize(body, msg);
+            Server.SendGSCmd(cmd, body.ToArray());
+        }
+
         /// <summary>The text of the shown message (DlgModalMessage's Content), or null.</summary>
         public static string Message() => Util.FindChildComponent<UILabel>(GameObject.Find("UI_ModalMessage"), "Content")?.text;
 

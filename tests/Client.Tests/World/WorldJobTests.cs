@@ -30,13 +30,6 @@ namespace Client.Tests.WorldStart
 
         static bool Near(Vector3 a, Vector3 b, float d = 0.05f) => new Vector2(a.x - b.x, a.z - b.z).magnitude < d;
 
-        void Send<T>(ushort cmd, T msg)
-        {
-            var body = new MemoryStream();
-            ProtoBuf.Serializer.Serialize(body, msg);
-            w.Server.SendGSCmd(cmd, body.ToArray());
-        }
-
         int Sent(C2SID cmd) => w.Server.Log.Count(l => l == "recv 433 cmd " + (int)cmd);
 
         T Entered<T>(System.Func<T> find) where T : class
@@ -51,7 +44,7 @@ namespace Client.Tests.WorldStart
         {
             var run = new ObjRunSkill { id = id, skillid = 1001, skillIndex = 0, attackStamp = 1 };
             run.targetid.Add(target);
-            Send(51, run);
+            w.Send(51, run);
         }
 
         /// <summary>The skill's motion (attack01) is the state of the model's skill layer.</summary>
@@ -70,7 +63,7 @@ namespace Client.Tests.WorldStart
 
             // 3 m is walked over frames at the server's pace; 25 m (over the lag distance's 10 m) snaps.
             Vector3 start = bob.GetPos(), walk = start + new Vector3(3, 0, 0), jump = walk + new Vector3(25, 0, 0);
-            Send(29, new NormalMove { id = Server.OtherPlayerId, pos = At(walk), speed = 1536, duration = 500 });
+            w.Send(29, new NormalMove { id = Server.OtherPlayerId, pos = At(walk), speed = 1536, duration = 500 });
             Assert.True(w.Frames(() => bob.GetPos().x > start.x + 0.01f));
             Assert.True(bob.GetPos().x < walk.x - 0.5f, "not walked");
             Assert.True(w.Frames(() => Near(bob.GetPos(), walk, 0.3f)));
@@ -78,7 +71,7 @@ namespace Client.Tests.WorldStart
             // on along its way (EPWorkMove), so the jump is sent once bob stands.
             Vector3 last = bob.GetPos() + Vector3.one;
             Assert.True(w.Frames(() => { bool stands = bob.GetPos() == last; last = bob.GetPos(); return stands; }), "still walking");
-            Send(29, new NormalMove { id = Server.OtherPlayerId, pos = At(jump), speed = 1536, duration = 500 });
+            w.Send(29, new NormalMove { id = Server.OtherPlayerId, pos = At(jump), speed = 1536, duration = 500 });
             Assert.True(w.Frames(() => bob.GetPos().x > walk.x + 0.01f));
             Assert.True(Near(bob.GetPos(), jump), "not snapped: " + bob.GetPos());
 
@@ -88,12 +81,12 @@ namespace Client.Tests.WorldStart
             Assert.True(bob.IsWeaponReady);
             Assert.True(Plays(bob.ActiveCharacter, bob.Profession));
             // The server stops it: the cast ends long before its lock time.
-            Send(56, new ObjectSkillInterrupt { id = Server.OtherPlayerId });
+            w.Send(56, new ObjectSkillInterrupt { id = Server.OtherPlayerId });
             Assert.True(w.Frames(() => Works(bob).GetCurWorkID() != EP_WORK.CASTSKILL, 5), "not interrupted");
 
-            Send(106, new PlayerDeath { playerid = Server.OtherPlayerId, killer = Server.MonsterId });
+            w.Send(106, new PlayerDeath { playerid = Server.OtherPlayerId, killer = Server.MonsterId });
             Assert.True(w.Frames(() => bob.IsDead()));
-            Send(21, new LeaveCell { id = Server.OtherPlayerId });
+            w.Send(21, new LeaveCell { id = Server.OtherPlayerId });
             Assert.True(w.Frames(() => w.Game.PlayerMan.GetElsePlayer((ulong)Server.OtherPlayerId) == null));
         }
 
@@ -106,7 +99,7 @@ namespace Client.Tests.WorldStart
             Assert.True(Near(new Vector3(-4, 0, 2), smith.GetPos()));
 
             Vector3 to = wolf.GetPos() + new Vector3(-3, 0, 4);
-            Send(29, new NormalMove { id = Server.MonsterId, pos = At(to), speed = 1280, duration = 500 });
+            w.Send(29, new NormalMove { id = Server.MonsterId, pos = At(to), speed = 1280, duration = 500 });
             Assert.True(w.Frames(() => Near(wolf.GetPos(), to, 0.3f)));
 
             // It casts at the host: weapon drawn, the skill's section played.
@@ -117,22 +110,22 @@ namespace Client.Tests.WorldStart
             Assert.True(Plays(wolf.ActiveCharacter, wolf.Profession));
 
             // The host hits it for 30; the server tells its hit points.
-            Send(104, new ObjHurtResult { targetid = Server.MonsterId, damage = 30 });
+            w.Send(104, new ObjHurtResult { targetid = Server.MonsterId, damage = 30 });
             w.Server.SendGSCmd(350, new Server.Pb().Varint(2, Server.MonsterId).Varint(3, 70).Varint(4, 100).ToArray());
             Assert.True(w.Frames(() => wolf.HP == 70));
 
-            Send(353, new NpcDeath { npcid = Server.MonsterId, killer = (long)w.Host.CID, corpseRemain = true });
+            w.Send(353, new NpcDeath { npcid = Server.MonsterId, killer = (long)w.Host.CID, corpseRemain = true });
             Assert.True(w.Frames(() => wolf.IsDead()));
-            Send(21, new LeaveCell { id = Server.MonsterId });
-            Send(21, new LeaveCell { id = Server.ServiceNpcId });
+            w.Send(21, new LeaveCell { id = Server.MonsterId });
+            w.Send(21, new LeaveCell { id = Server.ServiceNpcId });
             Assert.True(w.Frames(() => w.Game.NPCMan.GetNPC((ulong)Server.MonsterId) == null && w.Game.NPCMan.GetNPC((ulong)Server.ServiceNpcId) == null));
         }
 
-        /// <summary>The server's 20: a player of this profession (male) enters at (2, 0, -2), its equipment (slot 0 the weapon) shown as given.</summary>
-        ElsePlayer EnterPlayer(long id, int profession, long equipShowInfo = 0)
+        /// <summary>The server's 20: a player of this profession and gender (0 male, 1 female) enters at (2, 0, -2).</summary>
+        ElsePlayer EnterPlayer(long id, int profession, int gender = 0)
         {
-            w.Server.SendGSCmd(20, new Server.Pb().Varint(2, id).Float(3, 2).Float(4, 0).Float(5, -2).Varint(8, profession).Varint(10, 1)
-                .Varint(15, equipShowInfo).Varint(16, 100).Bytes(28, System.Text.Encoding.UTF8.GetBytes("p" + id)).ToArray());
+            w.Server.SendGSCmd(20, new Server.Pb().Varint(2, id).Float(3, 2).Float(4, 0).Float(5, -2).Varint(7, gender).Varint(8, profession).Varint(10, 1)
+                .Varint(16, 100).Bytes(28, System.Text.Encoding.UTF8.GetBytes("p" + id)).ToArray());
             return Entered(() => w.Game.PlayerMan.GetElsePlayer((ulong)id));
         }
 
@@ -142,20 +135,29 @@ namespace Client.Tests.WorldStart
             ElsePlayer archer = EnterPlayer(Server.OtherPlayerId + 20, 3);
             Assert.True(w.Frames(() => archer.ActiveCharacter?.gameObject != null), "no model");
             Assert.Equal("elf_arc_m", archer.ActiveCharacter.gameObject.name.Replace("(Clone)", ""));
-            Send(21, new LeaveCell { id = Server.OtherPlayerId + 20 });
+            w.Send(21, new LeaveCell { id = Server.OtherPlayerId + 20 });
         }
 
-        [Fact]
-        public void APlayersEquipment_PutsItsItemsWeaponInTheModelsHand()
+        static bool Holds(GameObject model, string point, string weapon)
         {
+            GameObject at = Util.FindChild(model, point);
+            return at != null && at.transform.childCount == 1 && at.transform.GetChild(0).name.StartsWith(weapon);
+        }
+
+        /// <summary>The models' weapon points hold the weapons: the host's default weapons (in the base data) and item 5 in a female knight's hand.</summary>
+        [Fact]
+        public void Equipment_TheHostsDefaultsAndAFemaleKnightsItem_GoToTheModelsWeaponPoints()
+        {
+            GameObject host = w.Host.ActiveCharacter.gameObject;
+            Assert.True(w.Frames(() => Holds(host, "HH_w_R", "cw_hum_war004_01") && Holds(host, "HH_w_L", "cw_hum_war004_02")), "no default weapons");
             long id = Server.OtherPlayerId + 21;
-            ElsePlayer knight = EnterPlayer(id, 1);
+            ElsePlayer knight = EnterPlayer(id, 1, 1);
             Assert.True(w.Frames(() => knight.ActiveCharacter?.gameObject != null), "no model");
-            GameObject hand = Util.FindChild(knight.ActiveCharacter.gameObject, "HH_w_R");
+            Assert.StartsWith("hum_war_f", knight.ActiveCharacter.gameObject.name);
             // Its equipment (257): item 5 in slot 0, the weapon (bits 4..13 of the show info).
             w.Server.SendGSCmd(257, new Server.Pb().Varint(2, id).Varint(3, 5 << 4).ToArray());
-            Assert.True(w.Frames(() => hand.transform.childCount == 1 && hand.transform.GetChild(0).name.StartsWith("cw_hum_war005")), "no weapon");
-            Send(21, new LeaveCell { id = id });
+            Assert.True(w.Frames(() => Holds(knight.ActiveCharacter.gameObject, "HH_w_R", "cw_hum_war005")), "no weapon");
+            w.Send(21, new LeaveCell { id = id });
         }
 
         [Fact]
@@ -172,7 +174,7 @@ namespace Client.Tests.WorldStart
             w.Server.SendGSCmd(350, new Server.Pb().Varint(2, id).Varint(3, 40).Varint(4, 100).ToArray());
             Assert.True(w.Frames(() => wolf.HP == 40));
             Assert.True(w.Frames(() => !hp.activeSelf, 5), "hit points shown");
-            Send(21, new LeaveCell { id = id });
+            w.Send(21, new LeaveCell { id = id });
         }
 
         [Fact]
@@ -191,20 +193,20 @@ namespace Client.Tests.WorldStart
             long host = (long)w.Host.CID;
             Vector3 home = HostPos;
             // The server puts the host in the portal (level 1, camp 1; it takes level 2 and camp 2).
-            Send(27, new SelfTransmitPos { mapid = 1, pos = At(portal.GetPos()) });
+            w.Send(27, new SelfTransmitPos { mapid = 1, pos = At(portal.GetPos()) });
             Assert.True(w.Frames(() => StartWorld.Message() == Bean<Locale>.Instance.GetBaseString("LVL_NOT_ENOUGH_TO_TRANSMITE")), "no level message");
-            Send(420, new NotifyLevelUp { id = host });
+            w.Send(420, new NotifyLevelUp { id = host });
             Assert.True(w.Frames(() => StartWorld.Message() == Bean<Locale>.Instance.GetBaseString("CAMP_NOT_MATCH")), "no camp message");
             int asked = Sent(C2SID.ID_APPROACHTRANSMITMATTER);
-            Send(610, new NotifyChangeCamp { id = host, camp = 2 });
+            w.Send(610, new NotifyChangeCamp { id = host, camp = 2 });
             Assert.True(w.Frames(() => Sent(C2SID.ID_APPROACHTRANSMITMATTER) > asked), "not transmitted");
 
             // The server's answer: the host at the portal's place in the town.
-            Send(27, new SelfTransmitPos { mapid = 1, pos = At(new Vector3(20, 0, 0)) });
+            w.Send(27, new SelfTransmitPos { mapid = 1, pos = At(new Vector3(20, 0, 0)) });
             Assert.True(w.Frames(() => Near(HostPos, new Vector3(20, 0, 0))));
             // Back where the others are, in the host's camp.
-            Send(610, new NotifyChangeCamp { id = host, camp = 1 });
-            Send(27, new SelfTransmitPos { mapid = 1, pos = At(home) });
+            w.Send(610, new NotifyChangeCamp { id = host, camp = 1 });
+            w.Send(27, new SelfTransmitPos { mapid = 1, pos = At(home) });
             Assert.True(w.Frames(() => Near(HostPos, home)));
         }
 
@@ -257,7 +259,7 @@ namespace Client.Tests.WorldStart
             b.Write(from.x); b.Write(from.y); b.Write(from.z); b.Write((byte)0);
             b.Write(20f); b.Write(0f); b.Write(0f);
             b.Write(from.x); b.Write(0f); b.Write(0f); b.Write(0f); b.Write(0f);
-            Send(390, new BulletEnterCell { info = info.ToArray() });
+            w.Send(390, new BulletEnterCell { info = info.ToArray() });
 
             SubObj bullet = Entered(() => w.Game.SubObjMan.GetSubObj(bulletId));
             Assert.True(w.Frames(() => Vector3.Distance(bullet.GetPos(), HostPos) < 5.9f), "not flying");
@@ -272,15 +274,15 @@ namespace Client.Tests.WorldStart
             w.Server.SendGSCmd(20, new Server.Pb().Varint(2, id).Float(3, at.x).Float(4, at.y).Float(5, at.z).Varint(8, 1).Varint(10, 1).Varint(11, 1).Varint(16, 100).ToArray());
             ElsePlayer cruiser = Entered(() => w.Game.PlayerMan.GetElsePlayer((ulong)id));
 
-            Send(520, new NotifyCruiseStart { id = id, pos = At(first) });
+            w.Send(520, new NotifyCruiseStart { id = id, pos = At(first) });
             Assert.True(w.Frames(() => Near(cruiser.GetPos(), first)), "no cruise start");
-            Send(521, new NotifyCruisePos { id = id, pos = At(next), duration = 500 });
+            w.Send(521, new NotifyCruisePos { id = id, pos = At(next), duration = 500 });
             Assert.True(w.Frames(() => Near(cruiser.GetPos(), next)), "no cruise position");
             EPWorkManager works = Works(cruiser);
             Assert.Equal(EP_WORK.PARAD, works.GetCurWork().GetWorkID());
-            Send(523, new NotifyCruiseEnd { id = id });
+            w.Send(523, new NotifyCruiseEnd { id = id });
             Assert.True(w.Frames(() => works.GetCurWork().GetWorkID() != EP_WORK.PARAD), "no cruise end");
-            Send(21, new LeaveCell { id = id });
+            w.Send(21, new LeaveCell { id = id });
         }
     }
 }
@@ -300,9 +302,7 @@ namespace Client.Tests.WorldScene
         [Fact]
         public void TransmitToAnotherScene_LoadsThatScenesBundle_AndPutsTheHostThere()
         {
-            var body = new MemoryStream();
-            ProtoBuf.Serializer.Serialize(body, new SelfTransmitPos { mapid = 2, pos = new S2CVector3 { x = 4, y = 0, z = 4 } });
-            w.Server.SendGSCmd(27, body.ToArray());
+            w.Send(27, new SelfTransmitPos { mapid = 2, pos = new S2CVector3 { x = 4, y = 0, z = 4 } });
             Assert.True(w.Frames(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "scene_hills", 1000), "not loaded");
             Assert.Equal(2, Bean<DFSceneManager>.Instance.CurrentSceneId);
             Assert.True(w.Frames(() => w.Host != null && w.Game.GameState == GAME_STATE.INGAME && Mathf.Abs(w.Host.GetPos().z - 4f) < 0.1f), "not there");

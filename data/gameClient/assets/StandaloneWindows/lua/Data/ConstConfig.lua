@@ -108,8 +108,9 @@ ConstConfig = {
         -- Others in the world: the hills a transmit leads to (map resource scene_hills; its walk map
         -- data/scene_hills_walk.txt: open ground as the town's, one wall at z 10..11, x -5..5).
         { 2, 0, 1, "scene_hills", "scene_hills_walk.txt", "", 50, "Hills", "", "", "scene_hills_walk.txt", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
-        -- The country war: the fort (instance 1, type 15), on the hills' map resource and walk map.
-        { 3, 0, 1, "scene_hills", "scene_hills_walk.txt", "", 50, "Border fort", "", "", "scene_hills_walk.txt", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
+        -- The country war: the fort (instance 1, type 15), on the hills' map resource and walk map;
+        -- an instance's map type (SCENE_TYPE.PVP_INSTANCE), where head panels show hit points.
+        { 3, 0, 3, "scene_hills", "scene_hills_walk.txt", "", 50, "Border fort", "", "", "scene_hills_walk.txt", "", 0, 0, 1, 0, 1, 0, 0, 10.0 },
     },
     -- InitInstance rows: id, slow-motion boss, type (15 the country war), scene, auto war.
     instances = {
@@ -131,9 +132,9 @@ ConstConfig = {
     illusions = {
         { 5, "cw_hum_war005", "cw_hum_war005", "", "", "", "", "" },
     },
-    -- InitMountConfig rows: id, mount position, flies, speed. The first is the host's equipped mount.
+    -- InitMountConfig rows: id, the model a ride loads, flies, speed. The first is the host's equipped mount.
     mounts = {
-        { 1, "", 1, 8.0 },
+        { 1, "mount_horse", 1, 8.0 },
     },
     -- InitTrustShipConfig rows: id, type (1), params 0..5, time (ms), camera moves, transform, mount,
     -- path (the scene's client_config path), skill template, path type, start and end skills.

@@ -287,21 +287,28 @@ end
 
 -- The country war's notices (HostPlayer, in an instance of type 15 or on the host's war map): a
 -- crystal (its monster row's name) taken, the host's kills in a row, and a death: 0 the host's
--- (PLAYER_DEAD, by the killer id), 1 an enemy the host killed.
+-- (PLAYER_DEAD, by the killer id), 1 an enemy the host killed. A kill brings the kill's and the
+-- kills in a row's notices in one frame, in either order: the notices of a frame are joined into
+-- one message (Update starts the next frame's anew).
+local function warNotice(text)
+    GameManager.warNotice = GameManager.warNotice and GameManager.warNotice .. " " .. text or text
+    UIManager.ShowCommonMsg(nil, GameManager.warNotice)
+end
+
 function GameManager.FBCountryWarBroadcast(templId)
     for _, row in ipairs(ConstConfig.monsters) do
         if row[1] == templId then
-            UIManager.ShowCommonMsg(nil, string.format(UIManager.GetText("COUNTRYWAR_CRYSTAL"), row[4]))
+            warNotice(string.format(UIManager.GetText("COUNTRYWAR_CRYSTAL"), row[4]))
         end
     end
 end
 
 function GameManager.CountryWarConnectKillBroadcast(combo)
-    UIManager.ShowCommonMsg(nil, string.format(UIManager.GetText("COUNTRYWAR_COMBO"), combo))
+    warNotice(string.format(UIManager.GetText("COUNTRYWAR_COMBO"), combo))
 end
 
 function GameManager.CountryPlayerDeadBroadcast(kind, id)
-    UIManager.ShowCommonMsg(nil, UIManager.GetText(kind == 0 and "COUNTRYWAR_DEAD" or "COUNTRYWAR_KILL"))
+    warNotice(UIManager.GetText(kind == 0 and "COUNTRYWAR_DEAD" or "COUNTRYWAR_KILL"))
 end
 
 -- The turn table has stopped on its award (TurnTableControl): the user is told of the prize.
@@ -329,6 +336,7 @@ function GameManager.OnVoice(...)
 end
 
 function Update(deltaTime)
+    GameManager.warNotice = nil
     ui_gamemain.Update()
     if GameManager.voice then
         GameManager.voice:Poll()
