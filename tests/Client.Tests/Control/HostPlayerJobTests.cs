@@ -1,10 +1,8 @@
-using System.IO;
 using System.Linq;
 using Client.Tests.Login;
 using EvteVex;
 using GameServer;
 using GNET;
-using ProtoBuf;
 using proto.C2SPROTO;
 using proto.S2CPROTO;
 using UnityEngine;
@@ -52,18 +50,10 @@ namespace Client.Tests.Control
             return w.Game.DyObjectMan.GetDynamicObject(id);
         }
 
-        /// <summary>A server notice with a C# message body.</summary>
-        void Notice<T>(ushort cmd, T body)
-        {
-            MemoryStream ms = new MemoryStream();
-            Serializer.Serialize(ms, body);
-            w.Server.SendGSCmd(cmd, ms.ToArray());
-        }
-
         /// <summary>The server's 354: the object leaves sight.</summary>
         void Leave(ulong id)
         {
-            Notice(354, new ObjDisappear { id = (long)id });
+            w.Send(354, new ObjDisappear { id = (long)id });
             w.Tick(5);
         }
 
@@ -170,9 +160,11 @@ namespace Client.Tests.Control
         {
             Click("Btn_Ride");
             Assert.True(w.Frames(() => w.Host.IsOnMount));
-            Notice(31, new NotifyStartFly { id = Host });
+            // The mount row's model, the rider on its saddle.
+            Assert.True(w.Frames(() => w.Host.ActiveCharacter.gameObject.transform.parent?.name == "HH_ride01"), "not on the mount's model");
+            w.Send(31, new NotifyStartFly { id = Host });
             Assert.True(w.Frames(() => w.Host.IsFlying));
-            Notice(32, new NotifyStopFly { id = Host });
+            w.Send(32, new NotifyStopFly { id = Host });
             Assert.True(w.Frames(() => !w.Host.IsFlying));
             Click("Btn_Ride");
             Assert.True(w.Frames(() => !w.Host.IsOnMount));
@@ -184,7 +176,7 @@ namespace Client.Tests.Control
             // Trusteeship 9 (its row in the data) walks the town's custom path 5: (0, 0, 3), then (3, 0, 3).
             int stops = Count(C2SID.ID_SELFSTOPENTRUST);
             bool passedFirst = false;
-            Notice(850, new StartEntrust { id = Host, entrustid = 9 });
+            w.Send(850, new StartEntrust { id = Host, entrustid = 9 });
             Assert.True(w.Frames(() =>
             {
                 passedFirst |= Dist(w.Host.GetPos(), new Vector3(0f, 0f, 3f)) < 0.3f;
@@ -218,7 +210,7 @@ namespace Client.Tests.Control
         public void UnderProtectionTheAttackTheGatherAndTheAutoBattleAskFirst()
         {
             NPC wolf = Enter(Global.TYPE_NPC | 6, 1, 1f, 1f);
-            Notice(121, new PlayerProtectStateInfo { id = Host, protectEndTime = TimeMan.CurrentTime + 60 });
+            w.Send(121, new PlayerProtectStateInfo { id = Host, protectEndTime = TimeMan.CurrentTime + 60 });
             Assert.True(w.Frames(() => w.Host.IsNoWar), "not protected");
             void Answer(string button)
             {
@@ -244,7 +236,7 @@ namespace Client.Tests.Control
             Answer("OK_Btn");
             Assert.True(w.Frames(() => w.Host.IsHangUp()));
             Click("Btn_AutoOff");
-            Notice(121, new PlayerProtectStateInfo { id = Host, protectEndTime = 0 });
+            w.Send(121, new PlayerProtectStateInfo { id = Host, protectEndTime = 0 });
             Assert.True(w.Frames(() => !w.Host.IsHangUp() && !w.Host.IsNoWar));
             Leave(wolf.NpcID);
         }
@@ -257,7 +249,7 @@ namespace Client.Tests.Control
             // Killed, then revived in place.
             w.Server.SendGSCmd(105, new Server.Pb().Varint(2, 1).ToArray());
             Assert.True(w.Frames(() => host.IsDead() && agent.mIsDeadSign));
-            Notice(107, new PlayerRevive { playerid = Host, type = 3 });
+            w.Send(107, new PlayerRevive { playerid = Host, type = 3 });
             Assert.True(w.Frames(() => !host.IsDead()));
             Assert.False(agent.mIsReviveSign);
             // Killed, then revived in town as the user asks with the revive button the death shows (the
@@ -274,17 +266,17 @@ namespace Client.Tests.Control
 
             // Knocked back towards a point: carried there, and held until the server lifts it.
             Vector3 to = host.GetPos() + new Vector3(2f, 0f, 0f);
-            Notice(115, new SelfNotifyTimeForbid { forbid = (uint)ForbidMask.FORBID_KNOCKBACK, duration = 200, pos = new S2CVector3 { x = to.x, y = to.y, z = to.z } });
+            w.Send(115, new SelfNotifyTimeForbid { forbid = (uint)ForbidMask.FORBID_KNOCKBACK, duration = 200, pos = new S2CVector3 { x = to.x, y = to.y, z = to.z } });
             Assert.True(w.Frames(() => Dist(host.GetPos(), to) < 0.5f));
             Assert.True(host.IsForbidMove);
-            Notice(102, new SelfDispelForbid { forbid = (uint)ForbidMask.FORBID_KNOCKBACK });
+            w.Send(102, new SelfDispelForbid { forbid = (uint)ForbidMask.FORBID_KNOCKBACK });
             Assert.True(w.Frames(() => !host.IsForbidMove));
 
             // Rooted where it stands until the server lifts it.
             Vector3 at = host.GetPos();
-            Notice(101, new SelfNotifyForbid { forbid = 16, pos = new S2CVector3 { x = at.x, y = at.y, z = at.z } });
+            w.Send(101, new SelfNotifyForbid { forbid = 16, pos = new S2CVector3 { x = at.x, y = at.y, z = at.z } });
             Assert.True(w.Frames(() => host.IsRooting));
-            Notice(102, new SelfDispelForbid { forbid = 16 });
+            w.Send(102, new SelfDispelForbid { forbid = 16 });
             Assert.True(w.Frames(() => !host.IsRooting));
         }
     }

@@ -37,6 +37,9 @@ namespace Client.Tests.Control
         /// <summary>The user's mouse: pressed at a point of the screen, moved to another (or kept there) for frames more, released.</summary>
         public void Mouse(Vector3 at, Vector3? to = null, int frames = 0) => mStart.Mouse(at, to, frames);
 
+        /// <summary>What the game server sends: its command with a message body.</summary>
+        public void Send<T>(ushort cmd, T msg) => mStart.Send(cmd, msg);
+
         /// <summary>Whether the Vertical axis (the key or stick that ui_gamemain's joystick reads) held for a few frames moves the host; it is let go after.</summary>
         public bool JoystickMoves()
         {
