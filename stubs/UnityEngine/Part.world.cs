@@ -1,7 +1,8 @@
 // Engine stand-in, world part: a scene's placeholder bundle describes the scene's objects in the
 // ui part's "#prefab" text (its art, terrain heights among it, is not here), a terrain's collider
-// stands for flat ground, a "#shaders" bundle names the shaders it holds, and a model's Animator
-// gets the clips and animation events named in its line.
+// stands for flat ground, a "#shaders" bundle names the shaders it holds, a "#bones" line makes the
+// bundle a skin's (the bone-name holder ahead of the prefab), and a model's Animator gets the clips
+// and animation events named in its line.
 using System.Linq;
 
 namespace UnityEngine
@@ -40,6 +41,16 @@ namespace UnityEngine
             if (bytes.Length < 8 || System.Text.Encoding.ASCII.GetString(bytes, 0, 8) != "#shaders") return;
             foreach (string line in System.Text.Encoding.UTF8.GetString(bytes).Split('\n'))
                 if (line.Trim().Length > 0 && line[0] != '#') m_assets[typeof(Shader).FullName + ":" + line.Trim()] = Shader.Find(line.Trim());
+        }
+
+        /// <summary>A "#prefab" bundle with a "#bones" line is a skin's: ahead of its prefab it holds the client's bone-name holder (EvteVex.StringHolder) with the line's names.</summary>
+        void AddBoneNames()
+        {
+            if (bytes.Length < 7 || System.Text.Encoding.ASCII.GetString(bytes, 0, 7) != "#prefab") return;
+            string line = System.Text.Encoding.UTF8.GetString(bytes).Split('\n').FirstOrDefault(l => l.StartsWith("#bones "));
+            if (line == null) return;
+            System.Type holder = System.AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType("EvteVex.StringHolder")).First(t => t != null);
+            holder.GetField("content").SetValue(LoadAsset(name + "_bones", holder), line.Split(new[] { ' ', '\r' }, System.StringSplitOptions.RemoveEmptyEntries).Skip(1).ToArray());
         }
     }
 

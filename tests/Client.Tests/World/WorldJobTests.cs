@@ -147,12 +147,14 @@ namespace Client.Tests.WorldStart
             return at != null && at.transform.childCount == 1 && at.transform.GetChild(0).name.StartsWith(weapon);
         }
 
-        /// <summary>The models' weapon points hold the weapons: the host's default weapons (in the base data) and item 5 in a female knight's hand.</summary>
+        /// <summary>The models' weapon points hold the weapons, the host's defaults (in the base data) and item 5 in a female knight's hand; the host's model wears its default armour.</summary>
         [Fact]
         public void Equipment_TheHostsDefaultsAndAFemaleKnightsItem_GoToTheModelsWeaponPoints()
         {
             GameObject host = w.Host.ActiveCharacter.gameObject;
             Assert.True(w.Frames(() => Holds(host, "HH_w_R", "cw_hum_war004_01") && Holds(host, "HH_w_L", "cw_hum_war004_02")), "no default weapons");
+            // Its default armour, a skin on the model bound to the skeleton's bones.
+            Assert.Contains(host.GetComponentsInChildren<SkinnedMeshRenderer>(), r => r.name.StartsWith("skin_ce_hum_war_m004") && r.bones.Length == 3);
             long id = Server.OtherPlayerId + 21;
             ElsePlayer knight = EnterPlayer(id, 1, 1);
             Assert.True(w.Frames(() => knight.ActiveCharacter?.gameObject != null), "no model");
