@@ -27,8 +27,9 @@
 //                   Then its own small world near the host (at 0, 0, 0), each enter command's body
 //                   holding the arguments of its GNetDataFromLua function as fields 2.. in order:
 //                   20 PlayerEnterCell  another player, OtherPlayerId "bob", profession 1, at (3, 0, 3)
-//                   351 NpcEnterCell    a monster MonsterId (template 1, camp 2) at (6, 0, 0) and a
+//                   351 NpcEnterCell    a monster MonsterId (template 1, camp 2) at (6, 0, 0), a
 //                                       service NPC ServiceNpcId (template 2, camp 1) at (-4, 0, 2)
+//                                       and a wolf cub to catch CatchNpcId (template 5, camp 1) at (5, 0, 9)
 //                   371 MatterShowInfo  a mine MineId (mine 1) at (0, 0, 6), a drop item DropId at
 //                                       (1, 0, 1), a portal PortalId (transmit box 1) at (0, 0, -8)
 //                   The templates are the client's data rows (Lua Data/ConstConfig.lua). What they do
@@ -81,6 +82,7 @@ namespace GameServer
         public const long OtherPlayerId = (4L << 48) | 2;
         public const long MonsterId = (8L << 48) | 1;
         public const long ServiceNpcId = (8L << 48) | 2;
+        public const long CatchNpcId = (8L << 48) | 7;
         public const long MineId = (12L << 48) | 1;
         public const long DropId = (12L << 48) | 2;
         public const long PortalId = (12L << 48) | 3;
@@ -451,6 +453,7 @@ namespace GameServer
                 SendGSCmd(20, other.Bytes(28, Encoding.UTF8.GetBytes("bob")).ToArray());
                 SendGSCmd(351, new Pb().Varint(2, MonsterId).Varint(3, 1).Float(4, 6).Float(5, 0).Float(6, 0).Varint(9, 1).Varint(10, 2).Varint(11, 1).Varint(13, 100).ToArray());
                 SendGSCmd(351, new Pb().Varint(2, ServiceNpcId).Varint(3, 2).Float(4, -4).Float(5, 0).Float(6, 2).Varint(9, 1).Varint(10, 1).Varint(13, 100).ToArray());
+                SendGSCmd(351, new Pb().Varint(2, CatchNpcId).Varint(3, 5).Float(4, 5).Float(5, 0).Float(6, 9).Varint(9, 1).Varint(10, 1).Varint(13, 100).ToArray());
                 SendGSCmd(371, new Pb().Varint(2, MineId).Varint(3, 1).Float(4, 0).Float(5, 0).Float(6, 6).Varint(8, 4).ToArray());
                 SendGSCmd(371, new Pb().Varint(2, DropId).Varint(3, 601).Float(4, 1).Float(5, 0).Float(6, 1).Varint(8, 1).ToArray());
                 SendGSCmd(371, new Pb().Varint(2, PortalId).Varint(3, 1).Float(4, 0).Float(5, 0).Float(6, -8).Varint(8, 2).ToArray());

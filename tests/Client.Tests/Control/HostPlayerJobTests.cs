@@ -205,7 +205,7 @@ namespace Client.Tests.Control
             Leave(wolf.NpcID);
         }
 
-        /// <summary>Under the server's protection (121) the attack button (a shortcut), a click on the ore and the auto battle ask whether to give it up (DlgConfirm): Cancel does nothing, OK acts at once.</summary>
+        /// <summary>Under the server's protection (121) the attack button (a shortcut), a click on the ore, the catch button on the wolf cub a click selects and the auto battle ask whether to give it up (DlgConfirm): Cancel does nothing, OK acts at once.</summary>
         [Fact]
         public void UnderProtectionTheAttackTheGatherAndTheAutoBattleAskFirst()
         {
@@ -232,6 +232,20 @@ namespace Client.Tests.Control
             Answer("OK_Btn");
             Assert.True(Sent(C2SID.ID_DOCOLLECT, collects));
             Assert.True(w.Frames(() => !w.Host.BehaviorAgent.HangIsGathering()));
+            ClickOn(w.Game.NPCMan.GetNPC((ulong)Server.CatchNpcId).GetPos() + Vector3.up);
+            Assert.True(w.Frames(() => w.Host.SelTargetID == (ulong)Server.CatchNpcId));
+            collects = Count(C2SID.ID_DOCOLLECT);
+            Click("Btn_Catch");
+            Answer("Close_Btn");
+            w.Tick(20);
+            Assert.Equal(collects, Count(C2SID.ID_DOCOLLECT));
+            Click("Btn_Catch");
+            Answer("OK_Btn");
+            Assert.True(w.Frames(() => w.Host.BehaviorAgent.mServerGatherId == (ulong)Server.CatchNpcId));
+            Assert.True(w.Frames(() => !w.Host.BehaviorAgent.HangIsGathering()));
+            // The wolf selected again: its leaving clears the selection for the next job.
+            ClickOn(wolf.GetPos() + Vector3.up);
+            Assert.True(w.Frames(() => w.Host.SelTargetID == wolf.NpcID));
             Click("Btn_AutoOn");
             Answer("OK_Btn");
             Assert.True(w.Frames(() => w.Host.IsHangUp()));

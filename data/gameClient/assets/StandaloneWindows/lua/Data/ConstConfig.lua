@@ -77,6 +77,12 @@ ConstConfig = {
         -- The country war's: 3 a crystal (country war monster type 3), 4 a guard (type 2).
         { 3, "mon_wolf", 3.0, "War crystal", 0, "", 1, "", 0, 0.5, 60.0, 0, 1, 0, 0, "", 0, 3, 1, 1, 0, "", 1, 4.0, 1000, 0, 0 },
         { 4, "mon_wolf", 3.0, "Fort guard", 0, "", 1, "", 0, 0.5, 60.0, 0, 1, 0, 0, "", 0, 2, 1, 1, 0, "", 1, 4.0, 1000, 0, 0 },
+        -- 5 a wolf cub that is caught (its catchMonsters row).
+        { 5, "mon_wolf", 3.0, "Wolf cub", 0, "", 1, "", 0, 0.5, 60.0, 0, 1, 0, 0, "", 0, 0, 1, 1, 0, "", 1, 4.0, 1000, 0, 0 },
+    },
+    -- InitCatchMonster rows: monster id, gather time (ms), distance (m) the host catches it from.
+    catchMonsters = {
+        { 5, 1000, 2 },
     },
     -- InitMine rows: id, collect time (ms), name, counter index and max, group, name hidden unless
     -- capturable (1), no war state (1: its gather ends the host's protection, so it asks first); 1 an

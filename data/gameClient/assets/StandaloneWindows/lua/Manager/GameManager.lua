@@ -56,10 +56,11 @@ function GameManager.InitDatasExcleDataToCS()
         EvteVex.LuaDataUtil.InitPeopleUpgradePropertiesTable(table.unpack(row))
     end
     -- The data tables, each with the LuaDataUtil function that takes its rows in argument order:
-    -- the world's (monsters and NPCs, mines and their models, portals, sub-objects, scenes), the
-    -- host's (mounts, trusteeships, items' looks), the camera's and the cutscenes'.
+    -- the world's (monsters and NPCs, those caught, mines and their models, portals, sub-objects,
+    -- scenes), the host's (mounts, trusteeships, items' looks), the camera's and the cutscenes'.
     local tables = {
-        { "monsters", "InitSysMonster" }, { "mines", "InitMine" }, { "mineDropModels", "InitMineDropModel" },
+        { "monsters", "InitSysMonster" }, { "catchMonsters", "InitCatchMonster" },
+        { "mines", "InitMine" }, { "mineDropModels", "InitMineDropModel" },
         -- the instances before the scenes, whose instance type they give
         { "instances", "InitInstance" },
         { "transmitBoxes", "InitTransmit_box" }, { "subObjs", "InitSubObjCfg" }, { "scenes", "InitSceneCfg" },
