@@ -1,10 +1,8 @@
 using System;
-using System.IO;
 using System.Threading;
 using Client.Tests.Resources;
 using EvteVex;
 using GameServer;
-using ProtoBuf;
 using UnityEngine;
 using Xunit;
 
@@ -48,9 +46,7 @@ namespace Client.Tests.Login
                 Assert.Contains("recv 402", server.Log);
 
                 // A game-server command with a C# handler: the server moves the host.
-                MemoryStream ms = new MemoryStream();
-                Serializer.Serialize(ms, new proto.S2CPROTO.NotifyPosition { id = 10001, pos = new proto.S2CPROTO.S2CVector3 { x = 5f, y = 0f, z = 7f } });
-                server.SendGSCmd((ushort)proto.S2CPROTO.NotifyPosition.Code, ms.ToArray());
+                start.Send((ushort)proto.S2CPROTO.NotifyPosition.Code, new proto.S2CPROTO.NotifyPosition { id = 10001, pos = new proto.S2CPROTO.S2CVector3 { x = 5f, y = 0f, z = 7f } });
                 Assert.True(start.Frames(() => start.Host.GetPos().x == 5f && start.Host.GetPos().z == 7f));
                 // No Lua function that the C# calls by name was missing on the way.
                 Assert.Empty(start.LuaMissing);

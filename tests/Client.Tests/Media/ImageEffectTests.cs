@@ -1,4 +1,3 @@
-using System.IO;
 using Client.Tests.Control;
 using EvteVex;
 using GNET;
@@ -49,9 +48,7 @@ namespace Client.Tests.MediaWorld
             NPC npc = null;
             Assert.True(world.Frames(() => (npc = world.Game.NPCMan.GetNPC(wolf)) != null));
             // The server's result of the host's hit (command 104, ObjHurtResult).
-            var body = new MemoryStream();
-            ProtoBuf.Serializer.Serialize(body, new proto.S2CPROTO.ObjHurtResult { targetid = (long)wolf, damage = 1234 });
-            world.Server.SendGSCmd(104, body.ToArray());
+            world.Send(104, new proto.S2CPROTO.ObjHurtResult { targetid = (long)wolf, damage = 1234 });
             UILabel label = null;
             for (int i = 0; i < 100 && label == null; i++)
             {
@@ -66,9 +63,7 @@ namespace Client.Tests.MediaWorld
 
             // Its 1.3 s over, the number goes back to the pool: the next hit's number is the same one.
             world.Tick(100);
-            body = new MemoryStream();
-            ProtoBuf.Serializer.Serialize(body, new proto.S2CPROTO.ObjHurtResult { targetid = (long)wolf, damage = 99 });
-            world.Server.SendGSCmd(104, body.ToArray());
+            world.Send(104, new proto.S2CPROTO.ObjHurtResult { targetid = (long)wolf, damage = 99 });
             Assert.True(world.Frames(() => label.text == "-99"));
         }
     }

@@ -25,9 +25,7 @@ namespace Client.Tests.MediaStart
             {
                 var run = new proto.S2CPROTO.ObjRunSkill { id = GameServer.Server.MonsterId, skillid = skill, attackStamp = 1 };
                 run.targetid.Add((long)mStart.Host.CID);
-                var body = new MemoryStream();
-                ProtoBuf.Serializer.Serialize(body, run);
-                mStart.Server.SendGSCmd(51, body.ToArray());
+                mStart.Send(51, run);
             }
             Assert.True(mStart.Frames(() => mStart.Game.NPCMan.GetNPC((ulong)GameServer.Server.MonsterId) != null));
             // Skill 3001 (ConstConfig.skills): a circle at the target, warned for 800 ms.
