@@ -537,7 +537,7 @@ namespace UnityEngine
         public AssetBundleRequest LoadAssetAsync(string name, Type type) { Object o = LoadAsset(name, type); return new AssetBundleRequest { asset = o, allAssets = new[] { o } }; }
         public AssetBundleRequest LoadAsync(string name, Type type) => LoadAssetAsync(name, type);
         /// <summary>A bundle nothing was asked of yet holds its main asset, a placeholder named after the bundle.</summary>
-        public Object[] LoadAllAssets() { if (m_assets.Count == 0) { AddBoneNames(); LoadAsset(name); AddListedShaders(); } return m_assets.Values.ToArray(); }
+        public Object[] LoadAllAssets() { if (m_assets.Count == 0) { AddBoneNames(); AddVariantCollection(); LoadAsset(name); AddListedShaders(); } return m_assets.Values.ToArray(); }
         public T[] LoadAllAssets<T>() where T : Object => LoadAllAssets().OfType<T>().ToArray();
         public Object[] LoadAllAssets(Type type) => LoadAllAssets().Where(type.IsInstanceOfType).ToArray();
         public Object[] LoadAll() => LoadAllAssets();

@@ -1,6 +1,16 @@
-// Unity engine stand-in: members the resources part's files use (kept values only).
+// Unity engine stand-in: members the resources part's files use (kept values only), and a bundle
+// that starts with "#variants", a shader variant collection's (its variants are art).
 namespace UnityEngine
 {
+    public partial class AssetBundle
+    {
+        /// <summary>A bundle that starts with "#variants" holds a ShaderVariantCollection named after it, its main asset.</summary>
+        void AddVariantCollection()
+        {
+            if (bytes.Length >= 9 && System.Text.Encoding.ASCII.GetString(bytes, 0, 9) == "#variants") LoadAsset(name, typeof(ShaderVariantCollection));
+        }
+    }
+
     public partial class Renderer
     {
         public bool useLightProbes { get; set; } = true;

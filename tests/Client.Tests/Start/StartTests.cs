@@ -45,6 +45,8 @@ namespace Client.Tests.Start
                 Assert.Contains("ConfBoot update_res_query = False", output);
                 Assert.Contains("Profile:BootUp Tasks", output);
                 Assert.Contains("Log:Start state MAIN", output);
+                // The boot's global bundles and shader variants are in the data: no missing bundle is logged.
+                Assert.DoesNotContain("LoadAssetBundle fail", output);
                 Assert.Contains("ui_login", output);
                 Assert.Contains("Host: stopped after", output);
                 var log = EvteVex.LogToFile.ReadLogFile(boot.External("log/log_0.txt"));

@@ -165,6 +165,35 @@ namespace Client.Tests.WorldStart
             w.Send(21, new LeaveCell { id = id });
         }
 
+        /// <summary>Each profession (0-5), male and female, entering with no equipment (the server's 20) wears PlayerUtil's defaults, blank placeholders in the data: its weapons at its hand points, its armour a skin bound to its skeleton's points; none of their bundles is missing.</summary>
+        [Fact]
+        public void EveryProfession_EnteringWithNoEquipment_WearsItsDefaults()
+        {
+            var failed = new System.Collections.Generic.List<string>();
+            System.Action<LogLine> seen = l => { if (l.msg.Contains("LoadAssetBundle fail") || l.msg.Contains("LoadModel Failed")) lock (failed) failed.Add(l.msg); };
+            LogMan.EventReceiveLog += seen;
+            try
+            {
+                for (int p = 0; p < 6; p++)
+                    for (int g = 0; g < 2; g++)
+                    {
+                        long id = Server.OtherPlayerId + 30 + p * 2 + g;
+                        ElsePlayer player = EnterPlayer(id, p, g);
+                        string[] weapons = PlayerUtil.GetDefaultWeapon((PROFESSION)p, (PLAYER_GENDER)g).Split(',');
+                        string armour = "skin_" + PlayerUtil.GetDefaultSkin((PROFESSION)p, (PLAYER_GENDER)g, CHARACTER_SKIN.BODY);
+                        GameObject model = null;
+                        Assert.True(w.Frames(() => (model = player.ActiveCharacter?.gameObject) != null && Holds(model, "HH_w_R", weapons[0]) && (weapons.Length == 1 || Holds(model, "HH_w_L", weapons[1]))
+                            && model.GetComponentsInChildren<SkinnedMeshRenderer>().Any(r => r.name.StartsWith(armour) && r.bones.Length == 3)), "profession " + p + ", gender " + g + ": not in its defaults");
+                        w.Send(21, new LeaveCell { id = id });
+                    }
+            }
+            finally
+            {
+                LogMan.EventReceiveLog -= seen;
+            }
+            Assert.Empty(failed);
+        }
+
         [Fact]
         public void AMonstersHitPoints_ReachItsHeadPanel_WhichTheTownHides()
         {
