@@ -2,7 +2,7 @@
 // stand-in's Application folders at the data folder, makes the "App" object with GardaTra.App,
 // runs frames until the app quits or the frame limit, then sends OnApplicationQuit.
 //
-//   dotnet run --project host -- [--data <folder>] [--run <folder>] [--frames <n>] [--login <user>:<password>]
+//   dotnet run --project host -- [--data <folder>] [--run <folder>] [--frames <n>] [--login <user>:<password>] [--platform android]
 //
 // --data (or CLIENT_DATA): the data folder, by default data/ of this repository. The client, a
 //   standalone Windows player, finds its folders beside the player folder <data>/bin: the
@@ -14,6 +14,10 @@
 // --login (or CLIENT_LOGIN) <user>:<password>: the user's keyboard and mouse, which a run here
 //   lacks: once the login dialog shows, they are typed into its inputs and its button is clicked
 //   (again when the app shows a new one, as after a restart).
+// --platform (or CLIENT_PLATFORM) android: the host is a phone. The package is the folder
+//   <data>/gameClient (its assets/ are the packaged data), which the engine stand-in reads through
+//   jar:file://<package>!/<entry> URLs; the external data is persistentDataPath's
+//   www.hobbits.dratatec.abtest, empty on a new phone.
 using System;
 using System.IO;
 using System.Threading;
@@ -32,6 +36,7 @@ public static class Host
         string frames = Option(args, "--frames", "CLIENT_FRAMES");
         int frameLimit = frames == null ? int.MaxValue : int.Parse(frames);
         string login = Option(args, "--login", "CLIENT_LOGIN");
+        bool phone = Option(args, "--platform", "CLIENT_PLATFORM") == "android";
 
         data = Path.GetFullPath(data);
         run = Path.GetFullPath(run);
@@ -39,15 +44,22 @@ public static class Host
         Directory.CreateDirectory(player);
         Application.dataPath = player;
         Application.streamingAssetsPath = Path.Combine(player, "StreamingAssets");
+        if (phone)
+        {
+            // A phone's dataPath is its package, and its streaming assets are the package's assets.
+            Application.platform = RuntimePlatform.Android;
+            Application.dataPath = Path.Combine(data, "gameClient");
+            Application.streamingAssetsPath = "jar:file://" + Application.dataPath + "!/assets";
+        }
         Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(run, "persistent")).FullName;
         Application.temporaryCachePath = Directory.CreateDirectory(Path.Combine(run, "cache")).FullName;
         // A player's working folder is its own folder; the client's paths are relative to it.
         Environment.CurrentDirectory = player;
 
-        SceneManager.sceneLoaded += (scene, mode) => { if (scene.name == "BootUp") BootSceneObjects(); };
+        SceneManager.sceneLoaded += (scene, mode) => { if (scene.name == "BootUp") BootSceneObjects(data); };
 
-        // The device stand-in answers the client's Java calls (the patch unzip, the head picture);
-        // the platform stays Windows.
+        // The device stand-in answers the client's Java calls (the patch unzip, the head picture,
+        // and on a phone the channel SDK).
         AndroidDevice.Device.Plug();
         GameObject app = new GameObject("App");
         app.AddComponent<GardaTra.App>();
@@ -72,10 +84,10 @@ public static class Host
 
     // The boot scene is Unity content that is not here. Its one object the client looks up, the
     // loading screen "ui_loadinitialize" (DlgProgress finds it by name), is laid in from the
-    // placeholder prefab of that name in the packaged data.
-    static void BootSceneObjects()
+    // placeholder prefab of that name in the packaged data (the phone's package shares it).
+    static void BootSceneObjects(string data)
     {
-        string file = Path.Combine(EvteVex.AppPathInit.InitDataFolder, EvteVex.AppPathInit.Os, "prefab", "ui_loadinitialize.unity3d");
+        string file = Path.Combine(data, "gameClient", "assets", "StandaloneWindows", "prefab", "ui_loadinitialize.unity3d");
         AssetBundle bundle = AssetBundle.LoadFromFile(file);
         if (bundle == null) return;
         GameObject screen = (GameObject)UnityEngine.Object.Instantiate(bundle.LoadAsset<GameObject>("ui_loadinitialize"));

@@ -30,7 +30,8 @@ namespace AndroidDevice
         public static int BatteryLevel = 100;
         /// <summary>The picture the gallery hands over when the game asks for a head picture; null: none.</summary>
         public static string GalleryPicture;
-        public static readonly Dictionary<string, string> MetaData = new Dictionary<string, string>();
+        /// <summary>The package's manifest meta-data: its channel, as a channel's package names it.</summary>
+        public static readonly Dictionary<string, string> MetaData = new Dictionary<string, string> { { "AppChannelName", "internal" } };
         /// <summary>The SDK features this device has ("HasHjShare", "canOpenBBS", ...), answered "TRUE".</summary>
         public static readonly HashSet<string> Features = new HashSet<string> { "HasHjShare", "HasAntiAddictionQuery", "IsShowUserCenter" };
 

@@ -477,6 +477,7 @@ namespace UnityEngine
         public static AssetBundle LoadFromFile(string path, uint crc) => LoadFromFile(path, crc, 0);
         public static AssetBundle LoadFromFile(string path, uint crc, ulong offset)
         {
+            path = WWW.PackageEntry(path);
             if (!File.Exists(path)) { Debug.LogError("Unable to open archive file: " + path); return null; }
             return LoadFromMemory(File.ReadAllBytes(path), Path.GetFileNameWithoutExtension(path));
         }
@@ -603,7 +604,7 @@ namespace UnityEngine
         {
             try
             {
-                var uri = new Uri(url);
+                var uri = new Uri(url.StartsWith("jar:") ? "file://" + PackageEntry(url) : url);
                 if (uri.IsFile)
                 {
                     if (File.Exists(uri.LocalPath)) m_bytes = File.ReadAllBytes(uri.LocalPath);
@@ -627,6 +628,13 @@ namespace UnityEngine
             catch (Exception ex) { error = ex.InnerException?.Message ?? ex.Message; }
         }
         void Wait() { if (!m_task.IsCompleted) m_task.Wait(); }
+        /// <summary>A package's entry, jar:file://&lt;package&gt;!/&lt;entry&gt;, is the file &lt;package&gt;/&lt;entry&gt;: the
+        /// package stands as a folder. Any other path is given back as it is.</summary>
+        internal static string PackageEntry(string path)
+        {
+            int bang = path.IndexOf("!/");
+            return path.StartsWith("jar:file://") && bang > 0 ? Path.Combine(path.Substring(11, bang - 11), path.Substring(bang + 2)) : path;
+        }
         public void Dispose() { }
         public static WWW LoadFromCacheOrDownload(string url, int version) => new WWW(url);
         public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) => new WWW(url);

@@ -72,7 +72,8 @@ namespace EvteVex
 
         /// <summary>
         /// Every platform reads the app version from the init data folder and the resource version
-        /// from the external folder. Windows alone passes true when reading the app version. On any
+        /// from the external folder. Android and Windows pass true when reading the app version (Android
+        /// reads it from inside the package). On any
         /// other platform outside the editor, both keep their earlier values.
         /// </summary>
         void ReadClientVersion()
@@ -90,7 +91,7 @@ namespace EvteVex
                 if (PlatformInfo.Platform == Platform.Android)
                 {
                     versionFile = AppPathInit.InitDataFolder + "/version";
-                    mAppVersion = FileUtils.ReadVersion(versionFile);
+                    mAppVersion = FileUtils.ReadVersion(versionFile, true);
                     versionFile = AppPathInit.ExternalFolder + "/version";
                     mResVersion = FileUtils.ReadVersion(versionFile);
                 } 

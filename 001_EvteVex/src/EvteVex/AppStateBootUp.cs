@@ -367,7 +367,42 @@ namespace EvteVex
 
 		private IEnumerator ExtractResourceInAndroid()
 		{
-			yield break;
+			if (PlatformInfo.Platform != Platform.ANDROID
+				|| PlatformInfo.IsEditor || AppConfig.path_context.init_data_folder == null)
+			{
+				yield break;
+			}
+			ResourceMan man = Bean<ResourceMan>.Instance;
+			ClientVersion ver1 = Bean<AppMananger>.Instance.AppVersion;
+			ClientVersion ver2 = Bean<AppMananger>.Instance.ResVersion;
+			LogMan.Logout(LogMan.Tag.Log, "ExtractResourceInAndroid ver : {0}  {1}", ver1.VersionName, ver2.VersionName);
+			// The package's files are extracted on the first run and from a package newer than the external version.
+			if (!ver2.IsZero() && !(ver1 > ver2))
+			{
+				man.externalResSum = 0;
+				yield break;
+			}
+
+			Bean<SDKMan>.Instance.SetEvent(GAMESERVER_EVENT.JIE_YA_2);
+			Bean<AppMananger>.Instance.ResVersion.Clear();
+			if (Directory.Exists(AppPathInit.ExternalFolder))
+			{
+				DeleteDirectoryContent(AppPathInit.ExternalFolder,
+					new string[] { "update" },
+					null);
+			}
+			Directory.CreateDirectory(AppPathInit.ExternalFolder + "/gvoice");
+
+			List<string> files = GetApkFileList(Application.streamingAssetsPath + "/content");
+			man.externalResSum = files.Count;
+			man.externalResCopied = 0;
+			yield return ExtractAll(AppPathInit.ExternalFolder, files);
+			man.externalResSum = 0;
+			yield return ExtractFile(AppConfig.path.InitDataVersionFile, AppConfig.path.ExternalVersionFile);
+			Bean<AppMananger>.Instance.ResVersion.Set(0, ver1.ver1, ver1.ver2);
+			// The package's language file is read only now, from its extracted copy: the paths are made again.
+			AppConfig.path = new ConfPath();
+			Bean<AppContext>.Instance.InitAppConfigContext();
 		}
 		
 		public List<string> GetApkFileList(string apkPath)

@@ -53,47 +53,77 @@ namespace Client.Tests.Media
 namespace Client.Tests.SdkStart
 {
     /// <summary>
-    /// Job 7 from the program's start, on the program's Lua (one App booted from data/ and logged in):
-    /// the platform Android on the device stand-in and the channel SDK set up. A recharge the user asks
-    /// for (the debug console's d_recharge, the console on) is answered unpaid; a payment the SDK reports
-    /// paid (the test's own call) is told; the SDK's logout returns to the login; the login button's click
-    /// logs a phone in through the SDK (its key, its SDK type) and enters the world.
+    /// The program started as a phone, as the host's --platform android starts it (the console on): the
+    /// platform Android before the App is made, the package a folder read through its jar URLs, a new
+    /// phone's empty external folder. The user's login click (StartWorld's) logs in through the SDK.
     /// </summary>
-    public class ChannelSdkStartTests : IClassFixture<ConsoleStart.ConsoleWorld>
+    public sealed class PhoneWorld : System.IDisposable
     {
-        readonly StartWorld w;
-        public ChannelSdkStartTests(ConsoleStart.ConsoleWorld start) { w = start.World; }
+        public readonly StartWorld World;
 
-        [Fact]
-        public void ARechargeIsToldUnpaid_APaymentPaid_TheLogoutReturnsToTheLogin_AndAPhoneLogsInThroughTheSdk()
+        public PhoneWorld()
         {
-            // The console's and the message's bundles are loaded while the platform's is the data's (StandaloneWindows).
-            ConsoleStart.ConsoleStartTests.Type(w, "d_taskiscandeliver 7");
-            Assert.True(w.Frames(() => StartWorld.Message() != null));
+            StartWorld.Prepare = env =>
+            {
+                string conf = System.IO.Path.Combine(env.Packaged, "bootconfig/ConfDebug.xml");
+                System.IO.File.WriteAllText(conf, System.IO.File.ReadAllText(conf).Replace("<showConsole>false", "<showConsole>true"));
+                Application.platform = RuntimePlatform.Android;
+                Application.dataPath = System.IO.Path.Combine(env.Root, "gameClient");
+                Application.streamingAssetsPath = "jar:file://" + Application.dataPath + "!/assets";
+                // A new process: its paths are not yet made (the env made a Windows player's).
+                AppConfig.path = new ConfPath();
+            };
             try
             {
-                Application.platform = RuntimePlatform.Android;
-                Co.Start(Bean<SDKMan>.Instance.SetupSDK());
-                Assert.True(w.Frames(() => Device.Sent.Contains("ExternCallback:init:success")), "no SDK");
-                ConsoleStart.ConsoleStartTests.Type(w, "d_recharge 60");
-                Assert.True(w.Frames(() => StartWorld.Message() == "The payment failed."), StartWorld.Message());
-                Assert.Contains(Device.Calls, c => c.StartsWith("Pay("));
-                Device.Send("sdkpay:paysuccess:60:42:USD");
-                Assert.True(w.Frames(() => StartWorld.Message() == "The payment is done."), StartWorld.Message());
-
-                Device.Send("logout:success");
-                Application.platform = RuntimePlatform.WindowsPlayer;
-                Assert.True(w.Frames(() => w.LoginDialog != null && w.LoginDialog.activeInHierarchy && w.Game.GameState == GAME_STATE.LOGIN), "not back at the login");
-                int entries = w.Server.Log.Count(l => l == "recv 402");
-                Application.platform = RuntimePlatform.Android;
-                w.Click("ui_login", "Btn_Login");
-                Assert.True(w.Frames(() => w.Server.Log.Count(l => l == "recv 402") > entries && w.Host != null && w.Game.GameState == GAME_STATE.INGAME), "the phone is not in the world");
-                Assert.Equal(Device.Account, Bean<GameSession>.Instance.UserName);
+                World = new StartWorld();
             }
             finally
             {
-                Application.platform = RuntimePlatform.WindowsPlayer;
+                StartWorld.Prepare = null;
             }
+        }
+
+        public void Dispose()
+        {
+            World.Dispose();
+            Application.platform = RuntimePlatform.WindowsPlayer;
+        }
+    }
+
+    /// <summary>
+    /// Job 7 from the phone's start, on the program's Lua: the boot set the channel SDK up and the login
+    /// button's click logged the phone in through it (811 with the platform android and the SDK's key) into
+    /// the world with its main dialog. A recharge the user asks for (the debug console's d_recharge) is
+    /// answered unpaid; a payment the SDK reports paid (the test's own call) is told; the SDK's logout
+    /// returns to the login, and the login goes again.
+    /// </summary>
+    public class ChannelSdkStartTests : IClassFixture<PhoneWorld>
+    {
+        readonly StartWorld w;
+        public ChannelSdkStartTests(PhoneWorld start) { w = start.World; }
+
+        [Fact]
+        public void APhoneLogsInThroughTheSdk_ARechargeIsToldUnpaid_APaymentPaid_TheLogoutReturnsToTheLogin_AndTheLoginGoesAgain()
+        {
+            Assert.Contains("ExternCallback:init:success", Device.Sent);
+            GameSession session = Bean<GameSession>.Instance;
+            Assert.Equal(Device.Account, session.UserName);
+            Assert.Equal(SDKMan.OS_ANDROID, session.Platform);
+            // The key ends in the channel's code, "0" (channel.csv's row of the channel "internal").
+            Assert.Equal(session.UserName + session.OldPlatformLoginKey + "0", session.SessionData);
+            Assert.True(w.Frames(() => GameObject.Find("ui_gamemain")?.activeInHierarchy == true), "no main dialog");
+
+            ConsoleStart.ConsoleStartTests.Type(w, "d_recharge 60");
+            Assert.True(w.Frames(() => StartWorld.Message() == "The payment failed."), StartWorld.Message());
+            Assert.Contains(Device.Calls, c => c.StartsWith("Pay("));
+            Device.Send("sdkpay:paysuccess:60:42:USD");
+            Assert.True(w.Frames(() => StartWorld.Message() == "The payment is done."), StartWorld.Message());
+
+            Device.Send("logout:success");
+            Assert.True(w.Frames(() => w.LoginDialog != null && w.LoginDialog.activeInHierarchy && w.Game.GameState == GAME_STATE.LOGIN), "not back at the login");
+            int entries = w.Server.Log.Count(l => l == "recv 402");
+            w.Click("ui_login", "Btn_Login");
+            Assert.True(w.Frames(() => w.Server.Log.Count(l => l == "recv 402") > entries && w.Host != null && w.Game.GameState == GAME_STATE.INGAME), "the phone is not in the world");
             Assert.Empty(w.LuaMissing);
         }
     }
