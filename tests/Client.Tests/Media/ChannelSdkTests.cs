@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using AndroidDevice;
 using Client.Tests.Login;
@@ -59,23 +60,25 @@ namespace Client.Tests.SdkStart
     /// </summary>
     public sealed class PhoneWorld : System.IDisposable
     {
-        public readonly StartWorld World;
+        public readonly StartWorld World = Start(true, null, null);
 
-        public PhoneWorld()
+        /// <summary>run: a run folder kept from one start to the next; package: a change to the package before the boot.</summary>
+        internal static StartWorld Start(bool login, string run, System.Action<Client.Tests.Resources.ResourceEnv> package)
         {
             StartWorld.Prepare = env =>
             {
-                string conf = System.IO.Path.Combine(env.Packaged, "bootconfig/ConfDebug.xml");
-                System.IO.File.WriteAllText(conf, System.IO.File.ReadAllText(conf).Replace("<showConsole>false", "<showConsole>true"));
+                string conf = Path.Combine(env.Packaged, "bootconfig/ConfDebug.xml");
+                File.WriteAllText(conf, File.ReadAllText(conf).Replace("<showConsole>false", "<showConsole>true"));
+                package?.Invoke(env);
                 Application.platform = RuntimePlatform.Android;
-                Application.dataPath = System.IO.Path.Combine(env.Root, "gameClient");
+                Application.dataPath = Path.Combine(env.Root, "gameClient");
                 Application.streamingAssetsPath = "jar:file://" + Application.dataPath + "!/assets";
                 // A new process: its paths are not yet made (the env made a Windows player's).
                 AppConfig.path = new ConfPath();
             };
             try
             {
-                World = new StartWorld();
+                return new StartWorld(new GameServer.ServerSettings { User = "alice", Password = "secret" }, login, run);
             }
             finally
             {
@@ -87,6 +90,35 @@ namespace Client.Tests.SdkStart
         {
             World.Dispose();
             Application.platform = RuntimePlatform.WindowsPlayer;
+        }
+    }
+
+    /// <summary>The phone's first boot extracts the package's files into its external folder; a later boot
+    /// keeps them, until a package newer than the external version comes.</summary>
+    public class PhoneBootTests
+    {
+        [Fact]
+        public void ANewerPackageIsExtractedAgain_TheSamePackageIsNot()
+        {
+            string run = Directory.CreateTempSubdirectory("run").FullName;
+            string external = Path.Combine(run, "persistent", "www.hobbits.dratatec.abtest");
+            string text = Path.Combine(external, "locale", "EN", "loading_text.txt");
+            try
+            {
+                using (PhoneWorld.Start(false, run, null)) { }
+                Assert.Equal("1.1.0", File.ReadAllText(Path.Combine(external, "version")).Trim());
+                File.WriteAllText(text, "changed");
+                using (PhoneWorld.Start(false, run, null)) { }
+                Assert.Equal("changed", File.ReadAllText(text));
+                using (PhoneWorld.Start(false, run, env => File.WriteAllText(Path.Combine(env.Packaged, "version"), "1.2.0"))) { }
+                Assert.NotEqual("changed", File.ReadAllText(text));
+                Assert.Equal("1.2.0", File.ReadAllText(Path.Combine(external, "version")).Trim());
+            }
+            finally
+            {
+                Application.platform = RuntimePlatform.WindowsPlayer;
+                Directory.Delete(run, true);
+            }
         }
     }
 
