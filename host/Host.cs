@@ -85,16 +85,21 @@ public static class Host
     }
 
     // Types "user:password" into a login dialog shown anew (the first, or the one after a restart)
-    // and clicks its login button; returns the dialog typed into.
+    // and clicks its login button with the mouse where the UI camera draws it (pressed in one frame,
+    // released in the next); returns the dialog typed into.
     static GameObject TypeLogin(string login, GameObject typed)
     {
+        Input.SetKey(KeyCode.Mouse0, false);
         GameObject dialog = GameObject.Find("ui_login");
         GameObject button = EvteVex.Util.FindChild(dialog, "Btn_Login");
         if (dialog == typed || button == null || !button.activeInHierarchy) return typed;
         int colon = login.IndexOf(':');
         EvteVex.Util.FindChild(dialog, "Input_Account").GetComponent<UIInput>().value = login.Substring(0, colon);
         EvteVex.Util.FindChild(dialog, "Input_Password").GetComponent<UIInput>().value = login.Substring(colon + 1);
-        UICamera.Notify(button, "OnClick", null);
+        Camera ui = UICamera.list.Find(c => (c.cachedCamera.cullingMask & 1 << button.layer) != 0)?.cachedCamera;
+        if (ui == null) return typed;
+        Input.mousePosition = ui.WorldToScreenPoint(button.transform.position);
+        Input.SetKey(KeyCode.Mouse0, true);
         return dialog;
     }
 

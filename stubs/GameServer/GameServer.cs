@@ -337,9 +337,10 @@ namespace GameServer
             // The host's jobs, answered from what each command carries: a target is chosen (108); a skill
             // runs (51) and hurts its targets, a simple attack (52) too (104 the damage, 350 the target's
             // hit points left of 100); a pick-up takes the matter (372); a gather starts (373) and ends
-            // after its second (374); an NPC's service starts (355); a ride mounts the mount asked for,
-            // 0 dismounts (686); the entrust stops (851); a revive revives (107) and ends two seconds later
-            // (107 type 2, which ends the host's revive).
+            // after its second (374), a gather of an NPC (a catch: the NPC type bits, 8 << 48) with the
+            // NPC's death (353, killed by the host, no corpse left); an NPC's service starts (355); a
+            // ride mounts the mount asked for, 0 dismounts (686); the entrust stops (851); a revive
+            // revives (107) and ends two seconds later (107 type 2, which ends the host's revive).
             private readonly Dictionary<long, int> hitPoints = new Dictionary<long, int>();
 
             private void AnswerJob(int cmd, MemoryStream body)
@@ -370,7 +371,10 @@ namespace GameServer
                     case proto.C2SPROTO.C2SID.ID_DOCOLLECT:
                         proto.C2SPROTO.DoCollect collect = Serializer.Deserialize<proto.C2SPROTO.DoCollect>(body);
                         SendGSCmd(373, new Pb().Varint(2, host).Varint(3, collect.id).Varint(4, 1000).ToArray());
-                        System.Threading.Tasks.Task.Delay(1000).ContinueWith(t => SendGSCmd(374, new Pb().Varint(2, host).Varint(3, 1).ToArray()));
+                        if ((collect.id >> 48) == 8)
+                            System.Threading.Tasks.Task.Delay(1000).ContinueWith(t => SendGSCmd(353, Serialize(new proto.S2CPROTO.NpcDeath { npcid = collect.id, killer = host })));
+                        else
+                            System.Threading.Tasks.Task.Delay(1000).ContinueWith(t => SendGSCmd(374, new Pb().Varint(2, host).Varint(3, 1).ToArray()));
                         return;
                     case proto.C2SPROTO.C2SID.ID_SELFSTARTNPCSERV:
                         SendGSCmd(355, new Pb().Varint(2, Serializer.Deserialize<proto.C2SPROTO.SelfStartNpcServ>(body).id).ToArray());

@@ -144,14 +144,23 @@ namespace Client.Tests.Control
             ClickOn(w.Game.NPCMan.GetNPC((ulong)Server.ServiceNpcId).GetPos());
             Assert.True(w.Frames(() => w.Host.IDServNPC == (ulong)Server.ServiceNpcId));
             // The service's dialog shows; the user's mouse closes it, which ends the service, so the host acts
-            // again; the click stays the dialog's: the world behind takes none, and the ground's next click walks.
+            // again; the click stays the dialog's: the world behind takes none (the host's destination and
+            // its moves stay), though the same click on the ground there, the dialog gone, walks the host.
             GameObject service = null;
             Assert.True(w.Frames(() => (service = GameObject.Find("ui_npcservice")) != null && service.activeSelf));
-            w.Mouse(w.Game.uiCamera.cachedCamera.WorldToScreenPoint(Util.FindChild(service, "Btn_Close").transform.position));
+            Vector3 at = w.Game.uiCamera.cachedCamera.WorldToScreenPoint(Util.FindChild(service, "Btn_Close").transform.position);
+            Vector3 des = w.Host.BehaviorAgent.mDes;
+            int moves = Count(C2SID.ID_DOMOVE);
+            w.Mouse(at);
             Assert.Equal(0UL, w.Host.IDServNPC);
             Assert.False(service.activeSelf);
-            Vector3 to = w.Host.GetPos() + new Vector3(1.5f, 0f, 0f);
-            ClickOn(to);
+            w.Tick(20);
+            Assert.Equal(des, w.Host.BehaviorAgent.mDes);
+            Assert.Equal(moves, Count(C2SID.ID_DOMOVE));
+            Ray ray = w.Game.GameCamera.MainCamera.ScreenPointToRay(at);
+            Vector3 to = ray.origin - ray.direction * ((ray.origin.y - w.Host.GetPos().y) / ray.direction.y);
+            w.Mouse(at);
+            Assert.True(Sent(C2SID.ID_DOMOVE, moves));
             Assert.True(w.Frames(() => Dist(to, w.Host.GetPos()) < 0.3f), w.Host.GetPos() + " is not " + to);
         }
 
@@ -205,7 +214,7 @@ namespace Client.Tests.Control
             Leave(wolf.NpcID);
         }
 
-        /// <summary>Under the server's protection (121) the attack button (a shortcut), a click on the ore, the catch button on the wolf cub a click selects and the auto battle ask whether to give it up (DlgConfirm): Cancel does nothing, OK acts at once.</summary>
+        /// <summary>Under the server's protection (121) the attack button (a shortcut), a click on the ore, the catch button on the wolf cub a click selects and the auto battle ask whether to give it up (DlgConfirm), answered by the mouse on its buttons: Cancel does nothing, OK acts at once; the caught cub dies.</summary>
         [Fact]
         public void UnderProtectionTheAttackTheGatherAndTheAutoBattleAskFirst()
         {
@@ -217,7 +226,7 @@ namespace Client.Tests.Control
                 DlgConfirm box = null;
                 Assert.True(w.Frames(() => (box = Bean<UIManager>.Instance.CurUIDlgMan.GetDialogWithoutCreate(DlgConfirm.NAME) as DlgConfirm) != null && box.DlgStatus == Status.Loaded && box.IsShow()), "not asked");
                 Assert.Equal("You are under protection: attacking or gathering ends it. Go on?", Util.FindChildComponent<UILabel>(box.gameObject, "Info_Label1").text);
-                UICamera.Notify(Util.FindChild(box.gameObject, button), "OnClick", null);
+                w.Tap(Util.FindChild(box.gameObject, button));
             }
             int attacks = Count(C2SID.ID_DOATTACK);
             Click("Btn_Attack");
@@ -229,6 +238,13 @@ namespace Client.Tests.Control
             Assert.True(Sent(C2SID.ID_DOATTACK, attacks));
             int collects = Count(C2SID.ID_DOCOLLECT);
             ClickOn(w.Game.DyObjectMan.GetDynamicObject((ulong)Server.MineId).GetPos());
+            // While it asks, the box is modal (DlgConfirm's full-screen collider on its panel, on the UI layer):
+            // a click on the wolf cub, through the world's middle, is the box's, which the world's cast no longer meets.
+            DlgConfirm asking = null;
+            Assert.True(w.Frames(() => (asking = Bean<UIManager>.Instance.CurUIDlgMan.GetDialogWithoutCreate(DlgConfirm.NAME) as DlgConfirm) != null && asking.IsShow()), "not asked");
+            ClickOn(w.Game.NPCMan.GetNPC((ulong)Server.CatchNpcId).GetPos() + Vector3.up);
+            Assert.Equal(asking.UI_Panel.gameObject, UICamera.hoveredObject);
+            Assert.NotEqual((ulong)Server.CatchNpcId, w.Host.SelTargetID);
             Answer("OK_Btn");
             Assert.True(Sent(C2SID.ID_DOCOLLECT, collects));
             Assert.True(w.Frames(() => !w.Host.BehaviorAgent.HangIsGathering()));
@@ -242,7 +258,9 @@ namespace Client.Tests.Control
             Click("Btn_Catch");
             Answer("OK_Btn");
             Assert.True(w.Frames(() => w.Host.BehaviorAgent.mServerGatherId == (ulong)Server.CatchNpcId));
-            Assert.True(w.Frames(() => !w.Host.BehaviorAgent.HangIsGathering()));
+            // The server ends the catch: the cub dies (353, no corpse) and leaves the world, which ends the host's gather.
+            Assert.True(w.Frames(() => w.Game.NPCMan.GetNPC((ulong)Server.CatchNpcId) == null), "the cub is still there");
+            Assert.False(w.Host.BehaviorAgent.HangIsGathering());
             // The wolf selected again: its leaving clears the selection for the next job.
             ClickOn(wolf.GetPos() + Vector3.up);
             Assert.True(w.Frames(() => w.Host.SelTargetID == wolf.NpcID));
@@ -276,7 +294,8 @@ namespace Client.Tests.Control
             Click("Btn_Revive");
             Assert.True(w.Frames(() => !host.IsDead() && agent.mIsReviveSign));
             Assert.False(revive.activeSelf);
-            Assert.True(w.Frames(() => !agent.mIsReviveSign));
+            // Within the client's own ten seconds (HPActionRevive), so only the server's end ends it.
+            Assert.True(w.Frames(() => !agent.mIsReviveSign, 250));
 
             // Knocked back towards a point: carried there, and held until the server lifts it.
             Vector3 to = host.GetPos() + new Vector3(2f, 0f, 0f);

@@ -68,7 +68,7 @@ namespace Client.Tests.Login
                 DlgConfirm box = null;
                 Assert.True(world.Frames(() => (box = Bean<UIManager>.Instance.CurUIDlgMan.GetDialog(DlgConfirm.NAME) as DlgConfirm) != null && box.DlgStatus == Status.Loaded));
                 Assert.Equal("An error occurred. The game will restart.\nFailed to create the state 7", box.transform.GetChild(0).Find("Select/Info_Label1").GetComponent<UILabel>().text);
-                UICamera.Notify(box.transform.GetChild(0).Find("Select/OK_Btn").gameObject, "OnClick", null);
+                world.Tap(box.transform.GetChild(0).Find("Select/OK_Btn").gameObject);
                 Assert.True(world.Frames(() => Game.Instance != null && Game.Instance.GameState == GAME_STATE.LOGIN && world.LoginDialog != null), "no login after the reboot");
                 Assert.Equal(revive, Bean<Config>.Instance.HelperSetting.AutoRevive);
 

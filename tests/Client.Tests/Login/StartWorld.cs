@@ -82,13 +82,21 @@ namespace Client.Tests.Login
         {
             Util.FindChild(LoginDialog, "Input_Account").GetComponent<UIInput>().value = name;
             Util.FindChild(LoginDialog, "Input_Password").GetComponent<UIInput>().value = password;
-            UICamera.Notify(LoginButton(), "OnClick", null);
+            Tap(LoginButton());
         }
 
         /// <summary>The user's click on a button of a shown dialog.</summary>
         public void Click(string dialog, string button)
         {
-            UICamera.Notify(Util.FindChild(GameObject.Find(dialog), button), "OnClick", null);
+            Tap(Util.FindChild(GameObject.Find(dialog), button));
+        }
+
+        /// <summary>The user's mouse clicked where a UI camera (the one whose layers hold it) draws a shown object.</summary>
+        public void Tap(GameObject shown)
+        {
+            Camera ui = UICamera.list.Find(c => (c.cachedCamera.cullingMask & 1 << shown.layer) != 0)?.cachedCamera;
+            Assert.True(ui != null, "no UI camera draws " + shown.name);
+            Mouse(ui.WorldToScreenPoint(shown.transform.position));
         }
 
         /// <summary>The user's mouse: pressed at a point of the screen, moved to another (or kept there) for frames more, released.</summary>

@@ -44,13 +44,14 @@ namespace Client.Tests.ConsoleStart
         {
             Transform panel = Open(w).transform.GetChild(0);
             panel.Find("Input").GetComponent<UIInput>().value = line;
-            UICamera.Notify(panel.Find("BtnSend").gameObject, "OnClick", null);
+            w.Tap(panel.Find("BtnSend").gameObject);
             w.Tick(2);
         }
 
-        /// <summary>OConsole shown (d_visualconsole), its content open on the tab.</summary>
+        /// <summary>OConsole shown (d_visualconsole, typed into the debug console, whose button also toggles OConsole), its content open on the tab.</summary>
         void Tab(string tab)
         {
+            Open(w);
             if (!Bean<OConsole>.Instance.IsConsoleShow) Type(w, "d_visualconsole");
             if (!(bool)typeof(OConsole).GetField("showContent", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Bean<OConsole>.Instance))
                 Press("Console");
@@ -80,6 +81,10 @@ namespace Client.Tests.ConsoleStart
             Type(w, "d_zeuscmd 8 1");
             Assert.NotNull(Lua["ElitepkManager.debugTime"]);
             Assert.Empty(w.LuaMissing);
+
+            // The user's mouse on its close button closes it.
+            w.Tap(Open(w).transform.GetChild(0).Find("BtnClose").gameObject);
+            Assert.False(Bean<UIManager>.Instance.CurUIDlgMan.IsDialogShow("ui_dbgconsole"));
         }
 
         /// <summary>OConsole's UI and Lua buttons and its language switch: the dialogs' states, log, snapshot and a walk through the first-level dialogs.</summary>

@@ -151,7 +151,7 @@ namespace Client.Tests.UIStart
             // The server is back on its port; the user tries again.
             w.Server.Settings.Port = port;
             w.Server.Start();
-            UICamera.Notify(Util.FindChild(Shown("ui_reconnection"), "Btn_Retry"), "OnClick", null);
+            w.Tap(Util.FindChild(Shown("ui_reconnection"), "Btn_Retry"));
             Assert.Null(Shown("ui_reconnection"));
             Assert.True(w.Frames(() => Count("recv 811") > logins), "not tried again");
             BackInTheWorld(entered);
@@ -204,7 +204,7 @@ namespace Client.Tests.UIGate
             int port = w.Server.Port;
             w.Server.Dispose();
             w.LogIn("alice", "secret");
-            UICamera.Notify(Part(Asked(w), "Select/OK_Btn"), "OnClick", null);
+            w.Tap(Part(Asked(w), "Select/OK_Btn"));
             w.Server.Settings.Port = port;
             w.Server.Start();
             w.LogIn("alice", "secret");
@@ -214,11 +214,11 @@ namespace Client.Tests.UIGate
             int entered = Sent(322);
             DlgConfirm box = AskedAtTheGate();
             Assert.StartsWith("Enter the instance?", Part(box, "Select/Info_Label1").GetComponent<UILabel>().text);
-            UICamera.Notify(Part(box, "Select/OK_Btn"), "OnClick", null);
+            w.Tap(Part(box, "Select/OK_Btn"));
             Assert.True(w.Frames(() => Sent(322) == entered + 1));
 
             box = AskedAtTheGate();
-            UICamera.Notify(Part(box, "Select/Close_Btn"), "OnClick", null);
+            w.Tap(Part(box, "Select/Close_Btn"));
             Assert.False(box.IsShow());
             w.Tick(20);
             Assert.Equal(entered + 1, Sent(322));
