@@ -108,7 +108,7 @@ public static class Host
         int colon = login.IndexOf(':');
         EvteVex.Util.FindChild(dialog, "Input_Account").GetComponent<UIInput>().value = login.Substring(0, colon);
         EvteVex.Util.FindChild(dialog, "Input_Password").GetComponent<UIInput>().value = login.Substring(colon + 1);
-        Camera ui = UICamera.list.Find(c => (c.cachedCamera.cullingMask & 1 << button.layer) != 0)?.cachedCamera;
+        Camera ui = NGUITools.FindCameraForLayer(button.layer);
         if (ui == null) return typed;
         Input.mousePosition = ui.WorldToScreenPoint(button.transform.position);
         Input.SetKey(KeyCode.Mouse0, true);

@@ -7,7 +7,7 @@ namespace UnityEngine
         /// <summary>A bundle that starts with "#variants" holds a ShaderVariantCollection named after it, its main asset.</summary>
         void AddVariantCollection()
         {
-            if (bytes.Length >= 9 && System.Text.Encoding.ASCII.GetString(bytes, 0, 9) == "#variants") LoadAsset(name, typeof(ShaderVariantCollection));
+            if (StartsWith("#variants")) LoadAsset(name, typeof(ShaderVariantCollection));
         }
     }
 

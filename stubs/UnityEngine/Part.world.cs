@@ -9,11 +9,14 @@ namespace UnityEngine
 {
     public partial class AssetBundle
     {
+        /// <summary>Whether the bundle's file starts with this tag ("#prefab", "#shaders", ...).</summary>
+        bool StartsWith(string tag) => bytes.Length >= tag.Length && System.Text.Encoding.ASCII.GetString(bytes, 0, tag.Length) == tag;
+
         /// <summary>A loaded scene whose bundle starts with "#prefab" gets its objects, under one root named after the scene.</summary>
         internal static void LayScene(string name)
         {
             AssetBundle b = s_loaded.Find(x => x.name == name);
-            if (b == null || b.bytes.Length < 7 || System.Text.Encoding.ASCII.GetString(b.bytes, 0, 7) != "#prefab") return;
+            if (b == null || !b.StartsWith("#prefab")) return;
             Object.Instantiate(b.LoadAsset(name, typeof(GameObject))).name = name;
         }
 
@@ -38,7 +41,7 @@ namespace UnityEngine
         /// <summary>A bundle that starts with "#shaders" also holds the shaders named on its other lines (their code is art).</summary>
         void AddListedShaders()
         {
-            if (bytes.Length < 8 || System.Text.Encoding.ASCII.GetString(bytes, 0, 8) != "#shaders") return;
+            if (!StartsWith("#shaders")) return;
             foreach (string line in System.Text.Encoding.UTF8.GetString(bytes).Split('\n'))
                 if (line.Trim().Length > 0 && line[0] != '#') m_assets[typeof(Shader).FullName + ":" + line.Trim()] = Shader.Find(line.Trim());
         }
@@ -46,7 +49,7 @@ namespace UnityEngine
         /// <summary>A "#prefab" bundle with a "#bones" line is a skin's: ahead of its prefab it holds the client's bone-name holder (EvteVex.StringHolder) with the line's names.</summary>
         void AddBoneNames()
         {
-            if (bytes.Length < 7 || System.Text.Encoding.ASCII.GetString(bytes, 0, 7) != "#prefab") return;
+            if (!StartsWith("#prefab")) return;
             string line = System.Text.Encoding.UTF8.GetString(bytes).Split('\n').FirstOrDefault(l => l.StartsWith("#bones "));
             if (line == null) return;
             System.Type holder = System.AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType("EvteVex.StringHolder")).First(t => t != null);
