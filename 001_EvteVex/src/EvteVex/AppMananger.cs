@@ -73,8 +73,8 @@ namespace EvteVex
         /// <summary>
         /// Every platform reads the app version from the init data folder and the resource version
         /// from the external folder. Android and Windows pass true when reading the app version (Android
-        /// reads it from inside the package). On any
-        /// other platform outside the editor, both keep their earlier values.
+        /// reads it from inside the package). On any other platform outside the editor, both keep their
+        /// earlier values.
         /// </summary>
         void ReadClientVersion()
         {

@@ -377,7 +377,7 @@ namespace EvteVex
 			ClientVersion ver2 = Bean<AppMananger>.Instance.ResVersion;
 			LogMan.Logout(LogMan.Tag.Log, "ExtractResourceInAndroid ver : {0}  {1}", ver1.VersionName, ver2.VersionName);
 			// The package's files are extracted on the first run and from a package newer than the external version.
-			if (!ver2.IsZero() && !(ver1 > ver2))
+			if (ver2 > ver1 || ver2 == ver1)
 			{
 				man.externalResSum = 0;
 				yield break;
@@ -385,12 +385,9 @@ namespace EvteVex
 
 			Bean<SDKMan>.Instance.SetEvent(GAMESERVER_EVENT.JIE_YA_2);
 			Bean<AppMananger>.Instance.ResVersion.Clear();
-			if (Directory.Exists(AppPathInit.ExternalFolder))
-			{
-				DeleteDirectoryContent(AppPathInit.ExternalFolder,
-					new string[] { "update" },
-					null);
-			}
+			DeleteDirectoryContent(AppPathInit.ExternalFolder,
+				new string[] { "update" },
+				null);
 			Directory.CreateDirectory(AppPathInit.ExternalFolder + "/gvoice");
 
 			List<string> files = GetApkFileList(Application.streamingAssetsPath + "/content");

@@ -251,6 +251,7 @@ namespace EvteVex
                 mSelectionCollider = selectionColliderGO.AddComponent<CapsuleCollider>();
                 mSelectionCollider.isTrigger = true;
             }
+            mSelectionCollider.enabled = true;
 
             _mRootTran.parent = Singleton<Game>.Instance.PlayerMan.GetPlayerContainer().transform;
 
@@ -1293,6 +1294,8 @@ namespace EvteVex
         {
             CullManager.Instance.RemoveBound(CID);
             Reset();
+            if (mSelectionCollider != null)
+                mSelectionCollider.enabled = false;
             mUpdateAppearanceWhenVisiable = false;
             mSkinChanged = false;
             if (mEPWorkMan != null)

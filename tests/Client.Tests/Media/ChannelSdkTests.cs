@@ -127,7 +127,7 @@ namespace Client.Tests.SdkStart
     /// button's click logged the phone in through it (811 with the platform android and the SDK's key) into
     /// the world with its main dialog. A recharge the user asks for (the debug console's d_recharge) is
     /// answered unpaid; a payment the SDK reports paid (the test's own call) is told; the SDK's logout
-    /// returns to the login, and the login goes again.
+    /// returns to the login; a login the SDK refuses is told, and the login goes again.
     /// </summary>
     public class ChannelSdkStartTests : IClassFixture<PhoneWorld>
     {
@@ -153,6 +153,12 @@ namespace Client.Tests.SdkStart
 
             Device.Send("logout:success");
             Assert.True(w.Frames(() => w.LoginDialog != null && w.LoginDialog.activeInHierarchy && w.Game.GameState == GAME_STATE.LOGIN), "not back at the login");
+            // The SDK refuses a login (the test's own answer): the user reads the message's text, and the next login goes on.
+            var login = Device.Answers["Login"];
+            Device.Answers["Login"] = (o, a) => { Device.Send("login:0"); return null; };
+            w.Click("ui_login", "Btn_Login");
+            Assert.True(w.Frames(() => StartWorld.Message() == "The SDK login failed."), StartWorld.Message());
+            Device.Answers["Login"] = login;
             int entries = w.Server.Log.Count(l => l == "recv 402");
             w.Click("ui_login", "Btn_Login");
             Assert.True(w.Frames(() => w.Server.Log.Count(l => l == "recv 402") > entries && w.Host != null && w.Game.GameState == GAME_STATE.INGAME), "the phone is not in the world");

@@ -91,6 +91,12 @@ namespace Client.Tests.WorldStart
             Assert.True(w.Frames(() => bob.IsDead()));
             w.Send(21, new LeaveCell { id = Server.OtherPlayerId });
             Assert.True(w.Frames(() => w.Game.PlayerMan.GetElsePlayer((ulong)Server.OtherPlayerId) == null));
+            // The user's click where bob stood reaches the ground there: the host walks there, and the server puts it back.
+            Vector3 home = HostPos;
+            w.Mouse(w.Game.GameCamera.MainCamera.WorldToScreenPoint(jump));
+            Assert.True(w.Frames(() => Near(HostPos, jump, 0.3f)), "the click did not reach the ground: " + HostPos);
+            w.Send(27, new SelfTransmitPos { mapid = 1, pos = At(home) });
+            Assert.True(w.Frames(() => Near(HostPos, home)));
         }
 
         [Fact]
