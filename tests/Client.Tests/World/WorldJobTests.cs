@@ -28,6 +28,14 @@ namespace Client.Tests.WorldStart
 
         static S2CVector3 At(Vector3 p) => new S2CVector3 { x = p.x, y = p.y, z = p.z };
 
+        /// <summary>The position has stayed the same for ten frames.</summary>
+        bool Stands(System.Func<Vector3> pos)
+        {
+            Vector3 last = pos() + Vector3.one;
+            int stood = 0;
+            return w.Frames(() => { stood = pos() == last ? stood + 1 : 0; last = pos(); return stood >= 10; });
+        }
+
         static bool Near(Vector3 a, Vector3 b, float d = 0.05f) => new Vector2(a.x - b.x, a.z - b.z).magnitude < d;
 
         int Sent(C2SID cmd) => w.Server.Log.Count(l => l == "recv 433 cmd " + (int)cmd);
@@ -71,9 +79,7 @@ namespace Client.Tests.WorldStart
             // on along its way (EPWorkMove), so the jump is sent once bob stands; a frame whose real
             // time is long (a slow machine) ends no walk but leaves its step for the next, so bob
             // stands for ten frames.
-            Vector3 last = bob.GetPos() + Vector3.one;
-            int stood = 0;
-            Assert.True(w.Frames(() => { stood = bob.GetPos() == last ? stood + 1 : 0; last = bob.GetPos(); return stood >= 10; }), "still walking");
+            Assert.True(Stands(bob.GetPos), "still walking");
             w.Send(29, new NormalMove { id = Server.OtherPlayerId, pos = At(jump), speed = 1536, duration = 500 });
             Assert.True(w.Frames(() => bob.GetPos().x > walk.x + 0.01f));
             Assert.True(Near(bob.GetPos(), jump), "not snapped: " + bob.GetPos());
@@ -95,6 +101,8 @@ namespace Client.Tests.WorldStart
             Vector3 home = HostPos;
             w.Mouse(w.Game.GameCamera.MainCamera.WorldToScreenPoint(jump));
             Assert.True(w.Frames(() => Near(HostPos, jump, 0.3f)), "the click did not reach the ground: " + HostPos);
+            // A transmit does not end the host's walk: it is sent once the host stands.
+            Assert.True(Stands(() => HostPos), "the host still walks");
             w.Send(27, new SelfTransmitPos { mapid = 1, pos = At(home) });
             Assert.True(w.Frames(() => Near(HostPos, home)));
         }
