@@ -252,6 +252,7 @@ public class DFImageEffect : MonoBehaviour
             return;
         }
         mCamera = GetComponent<Camera>();
+        StartCoroutine(LoadResources());
         // Quality changes drive the level of DOF, motion blur and bloom. OnDestroy removes this
         // handler again.
         Bean<Config>.Instance.GameSetting.OnSettingChanged += OnSettingChanged;
@@ -317,7 +318,7 @@ public class DFImageEffect : MonoBehaviour
         {
             Texture tex = bundle.LoadAsset(BadHurtTexName, typeof(Texture)) as Texture;
             if (tex != null)
-                qteMaterial.SetTexture(ID_PROPERTY_BloodTex, tex);
+                badHurtMaterial.SetTexture(ID_PROPERTY_BloodTex, tex);
         }
     }
 
@@ -623,13 +624,12 @@ public class DFImageEffect : MonoBehaviour
 
         if (mIsWatterRipple && IsWaterRippleSupported())
         {
+            // Ripple radius grows linearly with time. With the default speed of 0.3, the value
+            // is 1.5 after 5 seconds. It is written to the material before either branch.
+            float dis = (Time.time - mWaterRippleParam.waveStartTime) * (mWaterRippleParam.waveSpeed);
+            waterRippleMaterial.SetFloat(ID_PROPERTY__CurWaveDis, dis);
             if (isSwap)
             {
-                // Ripple radius grows linearly with time. With the default speed of 0.3, the value
-                // is 1.5 after 5 seconds. It is only written to the material on the branch that
-                // reads from source.
-                float dis = (Time.time - mWaterRippleParam.waveStartTime) * (mWaterRippleParam.waveSpeed);
-                waterRippleMaterial.SetFloat(ID_PROPERTY__CurWaveDis, dis);
                 Graphics.Blit(source, mMiddleTex, waterRippleMaterial);
             }
             else
@@ -869,6 +869,11 @@ public class DFImageEffect : MonoBehaviour
     {
         mIsDeadGray = false;
         mIsQTE = false;
+        if (mIsGlobalDark)
+        {
+            RenderSettings.fogColor = mGlobalDarkParam.lastFogColor;
+            Shader.SetGlobalFloat(ID_PROPERTY_globalDarkFactor, 0f);
+        }
         mIsGlobalDark = false;
         mIsFlashLighting = false;
         mIsBlackFade = false;
@@ -992,6 +997,11 @@ public class DFImageEffect : MonoBehaviour
         // Unlike the other setters, this does not enable the component. The fade only runs while
         // the component is already enabled. The fog color is saved here so it can be restored at
         // the end.
+        if (!isTrue && mIsGlobalDark)
+        {
+            RenderSettings.fogColor = mGlobalDarkParam.lastFogColor;
+            Shader.SetGlobalFloat(ID_PROPERTY_globalDarkFactor, 0f);
+        }
         mIsGlobalDark = isTrue;
         mGlobalDarkParam.destDarkFactor = destDarkFactor;
         mGlobalDarkParam.stayTick = stayTick;
@@ -1081,6 +1091,8 @@ public class DFImageEffect : MonoBehaviour
             }
             mIsDOF = true;
             enabled = true;
+            if (mDOFParam.level > 0)
+                GetComponent<Camera>().depthTextureMode |= DepthTextureMode.Depth;
             // Titles are hidden while DOF is on and shown again when it is turned off.
             Bean<Config>.Instance.GameSetting.ClientHideTitle(true);
         }

@@ -19,6 +19,12 @@ namespace Client.Tests.MediaWorld
             GAME_SETTING settings = Bean<Config>.Instance.GameSetting;
             DFImageEffect effect = world.Game.ImageEffect;
             Assert.Same(Camera.main.gameObject, effect.gameObject);
+            // Once started, the effect has loaded the blood texture (Texutrue_BadHurt) into the hurt
+            // material and the control texture (Texture_QTE) into the QTE material. Those materials are
+            // protected properties of the effect, read here as its renderer reads them.
+            Material Mat(string name) => (Material)typeof(DFImageEffect).GetProperty(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(effect);
+            Assert.True(world.Frames(() => Mat("badHurtMaterial").GetTexture("_BloodTex") != null && Mat("qteMaterial").GetTexture("_ControlTex") != null),
+                "hurt _BloodTex: " + Mat("badHurtMaterial").GetTexture("_BloodTex") + ", QTE _ControlTex: " + Mat("qteMaterial").GetTexture("_ControlTex") + ", QTE _BloodTex: " + Mat("qteMaterial").GetTexture("_BloodTex"));
             settings.EnableImageEffect = false;
             world.Tick(1);
 
