@@ -735,12 +735,12 @@ namespace DFSkill
 
         public bool IsCDing()
         {
-            return (this.mPhase & (uint)PHASE.COOLDOWN) == 0;
+            return (this.mPhase & (uint)PHASE.COOLDOWN) != 0;
         }
 
         public bool IsWaitingNextSection()
         {
-            return (this.mPhase & (uint)PHASE.WAITNEXTSECTION) == 0;
+            return (this.mPhase & (uint)PHASE.WAITNEXTSECTION) != 0;
         }
 
         #endregion
