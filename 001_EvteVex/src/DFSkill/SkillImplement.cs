@@ -108,10 +108,13 @@ namespace DFSkill
 
 
             //计算角度
-            double q = Vector3.Angle(new Vector3(0, 0, 1), myPos) / 180.0;
+            double q = Math.Atan2(myPos.x, myPos.z);
 
-            double x = targetPos.x * Math.Cos(q) + targetPos.y * Math.Sin(q);
-            double y = targetPos.x * Math.Sin(q) - targetPos.y * Math.Cos(q);
+            Vector3 hostPos = Singleton<Game>.Instance.GetHostPlayer().GetPos();
+            double dx = targetPos.x - hostPos.x;
+            double dz = targetPos.z - hostPos.z;
+            double x = dx * Math.Cos(q) - dz * Math.Sin(q);
+            double y = dx * Math.Sin(q) + dz * Math.Cos(q);
 
             if (Math.Abs(x) < width / 2)
             {
@@ -134,12 +137,12 @@ namespace DFSkill
                 return false;
             }
 
-            float targetAngle = Vector3.Angle(new Vector3(0, 0, 1), myPos);
-            float mAngle = Vector3.Angle(new Vector3(0, 0, 1), targetPos - curPos);
+            float targetAngle = Mathf.Atan2(myPos.x, myPos.z) * Mathf.Rad2Deg;
+            float mAngle = Mathf.Atan2(targetPos.x - curPos.x, targetPos.z - curPos.z) * Mathf.Rad2Deg;
 
             // The target must be inside the radius, and its direction must be within half the fan
             // of the facing. A fan of 90 allows a difference under 45 degrees.
-            if (InCircle(target, radius) && Math.Abs(targetAngle - mAngle) < fanAngle / 2f)
+            if (InCircle(target, radius) && Math.Abs(Mathf.DeltaAngle(targetAngle, mAngle)) < fanAngle / 2f)
             {
                 return true;
             }
