@@ -312,7 +312,7 @@ namespace DFSkill
             }
             enumerator.Dispose();
 
-            if (mGoddessSkill != null && !mGoddessSkill.IsCDing())
+            if (mGoddessSkill != null && mGoddessSkill.IsCDing())
             {
                 return true;
             }
@@ -464,6 +464,10 @@ namespace DFSkill
                 if (mSkills != null)
                 {
                     mSkills.Clear();
+                }
+                if (mSkillIDs != null)
+                {
+                    mSkillIDs.Clear();
                 }
             }
 
