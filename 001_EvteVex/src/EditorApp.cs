@@ -45,7 +45,7 @@ public class EditorApp : MonoBehaviour
         DontDestroyOnLoad(gameObject);
 
         LoadingCoroutine.Start();
-        if (!IsInited) {
+        if (!IsInited && !IsIniting) {
             Co.Start(BootUpTasks(), out mBreaker);
         }
     }
