@@ -218,7 +218,7 @@ namespace EvteVex
 								}
 							}
 						}
-						if (!File.Exists(cachFile)) 
+						if (!bCoreMatch) 
 						{
 							LogMan.Logout(LogMan.Tag.Warning, "UpdateSeperateFiles ClientCore failed");
 							WaitResult<bool> waitResult = Bean<AppMananger>.Instance.UserConfirm(Bean<Locale>.Instance.GetBootString("NETWORK_CHECK"));
