@@ -530,11 +530,15 @@ namespace EvteVex
 
                 }
 
-                // Ids are assumed to run 1..Count with no gaps. A missing id makes
-                // getCutsceneCfgById return an entry that is dereferenced without a check.
+                // Ids are read from 1..Count. A missing id makes getCutsceneCfgById return
+                // null, and that id is skipped.
                 for (int i = 1; i <= DataContainer.Instance.getCutsceneCfgTable().Count; i++)
                 {
                     CutsceneCfg tableData = DataContainer.Instance.getCutsceneCfgById(i);
+                    if (tableData == null)
+                    {
+                        continue;
+                    }
 
 
                     if (!mCutscene.ContainsKey(tableData.id))
@@ -566,9 +570,8 @@ namespace EvteVex
                     }
                 }
 
-                // The byte counter wraps at 255. If the table held 255 rows or more, i <= Count
-                // would always be true and the loop would never end.
-                for (byte i = 1; i <= DataContainer.Instance.getEffectGfxCfgTable().Count; ++i)
+                // The int counter runs from 1 to Count, whatever the table size.
+                for (int i = 1; i <= DataContainer.Instance.getEffectGfxCfgTable().Count; ++i)
                 {
                     // Looks up id i+1, so with Count = 3 this reads ids 2, 3 and 4. Missing ids
                     // return null and are skipped.
@@ -776,9 +779,11 @@ namespace EvteVex
                 try
                 {
                     isLoadUI = true;
-                    // Same shared-field pattern as LoadGameObject: mPateTop may be overwritten by
-                    // another UI load that finishes between the callback and the check.
-                    yield return Bean<ResourceMan>.Instance.LoadUIGameObj(file, (GameObject obj) => { mPateTop = obj; }, false);
+                    // Several UI loads run at once, so the loaded object is kept in a local and
+                    // copied to mPateTop only after this load ends.
+                    GameObject loadedObj = null;
+                    yield return Bean<ResourceMan>.Instance.LoadUIGameObj(file, (GameObject obj) => { loadedObj = obj; }, false);
+                    mPateTop = loadedObj;
 
                     if (mPateTop)
                     {
@@ -793,6 +798,10 @@ namespace EvteVex
                                 if (atlas != null)
                                 {
                                     Texture2D mCurrentTexture = atlas.spriteMaterial.mainTexture as Texture2D;
+                                    if (mCurrentTexture == null)
+                                    {
+                                        continue;
+                                    }
 
                                     // The accepted formats depend on the platform: DXT1/DXT5 on
                                     // PC, ETC_RGB4 on Android, PVRTC RGB4/RGBA4 on iPhone. Other
@@ -901,10 +910,11 @@ namespace EvteVex
                 try
                 {
                     isLoad = true;
-                    // Several LoadGameObject coroutines run at once and all write the shared
-                    // mPateTop. The check below reads whatever was assigned last, which may belong
-                    // to a different file.
-                    yield return Bean<ResourceMan>.Instance.LoadGameObj(file, (GameObject obj) => { mPateTop = obj; });
+                    // Several LoadGameObject coroutines run at once, so the loaded object is kept
+                    // in a local and copied to mPateTop only after this load ends.
+                    GameObject loadedObj = null;
+                    yield return Bean<ResourceMan>.Instance.LoadGameObj(file, (GameObject obj) => { loadedObj = obj; });
+                    mPateTop = loadedObj;
 
                     if (mPateTop)
                     {
@@ -948,8 +958,11 @@ namespace EvteVex
             {
                 string[] content = null;
                 // A load only counts as successful when both the object and the bone list come
-                // back.
-                yield return Bean<ResourceMan>.Instance.LoadSkin(file, (GameObject obj, string[] bones) => { mPateTop = obj; content = bones; });
+                // back. The object is kept in a local until this load ends, as other skin loads
+                // run at once.
+                GameObject loadedObj = null;
+                yield return Bean<ResourceMan>.Instance.LoadSkin(file, (GameObject obj, string[] bones) => { loadedObj = obj; content = bones; });
+                mPateTop = loadedObj;
 
                 if (mPateTop && content != null)
                 {
@@ -1041,6 +1054,10 @@ namespace EvteVex
                         for (int j = 0; j < skinMesh[i].sharedMaterials.Length; j++)
                         {
                             Texture2D mCurrentTexture = skinMesh[i].sharedMaterials[j].mainTexture as Texture2D;
+                            if (mCurrentTexture == null)
+                            {
+                                continue;
+                            }
 
                             if (mCurrentTexture.format != TextureFormat.ETC2_RGB &&
                                 mCurrentTexture.format != TextureFormat.ETC2_RGBA1 &&
@@ -1082,10 +1099,16 @@ namespace EvteVex
                             }
 
                             // Used here as the readable-texture test. GetPixels throws on a
-                            // texture that is not readable, which ends the coroutine.
-                            if (mCurrentTexture.GetPixels() != null)
+                            // texture that is not readable; that texture is then not reported.
+                            try
                             {
-                                logout.Add(string.Format("Texture {0} 是可读写的", mCurrentTexture.name));
+                                if (mCurrentTexture.GetPixels() != null)
+                                {
+                                    logout.Add(string.Format("Texture {0} 是可读写的", mCurrentTexture.name));
+                                }
+                            }
+                            catch (UnityException)
+                            {
                             }
                         }
                     }
@@ -1423,6 +1446,10 @@ namespace EvteVex
                                     for (int j = 0; j < skinMesh[i].sharedMaterials.Length; j++)
                                     {
                                         Texture2D mCurrentTexture = skinMesh[i].sharedMaterials[j].mainTexture as Texture2D;
+                                        if (mCurrentTexture == null)
+                                        {
+                                            continue;
+                                        }
 
                                         if (PlatformInfo.Platform == Platform.PC)
                                         {
@@ -1479,9 +1506,15 @@ namespace EvteVex
                                             logout.Add(string.Format("Texture {0} 高度不是2的平方, 高度：{1}", mCurrentTexture.name, mCurrentTexture.height));
                                         }
 
-                                        if (mCurrentTexture.GetPixels() != null)
+                                        try
                                         {
-                                            logout.Add(string.Format("Texture {0} 是可读写的", mCurrentTexture.name));
+                                            if (mCurrentTexture.GetPixels() != null)
+                                            {
+                                                logout.Add(string.Format("Texture {0} 是可读写的", mCurrentTexture.name));
+                                            }
+                                        }
+                                        catch (UnityException)
+                                        {
                                         }
                                     }
                                 }
