@@ -235,6 +235,7 @@ namespace EvteVex
                         atlasRes.breaker.Break();
                     }
 
+                    Bean<ResourceMan>.Instance.MarkDelloc(file, true);
                     mArrAtlas.Remove(file);
                     return true;
                 }
