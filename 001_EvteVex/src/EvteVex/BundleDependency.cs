@@ -108,6 +108,7 @@ namespace EvteVex
                         }
                         fileCacheIndex++;
                     }
+                    Array.Resize(ref files, fileCacheIndex);
                     info.files = files;
                     // A later unit with the same name replaces an earlier one.
                     SetInfo(dependBundleDepenFiles[0], info);
