@@ -275,10 +275,14 @@ namespace EvteVex
         {
             ResRequest req = GetRequest(file);
             // Yields every frame until the request reaches a final state. If the request is
-            // removed in the meantime, req still refers to the removed object and this loop may
-            // never end.
+            // removed in the meantime, the wait ends.
             while (req != null)
             {
+                if (!mLoadRequests.Contains(req))
+                {
+                    yield break;
+                }
+
                 if (req.st == Status.Loaded || req.st == Status.Failed)
                 {
                     break;
