@@ -199,6 +199,8 @@ namespace EvteVex
                 }
 
 
+                while (breaker != null && breaker.isPaused && !breaker.isBroken) yield return null;
+
                 while ((breaker == null || !breaker.isBroken) && MoveNext(steps, out exceptCur))
                 {
                     object curr = steps.Current;
@@ -249,6 +251,8 @@ namespace EvteVex
                         }
                         yield return curr;
                     }
+
+                    while (breaker != null && breaker.isPaused && !breaker.isBroken) yield return null;
                 }
             }
             finally
