@@ -13,7 +13,7 @@ namespace EvteVex
         {
             // The file is named from the report time. A StreamWriter on an existing path
             // overwrites that file.
-            String path = System.IO.Path.Combine(AppConfig.path.ExternalLogFolder, "Crash" + report.time + ".log");
+            String path = System.IO.Path.Combine(AppConfig.path.ExternalLogFolder, "Crash" + report.time.ToString("yyyyMMdd_HHmmss_fff", System.Globalization.CultureInfo.InvariantCulture) + ".log");
             FileUtils.CreateParentDirectoryIfNeed(path);
             using (StreamWriter sw = new StreamWriter(path))
             {
