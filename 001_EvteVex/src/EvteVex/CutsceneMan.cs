@@ -690,7 +690,7 @@ namespace EvteVex
                 // When a follow-up exists, camera status, hidden objects and the Lua cutscene
                 // state are left as they are so the chained cutscene starts without the world
                 // flashing back in; only the last cutscene of a chain restores them.
-                if (nextSequencerId != 0)
+                if (nextSequencerId != 0 && nextSequencerId != -1)
                 {
                     // info was disposed a few lines above, so the next id is read back from it
                     // here; the local nextSequencerId holds the same value captured before
@@ -733,12 +733,15 @@ namespace EvteVex
                 {
                     int beginTime = TimeMan.CurrentTime;
                     // Waits at most about 5 units of TimeMan.CurrentTime for the follow-up to
-                    // finish loading; on timeout the coroutine ends without playing and without
-                    // restoring camera or visibility.
+                    // finish loading; on timeout the coroutine restores camera, visibility and
+                    // the Lua cutscene state and ends without playing.
                     while (!info.ReadyToPlay)
                     {
                         if (TimeMan.CurrentTime - beginTime > 5)
                         {
+                            Singleton<Game>.Instance.GameCamera.SetPlayingCutSceneStatus(false);
+                            CutsceneUtility.ForceHideAll(false);
+                            Bean<LuaScriptMgr>.Instance.CallLuaFunction("GameManager.SetCutscenesState_CS", new object[] { false });
                             yield break;
                         }
 
