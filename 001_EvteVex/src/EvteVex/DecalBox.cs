@@ -48,8 +48,7 @@ namespace EvteVex
         }
 
         /// <summary>
-        /// Writes the chosen texture into the renderer's shared material, so every box using that
-        /// material shows the last texture set.
+        /// Writes the chosen texture into this box's own instance of the renderer's material.
         /// </summary>
         public void Init(Texture tex, Vector3 pos, Quaternion rot, Vector3 sz)
         {
@@ -60,7 +59,7 @@ namespace EvteVex
             var renderer = GetComponent<Renderer>();
             if(renderer != null)
             {
-                var mat = renderer.sharedMaterial;
+                var mat = renderer.material;
                 if(mat != null)
                 {
                     mMat = mat;
@@ -93,6 +92,10 @@ namespace EvteVex
             if(GfxDecalsProcessor.Instance)
             {
                 GfxDecalsProcessor.Instance.RemoveDecal(this);
+            }
+            if (mMat != null)
+            {
+                Destroy(mMat);
             }
         }
     }

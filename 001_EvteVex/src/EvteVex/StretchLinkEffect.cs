@@ -4,6 +4,8 @@ namespace EvteVex
 {
     public class StretchLinkEffect : UnityEngine.MonoBehaviour
     {
+        private Material mMat;
+
         /// <summary>
         /// The texture tiling follows the x and z scale, so stretching repeats the texture instead
         /// of smearing it.
@@ -16,8 +18,17 @@ namespace EvteVex
             {
                 renderer = this.GetComponent<UnityEngine.SkinnedMeshRenderer>();
             }
-            // sharedMaterial changes every object that uses this material.
-            renderer.sharedMaterial.SetTextureScale("_MainTex", new Vector2(scale.x, scale.z));
+            // material is this object's own copy, so each link tiles by its own scale.
+            mMat = renderer.material;
+            mMat.SetTextureScale("_MainTex", new Vector2(scale.x, scale.z));
+        }
+
+        void OnDestroy()
+        {
+            if (mMat != null)
+            {
+                Destroy(mMat);
+            }
         }
     }
 }
