@@ -69,11 +69,10 @@ namespace EvteVex
 
             //set model pos and rot
             mRootTran.localPosition = Vector3.zero;
-            // A stored rotation is applied with Rotate before the reset, so it adds to any
-            // existing rotation instead of replacing it.
+            // A stored rotation replaces the existing local rotation as a yaw about the up axis.
             if (modelRotation != 0)
             {
-                mRootTran.Rotate(Vector3.up, modelRotation);
+                mRootTran.localRotation = Quaternion.AngleAxis(modelRotation, Vector3.up);
             }
             else
             {
@@ -159,9 +158,8 @@ namespace EvteVex
             }
 
             mRootTran.Rotate(Vector3.up, dis);
-            // Stores only the last delta, not the total angle, which later Init passes will
-            // reapply.
-            modelRotation = dis;
+            // Stores the total angle, which later Init passes will reapply.
+            modelRotation += dis;
             
         }
 

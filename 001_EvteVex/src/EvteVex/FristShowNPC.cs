@@ -68,7 +68,7 @@ namespace EvteVex
             mRootTran.localPosition = Vector3.zero;
             if (modelRotation != 0)
             {
-                mRootTran.Rotate(Vector3.up, modelRotation);
+                mRootTran.localRotation = Quaternion.AngleAxis(modelRotation, Vector3.up);
             }
             else
             {
@@ -153,7 +153,7 @@ namespace EvteVex
             }
 
             mRootTran.Rotate(Vector3.up, dis);
-            modelRotation = dis;
+            modelRotation += dis;
 
         }
     }
