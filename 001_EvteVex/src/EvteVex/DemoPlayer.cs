@@ -22,7 +22,7 @@ namespace EvteVex
         int nextSection;
         float actionTime;
         /// <summary>
-        /// Index of the last distinct motion in the current skill, or -1 when nothing is queued.
+        /// Index of the last section in the current skill, or -1 when nothing is queued.
         /// </summary>
         int allSection; //动作结束与开始
         List<string> listString = new List<string>();
@@ -108,11 +108,11 @@ namespace EvteVex
             if (mRootGameObject)
             {
                 RootTran.localPosition = Vector3.zero;
-                // A nonzero modelRotation is the last ClickRotation delta. It is applied on top of
-                // the current rotation rather than as an absolute angle.
+                // modelRotation is the total ClickRotation angle; it replaces the rotation as a yaw
+                // about the up axis.
                 if (modelRotation != 0.0f)
                 {
-                    RootTran.Rotate(Vector3.up, modelRotation);
+                    RootTran.localRotation = Quaternion.AngleAxis(modelRotation, Vector3.up);
                 }
                 else
                 {
@@ -248,16 +248,12 @@ namespace EvteVex
             else
             {
                 RootTran.localPosition = Vector3.zero;
+                RootTran.localRotation = Quaternion.identity;
             }
-            // Both branches of this check overwrite rotation: zero replaces the stored rot with
-            // identity, and nonzero adds the click delta on top of it.
+            // The total ClickRotation angle turns the model about its up axis from that rotation.
             if (modelRotation != 0.0f)
             {
                 RootTran.Rotate(Vector3.up, modelRotation);
-            }
-            else
-            {
-                RootTran.localRotation = Quaternion.identity;
             }
             RootTran.localScale = Vector3.one;
 
@@ -311,9 +307,8 @@ namespace EvteVex
             if (RootTran == null)
                 return;
             RootTran.Rotate(Vector3.up, dis);
-            // Only the latest delta is kept, not the total. It is re-applied when the object state
-            // is re-initialised.
-            modelRotation = dis;
+            // The total angle is kept and re-applied when the object state is re-initialised.
+            modelRotation += dis;
         }
         public void SetRotation( float dis )
         {
@@ -336,9 +331,9 @@ namespace EvteVex
         }
 
         /// <summary>
-        /// Returns the summed length of the skill's distinct motions, or 0 if there is no animator
-        /// or no template. Sections that repeat a motion are counted once, so a skill with motions
-        /// a, b, a gives allSection 1 and the length of a plus b.
+        /// Returns the summed length of the skill's sections, or 0 if there is no animator
+        /// or no template. A skill with motions a, b, a gives allSection 2 and the length of
+        /// a, b and a.
         /// </summary>
         public float SetPlaySkill(int skillid)
         {
@@ -358,12 +353,10 @@ namespace EvteVex
                     if (!listString.Contains(skillTmpl.sections[i].motion))
                     {
                         listString.Add(skillTmpl.sections[i].motion);
-                        allSection++;
-                        // listString and allSection are built from distinct motions, but
-                        // GetSection(nextSection) indexes the raw sections. The two stay aligned
-                        // only while the skill has no repeated motions.
-                        allTime += AnimatorCtrl.GetActionTime(skillTmpl.sections[i].motion);
                     }
+                    allSection++;
+                    // allSection counts every section, matching the index passed to GetSection.
+                    allTime += AnimatorCtrl.GetActionTime(skillTmpl.sections[i].motion);
 
                 }
                 PlayAnimation(skillid);
@@ -411,12 +404,12 @@ namespace EvteVex
                     SkillSection skillSeLf = skillTmpl.GetSection(nextSection);
                     if (skillSeLf == null)
                         break;
-                    actionTime = AnimatorCtrl.GetActionTime(listString[nextSection]) + Time.time;
+                    actionTime = AnimatorCtrl.GetActionTime(skillSeLf.motion) + Time.time;
                     // Skill layers are laid out per profession: the layer is the MT base layer
                     // plus the profession value, and mixable sections use the mixable range.
                     ANIMATOR_LAYER nLayer = (skillSeLf.isMixable == true) ? (ANIMATOR_LAYER)(ANIMATOR_LAYER.MIXABLE_SKILL_0 + (int)mProfession)
                     : (ANIMATOR_LAYER)(ANIMATOR_LAYER.SKILL_0 + (int)mProfession);
-                    AnimatorCtrl.DoSkill(nLayer, listString[nextSection]);
+                    AnimatorCtrl.DoSkill(nLayer, skillSeLf.motion);
                 } while (false);
             }
         }
@@ -445,13 +438,14 @@ namespace EvteVex
             CustomAnimationEvent customEvent = ActiveCharacter.gameObject.GetComponent<CustomAnimationEvent>();
             if (customEvent == null)
                 return false;
+            if (RootTran.parent == null)
+                return false;
             customEvent.TargetIDs.Clear();
             customEvent.CasterID = mID;
             for (int i = 0; i < count; ++i)
             {
                 Vector3 tmpnew2 = new Vector3(-8.5f, 0.0f, 0.7f);
-                // Each target is placed at a fixed offset under the root's parent. The parent must
-                // exist, or this throws.
+                // Each target is placed at a fixed offset under the root's parent.
                 UInt64 id = ClientIDManager.CreateFadeClientObject(RootTran.parent.gameObject, tmpnew2);
                 customEvent.TargetIDs.Add(id);
             }
