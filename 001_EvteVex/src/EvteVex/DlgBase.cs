@@ -302,8 +302,13 @@ namespace EvteVex
 					}
 				}
 			}
-			shareResMan.MarkDelloc(DlgName, true);
-			shareResMan.MarkDellocDependent(DlgName, BundleLoader.LOAD_DIR.PREFAB);
+			var tmpName = DlgName;
+			if (DlgName.EndsWith(DUPLICATE_DLG_SUFFIX[2]))
+			{
+				tmpName = DlgName.Replace(DUPLICATE_DLG_SUFFIX[2], "");
+			}
+			shareResMan.MarkDelloc(tmpName, true);
+			shareResMan.MarkDellocDependent(tmpName, BundleLoader.LOAD_DIR.PREFAB);
 		}
 		protected virtual void OnAwake()
 		{
