@@ -91,6 +91,11 @@ namespace EvteVex
 
         public void ClickOk(GameObject sender)
         {
+            if (mTimerId != 0)
+            {
+                TimeMan.RemoveTimer(mTimerId);
+                mTimerId = 0;
+            }
             if (onClickOk != null)
             {
                 // The callbacks are only cleared when an OK handler existed. Otherwise a cancel
@@ -162,6 +167,8 @@ namespace EvteVex
 
                 // This is a one-second tick. TimerCallBack removes the timer and starts a new one
                 // while time remains.
+                if (mTimerId > 0)
+                    TimeMan.RemoveTimer(mTimerId);
                 mTimerId = TimeMan.StartTimer(1000, TimerCallBack);
             }
             else
@@ -187,6 +194,8 @@ namespace EvteVex
             // the timeout callback runs and the dialog closes without calling cancel.
             remain_time--;
             TimeMan.RemoveTimer(tId);
+            if (tId == mTimerId)
+                mTimerId = 0;
             if (remain_time > 0)
             {
                 UpdateMsgBoxInfo();
@@ -194,6 +203,8 @@ namespace EvteVex
             else
             {
                 mTimerId = 0;
+                onClickOk = null;
+                onClickCancel = null;
                 if (onTimeCallBack != null)
                 {
                     onTimeCallBack();

@@ -217,7 +217,12 @@ namespace Client.Tests.UIGate
             w.Tap(Part(box, "Select/OK_Btn"));
             Assert.True(w.Frames(() => Sent(322) == entered + 1));
 
+            // No timer of the first box runs on after its OK to answer the gate's next box:
+            // 3 seconds on, that box still asks, and no second enter went out.
             box = AskedAtTheGate();
+            w.Tick(150);
+            Assert.True(box.IsShow(), "answered before the user did");
+            Assert.Equal(entered + 1, Sent(322));
             w.Tap(Part(box, "Select/Close_Btn"));
             Assert.False(box.IsShow());
             w.Tick(20);
