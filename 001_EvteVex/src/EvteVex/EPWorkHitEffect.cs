@@ -25,10 +25,14 @@ namespace EvteVex
         public EPWorkHitEffect(EPWorkManager workMan)
             : base(EP_WORK.HIT_EFFECT, workMan)
         {
-            // The constructor does not call Reset, so mTime carries over between uses of the
-            // cached instance.
             this.mTransMask = UInt32.MaxValue;
             mReachDest = false;
+        }
+
+        public override void Reset()
+        {
+            base.Reset();
+            mTime = 0;
         }
 
         /// <summary>
@@ -41,8 +45,8 @@ namespace EvteVex
         {
             this.mDest = dest;
 
-            // Keeps the larger of the leftover and the new time, then removes the fall and get-up
-            // time. For example, time 1.5 with clips of 0.4 and 0.6 leaves 0.5 for travel.
+            // Keeps the larger of the time still left and the new time, then removes the fall and
+            // get-up time. For example, time 1.5 with clips of 0.4 and 0.6 leaves 0.5 for travel.
             mTime = Mathf.Max(mTime, time);
 
             // With no active character both clip times are 0, so the whole time is used for
@@ -79,7 +83,8 @@ namespace EvteVex
         public override bool Update(float deltaTime)
         {
             base.Update(deltaTime);
-            
+            mTime = Mathf.Max(mTime - deltaTime, 0f);
+
             if (!mReachDest)
             {
                 UpdateMove(deltaTime);
