@@ -516,7 +516,7 @@ namespace EvteVex
                 // setSelfGP and setElseGP act as a latch so the god-weapon mark is rebuilt only
                 // when the host's GodWeaponId starts or stops matching this player, not every
                 // frame.
-                if (Singleton<Game>.Instance.GetHostPlayer().GodWeaponId == CID)
+                if (Singleton<Game>.Instance.GetHostPlayer() != null && Singleton<Game>.Instance.GetHostPlayer().GodWeaponId == CID)
                 {
                     if (!setSelfGP)
                     {
@@ -848,8 +848,10 @@ namespace EvteVex
             {
                 MountAnimatorCtrl.Killed();
             }
-            // Assumes the host player exists. The connect-kill broadcast is sent for every death,
-            // including kills by others.
+            // The broadcasts need the host player. The connect-kill broadcast is sent for every
+            // death, including kills by others.
+            if (Singleton<Game>.Instance.GetHostPlayer() == null)
+                return;
             if(Singleton<Game>.Instance.GetHostPlayer().CID == idKiller)
             {
                 Singleton<Game>.Instance.GetHostPlayer().CountryPlayerDeadBroadcast((int)CountryWarDeathType.SelfKill ,CID);
