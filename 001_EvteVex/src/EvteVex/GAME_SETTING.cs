@@ -1148,7 +1148,7 @@ namespace EvteVex
 			autoNOAudioWIFI = ((num2 & 0x20000) != 0);
 			mShakeHint = ((num2 & 0x40000) != 0);
 			enableImageEffect = ((num2 & 0x80000) != 0);
-			isOpenSDKUserCenter = ((num2 & 0x100000) != 0);
+			mIsOpenSDKUserCenter = ((num2 & 0x100000) != 0);
 			hideTheirOwnPlayer = reader.ReadByte();
 			quality = (QUALITY)reader.ReadByte();
 			maxShowPlayer = reader.ReadInt16();
