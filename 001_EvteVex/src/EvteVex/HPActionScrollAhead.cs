@@ -56,7 +56,7 @@ namespace EvteVex
 			{
 				mHostPlayer.SetPos(mDes);
 
-				((HPlayerBehaviorAgentNew)mAgent).mIsStraightMoveSign = false;
+				((HPlayerBehaviorAgentNew)mAgent).mScrollAheadSign = false;
 				return behaviac.EBTStatus.BT_SUCCESS;
 			}
 
