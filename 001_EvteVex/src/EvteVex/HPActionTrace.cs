@@ -86,6 +86,7 @@ namespace EvteVex
             // Aligning the last state with the current one stops Update from rebuilding the path
             // on its first frame.
             mLastTwoOnGround = mCurrentTwoOnGround;
+            mTargetPos = desPos;
             if (mCurrentTwoOnGround)
             {
                 mTraceMove = ETraceMoveType.ETMT_NAVMESH;
