@@ -99,8 +99,8 @@ namespace EvteVex
 
         // While a skill cast, flash move, flash path move or time lock is running, the new work is
         // stored and reported as started. It runs only once the current work finishes, through
-        // StartDelayedWork. bNoDelay bypasses this.
-        if ( !bNoDelay && DelayWork(iPriority, work) )
+        // StartDelayedWork. bNoDelay bypasses this, and DEAD is never held back.
+        if ( !bNoDelay && idWork != HP_WORK.DEAD && DelayWork(iPriority, work) )
             return true;
 
         // mWorks keeps one live instance per HP_WORK id. The caller's configured object replaces
