@@ -2030,7 +2030,7 @@ namespace EvteVex
         [MethodMetaInfo()]
         public EBTStatus HangNeedGoBack()
         {
-            if ((mPlayer.GetPos() - mHangOriginPos).sqrMagnitude > mHangGoBackDistance)
+            if ((mPlayer.GetPos() - mHangOriginPos).sqrMagnitude > mHangGoBackDistance * mHangGoBackDistance)
             {
                 return EBTStatus.BT_SUCCESS;
             }
