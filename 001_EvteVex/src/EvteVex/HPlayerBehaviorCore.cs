@@ -980,6 +980,7 @@ namespace EvteVex
 		public override behaviac.EBTStatus Update()
 		{
 			base.Update();
+			this.mTime = Mathf.Max(this.mTime - Time.deltaTime, 0f);
 			if (!this.mReachDest)
 			{
 				Vector3 pos = this.mHostPlayer.GetPos();
