@@ -153,8 +153,7 @@ namespace EvteVex
 					obj.transform.localPosition = Vector3.zero;
 					obj.transform.localRotation = Quaternion.identity;
 					obj.transform.localScale = new Vector3(0.015f, 0.015f, 0.015f);
-					// The three hint texts are set only on this async path. A clone that was ready
-					// at once keeps whatever labels the prefab already has.
+					// The three hint texts are set on this async path and on the synchronous path.
 					obj.transform.FindChild("TargetGuide").FindChild("Target1").FindChild("Label").GetComponent<UILabel>().text = desc1;
 					obj.transform.FindChild("TargetGuide").FindChild("Target2").FindChild("Label").GetComponent<UILabel>().text = desc2;
 					obj.transform.FindChild("TargetGuide").FindChild("Target3").FindChild("Label").GetComponent<UILabel>().text = desc3;
@@ -181,6 +180,9 @@ namespace EvteVex
 			transform.localPosition = Vector3.zero;
 			transform.localRotation = Quaternion.identity;
 			gameObject.transform.localScale = new Vector3(0.015f, 0.015f, 0.015f);
+			transform.FindChild("TargetGuide").FindChild("Target1").FindChild("Label").GetComponent<UILabel>().text = desc1;
+			transform.FindChild("TargetGuide").FindChild("Target2").FindChild("Label").GetComponent<UILabel>().text = desc2;
+			transform.FindChild("TargetGuide").FindChild("Target3").FindChild("Label").GetComponent<UILabel>().text = desc3;
 			Util.TraverseSetGameObjectLayer(gameObject, 11);
 			HeadPanelGuide headPanelGuide = gameObject.GetComponent<HeadPanelGuide>();
 			if (headPanelGuide == null)
