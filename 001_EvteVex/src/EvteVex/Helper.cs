@@ -284,7 +284,7 @@ namespace EvteVex
             {
                 mLastUsedSkillStartTime = curtime;
             }
-            else if (mRequestID == -1)
+            else if (skillId == -1)
             {
                 mLastUsedSkillStartTime = curtime;
                 mLastUsedSkillContinuedTime = mHostPlayer.SkillMan.NormalAttackSkill.ForeSightTime;
