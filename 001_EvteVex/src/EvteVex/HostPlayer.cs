@@ -898,10 +898,9 @@ namespace EvteVex
                 PlayAttackEffect(idTargets, idSkill, sectIdx, attackStamp);
                 TryTriggerAttackWarning(ss, idTargets[0]);
 
-                // Only sections that are neither instant nor movable reach the inner test. That
-                // makes its else branch, which records a parallel-move cast, unreachable from
-                // here.
-                if (skill.CurSectTimeType != (int)SKILL_TIME.TIME_INSTANT && !skill.CurSectMovable)
+                // Only sections that are not instant reach the inner test. Movable ones take its
+                // else branch, which records a parallel-move cast.
+                if (skill.CurSectTimeType != (int)SKILL_TIME.TIME_INSTANT)
                 {
                     if (null != mBehaviorAgent)
                     {
@@ -1639,7 +1638,10 @@ namespace EvteVex
                         else if (traceReason == TRACE_REASON.TREASURE_HUNT)
                         {
                             HostPlayer.TreasHuntInfo info = GetTreasureTypeByMatterid(enterAction);
-                            Bean<LuaScriptMgr>.Instance.CallLuaFunction("UIManager.OpenTreasureBox", null, info.type);
+                            if (null != info)
+                            {
+                                Bean<LuaScriptMgr>.Instance.CallLuaFunction("UIManager.OpenTreasureBox", null, info.type);
+                            }
                         }
                         else if (traceReason == TRACE_REASON.TALK)
                         {
