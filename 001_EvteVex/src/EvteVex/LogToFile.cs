@@ -158,7 +158,7 @@ namespace EvteVex
                          int.Parse(m.Groups[2].Value) * TimeSpan.TicksPerHour +
                          int.Parse(m.Groups[3].Value) * TimeSpan.TicksPerMinute +
                          int.Parse(m.Groups[4].Value) * TimeSpan.TicksPerSecond +
-                         (long)(float.Parse("0." + m.Groups[5].Value) * TimeSpan.TicksPerSecond));
+                         (long)(float.Parse("0." + m.Groups[5].Value, System.Globalization.CultureInfo.InvariantCulture) * TimeSpan.TicksPerSecond));
                     return;
                 }
             }
