@@ -154,7 +154,7 @@ namespace EvteVex
             Vector2 v2Dir = new Vector2(touchpos.x - mOrginalPos.x, touchpos.y - mOrginalPos.y);
             mDir = v2Dir.normalized;
 
-            if (v2Dir.sqrMagnitude < Mathf.Sqrt(fViewRadius - fSelfRadius))
+            if (v2Dir.sqrMagnitude < (fViewRadius - fSelfRadius) * (fViewRadius - fSelfRadius))
             {
                 Tran.localPosition = touchpos;
             }
