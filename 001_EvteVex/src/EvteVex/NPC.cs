@@ -2288,7 +2288,7 @@ namespace EvteVex
         {
             if (ActiveCharacter != null)
             {
-                 ActiveCharacter.GetPlaySound();
+                return ActiveCharacter.GetPlaySound();
             }
 
             return null;
