@@ -43,8 +43,8 @@ namespace EvteVex
             mIDTarget = iTarget;
             mTime = execTime;
 
-            // The return value is discarded, so this call has no effect on the cast.
-            mNPC.CanRotation();
+            // Whether the NPC keeps facing its target during the cast.
+            mAlwaysTurnTarget = mNPC.CanRotation();
         }
        
 
@@ -64,8 +64,7 @@ namespace EvteVex
                 mTime -= deltaTime;
             }
 
-            // mAlwaysTurnTarget is cleared by both SetSkill and Reset, so facing the target only
-            // happens if something else sets it.
+            // mAlwaysTurnTarget is set by SetSkill when the NPC can rotate and cleared by Reset.
             if (mIDTarget != 0 && mAlwaysTurnTarget)
             {
                 mNPC.TurnFaceTo(mIDTarget);
