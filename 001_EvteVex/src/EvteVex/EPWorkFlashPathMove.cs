@@ -89,6 +89,11 @@ namespace EvteVex
 
                 if (!NavmeshPathFinder.Instance.FindWay(mPlayer.GetPos(), dest, callback, true))
                 {
+                    _currNode = this.mPlayer.GetPos();
+                    this.mDirDest = dest - this.mPlayer.GetPos();
+                    this.mDirDest.y = 0;
+
+                    this.Finish();
                     return;
                 }
             }//end if(this.mPlayer.IsFlying)

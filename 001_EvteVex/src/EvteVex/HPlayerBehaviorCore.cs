@@ -613,6 +613,8 @@ namespace EvteVex
 				};
 				if (!NavmeshPathFinder.Instance.FindWay(this.mHostPlayer.GetPos(), dest, onPathFound, true))
 				{
+					this._currNode = this.mHostPlayer.GetPos();
+					this.mPathNodes = null;
 					return;
 				}
 			}

@@ -60,7 +60,13 @@ namespace EvteVex
                 }
             };
             if(!NavmeshPathFinder.Instance.FindWay(mNPC.GetPos(), dest, OnFindCallback, true))
+            {
+                _currNode = mNPC.GetPos();
+                mDirDest = dest - mNPC.GetPos();
+                mDirDest.y = 0.0f;
+                this.Finish();
                 return;
+            }
 
             if (mPathNodes != null && mPathNodes.Count > 0)
             {
