@@ -49,7 +49,8 @@ namespace EvteVex
             }
             else
             {
-                Finish();
+                this.mSpeed = 0f;
+                this.mReachDest = false;
             }
         }
 
@@ -66,6 +67,7 @@ namespace EvteVex
         public override bool Update(float deltaTime)
         {
             base.Update(deltaTime);
+            this.mTime = Mathf.Max(this.mTime - deltaTime, 0f);
 
             if (!mReachDest)
             {
@@ -110,7 +112,9 @@ namespace EvteVex
             float dist = mSpeed * deltaTime;
             if (mSpeed <= 0 || distSquare <= dist * dist)
             {
-                Finish();
+                mNPC.SetPos(mDest);
+                mReachDest = true;
+                mNPC.EndHitFly();
             }
             else if (mNPC.Motor)
             {
