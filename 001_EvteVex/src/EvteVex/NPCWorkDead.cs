@@ -117,7 +117,7 @@ namespace EvteVex
             }
             else
             {
-                if (!this.mNPC.Motor.DoSimpleMove(deltaTime, moveDir, speed, false, false, false))
+                if (this.mNPC.Motor == null || !this.mNPC.Motor.DoSimpleMove(deltaTime, moveDir, speed, false, false, false))
                 {
                     this.mIsMoving = false;
                 }

@@ -131,6 +131,12 @@ namespace EvteVex
             {
                 return;
             }
+            // Without a motor (an NPC player whose body is not there) the move ends at the target.
+            if (mNPC.Motor == null)
+            {
+                this.Finish();
+                return;
+            }
 
             Vector3 curPos = mNPC.GetPos();
             Vector3 moveDir = _currNode - curPos;

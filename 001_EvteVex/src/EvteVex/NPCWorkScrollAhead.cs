@@ -45,7 +45,7 @@ namespace EvteVex
 
             // Snaps when the remaining distance is within one frame's step, so the move never
             // overshoots the target.
-            if (sqrBreadth <= speed * speed)
+            if (sqrBreadth <= speed * speed || mNPC.Motor == null)
             {
                 Finish();
             }
