@@ -726,8 +726,8 @@ namespace EvteVex
                     {
                         terrain = GameObject.Find(scene);
                         // GameObject.Find returns null when nothing matches, and GetComponent is
-                        // called on the result without a check.
-                        MeshRenderer mr = terrain.GetComponent<MeshRenderer>();
+                        // then skipped.
+                        MeshRenderer mr = terrain ? terrain.GetComponent<MeshRenderer>() : null;
                         if (mr)
                         {
                             terrainMat = mr.sharedMaterial;
