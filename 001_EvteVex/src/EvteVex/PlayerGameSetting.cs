@@ -254,9 +254,9 @@ namespace EvteVex
                 // the persisted state.
                 string[] keys = GetPlayerPrefDict(_key);
                 int oldcount = keys.Length;
-                // With zero or one stored element the key is deleted outright, even when _value is
-                // not the stored element.
-                if (oldcount <= 1)
+                // With no stored element, or when _value is the only stored element, the key is
+                // deleted outright.
+                if (oldcount == 0 || (oldcount == 1 && keys[0] == _value))
                 {
                     PlayerPrefs.DeleteKey(realKey);
                     return;
