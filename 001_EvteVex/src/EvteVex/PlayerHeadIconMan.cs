@@ -286,6 +286,8 @@ namespace EvteVex
         /// </summary>
         IEnumerator LoadTextureCoroutine()
         {
+            // Yield once first so the handle is assigned in Update before it can be cleared below.
+            yield return null;
             while (mLoadUri.Count > 0)
             {
                 string loadIconName;

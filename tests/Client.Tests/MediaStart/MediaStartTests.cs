@@ -75,7 +75,7 @@ namespace Client.Tests.MediaStart
             Assert.Equal(new object[] { Kind.HANDLER_SPEECH_TO_TEXT, Code.GV_ON_STT_SUCC, fileId, "see you at the gate" }, Event(6));
         }
 
-        /// <summary>Job 4: head icons on the icon server that the boot's ConfUpdate.xml names: the host's picture from the gallery is uploaded, another player's icon downloaded and shown, and deleted.</summary>
+        /// <summary>Job 4: head icons on the icon server that the boot's ConfUpdate.xml names: the host's picture from the gallery is uploaded, another player's icon downloaded and shown, and deleted; after an icon the server lacks, the next is still shown.</summary>
         [Fact]
         public void TheHostsIconIsUploadedAnothersDownloadedAndDeletedOnTheIconServer()
         {
@@ -98,6 +98,14 @@ namespace Client.Tests.MediaStart
 
             StartWorld.Lua.lua.DoString("EvteVex.LuaUtil.DeletePlayerCustomHeadIcon(42)");
             Assert.True(mStart.Frames(() => !File.Exists(others)), "not deleted");
+
+            // An icon the server does not have hides the widget; the next one it has is still downloaded and shown.
+            StartWorld.Lua.CallLuaFunction("EvteVex.LuaUtil.SetPlayerHeadIcon", widget, 43);
+            Assert.True(mStart.Frames(() => !widget.gameObject.activeSelf), "the missing icon not hidden");
+            File.WriteAllBytes(Path.Combine(mStart.Icons.Folder, "44.jpg"), icon);
+            StartWorld.Lua.CallLuaFunction("EvteVex.LuaUtil.SetPlayerHeadIcon", widget, 44);
+            Assert.True(mStart.Frames(() => widget.gameObject.activeSelf), "the icon after a missing one not shown");
+            Assert.Equal(icon, ((Texture2D)widget.mainTexture).EncodeToJPG());
         }
 
         /// <summary>Job 2: the town's weather sky (placeholder unistormmobileprefab_c_basic) loads and follows its Player, and the town's music (its scene row's) plays.</summary>
