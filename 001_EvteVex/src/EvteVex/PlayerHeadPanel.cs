@@ -1044,7 +1044,7 @@ namespace EvteVex
                     mStateObject.SetActive(bShow);
                 }
 
-                if (IsGodWeapon)
+                if (IsGodWeapon && bShow)
                 {
                     if (mActivityObject && !mActivityObject.activeSelf)
                     {
@@ -1130,6 +1130,11 @@ namespace EvteVex
                     if (mHpObject && mHpObject.activeSelf != bShow)
                     {
                         mHpObject.SetActive(bShow);
+                    }
+
+                    if (mCountryTitleObject && mCountryTitleObject.activeSelf != bShow)
+                    {
+                        mCountryTitleObject.SetActive(bShow);
                     }
 
                     if (mStateAttack && mStateAttack.activeSelf != bShow)
