@@ -25,7 +25,7 @@ namespace EvteVex {
             {
                 for (int i = 0; i < mMats.Length; ++i) 
                 {
-                    if(mMats[i].HasProperty("_PreRenderTex"))
+                    if(ScreenTextureCameraHandler.Instance != null && mMats[i].HasProperty("_PreRenderTex"))
                     {
                         // This binds the texture that exists at Start. If OnPostRender recreates
                         // the texture, these materials are not rebound here.
