@@ -341,6 +341,7 @@ namespace EvteVex
                         mAddonUpdater = new ResourceAddonUpdater(AppPathInit.ExternalAddonFolder, AppConfig.update.ResourceAddonServerUrl);
                         mUpdateItem.SetUpdater(mAddonUpdater);
                         mAddonUpdater.Factor = mUpdateItem.Factor;
+                        bool routineDone = false;
 
                         try
                         {
@@ -360,12 +361,13 @@ namespace EvteVex
                                         yield return mAddonUpdater.FullCheckRoutine(this.MD5Check);
                                 }
                             }
+                            routineDone = true;
                         }
                         finally
                         {
                             // This runs even when the coroutine is broken mid-download, so State
                             // and Result always reflect the last updater.
-                            if (!mAddonUpdater.IsFailed)
+                            if (routineDone && !mAddonUpdater.IsFailed)
                             {
                                 mState = STATE.SUCCESS;
                             }
