@@ -667,6 +667,8 @@ public class ResourceUpdater : IUpdater
                         if (fileMd5 != info.md5)
                         {
                             LogMan.Logout(LogMan.Tag.Error, "FullCheckRoutine----File check failed {0} :  local  {1} server {2} ", fileName, fileMd5, info.md5);
+                            Stop(Result.UpdateFail_DownloadFile);
+                            yield break;
                         }
                         else
                         {
@@ -674,6 +676,11 @@ public class ResourceUpdater : IUpdater
                             {
                                
                                 LogMan.Logout(LogMan.Tag.Debug, "FullCheckRoutine----Update file {0} :  local  {1} server {2} ",fileName, localeMD5, info.md5);
+                            }
+                            else
+                            {
+                                Stop(Result.UpdateFail_DownloadFile);
+                                yield break;
                             }
                         }
                     }

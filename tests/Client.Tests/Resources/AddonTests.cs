@@ -33,13 +33,26 @@ namespace Client.Tests.Resources
             UpdateData.WriteList(Path.Combine(env.Server, "verify", "files.md5"), "0.1.5", files, Path.Combine(env.Server, "verify", "element"));
             UpdateData.Write(Path.Combine(env.Addon, "StandaloneWindows/prefab/CH/same.unity3d"), B("same"));
             UpdateData.Write(Path.Combine(env.Addon, "StandaloneWindows/prefab/CH/changed.unity3d"), B("old"));
+            // A faulty server first: the changed file it serves does not match the md5 it lists.
+            string served = Path.Combine(env.Server, "verify", "element", UpdateData.Encode("StandaloneWindows/prefab/CH/changed.unity3d"));
+            UpdateData.Write(served, B("broken"));
             using var server = UpdateServer.UpdateServer.Start(env.Server);
             try
             {
                 Split(env, server);
+                // No dialogs of an earlier engine: the failure message passes at once, as if answered OK.
+                Bean<UIManager>.Instance.ChangeUIDlgManager(UI_TYPE.NONE);
                 ResourceAddonMan addon = Bean<ResourceAddonMan>.Instance;
                 addon.UpdateType = ResourceAddonMan.UPDATE_TYPE.FULL;
                 addon.OnGameInit();
+                ResourceEnv.Frames(() => addon.State == ResourceAddonMan.STATE.SUCCESS || addon.State == ResourceAddonMan.STATE.FAIELD);
+                // No success and no server version; the check keeps retrying.
+                Assert.Equal(ResourceAddonMan.STATE.WORKING, addon.State);
+                Assert.Equal(B("old"), File.ReadAllBytes(Path.Combine(env.Addon, "StandaloneWindows/prefab/CH/changed.unity3d")));
+                Assert.NotEqual("0.1.5", File.ReadAllText(Path.Combine(env.Addon, "version")));
+
+                // Once the server sends the right bytes, a retry fetches the file again.
+                UpdateData.Write(served, files["StandaloneWindows/prefab/CH/changed.unity3d"]);
                 ResourceEnv.Frames(() => addon.State == ResourceAddonMan.STATE.SUCCESS || addon.State == ResourceAddonMan.STATE.FAIELD);
 
                 Assert.Equal(ResourceAddonMan.STATE.SUCCESS, addon.State);
