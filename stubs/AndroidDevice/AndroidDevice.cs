@@ -77,7 +77,9 @@ namespace AndroidDevice
             Answers["get:GET_META_DATA"] = (o, a) => 128;
             Answers["getApplicationInfo"] = (o, a) => new AndroidJavaObject("android.content.pm.ApplicationInfo");
             Answers["get:metaData"] = (o, a) => new AndroidJavaObject("android.os.Bundle");
-            Answers["get"] = (o, a) => MetaData.TryGetValue((string)a[0], out string v) ? v : null;
+            // Bundle.get returns an Object (a java.lang.String here); its value is read with toString.
+            Answers["get"] = (o, a) => MetaData.TryGetValue((string)a[0], out string v) ? new AndroidJavaObject("java.lang.String", v) : null;
+            Answers["toString"] = (o, a) => o.className == "java.lang.String" ? o.constructorArgs[0] : null;
         }
 
         public static void Plug() { AndroidJavaObject.javaSide = Answer; }

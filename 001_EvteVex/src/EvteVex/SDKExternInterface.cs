@@ -291,7 +291,7 @@ namespace EvteVex
 
                 // MMExt and the user fields are logged in full.
                 LogMan.Logout(LogMan.Tag.Log, "SDK MMExt:{0}:{1}:{2}:{3}:{4}:{5}:{6}:{7}:{8}:{9}", tmpData);
-                string priceStr = price.ToString();
+                string priceStr = price.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 AndroidMM(priceStr, productId, productName, appName, userId, userName, cpInfo, userLevel, serverID, MMExt);
             }
             else if (IsIOS)
@@ -1689,7 +1689,8 @@ namespace EvteVex
                             AndroidJavaObject metaData = applicationInfo.Get<AndroidJavaObject>("metaData");
                             if (null != metaData)
                             {
-                                metaStr = metaData.Call<string>("get", metaKey);
+                                AndroidJavaObject metaObj = metaData.Call<AndroidJavaObject>("get", metaKey);
+                                metaStr = null != metaObj ? metaObj.Call<string>("toString") : "";
                                 LogMan.Logout(LogMan.Tag.Debug, "GetMetaValue==>metaValue:{0}", metaStr);
                             }
                         }
