@@ -123,7 +123,7 @@ namespace EvteVex
         /// </summary>
         public void OnCallback(string msg)
         {
-            LogMan.Logout(LogMan.Tag.Log, "OnCallback SDK: {0}", msg);
+            LogMan.Logout(LogMan.Tag.Log, "OnCallback SDK: {0}", (msg != null && msg.Contains("login")) ? msg.Split(':')[0] + ":***" : msg);
 
             if (msg != null)
             {
@@ -596,9 +596,9 @@ namespace EvteVex
 					}
                     else if(ret < 0)
                     {
-                        // With a negative value, initWait is null, so the Wait call below throws
-                        // NullReferenceException.
-                        initWait = null;
+                        // A negative value completes initWait as failed, so the failure dialog
+                        // below is shown.
+                        initWait.SetFinish(false);
                     }
 				} catch (Exception e) {
 					LogMan.Logout (LogMan.Tag.Error, "SDK Error init : {0}", e.Message);
