@@ -10,11 +10,15 @@ namespace EvteVex {
         Material[] mMats=null;
         Material[] mNewMatArray = null;
         List<Material> mNewMatlist = null;
+        // The handler this object registered with; OnDestroy leaves it alone once it is gone and
+        // does not build a new one.
+        ScreenTextureCameraHandler mHandler = null;
 
         void Start () {
-            if (ScreenTextureCameraHandler.Instance != null)
+            mHandler = ScreenTextureCameraHandler.Instance;
+            if (mHandler != null)
             {
-                ScreenTextureCameraHandler.Instance.RegistHandleGameObject (ScreenTextureCameraHandler.EHandlerType.EHT_DISTORTION, this);
+                mHandler.RegistHandleGameObject (ScreenTextureCameraHandler.EHandlerType.EHT_DISTORTION, this);
             }
             Renderer r = GetComponent<Renderer> ();
             if (r != null)
@@ -25,11 +29,11 @@ namespace EvteVex {
             {
                 for (int i = 0; i < mMats.Length; ++i) 
                 {
-                    if(ScreenTextureCameraHandler.Instance != null && mMats[i].HasProperty("_PreRenderTex"))
+                    if(mHandler != null && mMats[i].HasProperty("_PreRenderTex"))
                     {
                         // This binds the texture that exists at Start. If OnPostRender recreates
                         // the texture, these materials are not rebound here.
-                        mMats [i].SetTexture ("_PreRenderTex", ScreenTextureCameraHandler.Instance.RenderTex);
+                        mMats [i].SetTexture ("_PreRenderTex", mHandler.RenderTex);
                     }
                 }
             }
@@ -37,9 +41,9 @@ namespace EvteVex {
     
         void OnDestroy()
         {
-            if(ScreenTextureCameraHandler.Instance)
+            if(mHandler)
             {
-                ScreenTextureCameraHandler.Instance.RemoveHandleGameObject (ScreenTextureCameraHandler.EHandlerType.EHT_DISTORTION, this);
+                mHandler.RemoveHandleGameObject (ScreenTextureCameraHandler.EHandlerType.EHT_DISTORTION, this);
             }
         }
 

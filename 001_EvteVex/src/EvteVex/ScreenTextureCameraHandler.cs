@@ -31,7 +31,7 @@ namespace EvteVex {
         {
             get
             {
-                // Once the instance has been destroyed, Instance returns null instead of building
+                // Once the application is quitting, Instance returns null instead of building
                 // a new one during shutdown. Callers must handle null.
                 if(applicationIsQuitting)
                 {
@@ -50,9 +50,14 @@ namespace EvteVex {
         
         protected virtual void OnDestroy()
         {
-            // Any destruction of the handler, not only quitting, blocks recreation for the rest of
-            // the session.
-            applicationIsQuitting = true;
+            // Releases the texture; a later access to Instance builds a new handler unless quitting.
+            if (mRenderTex != null) {
+                GameObject.Destroy (mRenderTex);
+                mRenderTex = null;
+            }
+            if (pInst == this) {
+                pInst = null;
+            }
         }
 
         void Init()
@@ -124,6 +129,7 @@ namespace EvteVex {
 
         void OnApplicationQuit()
         {
+            applicationIsQuitting = true;
             if (mRenderTex != null) {
                 GameObject.Destroy (mRenderTex);
                 mRenderTex = null;
