@@ -74,6 +74,7 @@ namespace EvteVex
                 tri[i * 3 + 2] = i + 2;
             }
 
+            mMesh.Clear();
             mMesh.vertices = vTerrianVertices.ToArray();
             mMesh.uv = vTerrianUVs.ToArray();
             mMesh.triangles = tri;
