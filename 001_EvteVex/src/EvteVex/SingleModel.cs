@@ -171,6 +171,11 @@ namespace EvteVex
                 obj.transform.localRotation = Quaternion.identity;
                 obj.transform.localScale = Vector3.one;
 
+                if (mExternalAttachGfx != null)
+                {
+                    GameObject.Destroy(mExternalAttachGfx);
+                }
+
                 mExternalAttachGfx = obj;
 
                 Util.TraverseSetGameObjectLayer(obj, attachObj.layer);

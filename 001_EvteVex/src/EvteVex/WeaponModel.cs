@@ -214,6 +214,11 @@ namespace EvteVex
                 mGameObject.transform.localPosition = new Vector3(0.5f, 1f, 0f);
                 mGameObject.transform.localScale = new Vector3(2f, 2f, 2f);
 
+                if (mExternalAttachGfx != null)
+                {
+                    GameObject.Destroy(mExternalAttachGfx);
+                }
+
                 mExternalAttachGfx = obj;
 
                 Util.TraverseSetGameObjectLayer(obj, attachObj.layer);
