@@ -619,7 +619,8 @@ namespace EvteVex
                     yield return new WaitForSeconds(0.1f); //waiting...
                 }
             }
-            mEffectStatus = EffectStatus.ESTATUS_START;
+            if (mEffectStatus == EffectStatus.ESTATUS_NONE)
+                mEffectStatus = EffectStatus.ESTATUS_START;
         }
 
         public void AddTargetData(TARGET_DATA target)
