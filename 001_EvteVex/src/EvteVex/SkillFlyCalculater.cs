@@ -25,10 +25,10 @@ namespace EvteVex
             if (param.m_bFirstFrame) {
                 OnFirstTick(param);
             }
-            // Already ended: it returns true but does nothing, and subclasses then move no
+            // Already ended: it returns false and does nothing, and subclasses then move no
             // further.
             if (param.m_bEnd) {
-                return true;
+                return false;
             }
 
             if (mIsNeedTarget)
