@@ -171,7 +171,7 @@ namespace EvteVex
             string s = string.Empty;
             for (int i = 0; i < text.Length; i++)
             {
-                if (text[i] != '\\')
+                if ((text[i] != '\\') || (i + 1 >= text.Length))
                 {
                     s += text[i];
                     continue;
