@@ -71,6 +71,8 @@ namespace EvteVex
             if (mPlayerModel != null)
                 mPlayerModel.Dispose();
             mPlayerModel = new DemoPlayer(PicModel, (LAYER)layer);
+            isSetModelData = false;
+            isSetHeight = false;
             mPlayerModel.Load(prof, gender);
             mPlayerModel.SetStrongPointPlay(act);
             CreateStarCityOwner();
@@ -97,7 +99,7 @@ namespace EvteVex
         {
             // Equipment and pose are retried every frame until SetModelStrongPointInfo reports
             // success.
-            if (mEquipIllusion != null && !isSetModelData)
+            if (mEquipIllusion != null && !isSetModelData && mPlayerModel != null)
             {
                 mPlayerModel.UpdateEquipments(mEquipIllusion);
                 isSetModelData = mPlayerModel.SetModelStrongPointInfo(); // 设置驻点动作和模型
