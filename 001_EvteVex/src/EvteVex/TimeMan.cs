@@ -236,9 +236,9 @@ namespace EvteVex
             {
                 if (isFull)
                 {
-                    // An interval of 0 makes the timer fire on every frame after this, not just
-                    // once, until SetTimerPeriod sets a new interval.
-                    mTimerDic[id].mElapseTime = 0;
+                    // Moving the start back past the interval makes the timer fire on the next
+                    // frame once, then resume its normal period.
+                    mTimerDic[id].mStartTick = CurrentTick - mTimerDic[id].mElapseTime - 1;
                 }
                 else
                 {
@@ -290,9 +290,9 @@ namespace EvteVex
             // the whole change in offset.
             mCurrentFrameTick = LocalMachineTick + server_time_offset * 1000;
 
-            // A clock that goes backwards makes a negative delta, which wraps to a huge unsigned
-            // value here. mDeltaTick below stays signed.
-            mRealDeltaTick = (UInt32)(mCurrentFrameTick - mLastFrameTick);
+            // A clock that goes backwards makes a negative delta, which is clamped to zero here.
+            // mDeltaTick below stays signed.
+            mRealDeltaTick = (UInt32)Math.Max(0L, mCurrentFrameTick - mLastFrameTick);
             mRealDeltaTime = mRealDeltaTick * 0.001f;
             mCurrentFrameTime = (int)(mCurrentFrameTick / 1000);
 
