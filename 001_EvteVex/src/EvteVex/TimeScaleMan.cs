@@ -77,15 +77,15 @@ namespace EvteVex {
 		{
 			Controller control = GetController (controllerName);
 			float fromScale = control.TimeScale;
-			float lastTime = Time.time;
+			float lastTime = Time.unscaledTime;
 			float duration = realDuration;
-			// Time.time advances by scaled time, so dividing by Time.timeScale counts the fade in
-			// real seconds; a global scale of 0 divides by zero here.
+			// Time.unscaledTime advances in real seconds, so the fade counts real seconds
+			// whatever the global scale is, including 0.
 			while (duration>0)
 			{
-				float dt = Time.time - lastTime;
-				lastTime = Time.time;
-				duration -= dt/Time.timeScale;
+				float dt = Time.unscaledTime - lastTime;
+				lastTime = Time.unscaledTime;
+				duration -= dt;
 				// Progress runs from 0 to 1; a realDuration of 0 or less skips the loop and never
 				// changes the scale.
 				control.TimeScale = Mathf.Lerp (fromScale,toScale,(realDuration-duration)/realDuration);
