@@ -461,12 +461,11 @@ public class UIDlgManager : IDisposable
     
 
     /// <summary>
-    /// Throws InvalidCastException... only if the stored value is a non-DlgBase; a null entry from
-    /// a failed creation throws NullReferenceException.
+    /// A null entry left by a failed creation counts as not shown.
     /// </summary>
     public bool IsDialogShow(string dlgName)
     {
-        if (mMapDialogs.ContainsKey(dlgName))
+        if (mMapDialogs.ContainsKey(dlgName) && mMapDialogs[dlgName])
             return ((DlgBase)mMapDialogs[dlgName]).IsShow();
         return false;
     }
@@ -510,6 +509,7 @@ public class UIDlgManager : IDisposable
         while (dialogEnum.MoveNext())
         {
             dlg = dialogEnum.Current.Value as DlgBase;
+            if (dlg == null) continue;
             needClose = false;
             // Despite its name, needClose is true for the listed names, and those are the dialogs
             // kept open.
