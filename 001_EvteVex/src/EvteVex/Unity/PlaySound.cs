@@ -167,10 +167,10 @@ namespace EvteVex.Unity
         void Update()
         {
             float soundVolume = Bean<Config>.Instance.GameSetting.SoundVolume;
-            for (int i = 0; i < MAX_AUDIO; i++)
+            for (int i = 0; i < MAX_AUDIO && !isRolloff && !isLowEnter; i++)
             {
                 // The setting runs from 0 to 100; for example 80 gives a volume of 0.8. This is
-                // set every frame, before the fade below.
+                // set every frame while no lowering is active.
                 mAsArray[i].volume = soundVolume / 100;
             }
 
@@ -197,7 +197,7 @@ namespace EvteVex.Unity
                 if (currentValue > minValue)
                 {
                     currentValue -= 0.1f;
-                    mCurrentPlayAudioSources[i].volume = currentValue;
+                    mCurrentPlayAudioSources[i].volume = currentValue * soundVolume / 100;
                 }
             }
         }
@@ -288,7 +288,7 @@ namespace EvteVex.Unity
 
                     if (mainSoundPlay != null && isOpenNewSound)
                     {
-                        mAsArray[i].volume = minValue;
+                        mAsArray[i].volume = minValue * Bean<Config>.Instance.GameSetting.SoundVolume / 100;
                         isLowEnter = true;
                     }
 
