@@ -221,7 +221,8 @@ namespace EvteVex
             {
                 obj.transform.localPosition = new Vector3(posX, posY, posZ);
                 obj.transform.localScale = new Vector3(scalX, scalY, scalZ);
-                obj.transform.localRotation = new Quaternion(roationX, roationY, roationZ, roationW);
+                obj.transform.localRotation = (roationX == 0f && roationY == 0f && roationZ == 0f && roationW == 0f)
+                    ? Quaternion.identity : new Quaternion(roationX, roationY, roationZ, roationW);
 
                 return obj;
             }
