@@ -53,6 +53,12 @@ namespace EvteVex
             }
 
             ReleaseModel();
+            if (mRootGameObject != null)
+            {
+                GameObject.Destroy(mRootGameObject);
+                mRootGameObject = null;
+                _mRootTran = null;
+            }
             mContainer = null;
             mMeshRender = null;
         }
