@@ -83,7 +83,7 @@ public class WorldEventManager : IDisposable
 
                 // A rim ray that misses reuses the previous height, which starts from the centre
                 // height.
-                if (Physics.Raycast(pos + new Vector3(x1, 0, z1), Vector3.down, out raycastHit, float.PositiveInfinity, mask))
+                if (Physics.Raycast(pos1 + new Vector3(x1, 0, z1), Vector3.down, out raycastHit, float.PositiveInfinity, mask))
                 {
                     height = raycastHit.point.y + 0.1f;
                 }
