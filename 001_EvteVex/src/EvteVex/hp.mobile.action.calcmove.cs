@@ -167,8 +167,8 @@ namespace EvteVex
                 };
                 if (!NavmeshPathFinder.Instance.FindWay(src, nd0.pos, cb, true))
                 {
-                    // A node with no path sorts after the other one.
-                    return 1;
+                    // A node with no path sorts after a reachable one; two such nodes are equal.
+                    return NavmeshPathFinder.Instance.FindWay(src, nd1.pos, cb, true) ? 1 : 0;
                 }
                 // The callback is assumed to fill localPath before FindWay returns, because the
                 // length is read right away.
