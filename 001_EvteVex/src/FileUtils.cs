@@ -139,8 +139,9 @@ public class FileUtils
     {
         try
         {
+            byte[] bytes = File.ReadAllBytes(path);
             result(Result.Success);
-            return File.ReadAllBytes(path);
+            return bytes;
         }
         catch (ArgumentException)
         {
