@@ -77,8 +77,13 @@ namespace GNET
 				return SUCCEED;
 			}
 
-			// Unlike enter and show, this does not check NPCMan for null, and it assumes a host
+			// Like enter and show, this checks NPCMan for null. It assumes a host
 			// player exists.
+			if (Singleton<Game>.Instance.NPCMan == null)
+			{
+				LogMan.Logout(LogMan.Tag.Error, "[OnCmdNPCBrief] Npc Brief Before NpcManager is Created");
+				return SUCCEED;
+			}
 			NPC npc = Singleton<Game>.Instance.NPCMan.GetNPC((ulong)msg.info.npcid);
 			if (npc != null)
 			{
@@ -98,6 +103,11 @@ namespace GNET
 				return FAIL;
 			}
 
+			if (Singleton<Game>.Instance.NPCMan == null)
+			{
+				LogMan.Logout(LogMan.Tag.Error, "[OnCmdNPCDeath] Npc Death Before NpcManager is Created");
+				return SUCCEED;
+			}
 			NPC entry = Singleton<Game>.Instance.NPCMan.GetNPC((ulong)pkg.npcid);
 			if (entry != null)
 			{
