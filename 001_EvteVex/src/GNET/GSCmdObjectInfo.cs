@@ -185,9 +185,9 @@ namespace GNET
             // produce a Lua call, with a zero direction.
             if (!TimeMan.NeedOptFrameTick && !Game.Instance.PlayerMan.NeedObserve)
             {
-                // This passes the wire position values as received, before the division by the
+                // This passes the world position values, after the division by the
                 // convert factor above.
-                using (LuaNumArrItem luaNumArr = ObjectArrPool.Instance.GetLuaNumArr(new LuaNumArg(_normal_move.id), new LuaNumArg(_normal_move.pos.x), new LuaNumArg(_normal_move.pos.y), new LuaNumArg(_normal_move.pos.z), new LuaNumArg(_target_dir.x), new LuaNumArg(_target_dir.y), new LuaNumArg(_target_dir.z)))
+                using (LuaNumArrItem luaNumArr = ObjectArrPool.Instance.GetLuaNumArr(new LuaNumArg(_normal_move.id), new LuaNumArg(_target_pos.x), new LuaNumArg(_target_pos.y), new LuaNumArg(_target_pos.z), new LuaNumArg(_target_dir.x), new LuaNumArg(_target_dir.y), new LuaNumArg(_target_dir.z)))
                 {
                     Bean<LuaScriptMgr>.Instance.CallLuaFunction_numRetnumArgs("GameManager.OnCmdObjectChangePosDir", true, luaNumArr.LuaNumArrRef);
                 }
@@ -241,8 +241,8 @@ namespace GNET
 
             if (!TimeMan.NeedOptFrameTick && !Game.Instance.PlayerMan.NeedObserve)
             {
-                // Unlike the move handlers, this passes the already converted Vector3 position,
-                // which holds the same numbers as the wire position.
+                // This passes the converted Vector3 position, which holds the same numbers as the
+                // wire position.
                 using (LuaNumArrItem luaNumArr = ObjectArrPool.Instance.GetLuaNumArr(new LuaNumArg(_obj_stop_move.info.id), new LuaNumArg(_target_pos.x), new LuaNumArg(_target_pos.y), new LuaNumArg(_target_pos.z), new LuaNumArg(_target_dir.x), new LuaNumArg(_target_dir.y), new LuaNumArg(_target_dir.z)))
                 {
                     Bean<LuaScriptMgr>.Instance.CallLuaFunction_numRetnumArgs("GameManager.OnCmdObjectChangePosDir", true, luaNumArr.LuaNumArrRef);
