@@ -77,8 +77,7 @@ namespace GNET
 				return SUCCEED;
 			}
 
-			// Like enter and show, this checks NPCMan for null. It assumes a host
-			// player exists.
+			// Like enter and show, this checks NPCMan for null.
 			if (Singleton<Game>.Instance.NPCMan == null)
 			{
 				LogMan.Logout(LogMan.Tag.Error, "[OnCmdNPCBrief] Npc Brief Before NpcManager is Created");
@@ -89,8 +88,13 @@ namespace GNET
 			{
 				npc.HP = (ulong)msg.info.hp;
 				npc.MaxHP = (ulong)msg.info.maxhp;
-				Singleton<Game>.Instance.GetHostPlayer().AddCountryDamageSet((ulong)msg.info.npcid);
-				Singleton<Game>.Instance.GetHostPlayer().AddFBCountryWarAssetSet((ulong)msg.info.npcid);
+				// The country damage sets are updated only when a host player exists.
+				HostPlayer hostPlayer = Singleton<Game>.Instance.GetHostPlayer();
+				if (hostPlayer != null)
+				{
+					hostPlayer.AddCountryDamageSet((ulong)msg.info.npcid);
+					hostPlayer.AddFBCountryWarAssetSet((ulong)msg.info.npcid);
+				}
 			}
 			return SUCCEED;
 		}
@@ -113,10 +117,11 @@ namespace GNET
 			{
 				// If the host was gathering this NPC, the catch ends and the Lua catch button is
 				// refreshed.
-				if (entry.IsCaptured && entry.NpcID == Singleton<Game>.Instance.GetHostPlayer().BehaviorAgent.mServerGatherId)
+				HostPlayer hostPlayer = Singleton<Game>.Instance.GetHostPlayer();
+				if (entry.IsCaptured && hostPlayer != null && entry.NpcID == hostPlayer.BehaviorAgent.mServerGatherId)
 				{
 					Bean<LuaScriptMgr>.Instance.CallLuaFunctionCache("GameManager.ShowCatchButton", entry.NpcID);
-					Singleton<Game>.Instance.GetHostPlayer().StopCatchNPC();
+					hostPlayer.StopCatchNPC();
 				}
 				if (entry.IsBoss)
 				{

@@ -46,9 +46,10 @@ namespace GNET
                 player.MaxHP = (ulong)info.maxhp;
                 player.IsFighting = info.fightState != 0;
 
-				// Assumes a host player exists whenever a known else player is briefed. If it is
-				// null, this throws.
-				Game.Instance.GetHostPlayer().AddCountryDamageSet( (ulong)info.playerid );
+				// The country damage set is updated only when a host player exists.
+				HostPlayer hostPlayer = Game.Instance.GetHostPlayer();
+				if (hostPlayer != null)
+					hostPlayer.AddCountryDamageSet( (ulong)info.playerid );
             }
             return 1;
         }
