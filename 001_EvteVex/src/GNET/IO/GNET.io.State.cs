@@ -8,7 +8,7 @@ namespace GNET.IO
 		private static Dictionary<string, State> map = new Dictionary<string, State>();
 		public static void Import(Dictionary<string, State> m)
 		{
-			if(map == null)
+			if(map == null || map.Count == 0)
 			{
 				map = m;
 			}
