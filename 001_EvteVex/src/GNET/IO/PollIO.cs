@@ -211,8 +211,10 @@ namespace GNET.IO
                 catch (Exception e)
                 {
                     EvteVex.LogMan.Logout(EvteVex.LogMan.Tag.Exception, "PollIO.Poll : {0}\n{1}", e.Message, e.StackTrace);
-                    // Rethrows, which ends this run before the task is requeued.
-                    throw e;
+                    // Clears the lists so no socket is reported ready this pass; the task still requeues.
+                    rlist.Clear();
+                    wlist.Clear();
+                    elist.Clear();
                 }
 
                 foreach (Socket channel in channelset)
