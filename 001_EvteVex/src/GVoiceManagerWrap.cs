@@ -898,6 +898,7 @@ public class GVoiceManagerWrap
 					// values behind.
 					func.EndPCall(top);
 				};
+				luaHandlerBindings.Add(new LuaHandlerBinding { owner = obj, func = func, handler = arg0 });
 			}
 
 			// Hands the delegate to the manager. No value is returned to Lua.
@@ -939,6 +940,7 @@ public class GVoiceManagerWrap
 					func.PCall(top, 3);
 					func.EndPCall(top);
 				};
+				luaHandlerBindings.Add(new LuaHandlerBinding { owner = obj, func = func, handler = arg0 });
 			}
 
 			obj.BindUploadReccordFileCompleteEvent(arg0);
@@ -979,6 +981,7 @@ public class GVoiceManagerWrap
 					func.PCall(top, 3);
 					func.EndPCall(top);
 				};
+				luaHandlerBindings.Add(new LuaHandlerBinding { owner = obj, func = func, handler = arg0 });
 			}
 
 			obj.BindDownloadRecordFileCompleteEvent(arg0);
@@ -1017,6 +1020,7 @@ public class GVoiceManagerWrap
 					func.PCall(top, 2);
 					func.EndPCall(top);
 				};
+				luaHandlerBindings.Add(new LuaHandlerBinding { owner = obj, func = func, handler = arg0 });
 			}
 
 			obj.BindPlayRecordFilCompleteEvent(arg0);
@@ -1056,6 +1060,7 @@ public class GVoiceManagerWrap
 					func.PCall(top, 3);
 					func.EndPCall(top);
 				};
+				luaHandlerBindings.Add(new LuaHandlerBinding { owner = obj, func = func, handler = arg0 });
 			}
 
 			obj.BindSpeechToTextCompleteEvent(arg0);
@@ -1095,6 +1100,7 @@ public class GVoiceManagerWrap
 					func.PCall(top, 3);
 					func.EndPCall(top);
 				};
+				luaHandlerBindings.Add(new LuaHandlerBinding { owner = obj, func = func, handler = arg0 });
 			}
 
 			obj.BindJoinRoomCompleteEvent(arg0);
@@ -1134,6 +1140,7 @@ public class GVoiceManagerWrap
 					func.PCall(top, 3);
 					func.EndPCall(top);
 				};
+				luaHandlerBindings.Add(new LuaHandlerBinding { owner = obj, func = func, handler = arg0 });
 			}
 
 			obj.BindQuitRoomCompleteEvent(arg0);
@@ -1174,6 +1181,7 @@ public class GVoiceManagerWrap
 					func.PCall(top, 2);
 					func.EndPCall(top);
 				};
+				luaHandlerBindings.Add(new LuaHandlerBinding { owner = obj, func = func, handler = arg0 });
 			}
 
 			obj.BindMemberVoiceEvent(arg0);
@@ -1205,8 +1213,8 @@ public class GVoiceManagerWrap
 			{
 				LuaInterface.LuaFunction func = EvteVex.LuaScriptMgr.GetLuaFunction(L, 2);
 
-				// A Lua function is wrapped here exactly as in the matching Bind wrapper before it
-				// is passed to the manager.
+				// A Lua function is matched to the delegate its Bind call built. One that was never
+				// bound is wrapped as in the matching Bind wrapper.
 				arg0 = delegate(gcloud_voice.IGCloudVoice.GCloudVoiceCompleteCode param0)
 				{
 					int top = func.BeginPCall();
@@ -1214,6 +1222,7 @@ public class GVoiceManagerWrap
 					func.PCall(top, 1);
 					func.EndPCall(top);
 				};
+				arg0 = TakeBoundHandler(obj, func, arg0);
 			}
 
 			// Passes the handler to the manager for removal. Nothing is returned to Lua.
@@ -1253,6 +1262,7 @@ public class GVoiceManagerWrap
 					func.PCall(top, 3);
 					func.EndPCall(top);
 				};
+				arg0 = TakeBoundHandler(obj, func, arg0);
 			}
 
 			obj.UnBindUploadReccordFileCompleteEvent(arg0);
@@ -1291,6 +1301,7 @@ public class GVoiceManagerWrap
 					func.PCall(top, 3);
 					func.EndPCall(top);
 				};
+				arg0 = TakeBoundHandler(obj, func, arg0);
 			}
 
 			obj.UnBindDownloadRecordFileCompleteEvent(arg0);
@@ -1328,6 +1339,7 @@ public class GVoiceManagerWrap
 					func.PCall(top, 2);
 					func.EndPCall(top);
 				};
+				arg0 = TakeBoundHandler(obj, func, arg0);
 			}
 
 			obj.UnBindPlayRecordFilCompleteEvent(arg0);
@@ -1366,6 +1378,7 @@ public class GVoiceManagerWrap
 					func.PCall(top, 3);
 					func.EndPCall(top);
 				};
+				arg0 = TakeBoundHandler(obj, func, arg0);
 			}
 
 			obj.UnBindSpeechToTextCompleteEvent(arg0);
@@ -1404,6 +1417,7 @@ public class GVoiceManagerWrap
 					func.PCall(top, 3);
 					func.EndPCall(top);
 				};
+				arg0 = TakeBoundHandler(obj, func, arg0);
 			}
 
 			obj.UnBindJoinRoomCompleteEvent(arg0);
@@ -1442,6 +1456,7 @@ public class GVoiceManagerWrap
 					func.PCall(top, 3);
 					func.EndPCall(top);
 				};
+				arg0 = TakeBoundHandler(obj, func, arg0);
 			}
 
 			obj.UnBindQuitRoomCompleteEvent(arg0);
@@ -1479,6 +1494,7 @@ public class GVoiceManagerWrap
 					func.PCall(top, 2);
 					func.EndPCall(top);
 				};
+				arg0 = TakeBoundHandler(obj, func, arg0);
 			}
 
 			obj.UnBindMemberVoiceEvent(arg0);
@@ -1513,4 +1529,31 @@ public class GVoiceManagerWrap
 	/// Cached once for GetClassType, so that call does not look up the type each time.
 	/// </summary>
 	static System.Type classType = typeof(EvteVex.GVoiceManager);
+
+	/// <summary>
+	/// A delegate a Bind wrapper built around a Lua function, kept so that the UnBind wrapper
+	/// given the same function removes that very delegate.
+	/// </summary>
+	private class LuaHandlerBinding
+	{
+		public EvteVex.GVoiceManager owner;
+		public LuaInterface.LuaFunction func;
+		public System.Delegate handler;
+	}
+
+	private static System.Collections.Generic.List<LuaHandlerBinding> luaHandlerBindings = new System.Collections.Generic.List<LuaHandlerBinding>();
+
+	/// <summary>
+	/// The delegate bound for func on owner, taken off the list; unbound gives back fresh unchanged.
+	/// </summary>
+	static T TakeBoundHandler<T>(EvteVex.GVoiceManager owner, LuaInterface.LuaFunction func, T fresh) where T : class
+	{
+		LuaHandlerBinding bound = luaHandlerBindings.Find(b => b.owner == owner && b.handler is T && b.func.Equals(func));
+		if (bound == null)
+		{
+			return fresh;
+		}
+		luaHandlerBindings.Remove(bound);
+		return bound.handler as T;
+	}
 }

@@ -48,6 +48,27 @@ namespace LuaInterface
             return luaState.L;
         }
 
+        /// <summary>As in uLua: two references to the same Lua function are equal.</summary>
+        public override bool Equals(object o)
+        {
+            LuaFunction other = o as LuaFunction;
+            if (other == null || reference <= 0 || other.reference <= 0 || luaState.lua == null)
+            {
+                return ReferenceEquals(this, o);
+            }
+            Lua lua = luaState.lua;
+            lua.RawGetInteger(LuaRegistry.Index, reference);
+            lua.RawGetInteger(LuaRegistry.Index, other.reference);
+            bool same = lua.RawEqual(-1, -2);
+            lua.Pop(2);
+            return same;
+        }
+
+        public override int GetHashCode()
+        {
+            return reference;
+        }
+
         /// <summary>Pushes the message handler and the function; returns the old top for PCall/PopValues/EndPCall.</summary>
         public int BeginPCall()
         {
