@@ -78,12 +78,11 @@ public class GhostEffectRenderer : MonoBehaviour
         CombineInstance[] combine = new CombineInstance[smrs.Length];
         Material material = null;
 
-        Transform t = transform;
         for (int i = 0; i < smrs.Length; i++)
         {
             var smr = smrs[i];
 
-            t = smr.transform;
+            Transform t = smr.transform;
             if (material != null)
                 Destroy(material);
             // Each afterimage gets its own material copy with the ghost shader, so fading one does
@@ -96,12 +95,15 @@ public class GhostEffectRenderer : MonoBehaviour
 
             combine[i].mesh = mesh;
             combine[i].subMeshIndex = 0;
+            // A baked mesh already carries the renderer's scale, so only position and rotation
+            // place it in world space.
+            combine[i].transform = Matrix4x4.TRS(t.position, t.rotation, Vector3.one);
         }        
 
         Mesh m = new Mesh();
         // All parts are merged into a single mesh, and the per-part baked meshes are destroyed
-        // after merging. The stored matrix is from the last renderer's transform.
-        m.CombineMeshes(combine, true, false);
+        // after merging. Each part is placed in world space, so the stored matrix is identity.
+        m.CombineMeshes(combine, true, true);
         for (int i = 0; i < combine.Length; i++)
         {
             Destroy(combine[i].mesh);
@@ -110,7 +112,7 @@ public class GhostEffectRenderer : MonoBehaviour
         {
             mesh = m,
             material = material,
-            matrix = t.localToWorldMatrix,
+            matrix = Matrix4x4.identity,
             showStartTime = Time.realtimeSinceStartup,
             duration = mFadeTime,
         });
