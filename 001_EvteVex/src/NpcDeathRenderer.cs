@@ -12,6 +12,7 @@ public class NpcDeathRenderer : MonoBehaviour
     float mStartAlpha = 1f;
     float mScalar = -0.5f;//处理区域溶解
     bool hasAlphaTest = false;
+    MaterialPropertyBlock mPropBlock = new MaterialPropertyBlock();
 
     // 角色消失噪波图片
     const string NOISE_TEX_NAME = "fx_liuguang02_texture2d";
@@ -174,11 +175,12 @@ public class NpcDeathRenderer : MonoBehaviour
                     curTran = mSkins[i].transform;
                     if (TransparentMaterial)
                     {
-                        if (mSkins[i].sharedMaterial.HasProperty("_MainTex"))
+                        mPropBlock.Clear();
+                        if (mSkins[i].sharedMaterial.HasProperty("_MainTex") && mSkins[i].sharedMaterial.mainTexture != null)
                         {
                             // One material serves every mesh, so each mesh's main texture is
-                            // copied into it just before that mesh is drawn.
-                            TransparentMaterial.mainTexture = mSkins[i].sharedMaterial.mainTexture;
+                            // passed in a property block with that mesh's draw.
+                            mPropBlock.SetTexture("_MainTex", mSkins[i].sharedMaterial.mainTexture);
                         }
                         DrawMesh(mBakedMeshs[i], TransparentMaterial, curTran.position, curTran.rotation, Vector3.one);
                     }                   
@@ -196,9 +198,10 @@ public class NpcDeathRenderer : MonoBehaviour
                     curTran = mMeshRenderers[i].transform;
                     if (TransparentMaterial)
                     {
-                        if (mMeshRenderers[i].sharedMaterial.HasProperty("_MainTex"))
+                        mPropBlock.Clear();
+                        if (mMeshRenderers[i].sharedMaterial.HasProperty("_MainTex") && mMeshRenderers[i].sharedMaterial.mainTexture != null)
                         {
-                            TransparentMaterial.mainTexture = mMeshRenderers[i].sharedMaterial.mainTexture;
+                            mPropBlock.SetTexture("_MainTex", mMeshRenderers[i].sharedMaterial.mainTexture);
                         }
                         // Static meshes are drawn with their world scale, while baked skins are
                         // drawn with unit scale.
@@ -211,7 +214,7 @@ public class NpcDeathRenderer : MonoBehaviour
 
     void DrawMesh(Mesh mesh, Material srcMat, Vector3 pos, Quaternion rotation, Vector3 scale)
     {
-        Graphics.DrawMesh(mesh, Matrix4x4.TRS(pos, rotation, scale), srcMat,12);
+        Graphics.DrawMesh(mesh, Matrix4x4.TRS(pos, rotation, scale), srcMat, 12, null, 0, mPropBlock);
     }
 
     /// <summary>
