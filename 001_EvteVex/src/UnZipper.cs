@@ -181,13 +181,17 @@ public class UnZipper : System.IDisposable
     /// <summary>
     /// A coroutine that extracts one entry per step. Progress advances from the updater's current
     /// value by factor times the fraction of entries done. On a missing file, a read error or an
-    /// entry error it stops without calling onSuccess.
+    /// entry error it stops and calls onSuccess with false.
     /// </summary>
     public static System.Collections.IEnumerator UnZipStepBy(string zipFile, string dstPath,
        System.Action<bool> onSuccess,UIMotorUpdater uiUpdater = null, float factor = 1.0f, float waitFramePerFile = 0.1f)
     {
         if (!System.IO.File.Exists(zipFile))
         {
+            if (onSuccess != null)
+            {
+                onSuccess(false);
+            }
             yield break;
         }
         if (System.IO.Directory.Exists(dstPath))
@@ -202,6 +206,10 @@ public class UnZipper : System.IDisposable
         catch (System.Exception e)
         {
             LogMan.Logout(LogMan.Tag.Error, "UnZip ZipFile.Read Exception {0} : {1}, {2}", e.Message, zipFile, dstPath);
+            if (onSuccess != null)
+            {
+                onSuccess(false);
+            }
             yield break;
         }
         using(zfile){
@@ -218,6 +226,10 @@ public class UnZipper : System.IDisposable
                 catch (System.Exception e)
                 {
                     LogMan.Logout(LogMan.Tag.Error, "UnZip Exception {0} : {1}, {2}, {3}", e.Message, zipFile, dstPath, iterator.Current.FileName);
+                    if (onSuccess != null)
+                    {
+                        onSuccess(false);
+                    }
                     yield break;
                 }
                 ++fileCounter;
