@@ -35,7 +35,7 @@ public class UIItemSlot : MonoBehaviour
         {
             mInited = true;
 
-            iconLayer = new UISprite[6];
+            System.Array.Resize(ref iconLayer, System.Math.Max(6, iconLayer == null ? 0 : iconLayer.Length));
             string sName;
             for (int i = 0; i < 6; i++)
             {
@@ -55,7 +55,7 @@ public class UIItemSlot : MonoBehaviour
                     {
                         Queue<GameObject> children = new Queue<GameObject>();
                         children.Enqueue(gameObject);
-                        if (children.Count > 0)
+                        while (children.Count > 0 && iconLayer[i] == null)
                         {
                             GameObject child = children.Dequeue();
                             for (int childIdx = 0; childIdx < child.transform.childCount; ++childIdx)
@@ -96,7 +96,7 @@ public class UIItemSlot : MonoBehaviour
                 {
                     Queue<GameObject> children = new Queue<GameObject>();
                     children.Enqueue(gameObject);
-                    if (children.Count > 0)
+                    while (children.Count > 0 && iconClock == null)
                     {
                         GameObject child = children.Dequeue();
                         for (int childIdx = 0; childIdx < child.transform.childCount; ++childIdx)
@@ -135,7 +135,7 @@ public class UIItemSlot : MonoBehaviour
                 {
                     Queue<GameObject> children = new Queue<GameObject>();
                     children.Enqueue(gameObject);
-                    if (children.Count > 0)
+                    while (children.Count > 0 && selectedSp == null)
                     {
                         GameObject child = children.Dequeue();
                         for (int childIdx = 0; childIdx < child.transform.childCount; ++childIdx)
