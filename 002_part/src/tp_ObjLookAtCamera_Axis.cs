@@ -63,7 +63,7 @@ public class tp_ObjLookAtCamera_Axis : MonoBehaviour {
 			_transform.LookAt(_cameraTransform);
 			// The correction is applied after LookAt in local space, so forwardAxis ends up
 			// pointing at the camera.
-			_transform.rotation *= _forwardDif;
+			_transform.rotation *= Quaternion.Inverse(_forwardDif);
 		} else {
 			var _currentObjRotation = _transform.eulerAngles.x;
 			var _cameraRotation = _cameraTransform.eulerAngles.y;
