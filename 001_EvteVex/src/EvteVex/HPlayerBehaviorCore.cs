@@ -613,6 +613,8 @@ namespace EvteVex
 				};
 				if (!NavmeshPathFinder.Instance.FindWay(this.mHostPlayer.GetPos(), dest, onPathFound, true))
 				{
+					this._currNode = this.mHostPlayer.GetPos();
+					this.mPathNodes = null;
 					return;
 				}
 			}
@@ -980,6 +982,7 @@ namespace EvteVex
 		public override behaviac.EBTStatus Update()
 		{
 			base.Update();
+			this.mTime = Mathf.Max(this.mTime - Time.deltaTime, 0f);
 			if (!this.mReachDest)
 			{
 				Vector3 pos = this.mHostPlayer.GetPos();

@@ -60,7 +60,13 @@ namespace EvteVex
                 }
             };
             if(!NavmeshPathFinder.Instance.FindWay(mNPC.GetPos(), dest, OnFindCallback, true))
+            {
+                _currNode = mNPC.GetPos();
+                mDirDest = dest - mNPC.GetPos();
+                mDirDest.y = 0.0f;
+                this.Finish();
                 return;
+            }
 
             if (mPathNodes != null && mPathNodes.Count > 0)
             {
@@ -123,6 +129,12 @@ namespace EvteVex
         {
             if (mPathNodes == null)
             {
+                return;
+            }
+            // Without a motor (an NPC player whose body is not there) the move ends at the target.
+            if (mNPC.Motor == null)
+            {
+                this.Finish();
                 return;
             }
 

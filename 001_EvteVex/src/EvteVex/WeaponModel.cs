@@ -53,6 +53,12 @@ namespace EvteVex
             }
 
             ReleaseModel();
+            if (mRootGameObject != null)
+            {
+                GameObject.Destroy(mRootGameObject);
+                mRootGameObject = null;
+                _mRootTran = null;
+            }
             mContainer = null;
             mMeshRender = null;
         }
@@ -213,6 +219,11 @@ namespace EvteVex
 
                 mGameObject.transform.localPosition = new Vector3(0.5f, 1f, 0f);
                 mGameObject.transform.localScale = new Vector3(2f, 2f, 2f);
+
+                if (mExternalAttachGfx != null)
+                {
+                    GameObject.Destroy(mExternalAttachGfx);
+                }
 
                 mExternalAttachGfx = obj;
 

@@ -77,15 +77,24 @@ namespace GNET
 				return SUCCEED;
 			}
 
-			// Unlike enter and show, this does not check NPCMan for null, and it assumes a host
-			// player exists.
+			// Like enter and show, this checks NPCMan for null.
+			if (Singleton<Game>.Instance.NPCMan == null)
+			{
+				LogMan.Logout(LogMan.Tag.Error, "[OnCmdNPCBrief] Npc Brief Before NpcManager is Created");
+				return SUCCEED;
+			}
 			NPC npc = Singleton<Game>.Instance.NPCMan.GetNPC((ulong)msg.info.npcid);
 			if (npc != null)
 			{
 				npc.HP = (ulong)msg.info.hp;
 				npc.MaxHP = (ulong)msg.info.maxhp;
-				Singleton<Game>.Instance.GetHostPlayer().AddCountryDamageSet((ulong)msg.info.npcid);
-				Singleton<Game>.Instance.GetHostPlayer().AddFBCountryWarAssetSet((ulong)msg.info.npcid);
+				// The country damage sets are updated only when a host player exists.
+				HostPlayer hostPlayer = Singleton<Game>.Instance.GetHostPlayer();
+				if (hostPlayer != null)
+				{
+					hostPlayer.AddCountryDamageSet((ulong)msg.info.npcid);
+					hostPlayer.AddFBCountryWarAssetSet((ulong)msg.info.npcid);
+				}
 			}
 			return SUCCEED;
 		}
@@ -98,15 +107,21 @@ namespace GNET
 				return FAIL;
 			}
 
+			if (Singleton<Game>.Instance.NPCMan == null)
+			{
+				LogMan.Logout(LogMan.Tag.Error, "[OnCmdNPCDeath] Npc Death Before NpcManager is Created");
+				return SUCCEED;
+			}
 			NPC entry = Singleton<Game>.Instance.NPCMan.GetNPC((ulong)pkg.npcid);
 			if (entry != null)
 			{
 				// If the host was gathering this NPC, the catch ends and the Lua catch button is
 				// refreshed.
-				if (entry.IsCaptured && entry.NpcID == Singleton<Game>.Instance.GetHostPlayer().BehaviorAgent.mServerGatherId)
+				HostPlayer hostPlayer = Singleton<Game>.Instance.GetHostPlayer();
+				if (entry.IsCaptured && hostPlayer != null && entry.NpcID == hostPlayer.BehaviorAgent.mServerGatherId)
 				{
 					Bean<LuaScriptMgr>.Instance.CallLuaFunctionCache("GameManager.ShowCatchButton", entry.NpcID);
-					Singleton<Game>.Instance.GetHostPlayer().StopCatchNPC();
+					hostPlayer.StopCatchNPC();
 				}
 				if (entry.IsBoss)
 				{
