@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Client.Tests.Media
 {
-    /// <summary>Job 12: 002_part's tp_ scripts do what their fields say.</summary>
+    /// <summary>002_part's tp_ scripts do what their fields say.</summary>
     public class ArtScriptTests
     {
         [Fact]

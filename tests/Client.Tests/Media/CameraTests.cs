@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Client.Tests.MediaWorld
 {
-    /// <summary>Job 1 from the start: the game camera (util_main_cam) follows the host player, zooms and turns by the mouse, and shakes.</summary>
+    /// <summary>From the start: the game camera (util_main_cam) follows the host player, zooms and turns by the mouse, and shakes.</summary>
     public class CameraTests : IClassFixture<HostWorld>
     {
         readonly HostWorld world;

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Client.Tests.Media
 {
-    /// <summary>Job 7: the channel SDK on the Android device stand-in, through SDKMan and App.ExternCallback.</summary>
+    /// <summary>The channel SDK on the Android device stand-in, through SDKMan and App.ExternCallback.</summary>
     public class ChannelSdkTests : System.IDisposable
     {
         public ChannelSdkTests()
@@ -123,7 +123,7 @@ namespace Client.Tests.SdkStart
     }
 
     /// <summary>
-    /// Job 7 from the phone's start, on the program's Lua: the boot set the channel SDK up and the login
+    /// From the phone's start, on the program's Lua: the boot set the channel SDK up and the login
     /// button's click logged the phone in through it (811 with the platform android and the SDK's key) into
     /// the world with its main dialog. A recharge the user asks for (the debug console's d_recharge) is
     /// answered unpaid; a payment the SDK reports paid (the test's own call) is told; the SDK's logout

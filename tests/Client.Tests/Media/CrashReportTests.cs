@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Client.Tests.Media
 {
-    /// <summary>Job 8: BuglyManager sets up the agent and reports exceptions; CrashReportLog saves crash reports.</summary>
+    /// <summary>BuglyManager sets up the agent and reports exceptions; CrashReportLog saves crash reports.</summary>
     public class CrashReportTests
     {
         [Fact]

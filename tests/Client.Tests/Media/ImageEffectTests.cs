@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Client.Tests.MediaWorld
 {
-    /// <summary>Job 5 from the start: the main camera's effects (DFImageEffect) follow the image-effect setting; combat numbers rise over a character and expire.</summary>
+    /// <summary>From the start: the main camera's effects (DFImageEffect) follow the image-effect setting; combat numbers rise over a character and expire.</summary>
     public class ImageEffectTests : IClassFixture<HostWorld>
     {
         readonly HostWorld world;

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Client.Tests.Media
 {
-    /// <summary>Job 4: SceneLoader enters a scene from its bundle (the sky is in SkyTests).</summary>
+    /// <summary>SceneLoader enters a scene from its bundle (the sky is in SkyTests).</summary>
     public class SceneTests
     {
         [Fact]

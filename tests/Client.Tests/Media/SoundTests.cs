@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Client.Tests.Media
 {
-    /// <summary>Job 5: MusicPlayer streams the background music; SoundPlayer's effects duck it.</summary>
+    /// <summary>MusicPlayer streams the background music; SoundPlayer's effects duck it.</summary>
     public class SoundTests
     {
         /// <summary>A silent 16 kHz mono WAV of the given length, at path.</summary>

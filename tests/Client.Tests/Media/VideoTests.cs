@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Client.Tests.Media
 {
-    /// <summary>Job 10: AVPVideoCanvas plays a full-screen film and reports the end.</summary>
+    /// <summary>AVPVideoCanvas plays a full-screen film and reports the end.</summary>
     public class VideoTests
     {
         /// <summary>An MP4 holding only a movie header: timescale 1000, the given length in ms.</summary>

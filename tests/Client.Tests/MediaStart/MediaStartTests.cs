@@ -17,7 +17,7 @@ namespace Client.Tests.MediaStart
         readonly StartWorld mStart;
         public MediaStartTests(StartWorld start) { mStart = start; }
 
-        /// <summary>Job 1: a monster's cast of a skill with an area warning (the server's 51) shows the marker at its target, which ends at the warning's time; an unknown skill shows none.</summary>
+        /// <summary>A monster's cast of a skill with an area warning (the server's 51) shows the marker at its target, which ends at the warning's time; an unknown skill shows none.</summary>
         [Fact]
         public void AMonstersCastShowsItsAreaWarningAtTheTargetUntilItsTime()
         {
@@ -42,7 +42,7 @@ namespace Client.Tests.MediaStart
             Assert.Null(GameObject.Find("sectorrender(Clone)"));
         }
 
-        /// <summary>Job 5: the chat's voice calls through Lua (the user's part) join a room, record, upload, download, play and turn speech to text; each event reaches GameManager.OnVoice.</summary>
+        /// <summary>The chat's voice calls through Lua (the user's part) join a room, record, upload, download, play and turn speech to text; each event reaches GameManager.OnVoice.</summary>
         [Fact]
         public void VoiceFromLuasCallsReachesLuaWithEachEvent()
         {
@@ -75,7 +75,7 @@ namespace Client.Tests.MediaStart
             Assert.Equal(new object[] { Kind.HANDLER_SPEECH_TO_TEXT, Code.GV_ON_STT_SUCC, fileId, "see you at the gate" }, Event(6));
         }
 
-        /// <summary>Job 4: head icons on the icon server that the boot's ConfUpdate.xml names: the host's picture from the gallery is uploaded, another player's icon downloaded and shown, and deleted; after an icon the server lacks, the next is still shown.</summary>
+        /// <summary>Head icons on the icon server that the boot's ConfUpdate.xml names: the host's picture from the gallery is uploaded, another player's icon downloaded and shown, and deleted; after an icon the server lacks, the next is still shown.</summary>
         [Fact]
         public void TheHostsIconIsUploadedAnothersDownloadedAndDeletedOnTheIconServer()
         {
@@ -108,7 +108,7 @@ namespace Client.Tests.MediaStart
             Assert.Equal(icon, ((Texture2D)widget.mainTexture).EncodeToJPG());
         }
 
-        /// <summary>Job 2: the town's weather sky (placeholder unistormmobileprefab_c_basic) loads and follows its Player, and the town's music (its scene row's) plays.</summary>
+        /// <summary>The town's weather sky (placeholder unistormmobileprefab_c_basic) loads and follows its Player, and the town's music (its scene row's) plays.</summary>
         [Fact]
         public void TheTownsSkyLoadsAndItsMusicPlays()
         {
@@ -121,7 +121,7 @@ namespace Client.Tests.MediaStart
             Assert.Equal(1f, music.clip.length, 2);
         }
 
-        /// <summary>Job 3: a move trigger where the host stands (set as the task script sets it) plays the town's cutscene with its subtitle and boss texts; at its end the game camera is back.</summary>
+        /// <summary>A move trigger where the host stands (set as the task script sets it) plays the town's cutscene with its subtitle and boss texts; at its end the game camera is back.</summary>
         [Fact]
         public void ACutscenePlaysFromItsTriggerWithItsSubtitlesAndGivesTheCameraBack()
         {
@@ -144,7 +144,7 @@ namespace Client.Tests.MediaStart
             Assert.True(mStart.Game.GameCamera.enabled);
         }
 
-        /// <summary>Issue 25, job 5: the user's mouse click on the cutscene's skip button (on the layer of the UI camera that a cutscene leaves on) ends the cutscene.</summary>
+        /// <summary>The user's mouse click on the cutscene's skip button (on the layer of the UI camera that a cutscene leaves on) ends the cutscene.</summary>
         [Fact]
         public void TheMouseClickOnTheSkipButtonEndsTheCutscene()
         {
@@ -157,7 +157,7 @@ namespace Client.Tests.MediaStart
             Assert.True(mStart.Frames(() => !man.IsPlaying, 20), "not skipped");
         }
 
-        /// <summary>Issue 25, job 6: the host's target ring (fx_xuanzhong, with its art scripts) under the monster the user attacks has its texture scroll's serialized settings, as Unity's serializer makes them.</summary>
+        /// <summary>The host's target ring (fx_xuanzhong, with its art scripts) under the monster the user attacks has its texture scroll's serialized settings, as Unity's serializer makes them.</summary>
         [Fact]
         public void TheTargetRingsArtScriptsHaveTheirSerializedSettings()
         {
@@ -169,7 +169,7 @@ namespace Client.Tests.MediaStart
             Assert.False(settings.useXAnimation || settings.useYAnimation);
         }
 
-        /// <summary>Job 6: the user's skill (Btn_Skill1, on the monster in sight) plays the knight's skill01, whose clip's event spawns the slash a metre above the host; it expires, and the next cast takes it from the pool again.</summary>
+        /// <summary>The user's skill (Btn_Skill1, on the monster in sight) plays the knight's skill01, whose clip's event spawns the slash a metre above the host; it expires, and the next cast takes it from the pool again.</summary>
         [Fact]
         public void ASkillsEffectSpawnsFromItsAnimationEventExpiresAndIsReusedFromThePool()
         {

@@ -55,7 +55,7 @@ namespace Client.Tests.PatchStart
         readonly PatchWorld mWorld;
         public PatchStartTests(PatchWorld world) { mWorld = world; }
 
-        /// <summary>Job 7: the patch was downloaded, unzipped (by the device stand-in) and applied before the login; the host's missing weapon bundle came from the add-on server.</summary>
+        /// <summary>The patch was downloaded, unzipped (by the device stand-in) and applied before the login; the host's missing weapon bundle came from the add-on server.</summary>
         [Fact]
         public void ThePatchIsAppliedAndAMissingPrefabsAddonBundleDownloaded()
         {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Client.Tests.Resources
 {
-    /// <summary>Job 5: ResourceMan loads a game object and its dependencies through BundleLoader,
+    /// <summary>ResourceMan loads a game object and its dependencies through BundleLoader,
     /// counts references and unloads what is no longer used.</summary>
     public class BundleTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Client.Tests.Resources
 {
-    /// <summary>Job 6, file utilities: MD5 of a file and the MD5 list the boot checks read;
+    /// <summary>File utilities: MD5 of a file and the MD5 list the boot checks read;
     /// UnZipper on a zip.</summary>
     public class FileUtilsTests : System.IDisposable
     {

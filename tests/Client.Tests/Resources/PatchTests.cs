@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Client.Tests.Resources
 {
-    /// <summary>Job 1: the incremental patch from the update server.</summary>
+    /// <summary>The incremental patch from the update server.</summary>
     public class PatchTests
     {
         static byte[] B(string s) => Encoding.UTF8.GetBytes(s);

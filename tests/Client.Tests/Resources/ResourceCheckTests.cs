@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Client.Tests.Resources
 {
-    /// <summary>Job 7: the resource checks from the consoles. The art check (ArtRes tab, "UICheck")
+    /// <summary>The resource checks from the consoles. The art check (ArtRes tab, "UICheck")
     /// loads every UI screen and reports the ones that fail; the resource test console's Scan and
     /// LoadAll load every bundle of the trunk and write the prefabs marked DestroyThis out.</summary>
     public class ResourceCheckTests

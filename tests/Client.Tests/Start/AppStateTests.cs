@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Client.Tests.Start
 {
-    /// <summary>Job 6: the app's states, reboot, and the questions it asks the user.</summary>
+    /// <summary>The app's states, reboot, and the questions it asks the user.</summary>
     public class AppStateTests
     {
         [Fact]

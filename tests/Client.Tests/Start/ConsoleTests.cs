@@ -7,7 +7,7 @@ using Xunit;
 namespace Client.Tests.Start
 {
     /// <summary>
-    /// Job 5 and the asking half of job 6: the debug console dialog and the message box of the
+    /// The debug console dialog and the message box of the
     /// boot-up dialog manager, their prefabs and words read from the data folder.
     /// </summary>
     public class ConsoleTests

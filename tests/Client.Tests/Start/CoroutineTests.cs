@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Client.Tests.Start
 {
-    /// <summary>Job 7: the app's coroutines (Co, LoadingCoroutine) on the app coroutine host; TimeMan.</summary>
+    /// <summary>The app's coroutines (Co, LoadingCoroutine) on the app coroutine host; TimeMan.</summary>
     public class CoroutineTests
     {
         static void Frames(int n)

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Client.Tests.Start
 {
-    /// <summary>Job 3: log lines to memory, the console and the log file; the log upload.</summary>
+    /// <summary>Log lines to memory, the console and the log file; the log upload.</summary>
     public class LoggingTests
     {
         [Fact]

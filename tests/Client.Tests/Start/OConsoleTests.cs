@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Client.Tests.Start
 {
-    /// <summary>Job 5, the other console: OConsole's IMGUI buttons, drawn by the App's GUIConsole each frame.</summary>
+    /// <summary>The other console: OConsole's IMGUI buttons, drawn by the App's GUIConsole each frame.</summary>
     public class OConsoleTests
     {
         [Fact]

@@ -6,7 +6,7 @@ using Xunit;
 namespace Client.Tests.Start
 {
     /// <summary>
-    /// Job 2's rules: the server's settings blob through Config; a newer or broken blob, server's or
+    /// The settings rules: the server's settings blob through Config; a newer or broken blob, server's or
     /// local, is refused. (Its round trip through the server and the program's Lua is
     /// Login.SettingsKeptTests', from the start.)
     /// </summary>

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Client.Tests.Start
 {
-    /// <summary>Job 1: the host example starts GardaTra.App, which boots through its states to the login.</summary>
+    /// <summary>The host example starts GardaTra.App, which boots through its states to the login.</summary>
     public class StartTests
     {
         // The host runs as its own process, as `dotnet run --project host` runs it.

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Client.Tests.Start
 {
-    /// <summary>Job 4: boot, base and loading strings, result texts and UI labels from the locale files.</summary>
+    /// <summary>Boot, base and loading strings, result texts and UI labels from the locale files.</summary>
     public class StringsTests
     {
         [Fact]
