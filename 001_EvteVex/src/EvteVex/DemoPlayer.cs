@@ -25,7 +25,6 @@ namespace EvteVex
         /// Index of the last section in the current skill, or -1 when nothing is queued.
         /// </summary>
         int allSection; //动作结束与开始
-        List<string> listString = new List<string>();
         Vector3 pos;
         Quaternion rot;
         bool isSetPos = false;
@@ -346,14 +345,9 @@ namespace EvteVex
                 SkillTempl skillTmpl = Singleton<Game>.Instance.SkillTemplMan.GetSkillTemplById(skillid);
                 if (skillTmpl == null)
                     return 0;
-                listString.Clear();
                 float allTime = 0.0f;
                 for (int i = 0; i < skillTmpl.sections.Length; i++)
                 {
-                    if (!listString.Contains(skillTmpl.sections[i].motion))
-                    {
-                        listString.Add(skillTmpl.sections[i].motion);
-                    }
                     allSection++;
                     // allSection counts every section, matching the index passed to GetSection.
                     allTime += AnimatorCtrl.GetActionTime(skillTmpl.sections[i].motion);
