@@ -153,7 +153,6 @@ namespace EvteVex
 					obj.transform.localPosition = Vector3.zero;
 					obj.transform.localRotation = Quaternion.identity;
 					obj.transform.localScale = new Vector3(0.015f, 0.015f, 0.015f);
-					// The three hint texts are set on this async path and on the synchronous path.
 					obj.transform.FindChild("TargetGuide").FindChild("Target1").FindChild("Label").GetComponent<UILabel>().text = desc1;
 					obj.transform.FindChild("TargetGuide").FindChild("Target2").FindChild("Label").GetComponent<UILabel>().text = desc2;
 					obj.transform.FindChild("TargetGuide").FindChild("Target3").FindChild("Label").GetComponent<UILabel>().text = desc3;
