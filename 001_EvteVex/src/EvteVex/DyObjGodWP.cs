@@ -92,7 +92,7 @@ namespace EvteVex
 
             // The collider is moved onto the root on layer 13 and the body's own box is disabled,
             // so picks hit the root, never both.
-            mRootGameObject.layer = 13;
+            mRootGameObject.layer = (int)ACTOR_LAYER.LAYER_DROP;
             BoxCollider collider = mRootGameObject.AddComponent<BoxCollider>();
             BoxCollider bodycollider = body.GetComponent<BoxCollider>();
             

@@ -103,7 +103,7 @@ namespace EvteVex
 			if(body == null)
 				return;
 
-            mRootGameObject.layer = 13;
+            mRootGameObject.layer = (int)ACTOR_LAYER.LAYER_DROP;
             BoxCollider collider = mRootGameObject.AddComponent<BoxCollider>();
             BoxCollider bodycollider = body.GetComponent<BoxCollider>();
 			

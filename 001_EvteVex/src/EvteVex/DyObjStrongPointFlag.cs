@@ -88,7 +88,7 @@ namespace EvteVex
 
             // The pick collider is moved to the root on layer 13 and the body's box is disabled to
             // avoid double hits.
-            mRootGameObject.layer = 13;
+            mRootGameObject.layer = (int)ACTOR_LAYER.LAYER_DROP;
             BoxCollider collider = mRootGameObject.AddComponent<BoxCollider>();
             BoxCollider bodycollider = body.GetComponent<BoxCollider>();
 

@@ -266,7 +266,7 @@ namespace EvteVex
 			if (m_bUILayer) {
 				// UI effects are moved to layer 9 and shown only for the local player's own
 				// effects.
-				Util.TraverseSetGameObjectLayer(gameObject, 9);
+				Util.TraverseSetGameObjectLayer(gameObject, (int)LAYER.LAYER_UI);
 
 				if (gameObject.gameObject.activeSelf)
 				{

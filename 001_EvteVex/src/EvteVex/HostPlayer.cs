@@ -1470,7 +1470,7 @@ namespace EvteVex
                 ObjectIdentifier objct = null;
                 // Colliders on layer 15 are the "Selection" child, which Init creates on that
                 // layer. Its parent holds the ObjectIdentifier.
-                if (hit.collider.gameObject.layer == 15)
+                if (hit.collider.gameObject.layer == (int)PhysicsLayers.SELECTION)
                 {
                     objct = hit.collider.transform.parent.GetComponent<ObjectIdentifier>();
                 }

@@ -601,7 +601,7 @@ namespace EvteVex
             mCharacter.Scale(mNPCCfg.model_scalar);
             mCharacter.SetMatMutex(mNPCCfg.mat_index);
 
-            mRootGameObject.layer = 12;
+            mRootGameObject.layer = (int)Const.Layer.npc;
 
             CapsuleCollider ctllr = curModelObj.GetComponent<CapsuleCollider>();
 

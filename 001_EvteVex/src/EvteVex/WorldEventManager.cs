@@ -61,7 +61,7 @@ public class WorldEventManager : IDisposable
             RaycastHit raycastHit;
             float height = 0.0f;
             // Only layers 22 and 23 are treated as ground.
-            int mask = (1 << 22) | (1 << 23);    //SCENEMASK
+            int mask = (1 << (int)GameLayer.LM_COLLIDER) | (1 << (int)GameLayer.LM_STATIC);    //SCENEMASK
             // The cast starts at height 1000, so ground above that height is missed. The 0.1 lift
             // keeps the disc off the terrain to avoid z-fighting.
             if (Physics.Raycast(pos1, Vector3.down, out raycastHit, float.PositiveInfinity, mask))
