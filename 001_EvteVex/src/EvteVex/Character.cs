@@ -885,7 +885,7 @@ namespace EvteVex
             mGameObject = Generate(maskSkin, mGameObject, skins, bonesHolder);
 
 
-            Animator animator = mGameObject.GetComponent<Animator>() as Animator;
+            Animator animator = mGameObject.GetComponent<Animator>();
 
             if (null != animator) {
                 mAnimatorCtrl = new CharacterAnimatorController(animator);
@@ -989,7 +989,7 @@ namespace EvteVex
 
             Util.AddChild(mContainer, mGameObject, false);
 
-            Animator animator = mGameObject.GetComponent<Animator>() as Animator;
+            Animator animator = mGameObject.GetComponent<Animator>();
             if (null != animator) {
                 mAnimatorCtrl = new CharacterAnimatorController(animator);
                 if (null != mAnimatorCtrl) {

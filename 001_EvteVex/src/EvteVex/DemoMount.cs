@@ -115,7 +115,7 @@ namespace EvteVex
                     {
                         // Assumes the skinned mesh sits at child index 1. GetChild throws if the
                         // model has fewer than two children.
-                        GameObject shapeObject = (GameObject)modelObj.transform.GetChild(1).gameObject;
+                        GameObject shapeObject = modelObj.transform.GetChild(1).gameObject;
                         if (shapeObject != null)
                         {
                             SkinnedMeshRenderer skin = shapeObject.GetComponent<SkinnedMeshRenderer>();

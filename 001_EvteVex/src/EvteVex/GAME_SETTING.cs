@@ -136,7 +136,7 @@ namespace EvteVex
 				{
 					// The stored volume ranges from 0 to 100 and NGUI expects 0 to 1. For example,
 					// 50 becomes 0.5.
-					NGUITools.soundVolume = (float)(int)SoundVolume / 100f;
+					NGUITools.soundVolume = (float)SoundVolume / 100f;
 				}
 			}
 		}
@@ -181,7 +181,7 @@ namespace EvteVex
 				if (soundVolume != value)
 				{
 					soundVolume = value;
-					NGUITools.soundVolume = (float)(int)value / 100f;
+					NGUITools.soundVolume = (float)value / 100f;
 					Singleton<Game>.Instance.SaveGameSettingToLocal();
 					if (OnSettingChanged != null)
 					{
@@ -1168,7 +1168,7 @@ namespace EvteVex
 			}
 			else
 			{
-				NGUITools.soundVolume = (float)(int)soundVolume / 100f;
+				NGUITools.soundVolume = (float)soundVolume / 100f;
 			}
 			// With the auto-low flag set, the loaded presets are discarded. The recommended preset
 			// is applied instead, and that preset saves again.

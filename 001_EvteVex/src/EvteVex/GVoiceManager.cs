@@ -444,7 +444,7 @@ namespace EvteVex
             {
                 if (seconds != null && seconds.Length > 0)
                 {
-                    return (int)Mathf.CeilToInt(seconds[0]);
+                    return Mathf.CeilToInt(seconds[0]);
                 }
                 return 0;
             }

@@ -9,9 +9,9 @@ namespace EvteVex
         public const ulong TYPE_MASK = 14UL << 48;
         public const ulong TYPE_PLAYER = 4UL << 48;
         public const ulong TYPE_NPC = 8UL << 48;
-        public const ulong TYPE_SUBOBJ = (ulong)10UL << 48;
-        public const ulong TYPE_MATTER = (ulong)12UL << 48;
-        public const ulong TYPE_CLIENT_DEMO = (ulong)14UL << 48;
+        public const ulong TYPE_SUBOBJ = 10UL << 48;
+        public const ulong TYPE_MATTER = 12UL << 48;
+        public const ulong TYPE_CLIENT_DEMO = 14UL << 48;
         public const int EXTENT_PROPERTY_BYTE_NUM = 16;
         public const int MAX_SPEED = 16;
         public const int PROP_ATKDEF_COUNT = 6;

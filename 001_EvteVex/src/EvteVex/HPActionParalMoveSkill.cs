@@ -43,7 +43,7 @@ namespace EvteVex
             mTargetIds.Clear();
             mTargetIds.AddRange(targets);
 
-            DFSkill.Skill sk = (DFSkill.Skill)mHostPlayer.GetSkill(skillId);
+            DFSkill.Skill sk = mHostPlayer.GetSkill(skillId);
 			if(sk != null)
 			{
                 mTime = (float)sk.CurSectExecuteTime;

@@ -1656,7 +1656,7 @@ namespace EvteVex
                 if (work != null)
                 {
                     work.SetMoveParam(idSkill, sectionIdx, idTargets[0], pos, section.act_lock_time * 0.001f,
-                        (GNET.MOVE_MODE)GNET.MOVE_MODE.MOVE_MODE_NONE);
+                        GNET.MOVE_MODE.MOVE_MODE_NONE);
                 }
             }
             else if (section.move_type == (sbyte)DFSkill.SKILL_MOVE_TYPE.MOVETYPE_BLINK)

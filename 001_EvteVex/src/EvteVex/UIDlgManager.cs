@@ -117,7 +117,7 @@ public class UIDlgManager : IDisposable
     /// </summary>
     public void MoveDlgToEnd(string name)
     {
-        DlgBase dlg = GetDialog(name) as DlgBase;
+        DlgBase dlg = GetDialog(name);
         if (dlg != null)
             MoveDlgToEnd(dlg);
     }
@@ -152,7 +152,7 @@ public class UIDlgManager : IDisposable
     {
         for (int i = 0; i < mLstDialogAssets.Count; ++i)
         {
-            DlgBase dlg = mLstDialogAssets[i].mDlg as DlgBase;
+            DlgBase dlg = mLstDialogAssets[i].mDlg;
             if (dlg != null)
             {
                 UnityEngine.Object.Destroy(dlg.gameObject);
@@ -270,7 +270,7 @@ public class UIDlgManager : IDisposable
         UIPanel panel = null;
         for (int i = 0; i < mLstDialogAssets.Count; ++i)
         {
-            dlg = mLstDialogAssets[i].mDlg as DlgBase;
+            dlg = mLstDialogAssets[i].mDlg;
             if (dlg == null) continue;
             if (!dlg.IsShow()) 
             {
@@ -298,7 +298,7 @@ public class UIDlgManager : IDisposable
     {
         if (mMapDialogs.ContainsKey(dlgName))
         {
-            DlgBase dlg = mMapDialogs[dlgName] as DlgBase;
+            DlgBase dlg = mMapDialogs[dlgName];
             return dlg;
         }
         return null;
@@ -312,7 +312,7 @@ public class UIDlgManager : IDisposable
     {
         if (mMapDialogs.ContainsKey(dlgName) && mMapDialogs[dlgName])
         {
-            DlgBase cached = mMapDialogs[dlgName] as DlgBase;
+            DlgBase cached = mMapDialogs[dlgName];
             UpdateDlgOpTime(cached);
             return cached;
         }
@@ -397,7 +397,7 @@ public class UIDlgManager : IDisposable
         var dialogEnum = mMapDialogs.GetEnumerator();
         while (dialogEnum.MoveNext())
         {
-            dlg = dialogEnum.Current.Value as DlgBase;
+            dlg = dialogEnum.Current.Value;
             if(dlg != null)
             {
                 bool visibleBackup = false;
@@ -445,7 +445,7 @@ public class UIDlgManager : IDisposable
     {
         for (int i = 0; i < mLstDialogAssets.Count; i++ )
         {
-            DlgBase dlg = mLstDialogAssets[i].mDlg as DlgBase;
+            DlgBase dlg = mLstDialogAssets[i].mDlg;
             if (dlg != null)
             {
                 dlg.OnEnterGameWorld();
@@ -466,7 +466,7 @@ public class UIDlgManager : IDisposable
     public bool IsDialogShow(string dlgName)
     {
         if (mMapDialogs.ContainsKey(dlgName) && mMapDialogs[dlgName])
-            return ((DlgBase)mMapDialogs[dlgName]).IsShow();
+            return mMapDialogs[dlgName].IsShow();
         return false;
     }
 
@@ -508,7 +508,7 @@ public class UIDlgManager : IDisposable
         var dialogEnum = mMapDialogs.GetEnumerator();
         while (dialogEnum.MoveNext())
         {
-            dlg = dialogEnum.Current.Value as DlgBase;
+            dlg = dialogEnum.Current.Value;
             if (dlg == null) continue;
             needClose = false;
             // Despite its name, needClose is true for the listed names, and those are the dialogs
