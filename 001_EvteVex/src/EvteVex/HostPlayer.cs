@@ -1599,8 +1599,7 @@ namespace EvteVex
 
                     if (0 != enterAction)
                     {
-                        // NONE has the value 0, and it falls back to a normal attack.
-                        if ((int)traceReason == 0)
+                        if (traceReason == TRACE_REASON.ATTACK)
                         {
                             NormalAttackObject(enterAction);
                         }
