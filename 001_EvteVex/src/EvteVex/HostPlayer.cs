@@ -809,7 +809,7 @@ namespace EvteVex
             PlayAttackEffect(idTargets, idSkill, sectionIdx, attackStamp);
             TryTriggerAttackWarning(section, idTargets[0]);
 
-            // BUG#19675 服务器通知本地角色瞬移但是会没有技能动作表现
+            // 服务器通知本地角色瞬移但是会没有技能动作表现
             // 服务器发的瞬移它移动速度为0，只能是闪烁
             if (1 == skill.CurSectMoveType)
             {
