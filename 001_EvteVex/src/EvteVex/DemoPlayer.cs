@@ -395,15 +395,15 @@ namespace EvteVex
                     SkillTempl skillTmpl = Singleton<Game>.Instance.SkillTemplMan.GetSkillTemplById(index);
                     if (skillTmpl == null)
                         break;
-                    SkillSection skillSeLf = skillTmpl.GetSection(nextSection);
-                    if (skillSeLf == null)
+                    SkillSection skillSection = skillTmpl.GetSection(nextSection);
+                    if (skillSection == null)
                         break;
-                    actionTime = AnimatorCtrl.GetActionTime(skillSeLf.motion) + Time.time;
+                    actionTime = AnimatorCtrl.GetActionTime(skillSection.motion) + Time.time;
                     // Skill layers are laid out per profession: the layer is the MT base layer
                     // plus the profession value, and mixable sections use the mixable range.
-                    ANIMATOR_LAYER nLayer = (skillSeLf.isMixable == true) ? (ANIMATOR_LAYER)(ANIMATOR_LAYER.MIXABLE_SKILL_0 + (int)mProfession)
+                    ANIMATOR_LAYER nLayer = (skillSection.isMixable == true) ? (ANIMATOR_LAYER)(ANIMATOR_LAYER.MIXABLE_SKILL_0 + (int)mProfession)
                     : (ANIMATOR_LAYER)(ANIMATOR_LAYER.SKILL_0 + (int)mProfession);
-                    AnimatorCtrl.DoSkill(nLayer, skillSeLf.motion);
+                    AnimatorCtrl.DoSkill(nLayer, skillSection.motion);
                 } while (false);
             }
         }
