@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Client.Tests.Control
 {
-    /// <summary>Jobs 2 and 3 from the start: the keys' axes (ui_gamemain's joystick) and a click on the ground walk the host; a click outside the settings dialog closes it.</summary>
+    /// <summary>From the start: the keys' axes (ui_gamemain's joystick) and a click on the ground walk the host; a click outside the settings dialog closes it.</summary>
     public class ClickMoveTests
     {
         [Fact]

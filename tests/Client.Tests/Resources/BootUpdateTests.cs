@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Client.Tests.Resources
 {
-    /// <summary>Jobs 1 and 3 as the boot runs them: with auto_update_res on, App's boot refreshes
+    /// <summary>The patch and the single-file update as the boot runs them: with auto_update_res on, App's boot refreshes
     /// the single files from the server's MD5 list and applies the patch, then reboots.</summary>
     public class BootUpdateTests
     {
