@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Linq;
-using Logout = UnityEngine.Debug;
 
 namespace EvteVex
 {
