@@ -871,8 +871,7 @@ public class DFImageEffect : MonoBehaviour
         mIsQTE = false;
         if (mIsGlobalDark)
         {
-            RenderSettings.fogColor = mGlobalDarkParam.lastFogColor;
-            Shader.SetGlobalFloat(ID_PROPERTY_globalDarkFactor, 0f);
+            RestoreGlobalDark();
         }
         mIsGlobalDark = false;
         mIsFlashLighting = false;
@@ -990,6 +989,15 @@ public class DFImageEffect : MonoBehaviour
     }
 
     /// <summary>
+    /// Restores the fog color saved in SetGlobalDark and clears the global shader value.
+    /// </summary>
+    void RestoreGlobalDark()
+    {
+        RenderSettings.fogColor = mGlobalDarkParam.lastFogColor;
+        Shader.SetGlobalFloat(ID_PROPERTY_globalDarkFactor, 0f);
+    }
+
+    /// <summary>
     /// 设置全局变暗效果
     /// </summary>
     public void SetGlobalDark(bool isTrue, float destDarkFactor = 0.7f, int stayTick = 1)
@@ -999,8 +1007,7 @@ public class DFImageEffect : MonoBehaviour
         // the end.
         if (!isTrue && mIsGlobalDark)
         {
-            RenderSettings.fogColor = mGlobalDarkParam.lastFogColor;
-            Shader.SetGlobalFloat(ID_PROPERTY_globalDarkFactor, 0f);
+            RestoreGlobalDark();
         }
         mIsGlobalDark = isTrue;
         mGlobalDarkParam.destDarkFactor = destDarkFactor;
@@ -1244,10 +1251,7 @@ public class DFImageEffect : MonoBehaviour
             }
             else if (tick > mGlobalDarkParam.changeTick * 2 + mGlobalDarkParam.stayTick)
             {
-                // Restores the fog color saved in SetGlobalDark and clears the global shader
-                // value.
-                RenderSettings.fogColor = mGlobalDarkParam.lastFogColor;
-                Shader.SetGlobalFloat(ID_PROPERTY_globalDarkFactor, 0f);
+                RestoreGlobalDark();
                 mIsGlobalDark = false;
             }
         }

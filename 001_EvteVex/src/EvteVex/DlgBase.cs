@@ -125,6 +125,16 @@ namespace EvteVex
 		};
 
 		/// <summary>
+		/// The name of the prefab behind the dialog: DlgName without the duplicate suffix, as Awake
+		/// loads it and OnDestroy releases it. DUPLICATE_DLG_SUFFIX must contain key 2, or this
+		/// lookup throws.
+		/// </summary>
+		string AssetName
+		{
+			get { return DlgName.EndsWith(DUPLICATE_DLG_SUFFIX[2]) ? DlgName.Replace(DUPLICATE_DLG_SUFFIX[2], "") : DlgName; }
+		}
+
+		/// <summary>
 		/// Adds a PropertyContainer when missing; a null object is ignored.
 		/// </summary>
 		public static void SetItemData(GameObject obj, int data)
@@ -238,13 +248,7 @@ namespace EvteVex
 
 			OnAwake();
 
-			var tmpName = DlgName;
-			// DUPLICATE_DLG_SUFFIX must contain key 2, or this lookup throws.
-			if (DlgName.EndsWith(DUPLICATE_DLG_SUFFIX[2]))
-			{
-				tmpName = DlgName.Replace(DUPLICATE_DLG_SUFFIX[2], "");
-			}
-			Co.Start(LoadDialogRoution(tmpName, mLstRequestResource, action), out mBreaker, Co.Reason.LoadDlg, DlgName);
+			Co.Start(LoadDialogRoution(AssetName, mLstRequestResource, action), out mBreaker, Co.Reason.LoadDlg, DlgName);
 		}
 
         /// <summary>
@@ -302,13 +306,8 @@ namespace EvteVex
 					}
 				}
 			}
-			var tmpName = DlgName;
-			if (DlgName.EndsWith(DUPLICATE_DLG_SUFFIX[2]))
-			{
-				tmpName = DlgName.Replace(DUPLICATE_DLG_SUFFIX[2], "");
-			}
-			shareResMan.MarkDelloc(tmpName, true);
-			shareResMan.MarkDellocDependent(tmpName, BundleLoader.LOAD_DIR.PREFAB);
+			shareResMan.MarkDelloc(AssetName, true);
+			shareResMan.MarkDellocDependent(AssetName, BundleLoader.LOAD_DIR.PREFAB);
 		}
 		protected virtual void OnAwake()
 		{
