@@ -258,6 +258,8 @@ namespace EvteVex
             yield return Bean<AtlasManager>.Instance.LoadResRoution(EQUIP_ICON3, null);
             yield return Bean<AtlasManager>.Instance.LoadResRoution(CARD_ICON_NORMAL_1, null);
             yield return Bean<AtlasManager>.Instance.LoadResRoution(CARD_ICON_NORMAL_2, null);
+            yield return Bean<AtlasManager>.Instance.LoadResRoution(CARD_ICON_BIG_1, null);
+            yield return Bean<AtlasManager>.Instance.LoadResRoution(CARD_ICON_BIG_2, null);
         }
 
         private IEnumerator LoadResRoution(string file, Action onComplete)

@@ -184,6 +184,18 @@ namespace Client.Tests.UI
         }
 
         [Fact]
+        public void ACardsBigIconFindsItsAtlasOnceTheIconsAreRead()
+        {
+            UIAtlas big = Bean<AtlasManager>.Instance.GetAtlas("ui_cardiconbig2atlas");
+            Assert.NotNull(big);
+            big.spriteList.Add(new UISpriteData { name = "card_dragon", width = 64, height = 96 });
+            UISprite card = new GameObject("Card").AddComponent<UISprite>();
+            LuaUtil.SetCardBigIconBySpriteName(card, "card_dragon");
+            Assert.Same(big, card.atlas);
+            Assert.Equal("card_dragon", card.spriteName);
+        }
+
+        [Fact]
         public void ModelPreviewRendersTheModelIntoTheTexture()
         {
             var picture = new GameObject("ModelPic");
