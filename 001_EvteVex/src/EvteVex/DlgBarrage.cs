@@ -55,8 +55,6 @@ namespace EvteVex
 
         void Start()
         {
-            InitLabelPool();
-            BarrageDebug();
             barrageBase = GetComponent<Barrage>();
             if (barrageBase == null)
             {
@@ -74,6 +72,8 @@ namespace EvteVex
                 ColorRang[(int)CountryChatColor.enemycountry] = barrageBase.EnemyCountryColor;
                 ColorRang[(int)CountryChatColor.self] = barrageBase.MyCountryColor;
             }
+            InitLabelPool();
+            BarrageDebug();
         }
 
         void DestoryAllChild()

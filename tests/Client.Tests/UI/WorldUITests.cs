@@ -119,6 +119,17 @@ namespace Client.Tests.UI
         }
 
         [Fact]
+        public void BarrageBuildsAsManyLabelsAsItsSettingsAsk()
+        {
+            Singleton<Game>.Instance.CreateWorld();
+            var dlg = new GameObject("Barrage");
+            dlg.AddComponent<Barrage>().MaxLabelNum = 5;
+            dlg.AddComponent<DlgBarrage>();
+            UIRun.Frames(1);
+            Assert.Equal(5, dlg.GetComponentsInChildren<BarrageLabel>(true).Length);
+        }
+
+        [Fact]
         public void ItemCellShowsIconQualityAndCountFromItsData()
         {
             // The boot read the icon atlases; their sprites are art, so one is drawn in here.
