@@ -43,9 +43,17 @@ namespace DFSkill
 
         public override bool IsDeath(long target)
         {
-            if (Singleton<Game>.Instance.GetHostPlayer() == null)
-                return false;
-            return Singleton<Game>.Instance.GetHostPlayer().IsDead();
+            if (Global.ISNPCID((ulong)target))
+            {
+                NPC tNPC = Singleton<Game>.Instance.NPCMan.GetNPC((ulong)target);
+                return tNPC != null && tNPC.IsDead();
+            }
+            if (Global.ISPLAYERID((ulong)target))
+            {
+                Player tPlayer = Singleton<Game>.Instance.PlayerMan.GetPlayer((ulong)target);
+                return tPlayer != null && tPlayer.IsDead();
+            }
+            return false;
         }
 
         public override int GetSelfLevel()

@@ -1,11 +1,15 @@
 using DFSkill;
+using EvteVex;
+using GameServer;
+using proto.S2CPROTO;
 using Xunit;
 
 namespace Client.Tests.WorldStart
 {
     /// <summary>
     /// Skill templates and sections as the program's Lua (GetSkillTemplById, ConstConfig.skills) gives
-    /// them, on the same start as the others' jobs.
+    /// them, and the host's skills as the server's commands and the user's keys reach them, on the same
+    /// start as the others' jobs.
     /// </summary>
     public partial class WorldJobTests
     {
@@ -32,6 +36,20 @@ namespace Client.Tests.WorldStart
             Assert.Equal(-1, t.skill_type);
             Assert.Null(t.GetSection(0));
             Assert.Same(t, man.GetSkillTemplById(9001));
+        }
+
+        [Fact]
+        public void TheHostsNormalAttack_AtADeadMonster_IsRefused()
+        {
+            long id = Server.MonsterId + 11;
+            w.Server.SendGSCmd(351, new Server.Pb().Varint(2, id).Varint(3, 1).Float(4, 2).Float(5, 0).Float(6, 2).Varint(9, 1).Varint(10, 2).Varint(13, 100).ToArray());
+            NPC wolf = Entered(() => w.Game.NPCMan.GetNPC((ulong)id));
+            w.Send(353, new NpcDeath { npcid = id, killer = (long)w.Host.CID, corpseRemain = true });
+            Assert.True(w.Frames(() => wolf.IsDead()));
+            // Its corpse still selected when the user's key comes: 6, the cast check refuses it.
+            w.Host.SelTargetID = (ulong)id;
+            Assert.Equal(6, w.Host.ApplyShortCut(SHORT_CUT_TYPE.SKILL_NORMAL_ATTACK));
+            w.Send(21, new LeaveCell { id = id });
         }
     }
 }
