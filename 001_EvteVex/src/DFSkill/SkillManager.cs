@@ -87,7 +87,10 @@ namespace DFSkill
             // 读取服务器存储的CD时间
             float totalTime = 0.0f;
             float startCnt = 0.0f;
-            GetSkillCoolData(idSkill, out totalTime, out startCnt);
+            if (GetSkillCoolData(idSkill, out totalTime, out startCnt))
+            {
+                curSkill.StartCooling(totalTime, startCnt);
+            }
             return curSkill;
         }
 

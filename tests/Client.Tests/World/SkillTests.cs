@@ -51,5 +51,19 @@ namespace Client.Tests.WorldStart
             Assert.Equal(6, w.Host.ApplyShortCut(SHORT_CUT_TYPE.SKILL_NORMAL_ATTACK));
             w.Send(21, new LeaveCell { id = id });
         }
+
+        [Fact]
+        public void SkillDataFromTheServerAgain_KeepsASkillsRunningCooldown()
+        {
+            Skill before = w.Host.GetSkill(2001);
+            var cd = new SelfCoolDownData();
+            cd.data.Add(new CDInfo { index = 0x400 + 2001, interval = 60000, ms = 60000 });
+            w.Send(410, cd);
+            Assert.True(w.Frames(() => before.IsCDing()));
+            // The server's 50 once more, as at the start: skills 1001 and 2001, each at level 1.
+            w.Send(50, new SelfSkillData { count = 2, data = new byte[] { 0xE9, 0x03, 0, 0, 1, 0xD1, 0x07, 0, 0, 1 } });
+            Assert.True(w.Frames(() => w.Host.GetSkill(2001) != before));
+            Assert.True(w.Host.GetSkill(2001).IsCDing());
+        }
     }
 }
