@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Client.Tests.UI
 {
-    /// <summary>The UI's widget jobs: item slots, an example drag and drop.</summary>
+    /// <summary>The UI's widget jobs: item slots, an example drag and drop, a close animation.</summary>
     public class WidgetJobTests : IDisposable
     {
         readonly LuaScriptMgr mgr = Bean<LuaScriptMgr>.Instance;
@@ -82,6 +82,27 @@ namespace Client.Tests.UI
             Assert.NotNull(placed);
             Assert.Equal(new Vector3(1f, 2f, 3f), placed.position);
             Assert.False(card);
+        }
+
+        [Fact]
+        public void AnimationReplayedFromItsEndCallbackPlaysAgainAndItsCallbackWaitsForTheSecondEnd()
+        {
+            var go = new GameObject("dlg");
+            var anim = go.AddComponent<Animation>();
+            anim.AddClip(new AnimationClip(), "close");
+            var excuter = go.AddComponent<UIAnimationExcuter>();
+            excuter.mAnimName = "close";
+            int ends = 0;
+            excuter.PlayerAnimation(() => { ends++; excuter.PlayerAnimation(() => ends++); });
+            FrameLoop.RunFrame(0.02f);
+
+            anim.Stop("close"); // the clip reaches its end
+            FrameLoop.RunFrame(0.02f);
+            Assert.Equal(1, ends);
+            Assert.True(anim.IsPlaying("close"));
+            anim.Stop("close");
+            FrameLoop.RunFrame(0.02f);
+            Assert.Equal(2, ends);
         }
     }
 }
