@@ -172,9 +172,9 @@ class UITurnTable
             if (indexList[i] > 0)
             {
                 isAdd = true;
-                // Targets are read from the end of the list, so the first value added is taken
-                // first. A value equal to the current last one is put at the front, so the same
-                // slot is not hit twice in a row.
+                // Targets are read from the front of the list, so they are taken in the order
+                // given. A value equal to the current last one is put at the front instead (and
+                // taken first), so the same slot is not hit twice in a row.
                 if (mAwardIndexList.Last != null && mAwardIndexList.Last.Value != indexList[i])
                 {
                     mAwardIndexList.AddLast(indexList[i]);//插入新的停留点
@@ -235,8 +235,8 @@ class UITurnTable
     {
         if (mAwardIndexList.Count > 0)
         {
-            currentIndex = mAwardIndexList.Last.Value;
-            mAwardIndexList.RemoveLast();
+            currentIndex = mAwardIndexList.First.Value;
+            mAwardIndexList.RemoveFirst();
             // This is the Z rotation that puts the slot under the pointer. Example: 8 slots, index
             // 3, factor 0.5 gives 5*45 + 22.5 = 247.5.
             currentAngle = (totalIndex - currentIndex) * mIntervalAngle + mIntervalAngle * mIntervalAngleFactor;

@@ -67,6 +67,27 @@ namespace Client.Tests.UIStart
         }
 
         [Fact]
+        public void TurnTable_GivenTwoAwards_StopsOnThemInTheGivenOrder()
+        {
+            var wheel = new GameObject("wheel2");
+            var pointer = UIRun.Child(wheel, "Pointer");
+            var items = UIRun.Child(UIRun.Child(wheel, "Chassis"), "ItemList");
+            for (int i = 0; i < 8; i++) UIRun.Child(UIRun.Child(items, "slot" + i), "ItemEff");
+            GameObject Eff(int award) => items.transform.GetChild(award - 1).Find("ItemEff").gameObject;
+
+            LuaUtil.StartTurnTable(wheel, 8, 0.5f, 1f);
+            w.Tick(20);
+            LuaUtil.SetTurnTableAward(wheel, new[] { 2, 5 });
+            Assert.True(w.Frames(() => Eff(2).activeSelf || Eff(5).activeSelf, 500));
+            Assert.True(Eff(2).activeSelf, "5 came first");
+            Assert.True(w.Frames(() => Eff(5).activeSelf, 500));
+            // Slot 5 of 8, half a slot on: (8 - 5) * 45 + 22.5 degrees.
+            Assert.Equal(157.5f, pointer.transform.eulerAngles.z, 2);
+            Assert.True(w.Frames(() => GameObject.Find("UI_ModalMessage") is GameObject msg && msg.activeSelf, 300), "not told");
+            Assert.True(w.Frames(() => GameObject.Find("UI_ModalMessage") == null, 250), "still shown");
+        }
+
+        [Fact]
         public void Equipment_DraggedOntoAnotherSlot_AsksTheServerForTheSwap()
         {
             var grid = new GameObject("grid");
