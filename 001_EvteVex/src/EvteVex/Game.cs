@@ -1011,11 +1011,13 @@ namespace EvteVex
 		/// <summary>
 		/// Serializes the coroutines started by StartLogin, StartGame and JumpToScene: each waits
 		/// until mCoWorking is 0, then takes the slot for the whole wrapped task. The finally block
-		/// decrements even when the coroutine is broken or throws, so the counter returns to 0 and
-		/// the next task can run.
+		/// gives the slot back even when the coroutine is broken or throws, so the counter returns
+		/// to 0 and the next task can run; a coroutine broken while still waiting took no slot and
+		/// gives none back.
 		/// </summary>
 		IEnumerator WaitForLastCo(IEnumerator task)
 		{
+			bool counted = false;
 			try
 			{
 				LogMan.Logout(LogMan.Tag.Log, "Game.WaitForLastCo Enter-{0}", mCoWorking);
@@ -1025,14 +1027,15 @@ namespace EvteVex
 				}
 				
 				mCoWorking ++;
+				counted = true;
 				LogMan.Logout(LogMan.Tag.Log, "Game.WaitForLastCo Execute-{0}", mCoWorking);
 				yield return task;
 			}
 			finally
 			{
 				// This also runs if the task is broken while still waiting in the loop above,
-				// before the increment. In that case the counter drops by one more than it rose.
-				mCoWorking --;
+				// before the increment; then there is nothing to give back.
+				if (counted) mCoWorking --;
 				LogMan.Logout(LogMan.Tag.Log, "Game.WaitForLastCo finally-{0}", mCoWorking);
 			}
 		}

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using Client.Tests.Resources;
 using EvteVex;
@@ -50,6 +52,25 @@ namespace Client.Tests.Login
                 Assert.True(start.Frames(() => start.Host.GetPos().x == 5f && start.Host.GetPos().z == 7f));
                 // No Lua function that the C# calls by name was missing on the way.
                 Assert.Empty(start.LuaMissing);
+            }
+        }
+
+        /// <summary>Logins started one after another: the second waits for the running one and is broken by the third while it waits; later logins still take the one slot in turn.</summary>
+        [Fact]
+        public void ALoginBrokenWhileItWaitsLeavesLaterLoginsWaitingForTheRunningOne()
+        {
+            using (var start = new StartWorld())
+            {
+                var lines = new List<string>();
+                Action<LogLine> seen = l => { if (l.msg.StartsWith("Game.WaitForLastCo")) lines.Add(l.msg); };
+                LogMan.EventReceiveLog += seen;
+                for (int i = 0; i < 3; i++) Game.Instance.StartLogin();
+                Assert.True(start.Frames(() => Game.Instance.GameState == GAME_STATE.LOGIN && start.LoginDialog != null), "no login");
+                for (int i = 0; i < 2; i++) Game.Instance.StartLogin();
+                Assert.True(start.Frames(() => lines.Count(l => l.Contains("finally")) == 5), "logins not ended");
+                LogMan.EventReceiveLog -= seen;
+                // Each login ran alone: it took the slot when none was held.
+                Assert.All(lines.Where(l => l.Contains("Execute")), l => Assert.Equal("Game.WaitForLastCo Execute-1", l));
             }
         }
     }
