@@ -1567,12 +1567,15 @@ namespace EvteVex
        
 		#region setDesignContentScale
 		float scaleFactor = 1.0f;
+		float chosenScale = 0f;
 		/// <summary>
-		/// Applies the current scale, then steps it down for the next press: 1.0, 0.9, 0.8, and so
-		/// on. Once the value drops below 0.3, the next press starts again from 1.0.
+		/// Applies the current scale and keeps it as the chosen one, then steps it down for the next
+		/// press: 1.0, 0.9, 0.8, and so on. Once the value drops below 0.3, the next press starts
+		/// again from 1.0.
 		/// </summary>
 		public void setDesignContentScale()
 		{
+            chosenScale = scaleFactor;
             ConfigResolution.UpdateResolution(scaleFactor, 480, 320);
 
             if (scaleFactor < 0.3f)
@@ -1583,14 +1586,14 @@ namespace EvteVex
         #endregion
 
         /// <summary>
-        /// Resuming from pause calls the same stepping routine, so each resume applies the current
-        /// scale and also advances the step.
+        /// Resuming from pause applies again the scale last chosen with ScaleScreen, without
+        /// stepping it. If ScaleScreen was never used, nothing is changed.
         /// </summary>
         void OnApplicationPause(bool paused)
         {
-            if (!paused)
+            if (!paused && chosenScale > 0f)
 			{
-                setDesignContentScale();
+                ConfigResolution.UpdateResolution(chosenScale, 480, 320);
 			}
         }
     }
