@@ -213,7 +213,8 @@ namespace EvteVex
 
         /// <summary>
         /// Fills UpdateTreePath with consecutive pairs from curVersion up to the latest. It fails
-        /// if curVersion is above the latest, below the split version, or if any step has no pair.
+        /// if curVersion is above the latest, below the split version, or if any step has no pair
+        /// or its pair does not lead above the step's version.
         /// A current version equal to the latest gives an empty path and true.
         /// </summary>
         public bool BuildVersionUpdatePath(ClientVersion curVersion)
@@ -241,7 +242,7 @@ namespace EvteVex
                 while (beginVer < this.mVerLatest)
                 {
                     VersionPair pair = FindVersionPair(beginVer);
-                    if (beginVer == null || pair == null)
+                    if (beginVer == null || pair == null || !(pair.verTo > beginVer))
                     {
                         return false;
                     }

@@ -59,5 +59,19 @@ namespace Client.Tests.Resources
                 versions.UpdateTreePath.ConvertAll(p => p.verFrom.VersionName + "-" + p.verTo.VersionName));
             Assert.Equal("0.0.5", current.VersionName);
         }
+
+        [Fact]
+        public void AStepThatLeadsNoHigherFailsThePath()
+        {
+            using var env = new ResourceEnv();
+            string file = Path.Combine(env.Root, "version.txt");
+            File.WriteAllText(file, "1.3.0 1 1.0.0\n1.2.0 1.2.3 100\n");
+            var versions = new VersionManager();
+            Assert.True(versions.LoadVersions(file));
+
+            var build = System.Threading.Tasks.Task.Run(() => versions.BuildVersionUpdatePath(new ClientVersion(1, 2, 5)));
+            Assert.True(build.Wait(5000));
+            Assert.False(build.Result);
+        }
     }
 }
