@@ -384,6 +384,31 @@ namespace EvteVex
             // Accepts names ending in .unity3d in any case; the match runs on the full path, so a
             // dot in a folder name makes the name group fail to match.
             var bundleRegex = new Regex(@"(?<name>[^.]+)\.unity3d$", RegexOptions.IgnoreCase);
+            // Inside the package (Android's streaming assets) there is no folder to list: the
+            // package's file list "content" names every packaged file, one "/<path>" a line.
+            if (dirPath.StartsWith("jar:file://"))
+            {
+                using (WWW www = new WWW(Application.streamingAssetsPath + "/content"))
+                {
+                    while (!www.isDone)
+                    {
+                    }
+                    StringReader reader = new StringReader(www.text);
+                    string line;
+                    while ((line = reader.ReadLine()) != null)
+                    {
+                        string fullPath = Application.streamingAssetsPath + line;
+                        if (fullPath.StartsWith(dirPath) && bundleRegex.Match(fullPath).Success)
+                        {
+                            ResData data = new ResData();
+                            data.mFullPath = fullPath;
+                            data.mPath = Path.GetFileName(line);
+                            files.Add(data);
+                        }
+                    }
+                }
+                return;
+            }
             DirectoryInfo direction = new DirectoryInfo(dirPath);
             FileInfo[] fileinfo = direction.GetFiles();
 

@@ -56,5 +56,29 @@ namespace Client.Tests.Resources
                 AppPathInit.externalEditorTrunk = oldTrunk;
             }
         }
+
+        [Fact]
+        public void ScanOnThePhoneFindsTheBundlesInThePackage()
+        {
+            try
+            {
+                using var w = SdkStart.PhoneWorld.Start(false, null, env =>
+                {
+                    UpdateData.Write(Path.Combine(env.Packaged, "Android", "prefab", "EN", "bad.unity3d"), "#prefab bad\n. DestroyThis\n");
+                    File.AppendAllText(Path.Combine(env.Packaged, "content"), "/Android/prefab/EN/bad.unity3d\n");
+                });
+                var console = new GameObject("TestLoadResources").AddComponent<TestLoadResources>();
+                console.BeginScan();
+                console.SendMessage("BeginLoad");
+                string output = Path.Combine(w.Env.Root, "bin", @"C:\out.txt");
+                ResourceEnv.Frames(() => File.Exists(output), 2000);
+
+                Assert.Equal(new[] { "bad.unity3d" }, File.ReadAllLines(output));
+            }
+            finally
+            {
+                Application.platform = RuntimePlatform.WindowsPlayer;
+            }
+        }
     }
 }
