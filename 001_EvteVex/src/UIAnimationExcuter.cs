@@ -54,8 +54,8 @@ public class UIAnimationExcuter : MonoBehaviour
                 if (mAnim != null && !string.IsNullOrEmpty(mAnimName) && mAnim.GetClip(mAnimName) != null)
                 {
                     mAnim.Play(mAnimName);
-                    // UI input stays off while the clip plays and is turned back on when it
-                    // ends (Update) or is cut short (TryEndAnimation).
+                    // UI input stays off while the clip plays and is turned back on in
+                    // TryEndAnimation.
                     UICamera.EnableEvents(false);
                     mStartPlay = true;
                     mLstDelegate.Add(endcallback);
@@ -88,31 +88,10 @@ public class UIAnimationExcuter : MonoBehaviour
     {
         if (mStartPlay && mAnim != null && !mAnim.isPlaying)
         {
-            // The clip is over: UI events come back on and mStartPlay is cleared before any
-            // callback runs, so a callback that calls PlayerAnimation again plays the clip anew.
-            UICamera.EnableEvents(true);
-            mStartPlay = false;
-            if (mLstDelegate != null && mLstDelegate.Count > 0)
-            {
-                // The callbacks are copied and the queue is cleared before any of them runs, so the
-                // callback of such a replay waits for the replay's end instead of changing the list
-                // being walked.
-                mLstBackDelegate.Clear();
-                for (int i = 0; i < mLstDelegate.Count; ++i)
-                {
-                    mLstBackDelegate.Add(mLstDelegate[i]);
-                }
-                mLstDelegate.Clear();
-
-                for (int i = 0; i < mLstBackDelegate.Count; ++i)
-                {
-                    if (mLstBackDelegate[i] != null)
-                        mLstBackDelegate[i]();
-                }
-                mLstBackDelegate.Clear();
-            }
-            if (!mStartPlay)
-                TryEndAnimation();
+            // The clip is over. TryEndAnimation turns UI events back on and clears mStartPlay
+            // before any callback runs, so a callback that calls PlayerAnimation again plays the
+            // clip anew, and that replay's callback waits for the replay's end.
+            TryEndAnimation();
         }
     }
     void OnDisable()
